@@ -1,0 +1,10 @@
+namespace Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces
+{
+    /// <summary>
+    /// Clears the stored client credentials.
+    /// </summary>
+    public interface IResetClientCredentials
+    {
+        void ResetClientCredentials();
+    }
+}

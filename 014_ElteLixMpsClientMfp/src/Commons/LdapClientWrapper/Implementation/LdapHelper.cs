@@ -1,0 +1,29 @@
+using ElteLix.Mps.Client.Mfp.Commons.LdapClientWrapper.Interface;
+
+namespace ElteLix.Mps.Client.Mfp.Commons.LdapClientWrapper.Implementation
+{
+	public class LdapHelper : ILdapHelper
+	{
+		/// <summary>
+		/// Looks up a user by card id. It always returns true. The result it hands back is a new
+		/// object with nothing set: Success is false, and ErrorMessage and User are null.
+		/// </summary>
+		public bool GetUserDetails(string cardId, out GetUserDetailsResult getUserDetailsResult)
+		{
+				getUserDetailsResult = new GetUserDetailsResult();
+				UserDetails user = new UserDetails();
+				return true;
+		}
+
+		/// <summary>
+		/// Looks up a user by name and password. It returns the same empty result and true as the
+		/// card overload.
+		/// </summary>
+		public bool GetUserDetails(string username, string password, out GetUserDetailsResult getUserDetailsResult)
+		{
+			getUserDetailsResult = new GetUserDetailsResult();
+			UserDetails user = new UserDetails();
+			return true;
+		}
+	}
+}

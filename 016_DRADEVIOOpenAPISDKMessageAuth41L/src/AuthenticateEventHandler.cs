@@ -1,0 +1,12 @@
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library
+{
+    /// <summary>
+    /// Event handler called by the event subscription from the server.
+    /// Called at the time of the user's authentication.
+    /// You need to return the result via DevExtAuthenticateEventArgs.
+    /// If you do not return a response within the specified time(default 3 seconds), authentication will fail.
+    /// </summary>
+    /// <param name="sender">Message authentication delegation destination registered with CSServerMsgAuthDel_Regist().</param>
+    /// <param name="e">The event which has the information related event.</param>
+    public delegate void AuthenticateEventHandler(object sender, DevExtAuthenticateEventArgs e);
+}

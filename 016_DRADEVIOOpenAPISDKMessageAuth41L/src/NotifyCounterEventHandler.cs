@@ -1,0 +1,10 @@
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library
+{
+    /// <summary>
+    /// Event handler called by the event subscription from the server.
+    /// Execute when counter value is changed.
+    /// </summary>
+    /// <param name="sender">Message notification destination delegation registered with CSServerMsgAuthDel_Regist().</param>
+    /// <param name="e">The event which has the information related event.</param>
+    public delegate void NotifyCounterEventHandler(object sender, DevExtNotifyCounterEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace Evritro.Mps.SecureReleaseSettingsService
+{
+    /// <summary>
+    /// Defines the <see cref="UpdateScanDefaultRequest" />.
+    /// </summary>
+    public partial record UpdateScanDefaultRequest
+    {
+    }
+}

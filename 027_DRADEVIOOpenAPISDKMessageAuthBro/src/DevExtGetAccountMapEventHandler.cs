@@ -1,0 +1,8 @@
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_5Library {
+/// <summary>
+/// 帳票情報要求を受信したときを通知するイベントハンドラー
+/// </summary>
+/// <param name="sender">イベント発生元</param>
+/// <param name="e">イベントデータ</param>
+public delegate void GetAccountMapEventHandler(object sender, DevExtGetAccountMapEventArgs e);
+}

@@ -1,0 +1,12 @@
+using DRADEVIO.OpenAPISDK.Common;
+using DRADEVIO.OpenAPISDK.BaseLibrary;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth2_5Library
+{
+    /// <summary>
+    /// GetFunctionLimitation受信時の通知ハンドラです。
+    /// </summary>
+    /// <param name="sender">呼出し元</param>
+    /// <param name="e">通知データ</param>
+    public delegate void GetFunctionLimitationEventHandler(object sender, DevExtGetFunctionLimitationEventArgs e);
+}

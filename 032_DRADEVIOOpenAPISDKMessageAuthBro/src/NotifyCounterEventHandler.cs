@@ -1,0 +1,14 @@
+using DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library;
+
+/// <summary>
+/// Namespace for Message Authentication Browser 4.1 Library
+/// </summary>
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library
+{
+	/// <summary>
+	///  Event handler of NotifyCounter
+	/// </summary>
+	/// <param name="sender">The source of the event</param>
+	/// <param name="e">DevExtNotifyCounterEventArgs object for event</param>
+	public delegate void NotifyCounterEventHandler(object sender, DevExtNotifyCounterEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace Evritro.Mps.Secure.Printer.Provisioning.ClientModels.Software
+{
+  /// <summary>
+  /// Adds no members to InstallData.
+  /// </summary>
+  public class ValidateInstallData : InstallData
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace Evritro.Mps.Secure.Printer.Provisioning.ServiceModels
+{
+    /// <summary>
+    /// Request to expire a workflow.
+    /// </summary>
+    public class ExpiredWorkflowRequest : WorkflowRequest
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using Evritro.Mps.Secure.Printer.Provisioning.ClientModels;
+
+namespace Evritro.Mps.Secure.Printer.Provisioning.ServiceModels
+{
+    /// <summary>
+    /// Update details for a SecurePrinter provisioning operation that has completed.
+    /// </summary>
+    public class ProvisionCompletedResponse : ProvisionResponse
+    {
+        /// <summary>
+        /// Results of provisioning operation.
+        /// </summary>
+        public Result Result { get; set; }
+
+        /// <summary>
+        /// Execution progress.
+        /// </summary>
+        public ExecutionProgress ExecutionProgress { get; set; }
+    }
+}

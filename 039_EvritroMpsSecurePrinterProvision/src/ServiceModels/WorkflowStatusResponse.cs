@@ -1,0 +1,9 @@
+namespace Evritro.Mps.Secure.Printer.Provisioning.ServiceModels
+{
+    /// <summary>
+    /// Status information for a workflow.
+    /// </summary>
+    public class WorkflowStatusResponse : WorkflowResponse
+    {
+    }
+}

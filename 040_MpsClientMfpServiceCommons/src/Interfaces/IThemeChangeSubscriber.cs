@@ -1,0 +1,11 @@
+using System;
+
+namespace Mps.Client.Mfp.Service.Commons.Interfaces
+{
+    public interface IThemeChangeSubscriber {
+        /// <summary>
+        /// Refreshes theme data for one customer.
+        /// </summary>
+        void Notify(Guid customerID);
+    }
+}

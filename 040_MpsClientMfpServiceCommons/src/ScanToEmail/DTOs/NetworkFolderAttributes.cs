@@ -1,0 +1,9 @@
+using Mps.Client.Mfp.Service.Commons.Scan.Implementation;
+
+namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.DTOs
+{
+    public class NetworkFolderAttributes
+    {
+        public string folderPath { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Evritro.MpsClientMfpLibCommons.Commons.Interface
+{
+    public interface IHpHomeDeviceAuthEnvironment
+    {
+        bool? ForceOnPremiseHpHomeDeviceAuthViaOxpd { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace Evritro.MpsClientMfpLibCommons.Commons.Interface
+{
+    public interface ISettingsChangeSubscriber
+    {
+        public void Notify(Guid customerID);
+        public void NotifyAll();
+    }
+}

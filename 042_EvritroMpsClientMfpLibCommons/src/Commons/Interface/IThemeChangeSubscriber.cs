@@ -1,0 +1,9 @@
+using System;
+
+namespace Evritro.MpsClientMfpLibCommons.Commons.Interface
+{
+    public interface IThemeChangeSubscriber
+    {
+        public void Notify(Guid customerID);
+    }
+}

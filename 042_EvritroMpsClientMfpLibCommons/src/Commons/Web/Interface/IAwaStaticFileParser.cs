@@ -1,0 +1,7 @@
+namespace Evritro.MpsClientMfpLibCommons.Commons.Web.Interface
+{
+    public interface IAwaStaticFileParser
+    {
+        string LoadHtmlContent();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evritro.MpsClientMfpLibCommons.Commons.Web.Interface
+{
+    public interface IGatewayEnvironment
+    {
+        string Gatewayurl { get; }
+        int? GatewayLongPollingTimeout { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace ElteLix.Mfp.Utils.Oxpd.Enum
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// 
+    /// These values are documented in the OXPd 1.6 API documentation
+    /// under 'Chapter 3 - Class Based Support' and apply to any device
+    /// beyond 1.6.  This however cannot be counted on for all devices,
+    /// especially the Windjammer devices which are a different generation
+    /// entirely.
+    /// 
+    /// </summary>
+    public enum UserInterfaceId
+    {
+        /// <summary>
+        /// Description holds the user interface name as the device reports it; a new value needs a
+        /// new member.
+        /// </summary>
+        [Description(@"CloudUi")]CloudUi,
+        [Description(@"Winforms")]Winforms,
+        [Description(@"Omni")]Omni
+    }
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
+using ElteLix.Mps.Client.Mfp.Hp.Statistics.Interface;
+
+namespace ElteLix.Mps.Client.Mfp.Hp.Statistics.Implementation
+{
+    /// <summary>
+    /// Scan usage for one job. JobProcessor sends ScanJobCounts, Duplex and PaperSize as a
+    /// ScanTransaction.
+    /// </summary>
+    public class ScanJob : IScanJob
+    {
+        public List<Page> ListOfPages;
+        public string PaperSize { get; set; } = string.Empty;
+
+        //device event occurs is DUPLEX or NOT as opposed to the job statistics data to detect the duplex ( getting the multiple events with single event time stamp). 
+        // try to get the Duplex value from job statistics data.
+        public bool Duplex { get; set; }
+
+        public DocumentTransactionCounts ScanJobCounts { get; set; }
+
+        // Get the AssetId of the device based on DeviceId.
+        public System.Guid AssetId { get; set; }
+
+        public ScanJob()
+        {
+            ListOfPages = new List<Page>();
+            ScanJobCounts = new DocumentTransactionCounts();
+        }
+
+        public void AddPage(Page page)
+        {
+            ListOfPages.Add(page);
+        }
+    }
+}

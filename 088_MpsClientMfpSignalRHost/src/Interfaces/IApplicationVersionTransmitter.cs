@@ -1,0 +1,9 @@
+using System;
+
+namespace Mps.Client.Mfp.SignalRHost.Interfaces
+{
+    public interface IApplicationVersionTransmitter
+    {
+        void TransmitApplicationVersion(Guid assetId);
+    }
+}

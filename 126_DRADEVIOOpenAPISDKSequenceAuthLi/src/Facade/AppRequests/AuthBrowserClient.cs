@@ -1,0 +1,37 @@
+using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
+{
+    internal class AuthBrowserClient : AuthClientBase
+    {
+        public static readonly ApplicationType ApplicationType = ApplicationType.ExtAuthenticationSequence;
+
+        public AuthBrowserClient(string ipAddress)
+            : base(ipAddress, ApplicationType)
+        {
+        }
+
+        public void AuthenticateUser(AuthenticateUserWithBrowserRequest request)
+        {
+            // アプリケーション実行コントロールマネージャの設定を更新
+            base.UpdateMainControlManagerSetting();
+
+            // ユーザ認証通知を実行
+            IF.StatusInfoNS.StatusInfo ret;
+            // A caller-supplied BaseObject is sent as is, so every property set on this request is
+            // ignored when it is present.
+            if (request.BaseObject != null)
+            {
+                ret = m_MainControlManager.NotifyAuthenticate(request.BaseObject);
+            }
+            else
+            {
+                ret = m_MainControlManager.NotifyAuthenticate(request.ToReqNotifyAuthenticate());
+            }
+
+            // 通信結果チェック
+            CheckConnectionResult(ret);
+        }
+
+    }
+}

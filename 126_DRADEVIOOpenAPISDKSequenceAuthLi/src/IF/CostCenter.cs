@@ -1,0 +1,131 @@
+using System;
+using System.Xml.Serialization;
+using DRADEVIO.OpenAPISDK.CommonLibrary.Util;
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF
+{
+    namespace ReqNotifyAuthenticateNS
+    {
+        /// <summary>
+        /// Cost-center data carried in an authentication notice; it differs from the reset
+        /// request's CostCenter by the reconfigure setting.
+        /// </summary>
+        public class CostCenter
+        {
+            private string m_CostCenterID;
+            private string m_CostCenterName;
+            private string m_CostCenterReconfigureSetting;
+
+            public CostCenter()
+            {
+            }
+
+            public CostCenter Clone()
+            {
+                CostCenter ret = new CostCenter();
+
+                ret.CostCenterID = this.m_CostCenterID;
+                ret.CostCenterName = this.m_CostCenterName;
+                ret.CostCenterReconfigureSetting = this.m_CostCenterReconfigureSetting;
+
+                return ret;
+            }
+
+            /// <summary>
+            /// All three strings are compared by ordinal value, with two nulls counting as equal.
+            /// </summary>
+            public bool Equals(CostCenter obj)
+            {
+                if (null == obj)
+                {
+                    return false;
+                }
+
+                if ((null == this.m_CostCenterID && null != obj.CostCenterID)
+                    || (null != this.m_CostCenterID && null == obj.CostCenterID))
+                {
+                    return false;
+                }
+                else if (null != this.m_CostCenterID && null != obj.CostCenterID)
+                {
+                    if (!obj.CostCenterID.Equals(this.m_CostCenterID))
+                    {
+                        return false;
+                    }
+                }
+
+                if ((null == this.m_CostCenterName && null != obj.CostCenterName)
+                    || (null != this.m_CostCenterName && null == obj.CostCenterName))
+                {
+                    return false;
+                }
+                else if (null != this.m_CostCenterName && null != obj.CostCenterName)
+                {
+                    if (!obj.CostCenterName.Equals(this.m_CostCenterName))
+                    {
+                        return false;
+                    }
+                }
+
+                // The reconfigure setting takes part in equality, so two cost centers with the
+                // same ID but different settings are unequal.
+                if ((null == this.m_CostCenterReconfigureSetting && null != obj.CostCenterReconfigureSetting)
+                    || (null != this.m_CostCenterReconfigureSetting && null == obj.CostCenterReconfigureSetting))
+                {
+                    return false;
+                }
+                else if (null != this.m_CostCenterReconfigureSetting && null != obj.CostCenterReconfigureSetting)
+                {
+                    if (!obj.CostCenterReconfigureSetting.Equals(this.m_CostCenterReconfigureSetting))
+                    {
+                        return false;
+                    }
+                }
+
+                return true;
+            }
+
+            public string CostCenterID
+            {
+                get
+                {
+                    return this.m_CostCenterID;
+                }
+
+                set
+                {
+                    this.m_CostCenterID = value;
+                }
+            }
+
+            public string CostCenterName
+            {
+                get
+                {
+                    return this.m_CostCenterName;
+                }
+
+                set
+                {
+                    this.m_CostCenterName = value;
+                }
+            }
+
+            /// <summary>
+            /// 費用割当装置変更
+            /// </summary>
+            public string CostCenterReconfigureSetting
+            {
+                get
+                {
+                    return this.m_CostCenterReconfigureSetting;
+                }
+
+                set
+                {
+                    this.m_CostCenterReconfigureSetting = value;
+                }
+            }
+        }
+    }
+}

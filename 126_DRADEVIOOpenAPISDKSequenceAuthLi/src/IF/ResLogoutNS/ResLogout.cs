@@ -1,0 +1,102 @@
+using System;
+using System.Xml.Serialization;
+using DRADEVIO.OpenAPISDK.CommonLibrary.IF;
+using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS;
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLogoutNS
+{
+    /// <summary>
+    /// Response model for logout, carrying only Result.
+    /// </summary>
+    public class ResLogout: DataModelsBase
+    {
+        /// <summary>
+        /// Result属性
+        /// </summary>
+        private Result m_Result;
+
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public ResLogout()
+        {
+            m_Result = null;
+        }
+
+        /// <summary>
+        /// XmlSerializeメソッド
+        /// </summary>
+        /// <returns>戻り値:シリアライズXML(string)</returns>
+        public new string XmlSerialize()
+        {
+            return base.XmlSerialize();
+        }
+
+        /// <summary>
+        /// XmlDeserializeメソッド
+        /// </summary>
+        /// <param name="s">引数1:シリアライズXML(string)</param>
+        /// <returns>戻り値:クラスインスタンス</returns>
+        public new ResLogout XmlDeserialize(string s)
+        {
+            // The cast assumes the payload deserializes to ResLogout.
+            return (ResLogout)base.XmlDeserialize(s);
+        }
+
+        /// <summary>
+        /// Deep Copy
+        /// </summary>
+        /// <returns>戻り値:クラスインスタンス</returns>
+        public ResLogout Clone()
+        {
+            var obj = new ResLogout();
+
+            // A null Result is left null in the copy.
+            if (m_Result != null)
+            {
+                obj.Result = m_Result.Clone();
+            }
+
+            return obj;
+        }
+
+        /// <summary>
+        /// Equalsメソッド
+        /// </summary>
+        /// <param name="obj">引数1:クラスインスタンス</param>
+        /// <returns>戻り値:等しいならtrue</returns>
+        public bool Equals(ResLogout obj)
+        {
+            // Null on both sides is equal. A null argument always gives false.
+            if (obj != null)
+            {
+                if (m_Result == null && obj.Result != null)
+                    return false;
+
+                else if (m_Result != null && obj.Result == null)
+                    return false;
+
+                else if (m_Result != null && obj.Result != null)
+                {
+                    if (!obj.Result.Equals(m_Result))
+                        return false;
+                }
+
+                return true;
+            }
+            return false;
+
+        }
+
+        /// <summary>
+        /// Result プロパティ
+        /// </summary>
+        [XmlElement(ElementName = "Result")]
+        public Result Result
+        {
+            get { return m_Result; }
+            set { m_Result = value; }
+        }
+    }
+}
