@@ -1,0 +1,6 @@
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface ICanonEnvironment
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface ICustomerIdProvider
+	{
+		Guid CustomerId { get; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface ILocalEnvironment
+	{
+		string FullyQualifiedDomainName { get; }
+	}
+}

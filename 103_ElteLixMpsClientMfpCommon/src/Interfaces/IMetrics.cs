@@ -1,0 +1,9 @@
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface IMetrics
+	{
+		void Counter<T>(string serviceName, string statName, T value, double sampleRate = 1, string[] tags = null);
+
+		void Histogram<T>(string serviceName, string statName, T value, double sampleRate = 1, string[] tags = null);
+	}
+}

@@ -1,0 +1,9 @@
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface IRicohEnvironment
+	{
+		bool DisableNonExistUser { get; }
+
+		bool? RicohForceLogoutIfUserBalanceInsufficient { get; }
+	}
+}

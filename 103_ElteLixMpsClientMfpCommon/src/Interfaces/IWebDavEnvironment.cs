@@ -1,0 +1,9 @@
+namespace ElteLix.Mps.Client.Mfp.Interfaces
+{
+	public interface IWebDavEnvironment
+	{
+		string WebDavBaseUrl { get; }
+
+		string WebDavPath { get; }
+	}
+}

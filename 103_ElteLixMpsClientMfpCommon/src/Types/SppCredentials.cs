@@ -1,0 +1,24 @@
+namespace ElteLix.Mps.Client.Mfp.Types
+{
+	/// <summary>
+	/// The signed-in user's details used for secure print calls.
+	/// </summary>
+	public class SppCredentials
+	{
+		public string Username { get; set; }
+
+		public string Password { get; set; }
+
+		public string PinCode { get; set; }
+
+		public string CardId { get; set; }
+
+		public string FirstName { get; set; }
+
+		public string LastName { get; set; }
+
+		public string EmailAddress { get; set; }
+
+		public string HomeFolder { get; set; }
+	}
+}

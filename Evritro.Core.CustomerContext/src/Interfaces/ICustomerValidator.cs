@@ -1,0 +1,7 @@
+namespace Evritro.Core.CustomerContext.Interfaces
+{
+    public interface ICustomerValidator
+    {
+        bool Validate(ICustomerEntity customer, out string reason);
+    }
+}
