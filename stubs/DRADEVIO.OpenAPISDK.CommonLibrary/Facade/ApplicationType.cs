@@ -1,0 +1,18 @@
+// Stand-in for the printer SDK: application kinds a function version names (numbers are this stand-in's own).
+namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
+{
+    public enum ApplicationType
+    {
+        Copy = 1,
+        TouchAndPrint = 2,
+        SetupApplication = 10,
+        AuthenticationBrowser = 20,
+        GeneralBrowser = 21,
+        PullPrintBrowser = 22,
+        AuthRelayApplicationSequence = 30,
+        AuthRelayApplicationBrowser = 31,
+        AccessManager2 = 40,
+        JScript21 = 41,
+        WebServer = 50
+    }
+}

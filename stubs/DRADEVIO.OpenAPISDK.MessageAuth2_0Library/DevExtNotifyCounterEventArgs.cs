@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: NotifyCounter event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth2_0Library
+{
+    public class DevExtNotifyCounterEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

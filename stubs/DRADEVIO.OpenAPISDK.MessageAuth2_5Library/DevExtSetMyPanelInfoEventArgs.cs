@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: SetMyPanelInfo event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth2_5Library
+{
+    public class DevExtSetMyPanelInfoEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

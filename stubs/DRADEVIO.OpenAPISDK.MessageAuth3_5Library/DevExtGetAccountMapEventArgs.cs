@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: GetAccountMap event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth3_5Library
+{
+    public class DevExtGetAccountMapEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

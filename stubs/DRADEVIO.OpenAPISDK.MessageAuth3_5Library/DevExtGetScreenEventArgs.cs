@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: GetScreen event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth3_5Library
+{
+    public class DevExtGetScreenEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

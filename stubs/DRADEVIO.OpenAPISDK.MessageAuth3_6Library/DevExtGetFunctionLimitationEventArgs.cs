@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: GetFunctionLimitation event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth3_6Library
+{
+    public class DevExtGetFunctionLimitationEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

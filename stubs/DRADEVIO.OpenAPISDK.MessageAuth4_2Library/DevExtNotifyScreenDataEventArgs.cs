@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: NotifyScreenData event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library
+{
+    public class DevExtNotifyScreenDataEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

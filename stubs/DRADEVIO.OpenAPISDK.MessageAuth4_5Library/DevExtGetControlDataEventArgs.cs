@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: GetControlData event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library
+{
+    public class DevExtGetControlDataEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: Authenticate event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_6Library
+{
+    public class DevExtAuthenticateEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

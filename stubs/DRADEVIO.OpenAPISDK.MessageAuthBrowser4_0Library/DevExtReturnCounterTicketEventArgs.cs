@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: ReturnCounterTicket event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library
+{
+    public class DevExtReturnCounterTicketEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

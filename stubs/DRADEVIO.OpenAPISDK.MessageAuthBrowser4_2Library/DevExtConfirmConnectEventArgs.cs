@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: ConfirmConnect event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library
+{
+    public class DevExtConfirmConnectEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: GetData event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessagePullBrowser1_0Library
+{
+    public class DevExtGetDataEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

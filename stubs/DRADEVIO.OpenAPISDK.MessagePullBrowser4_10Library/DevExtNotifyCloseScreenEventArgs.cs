@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: NotifyCloseScreen event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessagePullBrowser4_10Library
+{
+    public class DevExtNotifyCloseScreenEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}

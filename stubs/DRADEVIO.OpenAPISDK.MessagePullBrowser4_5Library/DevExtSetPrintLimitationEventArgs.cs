@@ -1,0 +1,10 @@
+// Stand-in for the printer SDK: SetPrintLimitation event data; carries the sending device's address.
+using System;
+
+namespace DRADEVIO.OpenAPISDK.MessagePullBrowser4_5Library
+{
+    public class DevExtSetPrintLimitationEventArgs : EventArgs
+    {
+        public string IPAddress;
+    }
+}
