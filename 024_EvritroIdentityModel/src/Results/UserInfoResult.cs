@@ -3,7 +3,7 @@ using IdentityModel.Client;
 
 namespace Evritro.IdentityModel.Results;
 
-public class UserInfoResult : Result
+public partial class UserInfoResult : Result
 {
 
     public UserInfoResult(string error, string errorDescription = null) : base(error, errorDescription)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using IdentityModel.Client;
 using Evritro.Net.Http;
 
-namespace Evritro.IdentityModel.Client
+namespace Evritro.IdentityModel.Extensions
 {
     public static class TokenRequestExtensions
     {

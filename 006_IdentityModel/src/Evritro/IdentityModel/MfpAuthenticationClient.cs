@@ -19,7 +19,7 @@ namespace Evritro.IdentityModel
     /// Adds a directory lookup to the cloud flows, and picks one sign-in flow from the shape of the
     /// credentials when only an identity and a secret are given.
     /// </summary>
-    public class MfpAuthenticationClient : CloudAuthenticationClient<MfpAuthenticationClientOptions>, IMfpAuthenticationClient
+    public partial class MfpAuthenticationClient : CloudAuthenticationClient<MfpAuthenticationClientOptions>, IMfpAuthenticationClient
     {
         private readonly IMfpAuthenticationClientSettings _mfpAuthenticationClientSettings;
 
@@ -156,7 +156,7 @@ namespace Evritro.IdentityModel
             // from bad credentials.
             if (ldapResult.IsError)
             {
-                if (ldapResult.ErrorType == LdapAuthenticationErrorType.ServerConnectionError)
+                if (ldapResult.ErrorType == LdapAuthenticationErrorType.Connection)
                 {
                     return new AuthenticationResult("LDAPConnectionError", "Error connecting to LDAP service.");
                 }

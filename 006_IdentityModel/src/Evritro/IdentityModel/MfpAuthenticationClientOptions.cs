@@ -26,11 +26,11 @@ namespace Evritro.IdentityModel
             // All flows are allowed by default; clearing UsernameAndPassword makes password
             // sign-in throw NotSupportedException.
             SupportedAuthenticationFlows = SupportedAuthenticationFlows.Card |
-                                           SupportedAuthenticationFlows.UserAndPin |
+                                           SupportedAuthenticationFlows.UsernameAndPin |
                                            SupportedAuthenticationFlows.UserPrincipalName |
                                            SupportedAuthenticationFlows.PinCode |
                                            SupportedAuthenticationFlows.UsernameAndPassword |
-                                           SupportedAuthenticationFlows.EmailAndPin;
+                                           SupportedAuthenticationFlows.UsernameAndPin;
         }
 
         public Settings LdapSettings { get; set; }

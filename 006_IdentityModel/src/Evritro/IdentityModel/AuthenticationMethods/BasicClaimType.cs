@@ -1,0 +1,7 @@
+namespace Evritro.IdentityModel.AuthenticationMethods
+{
+    public static class BasicClaimType
+    {
+        public const string Email = "email";
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Evritro.IdentityModel
+{
+    public interface IClock
+    {
+        DateTimeOffset UtcNow { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Evritro.IdentityModel
+{
+    public interface IMfpAuthenticationClientSettings
+    {
+        Task<bool> GetIsEmailAuthenticationEnabled(Guid customerId);
+    }
+}

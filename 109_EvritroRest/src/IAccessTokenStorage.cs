@@ -1,0 +1,7 @@
+namespace Evritro.Rest
+{
+    public interface IAccessTokenStorage
+    {
+        AccessToken Token { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evritro.Rest
+{
+    public interface IClientCredentials
+    {
+        string ClientId { get; }
+
+        string ClientSecret { get; }
+    }
+}
