@@ -1,3 +1,5 @@
+using System.Collections.Concurrent;
+using Newtonsoft.Json;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 
 namespace Evritro.Mfp.Services.Lib.Session
@@ -65,6 +67,16 @@ namespace Evritro.Mfp.Services.Lib.Session
         {
             get => GetAdditionalInfoValueString(nameof(AccessoryContextId));
             set => _sessionInternal.AdditionalInfo[nameof(AccessoryContextId)] = value;
+        }
+
+        /// <summary>
+        /// Per-user metadata kept as JSON in AdditionalInfo; an unset entry reads as an empty map.
+        /// Changes last only when the map is assigned back and the session saved.
+        /// </summary>
+        public ConcurrentDictionary<string, ConcurrentDictionary<string, string>> UserMetaDataInformation
+        {
+            get => JsonConvert.DeserializeObject<ConcurrentDictionary<string, ConcurrentDictionary<string, string>>>(GetAdditionalInfoValueString(nameof(UserMetaDataInformation)) ?? "{}");
+            set => _sessionInternal.AdditionalInfo[nameof(UserMetaDataInformation)] = JsonConvert.SerializeObject(value);
         }
     }
 }

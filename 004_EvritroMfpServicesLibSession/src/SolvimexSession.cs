@@ -1,3 +1,5 @@
+using System.Collections.Concurrent;
+using Newtonsoft.Json;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 
 namespace Evritro.Mfp.Services.Lib.Session
@@ -31,6 +33,16 @@ namespace Evritro.Mfp.Services.Lib.Session
         {
             get => GetAdditionalInfoValueBoolean(nameof(IsUnlocked));
             set => _sessionInternal.AdditionalInfo[nameof(IsUnlocked)] = value.ToString();
+        }
+
+        /// <summary>
+        /// Per-user metadata kept as JSON in AdditionalInfo; an unset entry reads as an empty map.
+        /// Changes last only when the map is assigned back and the session saved.
+        /// </summary>
+        public ConcurrentDictionary<string, ConcurrentDictionary<string, string>> UserMetaDataInformation
+        {
+            get => JsonConvert.DeserializeObject<ConcurrentDictionary<string, ConcurrentDictionary<string, string>>>(GetAdditionalInfoValueString(nameof(UserMetaDataInformation)) ?? "{}");
+            set => _sessionInternal.AdditionalInfo[nameof(UserMetaDataInformation)] = JsonConvert.SerializeObject(value);
         }
     }
 }

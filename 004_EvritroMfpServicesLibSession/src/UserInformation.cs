@@ -51,6 +51,7 @@ namespace Evritro.Mfp.Services.Lib.Session
         public string EmailAddress { get; set; }
         public string HomeFolder { get; set; }
         public string DisplayName { get; set; }
+        public string DomainName { get; set; }
         public string AuthErrorMessage { get; set; }
         public string UserId { get; set; }
         public DateTime AccessTokenTtl { get; set; }

@@ -1,0 +1,9 @@
+namespace Evritro.Image.Utils.Enums
+{
+    public enum Brand
+    {
+        Evritro,
+        HewlettPackard,
+        HP = HewlettPackard
+    }
+}

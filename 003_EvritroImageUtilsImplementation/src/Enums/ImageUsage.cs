@@ -1,0 +1,7 @@
+namespace Evritro.Image.Utils.Enums
+{
+    public enum ImageUsage
+    {
+        UserButton
+    }
+}

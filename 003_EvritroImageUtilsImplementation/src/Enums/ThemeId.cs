@@ -1,0 +1,9 @@
+namespace Evritro.Image.Utils.Enums
+{
+    public enum ThemeId
+    {
+        Unknown,
+        Windjammer,
+        Opus
+    }
+}

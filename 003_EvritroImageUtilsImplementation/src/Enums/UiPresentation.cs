@@ -1,0 +1,8 @@
+namespace Evritro.Image.Utils.Enums
+{
+    public enum UiPresentation
+    {
+        Windjammer,
+        Omni
+    }
+}

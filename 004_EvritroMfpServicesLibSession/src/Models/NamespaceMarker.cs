@@ -1,0 +1,7 @@
+namespace Evritro.Mfp.Services.Lib.Session.Models
+{
+    // Callers import this namespace but use none of its types; this keeps their using directive valid.
+    internal static class NamespaceMarker
+    {
+    }
+}
