@@ -1,0 +1,7 @@
+namespace Mps.Client.Mfp.Configurator.Assets.Themes
+{
+    public interface IThemeProvider
+    {
+        ITheme GetTheme();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mps.Client.Mfp.Configurator.Services
+{
+    public interface ICertificateBindingService
+    {
+        void BindCertificate(string thumbprint, int port);
+    }
+}
