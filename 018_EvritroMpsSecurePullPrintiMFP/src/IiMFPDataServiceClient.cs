@@ -124,13 +124,15 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
 
         #region // Settings
 
-        Task<SettingsResponse> GetSettingsAsync(string token);
+        Task<SettingsResponse> GetSettingsAsync(string token, Guid? assetId = null);
 
         #endregion
 
         #region // Settings - Secure MFPs
 
         Task<SecurePrinterSettingsResponse> GetSecurePrinterSettingsAsync(string token, Guid assetId);
+        Task<PrinterCredentialsResponse> GetCredentialsAsync(string token, Guid assetId, string manufacturer);
+        Task SetPreferredCredentialAsync(string token, Guid assetId, string credentialId);
         Task SetSecurePrinterSettingsAsync(string token, Guid assetId, SecurePrinterSettingsResponse request);
 
         #endregion
@@ -145,6 +147,7 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
         #region // Theme
 
         Task<ThemeResponse> GetThemeAsync(string token, string theme);
+        Task<LocalizedThemeResponse> GetLocalizedThemeAsync(string token, string theme);
         Task<string> GetHelpLinkAsync(string token, string key);
 
         #endregion
@@ -155,6 +158,7 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
         /// Turns a numeric cost into display text, so formatting rules stay on the server.
         /// </summary>
         Task<string> GetJobCostPresentationAsync(string token, double cost);
+        Task<Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, int>>>>> GetCopyCountAsync(string token);
 
         #endregion
 
@@ -195,6 +199,8 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
         #region // UserInfo
 
         Task<UserInfo> GetUserInfoAsync(string token);
+
+        Task<ExternalAccessToken> GetOffice365DocumentStorageTokenAsync(string token, string resource = null);
 
         #endregion
     }

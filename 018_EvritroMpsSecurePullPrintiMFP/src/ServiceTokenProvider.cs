@@ -84,7 +84,7 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
                 var clientCredentialsRequest = new TokenRequest
                 {
                     GrantType = "urn:mps:oauth:grant-type:client-credentials",
-                    Parameters = new Dictionary<string, string>
+                    Parameters = new Parameters
                     {
                         {"scope", "urn:mps:scope:customer-id urn:mps:scope:imfp:service"}
                     }

@@ -4,7 +4,7 @@ namespace Evritro.Mps.SecureReleaseSettingsService
     /// Shared SMTP fields for email and fax requests; the password is plain text here and stored
     /// encrypted.
     /// </summary>
-    public record BaseSmtpRequest
+    public partial record BaseSmtpRequest
     {
         public bool EnableSslTls { get; set; }
         

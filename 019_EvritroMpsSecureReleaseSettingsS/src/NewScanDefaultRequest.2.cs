@@ -3,7 +3,7 @@ namespace Evritro.Mps.SecureReleaseSettingsService
     /// <summary>
     /// Model Class for Scan Default Request.
     /// </summary>
-    public record NewScanDefaultRequest
+    public partial record NewScanDefaultRequest
     {
         /// <summary>
         /// Gets or sets the color mode for scanning.

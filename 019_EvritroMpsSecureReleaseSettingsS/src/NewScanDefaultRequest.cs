@@ -3,7 +3,7 @@ namespace Evritro.Mps.SecureReleaseSettingsService
     /// <summary>
     /// Each flag is nullable, so an omitted flag can be told apart from false.
     /// </summary>
-    public record NewScanDefaultRequest
+    public partial record NewScanDefaultRequest
     {
         public bool? ForceDeleteAfterSendForEmail { get; set; }
         

@@ -1,6 +1,6 @@
 namespace Evritro.Mps.SecureReleaseSettingsService
 {
-    public record NewScanToFaxRequest : BaseSmtpRequest
+    public partial record NewScanToFaxRequest : BaseSmtpRequest
     {
         public string CompanyDomain { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Evritro.Mps.SecureReleaseSettingsService
 {
-    public record NewScanToNetworkFolderRequest
+    public partial record NewScanToNetworkFolderRequest
     {
         /// <summary>
         /// The user login name for Network Folder.

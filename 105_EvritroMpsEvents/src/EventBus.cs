@@ -14,7 +14,7 @@ namespace Evritro.Mps.Events
 
         // Setting this property on messages to Persistent - which will store it on disk,
         // and if Rabbit fails they don't get lost.
-        private static readonly IBasicProperties BasicProperties;
+        private IBasicProperties BasicProperties;
 
         private readonly object _channelsLock = new object();
 
@@ -63,7 +63,10 @@ namespace Evritro.Mps.Events
                 // The publish channel is created lazily and reused under _publishChannelLock.
                 // Teardown nulls it, so the next publish gets a fresh channel.
                 if (_publishChannel == null)
+                {
                     _publishChannel = CreateChannel();
+                    BasicProperties = NewBasicProperties(_publishChannel);
+                }
 
                 _publishChannel.BasicPublish(
                     exchange: ExchangeName,
@@ -263,7 +266,7 @@ namespace Evritro.Mps.Events
 
             try
             {
-                string message = Encoding.UTF8.GetString(args.Body);
+                string message = Encoding.UTF8.GetString(args.Body.ToArray());
                 T evt = JsonConvert.DeserializeObject<T>(message);
 
                 // The handler runs before the ack, so a handler that throws leaves the message
@@ -451,19 +454,18 @@ namespace Evritro.Mps.Events
             }
         }
 
-        // Static constructor to initialize BasicProperties
-        static EventBus()
+        // Builds BasicProperties for the publish channel (RabbitMQ.Client 6.x creates them from a channel)
+        private static IBasicProperties NewBasicProperties(IModel channel)
         {
             // Shared by every publish. DeliveryMode 2 marks messages persistent, but they survive
             // a broker restart only in durable queues.
-            BasicProperties = new RabbitMQ.Client.Framing.BasicProperties
-            {
-                Type = "Object",
-                ContentType = "application/json",
-                ContentEncoding = "utf-8",
-                Priority = 5,
-                DeliveryMode = 2
-            };
+            IBasicProperties basicProperties = channel.CreateBasicProperties();
+            basicProperties.Type = "Object";
+            basicProperties.ContentType = "application/json";
+            basicProperties.ContentEncoding = "utf-8";
+            basicProperties.Priority = 5;
+            basicProperties.DeliveryMode = 2;
+            return basicProperties;
         }
     }
 }

@@ -15,6 +15,8 @@ namespace Evritro.Mps.SecurePullPrint.iMFP.DataService.Models
         public DateTime? LastUpdated { get; set; }
 
         public SecurePrinterSupportedFinishingOptions SupportedFinishingOptions { get; set; } = new SecurePrinterSupportedFinishingOptions();
+
+        public ReleaseMethodsStatus ReleaseMethodsStatus { get; set; }
     }
 
     public class SecurePrinterAdminCredentials
@@ -24,6 +26,10 @@ namespace Evritro.Mps.SecurePullPrint.iMFP.DataService.Models
         /// </summary>
         public List<string> Passwords { get; set; }
         public string Username { get; set; } = "";
+
+        public string Manufacturer { get; set; }
+
+        public XeroxExtraData XeroxData { get; set; }
     }
 
     public class SecurePrinterSupportedFinishingOptions

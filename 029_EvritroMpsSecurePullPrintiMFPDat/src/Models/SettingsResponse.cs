@@ -3,20 +3,6 @@ using System.Collections.Generic;
 
 namespace Evritro.Mps.SecurePullPrint.iMFP.DataService.Models
 {
-    public class SecureMfpUserAuthenticationEnabled
-    {
-        public bool Card { get; set; }
-
-        public bool Keyboard { get; set; }
-    }
-
-    public class SecureMfpAdminCredentials
-    {
-        public string Username { get; set; }
-
-        public IList<string> Passwords { get; set; }
-    }
-
     public class ProvisioningToolInfo
     {
         public bool CloudSecured { get; set; }
@@ -111,6 +97,44 @@ namespace Evritro.Mps.SecurePullPrint.iMFP.DataService.Models
         public bool? BypassWalkupScreen { get; set; }
 
         public bool? EnableUiHelp { get; set; }
+
+        public bool? GuestPrintEnabled { get; set; }
+
+        public string MobileAppLinkUrlTemplate { get; set; }
+
+        public Mfp24CardDecodeConfig[] Mfp24CardDecodeConfig { get; set; }
+
+        public bool? Mfp24CardTypeMissingErrorCorrection { get; set; }
+
+        public bool? HidePrintAndRetainButton { get; set; }
+
+        public bool? HidePrintOptionsButton { get; set; }
+
+        public bool? ScanToEnabled { get; set; }
+
+        public ScanToEmailSettings ScanToEmailSettings { get; set; }
+
+        public ScanToOffice365Settings ScanToOffice365Settings { get; set; }
+
+        public ScanToNetworkFolderSettings ScanToNetworkFolderSettings { get; set; }
+
+        public ScanToFaxSettings ScanToFaxSettings { get; set; }
+
+        public ScanDefaultOptions ScanDefaultOptions { get; set; }
+
+        public AccessToMoreDeviceFunction AccessToMoreDeviceFunctions { get; set; }
+
+        public bool? AuthWorkflowDefinitionInSettingsEnabled { get; set; }
+
+        public bool? LocalLoginAttemptLoggingEnabled { get; set; }
+
+        public bool? DisableXeroxSNMPSpeedImprovement { get; set; }
+
+        public bool? ForceOnPremiseHpHomeDeviceAuthViaOxpd { get; set; }
+
+        public bool? HpCallbackLogoutDisabled { get; set; }
+
+        public bool? RicohForceLogoutIfUserBalanceInsufficient { get; set; }
     }
 
     public class SettingsUserAuthenticationEnabled

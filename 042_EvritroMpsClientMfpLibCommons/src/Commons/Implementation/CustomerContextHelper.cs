@@ -3,6 +3,7 @@ using Evritro.Core.CustomerContext.Interfaces;
 using Microsoft.Extensions.Logging;
 using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 
 namespace Evritro.MpsClientMfpLibCommons.Commons.Implementation
 {

@@ -18,6 +18,7 @@ using UserBalance = Evritro.Mps.SecurePullPrint.iMFP.DataService.Models.UserBala
 using Evritro.Mps.Secure.Printer.Provisioning.ClientModels;
 using Evritro.Mps.Secure.Printer.Provisioning.ClientModels.Software;
 using Evritro.Mps.Secure.Printer.Provisioning;
+using Errors = Evritro.Mps.SecurePullPrint.iMFP.DataService.Errors;
 
 namespace Evritro.Mps.SecurePullPrint.iMFP
 {
