@@ -58,8 +58,6 @@ namespace Mps.Client.Mfp.Service.Commons
     using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
     using Mps.Client.Mfp.Service.Commons.Office365.Interfaces;
     using Mps.Client.Mfp.Service.Commons.Office365.Implementation;
-    using Mps.Client.Mfp.Service.Commons.ScanToExchange.Interfaces;
-    using Mps.Client.Mfp.Service.Commons.ScanToExchange.Implementation;
     using Mps.Client.Mfp.Service.Commons.Utilities.Interface;
     using Mps.Client.Mfp.Service.Commons.Utilities.Implementation;
     using Mps.Client.Mfp.Service.Commons.Web.Implementation;
@@ -253,7 +251,7 @@ namespace Mps.Client.Mfp.Service.Commons
             builder.RegisterType<ElteLix.Mps.Client.Mfp.AssetTokenValidator.BasicAuthHeaderParser>().As<IBasicAuthHeaderParser>().SingleInstance();
             builder.RegisterType<AttestationTokenValidationBehavior>().As<IAttestationTokenValidationBehavior>();
 
-            builder.Register(c =>
+            builder.Register<IAttestationTokenValidationInspector>(c =>
             {
                 // The validation requirement is read only at the first resolve because the
                 // inspector is a singleton. Changing the setting afterwards does not switch
@@ -446,9 +444,9 @@ namespace Mps.Client.Mfp.Service.Commons
 
                     // The ScannedFiles subfolder must exist before the store serves requests.
                     // CreateDirectory also creates any missing parent folders.
-                    if (!Directory.Exists(webDavEnvironment.WebDavPath + "\\ScannedFiles"))
+                    if (!Directory.Exists(Path.Combine(webDavEnvironment.WebDavPath, "ScannedFiles")))
                         {
-                            Directory.CreateDirectory(webDavEnvironment.WebDavPath + "\\ScannedFiles");
+                            Directory.CreateDirectory(Path.Combine(webDavEnvironment.WebDavPath, "ScannedFiles"));
                         }
 
                         // A null setting counts as false and falls through to the unencrypted

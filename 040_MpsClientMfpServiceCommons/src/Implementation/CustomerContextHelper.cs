@@ -60,7 +60,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         }
 
         /// <inheritdoc />
-        public ICustomerContext BeginCustomerContext(Guid customerId, string assetId, string userId)
+        public ICustomerContext BeginCustomerContext(Guid customerId, string assetId, string userId = null)
         {
             return this._customerContextFactory.Create(this._customerFactory2(customerId, assetId, userId));
         }

@@ -134,7 +134,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                 await _sessionService.SaveSessionAsync(session);
             }
         }
-        public async Task<(string AccessToken, string EmailAddress)> GetValidUserSessionDataAsync(string username, Guid assetId)
+        public async Task<(string, string)> GetValidUserSessionDataAsync(string username, Guid assetId)
         {
             var session = await _sessionService.GetSessionAsync(assetId);
             // A null session or user is logged and processing continues, so Convert below receives

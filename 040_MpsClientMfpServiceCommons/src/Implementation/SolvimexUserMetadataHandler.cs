@@ -76,14 +76,14 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                     }
                     else
                     {
-                        _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.RemoveUserMetadataInfoFromSession] No value Exists in UserMetadata ");
+                        _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.RemoveUserMetadataInfoFromSession] No value Exists in UserMetadata ");
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in RemoveUserMetadataInfoFromSession : " + ex.Message);
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in RemoveUserMetadataInfoFromSession : " + ex.Message);
             }
         }
 
@@ -92,24 +92,24 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             var session = await _sessionService.GetSessionAsync(assetId);
             if (session == null || session.User == null)
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, $"[{nameof(SolvimexUserMetadataHandler)}.{nameof(GetValidUserSessionDataAsync)}] Session or User is null for assetId: {assetId}");
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, $"[{nameof(SolvimexUserMetadataHandler)}.{nameof(GetValidUserSessionDataAsync)}] Session or User is null for assetId: {assetId}");
                 return (null, null);
             }
             if (!SolvimexSession.Convert(session).UserMetaDataInformation.TryGetValue(emailAddress, out var userSessionData))
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] User: {emailAddress} not found in UserMetaDataInformation.");
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] User: {emailAddress} not found in UserMetaDataInformation.");
                 return (null, null);
             }
 
             if (!userSessionData.TryGetValue(ExpiryTime, out var sessionValue) || !DateTime.TryParse(sessionValue, out var sessionExpirationTime))
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] Invalid session expiration time format: {sessionValue}");
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] Invalid session expiration time format: {sessionValue}");
                 return (null, null);
             }
 
             if (sessionExpirationTime < DateTime.Now)
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] Received session has expired.");
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, $"[SolvimexUserMetadataHandler.GetValidUserSessionDataAsync] Received session has expired.");
                 return (null, null);
             }
 
@@ -217,7 +217,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             }
             catch (Exception ex)
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in SaveUserMetadataInfo : " + ex.Message);
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in SaveUserMetadataInfo : " + ex.Message);
             }
         }
 
@@ -233,7 +233,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             }
             catch (Exception ex)
             {
-                _logger.Runtime.LogError(Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in RemoveExpiredUserInfo : " + ex.Message);
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.SolvimexGa, "[" + methodName + "] exception in RemoveExpiredUserInfo : " + ex.Message);
             }
         }     
     }

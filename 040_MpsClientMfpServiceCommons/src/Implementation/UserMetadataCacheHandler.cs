@@ -36,7 +36,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
 
         public UserAccountingMetadata GetUserAccountingMetadataFromCache(Guid customerId, Guid assetId, string userId)
         {
-            _logger.Runtime.LogVerbose(Constants.Vendor.Common, $"[{nameof(UserMetadataCacheHandler)}.{nameof(GetUserAccountingMetadataFromCache)}]: called.");
+            _logger.Runtime.LogVerbose(ElteLix.Mps.Client.Mfp.Constants.Vendor.Common, $"[{nameof(UserMetadataCacheHandler)}.{nameof(GetUserAccountingMetadataFromCache)}]: called.");
 
             if (string.IsNullOrEmpty(userId))
             {
@@ -63,7 +63,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
 
         private async Task<UserAccountingMetadata> GetAccountingMetadataFromSession(Guid assetId, string userId)
         {
-            _logger.Runtime.LogVerbose(Constants.Vendor.Common, $"[{nameof(UserMetadataCacheHandler)}.{nameof(GetAccountingMetadataFromSession)}]: called.");
+            _logger.Runtime.LogVerbose(ElteLix.Mps.Client.Mfp.Constants.Vendor.Common, $"[{nameof(UserMetadataCacheHandler)}.{nameof(GetAccountingMetadataFromSession)}]: called.");
             try
             {
                 var session = await _sessionService.GetSessionAsync(assetId);
@@ -74,7 +74,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             }
             catch (Exception ex)
             {
-                _logger.Runtime.LogError(Constants.Vendor.Common, ex, $"Exception caught in [{nameof(UserMetadataCacheHandler)}.{nameof(GetAccountingMetadataFromSession)}] while retrieving session for asset {assetId}");
+                _logger.Runtime.LogError(ElteLix.Mps.Client.Mfp.Constants.Vendor.Common, ex, $"Exception caught in [{nameof(UserMetadataCacheHandler)}.{nameof(GetAccountingMetadataFromSession)}] while retrieving session for asset {assetId}");
                 return null;
             }
         }

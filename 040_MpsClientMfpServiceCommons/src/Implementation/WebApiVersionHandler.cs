@@ -6,6 +6,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace Mps.Client.Mfp.Service.Commons.Implementation
 {
@@ -70,6 +72,17 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             httpStatusCode = HttpStatusCode.Conflict;
             errorMessage = _stringLocalizer.GetString("client_reset_needed", requestedLanguage, "");
             return false;
+        }
+
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            if (IsPathWaived(request.RequestUri.AbsolutePath.ToLower())
+                || IsCompatibleClientVersion(request.Headers, out var httpStatusCode, out var errorMessage))
+            {
+                return base.SendAsync(request, cancellationToken);
+            }
+
+            return Task.FromResult(request.CreateResponse(httpStatusCode, errorMessage));
         }
 
         private bool IsPathWaived(string path)

@@ -18,7 +18,7 @@ namespace Mps.Client.Mfp.Service.Commons.Interfaces
         /// <summary>
         /// These overloads also tag log entries with the asset and user.
         /// </summary>
-        ICustomerContext? BeginCustomerContext(Guid customerId, string assetId, string userId);
+        ICustomerContext? BeginCustomerContext(Guid customerId, string assetId, string? userId = null);
         ICustomerContext? BeginCustomerContext(string customerId, string assetId, string userId);
     }
 }

@@ -104,7 +104,7 @@ namespace Mps.Client.Mfp.Service.Commons.Interfaces
         Task<bool> GetHidePrintAndRetainAsync(Guid customerId, Guid assetId);
         Task<bool> GetHidePrintOptionsAsync(Guid customerId, Guid assetId);
         Task<ScanToEmailSettings> GetScanToEmailSettingsAsync(Guid customerId, Guid assetId);
-        Task<ScanToOffice365Settings> GetScanToOffice365SettingsAsync(Guid customerId, Guid assetId);
+        Task<ScanToOffice365Settings> GetScanToOffice365SettingsAsync(Guid customerId, Guid assetId = default);
         Task<ScanDefaultOptions> GetScanDefaultOptionsAsync(Guid customerId, Guid assetId);
         Task<ScanToNetworkFolderSettings> GetScanToNetworkFolderSettingsAsync(Guid customerId, Guid assetId);
         Task<ScanToFaxSettings> GetScanToFaxSettingsAsync(Guid customerId, Guid assetId);

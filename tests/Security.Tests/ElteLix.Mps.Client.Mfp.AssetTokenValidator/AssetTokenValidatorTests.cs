@@ -30,8 +30,8 @@ namespace Security.Tests.AssetTokenValidation
             var p = _serviceKey.ExportParameters(false);
             _server.KeySetJson = "{\"keys\":[{\"kty\":\"RSA\",\"use\":\"sig\",\"alg\":\"RS256\",\"kid\":\"k1\"," +
                 $"\"n\":\"{Base64UrlEncoder.Encode(p.Modulus)}\",\"e\":\"{Base64UrlEncoder.Encode(p.Exponent)}\"}}]}}";
-            var discovery = new DiscoveryCache(_server.Authority, new DiscoveryPolicy { RequireHttps = false });
-            _validator = new AssetTokenValidator(new BasicAuthHeaderParser(), new AccessTokenAuthenticator(discovery));
+            var options = new AccessTokenValidationOptions { Authority = _server.Authority };
+            _validator = new AssetTokenValidator(new BasicAuthHeaderParser(), new AccessTokenAuthenticator(options, new Clock(), null));
         }
 
         public void Dispose()

@@ -9,7 +9,7 @@ using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Newtonsoft.Json.Linq;
 using Security.Tests.SecurePullPrintImfp;
 using Xunit;
-using Service = Evritro.Mps.SecureReleaseSettingsService.SecureReleaseSettingsService;
+using SettingsClient = Evritro.Mps.SecureReleaseSettingsService.SecureReleaseSettingsService;
 
 namespace Security.Tests.SecureReleaseSettings
 {
@@ -27,7 +27,7 @@ namespace Security.Tests.SecureReleaseSettings
                 : r.Method == "PATCH" ? (200, $"{{\"Id\":\"{profile}\"}}")
                 : (200, "{}")))
             {
-                ISecureReleaseSettingsService service = new Service(new FlurlClient(server.BaseUrl));
+                ISecureReleaseSettingsService service = new SettingsClient(new FlurlClient(server.BaseUrl));
 
                 await service.GetSecureReleaseSettings(Customer, Asset);
                 await service.GetSecureReleaseSettings(Customer);
@@ -55,7 +55,7 @@ namespace Security.Tests.SecureReleaseSettings
         {
             using (var server = new LoopbackServer(r => r.PathAndQuery.EndsWith("/EnablePullPrint") ? (200, "\"true\"") : (404, "{}")))
             {
-                ISecureReleaseSettingsService service = new Service(new FlurlClient(server.BaseUrl));
+                ISecureReleaseSettingsService service = new SettingsClient(new FlurlClient(server.BaseUrl));
 
                 await Assert.ThrowsAsync<FormatException>(() => service.GetEnablePullPrint(Customer));
                 var notFound = await Assert.ThrowsAsync<FlurlHttpException>(() => service.GetSettings(Customer));

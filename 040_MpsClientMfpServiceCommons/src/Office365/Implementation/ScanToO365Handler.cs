@@ -12,10 +12,10 @@ using Mps.Client.Mfp.Service.Commons.ScanToEmail.Interfaces;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
 using ExternalAccessToken = Evritro.Mps.SecurePullPrint.iMFP.ExternalAccessToken;
 using AccessToken = Evritro.Rest.AccessToken;
-using Constants = ElteLix.Mps.Client.Mfp.Constants;
 
 namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
 {
+    using Constants = ElteLix.Mps.Client.Mfp.Constants;
     // Using internal Logger should not create an additional dependency
     //  to any existing DI logger e.g. Serilog, log4net...
     public class ScanToO365Handler : IScanToO365Handler

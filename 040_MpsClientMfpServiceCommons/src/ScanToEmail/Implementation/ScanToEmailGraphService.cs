@@ -56,7 +56,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         #region Scan To Email
 
         [Obsolete("LEGACY: This method loads entire files into memory. Migrate to SendEmailFromStreamsAsync. Will be removed after all callers migrate.")]
-        public async Task SendEmailAsync(Guid assetId, Guid customerId, ScannedResponse scannedResponse, ExternalAccessToken office365Token)
+        public async Task SendEmailAsync(Guid assetId, Guid customerId, DTOs.ScannedResponse scannedResponse, ExternalAccessToken office365Token)
         {
             _emailHelper.CheckForNullOrEmpty(nameof(SendEmailAsync), (assetId, nameof(assetId)), (customerId, nameof(customerId)),
                 (scannedResponse, nameof(scannedResponse)), (office365Token, nameof(office365Token)));
@@ -220,7 +220,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         /// <param name="scannedResponse">Scanned file and email data</param>
         /// <returns>Email payload</returns>
         [Obsolete("LEGACY: Part of Base64 processing pipeline. Will be removed with SendEmailAsync.")]
-        private async Task<(object emailPayload, bool isExcess)> ConvertScannedResponseToEmailPayloadAsync(ExternalAccessToken office365AccessToken, ScannedResponse scannedResponse)
+        private async Task<(object emailPayload, bool isExcess)> ConvertScannedResponseToEmailPayloadAsync(ExternalAccessToken office365AccessToken, DTOs.ScannedResponse scannedResponse)
         {
             _emailHelper.CheckForNullOrEmpty(nameof(ConvertScannedResponseToEmailPayloadAsync), (office365AccessToken, nameof(office365AccessToken)), (scannedResponse, nameof(scannedResponse)),
                 (scannedResponse.emailData, nameof(scannedResponse.emailData)), (scannedResponse.fileStreamList, nameof(scannedResponse.fileStreamList)));
@@ -283,7 +283,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         /// <param name="scannedResponse">Scanned file and email data</param>
         /// <returns>Email Attachment</returns>
         [Obsolete("LEGACY: Loads entire files into memory. Will be removed with SendEmailAsync.")]
-        private async Task<(List<object> attachments, bool isExcess)> GetAttachmentListAsync(ExternalAccessToken office365AccessToken, ScannedResponse scannedResponse)
+        private async Task<(List<object> attachments, bool isExcess)> GetAttachmentListAsync(ExternalAccessToken office365AccessToken, DTOs.ScannedResponse scannedResponse)
         {
             _emailHelper.CheckForNullOrEmpty(nameof(GetAttachmentListAsync), (office365AccessToken, nameof(office365AccessToken)), (scannedResponse, nameof(scannedResponse)), (scannedResponse.fileStreamList, nameof(scannedResponse.fileStreamList)));
 
@@ -372,7 +372,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
 
         #region Large Attachment
 
-        private async Task<string> CreateDraftMessageAsync(ExternalAccessToken office365AccessToken, ScannedResponse scannedResponse)
+        private async Task<string> CreateDraftMessageAsync(ExternalAccessToken office365AccessToken, DTOs.ScannedResponse scannedResponse)
         {
             string toEmailAddress = scannedResponse.emailData.toAddress;
             string fromEmailAddress = scannedResponse.emailData.fromAddress;
@@ -711,7 +711,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         public async Task SendEmailFromStreamsAsync(
             Guid assetId,
             Guid customerId,
-            ScannedResponse scannedResponse,
+            DTOs.ScannedResponse scannedResponse,
             ExternalAccessToken office365Token,
             List<string> tempFilePaths)
         {
@@ -804,7 +804,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         /// Uses in-memory attachment encoding with base64.
         /// </summary>
         private async Task SendEmailWithSmallAttachmentsFromStreamsAsync(
-            ScannedResponse scannedResponse,
+            DTOs.ScannedResponse scannedResponse,
             ExternalAccessToken office365Token,
             List<string> tempFilePaths)
         {
@@ -893,7 +893,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         /// Uses draft message and upload session approach with chunked streaming.
         /// </summary>
         private async Task SendEmailWithLargeAttachmentsFromStreamsAsync(
-            ScannedResponse scannedResponse,
+            DTOs.ScannedResponse scannedResponse,
             ExternalAccessToken office365Token,
             List<string> tempFilePaths)
         {

@@ -37,7 +37,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             _customerIdResolver = customerIdResolver;
         }
 
-        public async Task SendEmailAsync(Guid assetId, Guid customerId, ScannedResponse scannedData)
+        public async Task SendEmailAsync(Guid assetId, Guid customerId, DTOs.ScannedResponse scannedData)
         {
             _logger.Runtime.Log(Vendor.All, "[ScanToEmailSMTPService.SendEmailAsync] Called SendEmailAsync method");
             SmtpClient smtpClient = null;
@@ -135,7 +135,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             }
         }
 
-        public async Task SendEmailFromStreamsAsync(Guid assetId, Guid customerId, ScannedResponse scannedData, List<Stream> fileStreams)
+        public async Task SendEmailFromStreamsAsync(Guid assetId, Guid customerId, DTOs.ScannedResponse scannedData, List<Stream> fileStreams)
         {
             _logger.Runtime.LogVerbose(Vendor.All, $"[ScanToEmailSMTPService.SendEmailFromStreamsAsync] Called SendEmailFromStreamsAsync with {fileStreams.Count} file streams");
             SmtpClient smtpClient = null;
@@ -206,7 +206,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             return smtpClient;
         }
 
-        private async Task<MailMessage> ConstructEmailConfig(ScannedResponse scannedData, Guid customerId, Guid assetId)
+        private async Task<MailMessage> ConstructEmailConfig(DTOs.ScannedResponse scannedData, Guid customerId, Guid assetId)
         {
             string from = scannedData.emailData.fromAddress;
             string to = scannedData.emailData.toAddress;
@@ -224,7 +224,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             return message;
         }
 
-        private async Task AddAttachmentOnEmail(ScannedResponse scannedData, Guid customerId, MailMessage message, Guid assetId)
+        private async Task AddAttachmentOnEmail(DTOs.ScannedResponse scannedData, Guid customerId, MailMessage message, Guid assetId)
         {
             if (!await _emailHelper.IsFileSizeExceeded(scannedData.fileStreamList, customerId, assetId))
             {
@@ -306,7 +306,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         }
 
         // Constructs the email config for attachments given as streams
-        private async Task<MailMessage> ConstructEmailConfigForStreams(ScannedResponse scannedData, Guid customerId, Guid assetId, List<Stream> fileStreams)
+        private async Task<MailMessage> ConstructEmailConfigForStreams(DTOs.ScannedResponse scannedData, Guid customerId, Guid assetId, List<Stream> fileStreams)
         {
             string from = scannedData.emailData.fromAddress;
             string to = scannedData.emailData.toAddress;
@@ -325,7 +325,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         }
 
         // Adds attachments from the given streams
-        private async Task AddAttachmentsFromStreams(ScannedResponse scannedData, Guid customerId, MailMessage message, Guid assetId, List<Stream> fileStreams)
+        private async Task AddAttachmentsFromStreams(DTOs.ScannedResponse scannedData, Guid customerId, MailMessage message, Guid assetId, List<Stream> fileStreams)
         {
             if (!await _emailHelper.IsFileSizeExceededForStreams(fileStreams, customerId, assetId))
             {

@@ -14,6 +14,7 @@ using ElteLix.Mps.Client.Mfp.Interfaces;
 
 namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers
 {
+    using Constants = ElteLix.Mps.Client.Mfp.Constants;
     /// <summary>
     /// Custom multipart provider that encrypts scanned files directly to disk with the temporary
     /// file storage service.

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using Mps.Client.Mfp.Service.Commons.Scan.Interfaces;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
 using ElteLix.Mps.Client.Mfp.Constants;

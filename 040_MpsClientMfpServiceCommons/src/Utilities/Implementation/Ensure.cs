@@ -6,7 +6,7 @@ namespace Mps.Client.Mfp.Service.Commons.Utilities.Implementation
     public static class Ensure
     {
         [DebuggerStepThrough]
-        public static void NotNull(object argument, string argumentName)
+        public static void NotNull(this object argument, string argumentName)
         {
             if (argument == null)
             {
@@ -15,7 +15,7 @@ namespace Mps.Client.Mfp.Service.Commons.Utilities.Implementation
         }
 
         [DebuggerStepThrough]
-        public static void NotNullOrEmpty(string argument, string argumentName)
+        public static void NotNullOrEmpty(this string argument, string argumentName)
         {
             if (string.IsNullOrEmpty(argument))
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
-using Evritro.Logging.Interfaces;
 
 namespace Mps.Client.Mfp.Service.Commons.Web.Implementation
 {

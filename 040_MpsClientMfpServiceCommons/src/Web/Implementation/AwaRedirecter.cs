@@ -3,12 +3,10 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
-using Mps.Client.Mfp.Service.Commons.Browser;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces.WebIntegration;
 using Newtonsoft.Json;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
-using Evritro.Logging.Interfaces;
 using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 
 namespace Mps.Client.Mfp.Service.Commons.Web.Implementation

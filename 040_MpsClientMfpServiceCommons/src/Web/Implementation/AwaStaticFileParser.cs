@@ -1,10 +1,8 @@
 using System;
-using Mps.Client.Mfp.Service.Commons.Browser;
 using ElteLix.Mps.Client.Mfp.Common.Exceptions;
 using ElteLix.Mps.Client.Mfp.Interfaces.WebIntegration;
 using Mps.Client.Mfp.Service.Commons.Helpers;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
-using Evritro.Logging.Interfaces;
 using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 
 namespace Mps.Client.Mfp.Service.Commons.Web.Implementation

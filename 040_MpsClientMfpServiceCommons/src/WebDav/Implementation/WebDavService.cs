@@ -99,7 +99,8 @@ namespace Mps.Client.Mfp.Service.Commons.WebDav.Implementation
                 try
                 {
                     IHttpContext context;
-                    if (httpListenerContext.Request.IsAuthenticated)
+                    // Mono's HttpListener sets the Basic user but leaves IsAuthenticated false.
+                    if (httpListenerContext.Request.IsAuthenticated || httpListenerContext.User != null)
                     {
                         //Http context for basic auth.
                         context = new HttpBasicContext(httpListenerContext, (identity) =>

@@ -13,6 +13,7 @@ using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
 
 namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.EncryptedDiskStore
 {
+    using Constants = ElteLix.Mps.Client.Mfp.Constants;
     /// <summary>
     /// Implements a WebDAV store with transparent AES-256-CTR encryption backed by disk.
     /// Files are encrypted on write and decrypted on read using a stateful CTR stream.
@@ -221,7 +222,7 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.Encrypt
                 useAsync: true);
 
             // Wrap with AES-256-CTR encryption (for scan file data only)
-            return new AesCtrStream(rawStream, _encryptionKey, _nonce, isDecryption: false);
+            return new AesCtrStream(rawStream, _encryptionKey, _nonce, leaveOpen: false);
         }
 
         /// <summary>

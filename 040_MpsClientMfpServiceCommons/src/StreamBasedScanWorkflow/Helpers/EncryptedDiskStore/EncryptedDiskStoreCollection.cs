@@ -104,7 +104,7 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.Encrypt
                     return Task.FromResult(new StoreItemResult(DavStatusCode.Ok, item));
                 }
                 // Create the file by opening a write stream (which will create the file if it doesn't exist)
-                using (var stream = _store.CreateEncryptedWriteStream(fullPath, encrypt: false))
+                using (var stream = _store.CreateEncryptedWriteStream(fullPath, append: false))
                 {
                     stream.Flush();
                 }

@@ -11,6 +11,7 @@ using ElteLix.Mps.Client.Mfp.Interfaces;
 
 namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.EncryptedDiskStore
 {
+    using Constants = ElteLix.Mps.Client.Mfp.Constants;
     /// <summary>
     /// WebDAV file entry backed by an encrypted file on disk. It can only receive writes: reading
     /// and copying throw NotSupportedException, and no locking manager is provided.

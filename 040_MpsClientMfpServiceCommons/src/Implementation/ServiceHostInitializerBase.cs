@@ -1,0 +1,184 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using Autofac;
+using Mps.Client.Mfp.Service.Commons.Interfaces;
+
+namespace Mps.Client.Mfp.Service.Commons.Implementation
+{
+    /// <summary>
+    /// Opens the WCF host of a service: every endpoint of contract <typeparamref name="TContract"/>
+    /// gets <typeparamref name="TService"/> instances from an Autofac scope of their own, and every
+    /// endpoint gets the global error handler.
+    /// </summary>
+    public abstract class ServiceHostInitializerBase<TService, TContract> : IServiceHostInitializer
+    {
+        private readonly ILifetimeScope _lifetimeScope;
+        private readonly IEndpointBehavior _globalErrorHandlerBehavior;
+        private ServiceHost _serviceHost;
+
+        protected ServiceHostInitializerBase(ILifetimeScope lifetimeScope, IEndpointBehavior globalErrorHandlerBehavior)
+        {
+            _lifetimeScope = lifetimeScope;
+            _globalErrorHandlerBehavior = globalErrorHandlerBehavior;
+        }
+
+        public ServiceHost Initialize()
+        {
+            _serviceHost = CreateServiceHost();
+            if (_serviceHost.Description.Endpoints.Count == 0)
+            {
+                _serviceHost.AddDefaultEndpoints();
+            }
+
+            _serviceHost.Description.Behaviors.Add(new AutofacInstanceBehavior(_lifetimeScope));
+            foreach (var endpoint in _serviceHost.Description.Endpoints)
+            {
+                AddEndpointBehaviors(endpoint);
+            }
+
+            _serviceHost.Opened += (sender, args) => TraceOpen();
+            _serviceHost.Closed += (sender, args) => TraceClose();
+            _serviceHost.Open();
+            return _serviceHost;
+        }
+
+        public void Dispose()
+        {
+            if (_serviceHost == null)
+            {
+                return;
+            }
+            try
+            {
+                if (_serviceHost.State == CommunicationState.Faulted)
+                {
+                    _serviceHost.Abort();
+                }
+                else
+                {
+                    _serviceHost.Close();
+                }
+            }
+            catch (CommunicationException)
+            {
+                _serviceHost.Abort();
+            }
+            catch (TimeoutException)
+            {
+                _serviceHost.Abort();
+            }
+            _serviceHost = null;
+        }
+
+        protected abstract ServiceHost CreateServiceHost();
+
+        protected abstract void TraceOpen();
+
+        protected abstract void TraceClose();
+
+        protected virtual void AddEndpointBehaviors(ServiceEndpoint endpoint)
+        {
+            if (_globalErrorHandlerBehavior != null)
+            {
+                endpoint.EndpointBehaviors.Add(_globalErrorHandlerBehavior);
+            }
+        }
+
+        private sealed class AutofacInstanceBehavior : IServiceBehavior
+        {
+            private readonly ILifetimeScope _lifetimeScope;
+
+            public AutofacInstanceBehavior(ILifetimeScope lifetimeScope)
+            {
+                _lifetimeScope = lifetimeScope;
+            }
+
+            public void AddBindingParameters(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase, Collection<ServiceEndpoint> endpoints, BindingParameterCollection bindingParameters)
+            {
+            }
+
+            public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+            {
+                foreach (ChannelDispatcher channelDispatcher in serviceHostBase.ChannelDispatchers)
+                {
+                    foreach (var endpointDispatcher in channelDispatcher.Endpoints)
+                    {
+                        if (endpointDispatcher.ContractName == ContractDescription.GetContract(typeof(TContract)).Name)
+                        {
+                            endpointDispatcher.DispatchRuntime.InstanceProvider = new AutofacInstanceProvider(_lifetimeScope);
+                        }
+                    }
+                }
+            }
+
+            public void Validate(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
+            {
+            }
+        }
+
+        private sealed class AutofacInstanceProvider : IInstanceProvider
+        {
+            private readonly ILifetimeScope _lifetimeScope;
+
+            public AutofacInstanceProvider(ILifetimeScope lifetimeScope)
+            {
+                _lifetimeScope = lifetimeScope;
+            }
+
+            public object GetInstance(InstanceContext instanceContext) => GetInstance(instanceContext, null);
+
+            public object GetInstance(InstanceContext instanceContext, Message message)
+            {
+                var scope = _lifetimeScope.BeginLifetimeScope();
+                instanceContext.Closed += (sender, args) => scope.Dispose();
+                return scope.IsRegistered(typeof(TService)) ? scope.Resolve(typeof(TService)) : CreateUnregistered(scope);
+            }
+
+            public void ReleaseInstance(InstanceContext instanceContext, object instance)
+            {
+            }
+
+            private static object CreateUnregistered(ILifetimeScope scope)
+            {
+                using (var inner = scope.BeginLifetimeScope(b => b.RegisterType(typeof(TService))))
+                {
+                    return inner.Resolve(typeof(TService));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Service host whose endpoints also check the device attestation token, unless the settings
+    /// never require it.
+    /// </summary>
+    public abstract class SecuredServiceHostInitializerBase<TService, TContract> : ServiceHostInitializerBase<TService, TContract>
+    {
+        private readonly IAttestationTokenValidationSettings _attestationTokenValidationSettings;
+        private readonly IAttestationTokenValidationBehavior _attestationTokenValidationBehavior;
+
+        protected SecuredServiceHostInitializerBase(
+            ILifetimeScope lifetimeScope,
+            IAttestationTokenValidationSettings attestationTokenValidationSettings,
+            IAttestationTokenValidationBehavior attestationTokenValidationBehavior,
+            IGlobalErrorHandlerBehavior globalErrorHandlerBehavior)
+            : base(lifetimeScope, globalErrorHandlerBehavior)
+        {
+            _attestationTokenValidationSettings = attestationTokenValidationSettings;
+            _attestationTokenValidationBehavior = attestationTokenValidationBehavior;
+        }
+
+        protected override void AddEndpointBehaviors(ServiceEndpoint endpoint)
+        {
+            base.AddEndpointBehaviors(endpoint);
+            if (_attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() != AttestationTokenValidationRequirement.Never)
+            {
+                endpoint.EndpointBehaviors.Add(_attestationTokenValidationBehavior);
+            }
+        }
+    }
+}

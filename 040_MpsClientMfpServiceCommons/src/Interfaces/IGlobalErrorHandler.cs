@@ -1,0 +1,8 @@
+using System.ServiceModel.Dispatcher;
+
+namespace Mps.Client.Mfp.Service.Commons.Interfaces
+{
+    public interface IGlobalErrorHandler : IErrorHandler
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using WebApiThrottle;
+
+namespace Mps.Client.Mfp.Service.Commons.Interfaces
+{
+    public interface IWebApiThrottleLogger : IThrottleLogger
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Mps.Client.Mfp.Service.Commons.Web.Interfaces
+{
+    public interface IAwaRedirectData
+    {
+        string BaseUri { get; set; }
+
+        string SessionId { get; set; }
+
+        string VendorApi { get; set; }
+
+        string EncodedVendorApi { get; set; }
+
+        string UI { get; set; }
+
+        string Vendor { get; set; }
+
+        bool? Profile { get; set; }
+
+        List<string> Other { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mps.Client.Mfp.Service.Commons.Web.Interfaces
+{
+    public interface IWcfRequestDataResolver
+    {
+        string GetIpAddress();
+
+        string GetQueryString();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mps.Client.Mfp.Service.Commons.WebDav.Interfaces
+{
+    public interface IWebDavService
+    {
+    }
+}

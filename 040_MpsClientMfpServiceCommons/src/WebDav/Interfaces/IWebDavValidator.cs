@@ -1,0 +1,9 @@
+using System.Net;
+
+namespace Mps.Client.Mfp.Service.Commons.WebDav.Interfaces
+{
+    public interface IWebDavValidator
+    {
+        void Validate(HttpListenerBasicIdentity identity);
+    }
+}
