@@ -87,16 +87,16 @@ namespace Security.Tests.ServiceCommons
                     {
                         using (var client = new HttpClient())
                         {
-                            HttpResponseMessage Put(string user, string token, string name)
+                            HttpResponseMessage Put(string user, string token, string name, byte[] content)
                             {
-                                var request = new HttpRequestMessage(HttpMethod.Put, folders.WebDavBaseUrl + name) { Content = new ByteArrayContent(Scan) };
+                                var request = new HttpRequestMessage(HttpMethod.Put, folders.WebDavBaseUrl + name) { Content = new ByteArrayContent(content) };
                                 request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + token)));
                                 return client.SendAsync(request).GetAwaiter().GetResult();
                             }
 
-                            Assert.Equal(HttpStatusCode.Unauthorized, Put(identity.CustomerId.ToString(), "forged", "refused.pdf").StatusCode);
-                            Assert.Equal(HttpStatusCode.Unauthorized, Put(Guid.NewGuid().ToString(), SingleTokenValidator.ValidToken, "refused.pdf").StatusCode);
-                            Assert.Equal(HttpStatusCode.Created, Put(identity.CustomerId.ToString(), SingleTokenValidator.ValidToken, "scan.pdf").StatusCode);
+                            Assert.Equal(HttpStatusCode.Unauthorized, Put(identity.CustomerId.ToString(), "forged", "refused.pdf", new byte[16]).StatusCode);
+                            Assert.Equal(HttpStatusCode.Unauthorized, Put(Guid.NewGuid().ToString(), SingleTokenValidator.ValidToken, "refused.pdf", new byte[16]).StatusCode);
+                            Assert.Equal(HttpStatusCode.Created, Put(identity.CustomerId.ToString(), SingleTokenValidator.ValidToken, "scan.pdf", Scan).StatusCode);
                         }
                     }
                     finally
