@@ -183,8 +183,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy
                     options: c.Resolve<MfpAuthenticationClientOptions>(),
                     tokenResponseValidator: c.Resolve<ITokenResponseValidator>(),
                     identityTokenValidator: c.Resolve<IIdentityTokenValidator>(),
-                    msg: c.Resolve<HttpClientHandler>(),
-                    settings: c.Resolve<IMfpAuthenticationClientSettings>());
+                    innerHttpMessageHandler: c.Resolve<HttpClientHandler>(),
+                    mfpAuthenticationClientSettings: c.Resolve<IMfpAuthenticationClientSettings>());
             }).As<IMfpAuthenticationClient>().SingleInstance();
 
             builder.RegisterType<IdentityTokenValidator>().As<IIdentityTokenValidator>();

@@ -26,6 +26,7 @@ namespace Mps.Client.Mfp.Xerox.Utils
                 return (deviceAddress, pass, setting, logger) => SnmpHelperFactory.Create(deviceAddress, pass, setting, logger, xeroxSetting);
             });
 
+            builder.RegisterType<Implementation.XeroxSetting.XeroxSetting>().As<IXeroxSetting>().SingleInstance();
             builder.RegisterType<BeaconConversionHelper>().As<IBeaconConversionHelper>();
             builder.RegisterType<ScannedFileHelper>().As<IScannedFileHelper>();
         }

@@ -7,7 +7,12 @@ namespace Evritro.Mps.JsonRpc
         Info = 2,
         Warn = 3,
         Error = 4,
-        Fatal = 5
+        Fatal = 5,
+
+        // The same levels under the names the cloud connector's log adapter uses.
+        Information = Info,
+        Warning = Warn,
+        Critical = Fatal
     }
 
     public interface IJsonRpcLogger

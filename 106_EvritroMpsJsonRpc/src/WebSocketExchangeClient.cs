@@ -11,7 +11,6 @@ using WebSocketSharp;
 using WebSocketSharp.Net;
 
 using Newtonsoft.Json;
-using Evritro.Sys;
 using System.Reflection;
 using System.Net.NetworkInformation;
 

@@ -40,12 +40,12 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             // A cloud site service always needs token validation
             if (_securePullPrintEnvironment.IsCloudBasedSiteService)
             {
-                return AttestationTokenValidationRequirement.Required;
+                return AttestationTokenValidationRequirement.Always;
             }
 
             // In all other instances asset token validation requires additional checks and may not be
             // required in all cases.
-            return AttestationTokenValidationRequirement.TesCheckRequired;
+            return AttestationTokenValidationRequirement.DetermineAtRuntime;
         }
 
         /// <summary>

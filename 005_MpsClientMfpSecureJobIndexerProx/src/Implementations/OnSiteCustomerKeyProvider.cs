@@ -1,5 +1,6 @@
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
 using mps.client.mfp.deployment.common.Interface;
+using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using System;
 using System.IO;

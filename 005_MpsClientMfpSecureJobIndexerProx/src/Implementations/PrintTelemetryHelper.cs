@@ -4,6 +4,7 @@ using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
 using Evritro.EventSink;
 using Evritro.EventSink.Models;
 using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using System.Threading.Tasks;

@@ -102,9 +102,9 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             // NotifySettingsChanged alone also forces the themes to be fetched again.
             _settingsKey = _settingsCacheKey;
             _cache.RegisterCacheKeyDependencies(_settingsKey,
-                _themeCacheKey);
+                new[] { _themeCacheKey });
             _cache.RegisterCacheKeyDependencies(_settingsKey,
-                _localizedThemeCacheKey);
+                new[] { _localizedThemeCacheKey });
 
 
             _settingsChangeSubscribers = new List<ISettingsChangeSubscriber>();

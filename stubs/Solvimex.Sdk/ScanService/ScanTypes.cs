@@ -1,0 +1,261 @@
+// Stand-in for the printer SDK's WS-Scan data contracts: scan tickets, scanner elements and the job/image request and reply bodies.
+namespace Solvimex.Sdk.ScanService
+{
+    using System.Xml;
+    using System.Xml.Serialization;
+
+    public enum ScanOptionValidationStatus
+    {
+        ALL_SCAN_OPTION_VALID = 0,
+        INVALID_SCAN_OPTION = 1,
+        Valid = ALL_SCAN_OPTION_VALID,
+        Invalid = INVALID_SCAN_OPTION,
+    }
+
+    public enum ScanJobStatus
+    {
+        JOB_SUCCESS = 0,
+        JOB_FAILED = 1,
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class IntOneExtType
+    {
+        [XmlAnyAttribute]
+        public XmlAttribute[] AnyAttr { get; set; }
+
+        [XmlText]
+        public int Value { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class BooleanExtType
+    {
+        [XmlText]
+        public bool Value { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class DateTimeExtType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class DimensionsType
+    {
+        [XmlElement(Order = 0)]
+        public IntOneExtType Width { get; set; }
+
+        [XmlElement(Order = 1)]
+        public IntOneExtType Height { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class InputSizeType
+    {
+        [XmlElement("InputMediaSize", typeof(DimensionsType))]
+        public object Item { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ResolutionType
+    {
+        [XmlElement(Order = 0)]
+        public IntOneExtType Width { get; set; }
+
+        [XmlElement(Order = 1)]
+        public IntOneExtType Height { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class MediaSideType
+    {
+        [XmlElement(Order = 0)]
+        public String255ExtType ColorProcessing { get; set; }
+
+        [XmlElement(Order = 1)]
+        public ResolutionType Resolution { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class MediaSidesType
+    {
+        public MediaSideType MediaFront { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class DocumentParametersType
+    {
+        [XmlElement(Order = 0)]
+        public String255ExtType Format { get; set; }
+
+        [XmlElement(Order = 1)]
+        public String255ExtType InputSource { get; set; }
+
+        [XmlElement(Order = 2)]
+        public InputSizeType InputSize { get; set; }
+
+        [XmlElement(Order = 3)]
+        public String255ExtType ContentType { get; set; }
+
+        [XmlElement(Order = 4)]
+        public String255ExtType Rotation { get; set; }
+
+        [XmlElement(Order = 5)]
+        public MediaSidesType MediaSides { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScanTicketType
+    {
+        public DocumentParametersType DocumentParameters { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class DeviceSettingsType
+    {
+        [XmlArray(Order = 0), XmlArrayItem("FormatValue")]
+        public string[] FormatsSupported { get; set; }
+
+        [XmlArray(Order = 1), XmlArrayItem("ContentTypeValue")]
+        public string[] ContentTypesSupported { get; set; }
+
+        [XmlArray(Order = 2), XmlArrayItem("RotationValue")]
+        public string[] RotationsSupported { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScannerConfigurationType
+    {
+        public DeviceSettingsType DeviceSettings { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScannerStatusType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class EmbeddedOCRType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class RequestedScannerElementsType
+    {
+        [XmlElement("Name")]
+        public XmlQualifiedName[] Name { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScannerElementDataType
+    {
+        [XmlElement("ScannerConfiguration", typeof(ScannerConfigurationType))]
+        [XmlElement("DefaultScanTicket", typeof(ScanTicketType))]
+        [XmlElement("ScannerStatus", typeof(ScannerStatusType))]
+        public object Item { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScannerElementsType
+    {
+        [XmlElement("ElementData")]
+        public ScannerElementDataType[] ElementData { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetScannerElementsRequestType
+    {
+        public RequestedScannerElementsType RequestedElements { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetScannerElementsResponseType
+    {
+        public ScannerElementsType ScannerElements { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ValidateScanTicketRequestType
+    {
+        public ScanTicketType ScanTicket { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ValidationInfoType
+    {
+        [XmlElement(Order = 0)]
+        public BooleanExtType ValidTicket { get; set; }
+
+        [XmlElement(Order = 1)]
+        public ScanTicketType ValidScanTicket { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ValidateScanTicketResponseType
+    {
+        public ValidationInfoType ValidationInfo { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class CreateScanJobResponseType
+    {
+        [XmlElement(Order = 0)]
+        public IntOneExtType JobId { get; set; }
+
+        [XmlElement(Order = 1)]
+        public String255ExtType JobToken { get; set; }
+
+        [XmlElement(Order = 2)]
+        public DocumentParametersType DocumentFinalParameters { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class DocumentDescriptionType
+    {
+        public String255ExtType DocumentName { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class RetrieveImageRequestType
+    {
+        [XmlElement(Order = 0)]
+        public IntOneExtType JobId { get; set; }
+
+        [XmlElement(Order = 1)]
+        public String255ExtType JobToken { get; set; }
+
+        [XmlElement(Order = 2)]
+        public DocumentDescriptionType DocumentDescription { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ScanDataType
+    {
+        public String255ExtType FileName { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class RetrieveImageResponseType
+    {
+        public ScanDataType ScanData { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class CancelJobRequestType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class CancelJobResponseType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetJobElementsRequestType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetJobElementsResponseType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetActiveJobsRequestType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetActiveJobsResponseType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetJobHistoryRequestType { }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class GetJobHistoryResponseType { }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using ElteLix.Mps.Client.Mfp.Constants;
+using ElteLix.Mps.Client.Mfp.Interfaces;
+
+namespace Security.Tests.XeroxUtils
+{
+    internal sealed class TestLog : ILogProvider, ILogger
+    {
+        public readonly List<string> Errors = new List<string>();
+
+        public ILogger Runtime => this;
+        public ILogger Deployment => this;
+        public ILogger Timing => this;
+        public bool IncludeVerbose { get; set; }
+
+        public void Log(Vendor vendor, string messageFormat, params object[] args) { }
+        public void LogVerbose(Vendor vendor, string messageFormat, params object[] args) { }
+        public void LogError(Vendor vendor, string messageFormat, params object[] args) { lock (Errors) Errors.Add(messageFormat); }
+        public void LogError(Vendor vendor, Exception exception, string messageFormat, params object[] args) { lock (Errors) Errors.Add(messageFormat + ": " + exception.Message); }
+    }
+}
