@@ -1,6 +1,5 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.MessageAuth4_13Library;
 using DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtAuthenticateNS;
 using DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetControlDataNS;
 using DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetDataNS;
@@ -19,6 +18,8 @@ using DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtNotifyScreenDataNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_13.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuth4_13Library;
+
     /// <summary>
     /// Adapter between the 4.13 message layer and the SDK event interface. Each device request is
     /// converted to SDK event args, raised to the application through the base class, and the

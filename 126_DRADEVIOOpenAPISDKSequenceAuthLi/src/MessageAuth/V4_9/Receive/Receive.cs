@@ -1,9 +1,10 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.MessageAuth4_9Library;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_9.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuth4_9Library;
+
     using IF = DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF;
 
     /// <summary>

@@ -1,10 +1,11 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.MessageAuth5_1Library;
 using DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_1.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuth5_1Library;
+
     /// <summary>
     /// Bridges the device's protocol 5.1 message events to the DevReqManager events the application
     /// handles. Each request handler copies the request into an SDK event argument, raises the base

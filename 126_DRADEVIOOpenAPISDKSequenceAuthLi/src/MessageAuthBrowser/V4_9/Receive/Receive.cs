@@ -1,11 +1,12 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_9.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library;
+
     /// <summary>
     /// Bridges one protocol version's device events to the common DevReqManager events. Each
     /// request is converted, passed to the base handler, and its reply converted back. Reports go

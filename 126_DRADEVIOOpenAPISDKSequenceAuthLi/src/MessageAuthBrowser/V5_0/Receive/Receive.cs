@@ -1,5 +1,4 @@
 using System;
-using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
 using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtAuthenticateNS;
 using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetControlDataNS;
@@ -29,6 +28,8 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_0.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library;
+
     /// <summary>
     /// Adapts protocol 5.0 device requests and reports from MainControlManager into
     /// application-level events raised through the DevReqManager base class, and turns the

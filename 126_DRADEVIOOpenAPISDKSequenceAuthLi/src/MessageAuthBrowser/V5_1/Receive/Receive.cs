@@ -1,6 +1,5 @@
 using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 using VerIF = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS;
@@ -22,6 +21,8 @@ using DevResExtGetCostCenterResetScreenNS = DRADEVIO.OpenAPISDK.MessageAuthBrows
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Receive
 {
+    using DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library;
+
     /// <summary>
     /// Class to receive the request of DevExtApp. 
     /// </summary>

@@ -1,0 +1,9 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuth2_1Library: version MessageAuth2_1Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuth2_1Library.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+    }
+}

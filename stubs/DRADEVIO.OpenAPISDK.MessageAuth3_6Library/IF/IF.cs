@@ -1,0 +1,9 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuth3_6Library: version MessageAuth3_6Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuth3_6Library.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+    }
+}

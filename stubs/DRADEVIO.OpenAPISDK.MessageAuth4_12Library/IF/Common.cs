@@ -1,0 +1,119 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuth4_12Library: version MessageAuth4_12Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.AccountMapNS
+{
+    public class FaxDocumentAccount
+    {
+    }
+    public class FaxMap
+    {
+    }
+    public class ScanDocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.AuthenticationDeviceNS
+{
+    public class AuthenticationDevice
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.AuthenticationInformationNS
+{
+    public class AuthenticationServerInformation
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ControlNS
+{
+    public class Control
+    {
+    }
+    public class Selection
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.DocumentAccountListNS
+{
+    public class DocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.DocumentChargeListNS
+{
+    public class DocumentCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.GeneralDocumentAccountListNS
+{
+    public class GeneralDocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.LinkButtonNS
+{
+    public class LinkButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.MediaInfoNS
+{
+    public class MediaInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.PrintFunctionInformationNS
+{
+    public class InterpreterInfo
+    {
+    }
+    public class Operation
+    {
+    }
+    public class PrinterUri
+    {
+    }
+    public class Queue
+    {
+    }
+    public class RawPortInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ResultNS
+{
+    public class ErrorInfo
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+    public class Result
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ResultNS.ErrorInfo ErrorInfo { get; set; }
+        public string ResultInfo { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.SelectionDataNS
+{
+    public class Selection
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ShortCutListNS
+{
+    public class ShortCut
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.SpecialAddressAccountListNS
+{
+    public class SpecialAddressAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ValueListListNS
+{
+    public class ValueList
+    {
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library: version MessageAuthBrowser3_7Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.DevReqExtNotifyCounterNS
+{
+    public class Destination
+    {
+    }
+    public class FaxDocument
+    {
+    }
+    public class ScanDocumentCharge
+    {
+    }
+    public class SpecialScanAddressCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.DevResExtGetDataNS
+{
+    public class MessageButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.StatusInfoNS
+{
+    public class StatusErrorInfo
+    {
+    }
+}

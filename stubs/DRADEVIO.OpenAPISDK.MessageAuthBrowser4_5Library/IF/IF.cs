@@ -1,0 +1,133 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library: version MessageAuthBrowser4_5Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.AppReqExtNotifyAuthenticateNS
+{
+    public class AppReqExtNotifyAuthenticate
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.AppReqExtUserLogoutNS
+{
+    public class AppReqExtUserLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.CommonLibrarySettingNS
+{
+    public class CommonLibrarySetting
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DeviceCommunicationSettingNS
+{
+    public class DeviceCommunicationSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DeviceCommunicationSettingNS.SendSetting SendSetting { get; set; }
+    }
+    public class ReceiveSetting
+    {
+        public string SslProtocolType { get; set; }
+    }
+    public class SendSetting
+    {
+        public string SslProtocolType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtNotifyCounterNS
+{
+    public class Destination
+    {
+    }
+    public class DevReqExtNotifyCounter
+    {
+    }
+    public class FaxDocument
+    {
+    }
+    public class ScanDocumentCharge
+    {
+    }
+    public class SpecialScanAddressCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtNotifyLogoutNS
+{
+    public class DevReqExtNotifyLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtReturnCounterTicketNS
+{
+    public class DevReqExtReturnCounterTicket
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtSetDefaultApplicationNS
+{
+    public class DevReqExtSetDefaultApplication
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtSetMyPanelInfoNS
+{
+    public class DevReqExtSetMyPanelInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtGetDataNS
+{
+    public class MessageButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtNotifyCounterNS
+{
+    public class DevResExtNotifyCounter
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtNotifyLogoutNS
+{
+    public class DevResExtNotifyLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtReturnCounterTicketNS
+{
+    public class DevResExtReturnCounterTicket
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtSetDefaultApplicationNS
+{
+    public class DevResExtSetDefaultApplication
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevResExtSetMyPanelInfoNS
+{
+    public class DevResExtSetMyPanelInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevRptExtNotifyCloseScreenNS
+{
+    public class DevRptExtNotifyCloseScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.StatusInfoNS
+{
+    public class StatusErrorInfo
+    {
+    }
+}

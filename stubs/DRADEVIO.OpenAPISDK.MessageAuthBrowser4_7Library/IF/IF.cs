@@ -1,0 +1,133 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library: version MessageAuthBrowser4_7Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.AppReqExtNotifyAuthenticateNS
+{
+    public class AppReqExtNotifyAuthenticate
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.AppReqExtUserLogoutNS
+{
+    public class AppReqExtUserLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.CommonLibrarySettingNS
+{
+    public class CommonLibrarySetting
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DeviceCommunicationSettingNS
+{
+    public class DeviceCommunicationSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DeviceCommunicationSettingNS.SendSetting SendSetting { get; set; }
+    }
+    public class ReceiveSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
+    }
+    public class SendSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevReqExtNotifyCounterNS
+{
+    public class Destination
+    {
+    }
+    public class DevReqExtNotifyCounter
+    {
+    }
+    public class FaxDocument
+    {
+    }
+    public class ScanDocumentCharge
+    {
+    }
+    public class SpecialScanAddressCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevReqExtNotifyLogoutNS
+{
+    public class DevReqExtNotifyLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevReqExtReturnCounterTicketNS
+{
+    public class DevReqExtReturnCounterTicket
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevReqExtSetDefaultApplicationNS
+{
+    public class DevReqExtSetDefaultApplication
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevReqExtSetMyPanelInfoNS
+{
+    public class DevReqExtSetMyPanelInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtGetDataNS
+{
+    public class MessageButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtNotifyCounterNS
+{
+    public class DevResExtNotifyCounter
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtNotifyLogoutNS
+{
+    public class DevResExtNotifyLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtReturnCounterTicketNS
+{
+    public class DevResExtReturnCounterTicket
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtSetDefaultApplicationNS
+{
+    public class DevResExtSetDefaultApplication
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevResExtSetMyPanelInfoNS
+{
+    public class DevResExtSetMyPanelInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.DevRptExtNotifyCloseScreenNS
+{
+    public class DevRptExtNotifyCloseScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.StatusInfoNS
+{
+    public class StatusErrorInfo
+    {
+    }
+}

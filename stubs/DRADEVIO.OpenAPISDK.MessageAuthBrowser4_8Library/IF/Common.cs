@@ -1,0 +1,97 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library: version MessageAuthBrowser4_8Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.AccountMapNS
+{
+    public class FaxDocumentAccount
+    {
+    }
+    public class FaxMap
+    {
+    }
+    public class ScanDocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.AuthenticationDeviceNS
+{
+    public class AuthenticationDevice
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.AuthenticationInformationNS
+{
+    public class AuthenticationServerInformation
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.DocumentAccountListNS
+{
+    public class DocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.DocumentChargeListNS
+{
+    public class DocumentCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.GeneralDocumentAccountListNS
+{
+    public class GeneralDocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.LinkButtonNS
+{
+    public class LinkButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.MediaInfoNS
+{
+    public class MediaInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.PrintFunctionInformationNS
+{
+    public class InterpreterInfo
+    {
+    }
+    public class Operation
+    {
+    }
+    public class PrinterUri
+    {
+    }
+    public class Queue
+    {
+    }
+    public class RawPortInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.SelectionDataNS
+{
+    public class Selection
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ShortCutListNS
+{
+    public class ShortCut
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.SpecialAddressAccountListNS
+{
+    public class SpecialAddressAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ValueListListNS
+{
+    public class ValueList
+    {
+    }
+}

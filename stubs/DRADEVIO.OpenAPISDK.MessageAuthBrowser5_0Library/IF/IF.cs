@@ -1,0 +1,603 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library: version MessageAuthBrowser5_0Library message data types (IF) the sequence layer converts to and from.
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeAuthenticationSettingNS
+{
+    public class AppReqExtChangeAuthenticationSetting
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string AuthKey { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeScreenNS
+{
+    public class AppReqExtChangeScreen
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS
+{
+    public class AppReqExtClearUserProperties
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string AuthKey { get; set; }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtCloseCostCenterResetScreenNS
+{
+    public class AppReqExtCloseCostCenterResetScreen
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtConfirmNS
+{
+    public class AppReqExtConfirm
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetDeviceInfoNS
+{
+    public class AppReqExtGetDeviceInfo
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPropertiesNS
+{
+    public class AppReqExtGetUserProperties
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string AuthKey { get; set; }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLoginNS
+{
+    public class AppReqExtLogin
+    {
+        public string DeviceLock { get; set; }
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string UserName { get; set; }
+        public string UserPassword { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLogoutNS
+{
+    public class AppReqExtLogout
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string AuthKey { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtNotifyAuthenticateNS
+{
+    public class AppReqExtNotifyAuthenticate
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtResetCostCenterNS
+{
+    public class AppReqExtResetCostCenter
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtUserLogoutNS
+{
+    public class AppReqExtUserLogout
+    {
+        public string FunctionVersion { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtChangeAuthenticationSettingNS
+{
+    public class AppResExtChangeAuthenticationSetting
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtChangeScreenNS
+{
+    public class AppResExtChangeScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtClearUserPropertiesNS
+{
+    public class AppResExtClearUserProperties
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtCloseCostCenterResetScreenNS
+{
+    public class AppResExtCloseCostCenterResetScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtConfirmNS
+{
+    public class AppResExtConfirm
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetDeviceInfoNS
+{
+    public class AppResExtGetDeviceInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetUserPropertiesNS
+{
+    public class AppResExtGetUserProperties
+    {
+    }
+    public class AttributeInfoExistenceResult
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLoginNS
+{
+    public class AppResExtLogin
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string AuthKey { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLogoutNS
+{
+    public class AppResExtLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtNotifyAuthenticateNS
+{
+    public class AppResExtNotifyAuthenticate
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtResetCostCenterNS
+{
+    public class AppResExtResetCostCenter
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtUserLogoutNS
+{
+    public class AppResExtUserLogout
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.CommonLibrarySettingNS
+{
+    public class CommonLibrarySetting
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicationSettingNS
+{
+    public class DeviceCommunicationSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicationSettingNS.FunctionVersionSetting FunctionVersionSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicationSettingNS.SendSetting SendSetting { get; set; }
+    }
+    public class FunctionVersion
+    {
+        public string ApplicationType { get; set; }
+        public string Major { get; set; }
+        public string Minor { get; set; }
+        public string Special { get; set; }
+    }
+    public class FunctionVersionSetting
+    {
+        public string FunctionVersion { get; set; }
+    }
+    public class ReceiveSetting
+    {
+        public string SslProtocolType { get; set; }
+    }
+    public class SendSetting
+    {
+        public string SslProtocolType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtAuthenticateNS
+{
+    public class DevReqExtAuthenticate
+    {
+        public global::System.IO.Stream FileStream { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtAuthenticateNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtConfirmConnectNS
+{
+    public class DevReqExtConfirmConnect
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtConfirmConnectNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetAccountMapNS
+{
+    public class DevReqExtGetAccountMap
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetAccountMapNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetControlDataNS
+{
+    public class DevReqExtGetControlData
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetControlDataNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCostCenterResetScreenNS
+{
+    public class DevReqExtGetCostCenterResetScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCostCenterResetScreenNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCounterTicketNS
+{
+    public class DevReqExtGetCounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetDataNS
+{
+    public class DevReqExtGetData
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetDataNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetFunctionLimitationNS
+{
+    public class DevReqExtGetFunctionLimitation
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetFunctionLimitationNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetScreenNS
+{
+    public class DevReqExtGetScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetScreenNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetUserConfigurationNS
+{
+    public class DevReqExtGetUserConfiguration
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetUserConfigurationNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS
+{
+    public class Destination
+    {
+    }
+    public class DevReqExtNotifyCounter
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FaxDocument
+    {
+    }
+    public class FunctionVersion
+    {
+    }
+    public class ScanDocumentCharge
+    {
+    }
+    public class SpecialScanAddressCharge
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyLogoutNS
+{
+    public class DevReqExtNotifyLogout
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyLogoutNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtReturnCounterTicketNS
+{
+    public class DevReqExtReturnCounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtReturnCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetDefaultApplicationNS
+{
+    public class DevReqExtSetDefaultApplication
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetDefaultApplicationNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetMyPanelInfoNS
+{
+    public class DevReqExtSetMyPanelInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetMyPanelInfoNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtAuthenticateNS
+{
+    public class DevResExtAuthenticate
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtConfirmConnectNS
+{
+    public class DevResExtConfirmConnect
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetAccountMapNS
+{
+    public class DevResExtGetAccountMap
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetControlDataNS
+{
+    public class DevResExtGetControlData
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetCostCenterResetScreenNS
+{
+    public class DevResExtGetCostCenterResetScreen
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetCounterTicketNS
+{
+    public class DevResExtGetCounterTicket
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetDataNS
+{
+    public class DevResExtGetData
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+    public class MessageButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetFunctionLimitationNS
+{
+    public class DevResExtGetFunctionLimitation
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetScreenNS
+{
+    public class DevResExtGetScreen
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetUserConfigurationNS
+{
+    public class DevResExtGetUserConfiguration
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyCounterNS
+{
+    public class DevResExtNotifyCounter
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyLogoutNS
+{
+    public class DevResExtNotifyLogout
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtReturnCounterTicketNS
+{
+    public class DevResExtReturnCounterTicket
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtSetDefaultApplicationNS
+{
+    public class DevResExtSetDefaultApplication
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtSetMyPanelInfoNS
+{
+    public class DevResExtSetMyPanelInfo
+    {
+        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtAuthenticationStatusNS
+{
+    public class DevRptExtAuthenticationStatus
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtAuthenticationStatusNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUserPropertiesResultNS
+{
+    public class DevRptExtClearUserPropertiesResult
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUserPropertiesResultNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+    public class UserInformation
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtLogoutNotificationNS
+{
+    public class DevRptExtLogoutNotification
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtLogoutNotificationNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCloseScreenNS
+{
+    public class DevRptExtNotifyCloseScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCloseScreenNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCostCenterResettingResultNS
+{
+    public class DevRptExtNotifyCostCenterResettingResult
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCostCenterResettingResultNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifySMBFBInfoNS
+{
+    public class DevRptExtNotifySMBFBInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifySMBFBInfoNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class FunctionVersion
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.StatusInfoNS
+{
+    public class ErrorInfoList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
+    }
+    public class StatusErrorInfo
+    {
+    }
+    public class StatusInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.StatusInfoNS.ErrorInfoList ErrorInfoList { get; set; }
+        public string TotalStatus { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtReportCounterNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyCloseScreenNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtAuthenticationStatusNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtLogoutNotificationNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifySMBFBInfoNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyCostCenterResettingResultNS { }
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtClearUserPropertiesResultNS { }

@@ -1,0 +1,316 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library: the link to one device: device requests and reports arrive through the SDK receive side, application requests go to the device as SOAP posts.
+using System;
+using DRADEVIO.OpenAPISDK.ReceiveMessageLibrary;
+
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library
+{
+    public class DevExtAuthenticateEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtAuthenticateNS.DevReqExtAuthenticate Request;
+        public IF.DevResExtAuthenticateNS.DevResExtAuthenticate Response;
+    }
+    public class DevExtAuthenticationStatusEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtAuthenticationStatusNS.DevRptExtAuthenticationStatus Report;
+    }
+    public class DevExtClearUserPropertiesResultEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtClearUserPropertiesResultNS.DevRptExtClearUserPropertiesResult Report;
+    }
+    public class DevExtConfirmConnectEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtConfirmConnectNS.DevReqExtConfirmConnect Request;
+        public IF.DevResExtConfirmConnectNS.DevResExtConfirmConnect Response;
+    }
+    public class DevExtGetAccountMapEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetAccountMapNS.DevReqExtGetAccountMap Request;
+        public IF.DevResExtGetAccountMapNS.DevResExtGetAccountMap Response;
+    }
+    public class DevExtGetControlDataEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetControlDataNS.DevReqExtGetControlData Request;
+        public IF.DevResExtGetControlDataNS.DevResExtGetControlData Response;
+    }
+    public class DevExtGetCostCenterResetScreenEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetCostCenterResetScreenNS.DevReqExtGetCostCenterResetScreen Request;
+        public IF.DevResExtGetCostCenterResetScreenNS.DevResExtGetCostCenterResetScreen Response;
+    }
+    public class DevExtGetCounterTicketEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetCounterTicketNS.DevReqExtGetCounterTicket Request;
+        public IF.DevResExtGetCounterTicketNS.DevResExtGetCounterTicket Response;
+    }
+    public class DevExtGetDataEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetDataNS.DevReqExtGetData Request;
+        public IF.DevResExtGetDataNS.DevResExtGetData Response;
+    }
+    public class DevExtGetFunctionLimitationEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetFunctionLimitationNS.DevReqExtGetFunctionLimitation Request;
+        public IF.DevResExtGetFunctionLimitationNS.DevResExtGetFunctionLimitation Response;
+    }
+    public class DevExtGetScreenEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetScreenNS.DevReqExtGetScreen Request;
+        public IF.DevResExtGetScreenNS.DevResExtGetScreen Response;
+    }
+    public class DevExtGetUserConfigurationEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtGetUserConfigurationNS.DevReqExtGetUserConfiguration Request;
+        public IF.DevResExtGetUserConfigurationNS.DevResExtGetUserConfiguration Response;
+    }
+    public class DevExtLogoutNotificationEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtLogoutNotificationNS.DevRptExtLogoutNotification Report;
+    }
+    public class DevExtNotifyCloseScreenEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtNotifyCloseScreenNS.DevRptExtNotifyCloseScreen Report;
+    }
+    public class DevExtNotifyCostCenterResettingResultEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtNotifyCostCenterResettingResultNS.DevRptExtNotifyCostCenterResettingResult Report;
+    }
+    public class DevExtNotifyCounterEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtNotifyCounterNS.DevReqExtNotifyCounter Request;
+        public IF.DevResExtNotifyCounterNS.DevResExtNotifyCounter Response;
+    }
+    public class DevExtNotifyLogoutEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtNotifyLogoutNS.DevReqExtNotifyLogout Request;
+        public IF.DevResExtNotifyLogoutNS.DevResExtNotifyLogout Response;
+    }
+    public class DevExtNotifySMBFBInfoEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevRptExtNotifySMBFBInfoNS.DevRptExtNotifySMBFBInfo Report;
+    }
+    public class DevExtReturnCounterTicketEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtReturnCounterTicketNS.DevReqExtReturnCounterTicket Request;
+        public IF.DevResExtReturnCounterTicketNS.DevResExtReturnCounterTicket Response;
+    }
+    public class DevExtSetDefaultApplicationEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtSetDefaultApplicationNS.DevReqExtSetDefaultApplication Request;
+        public IF.DevResExtSetDefaultApplicationNS.DevResExtSetDefaultApplication Response;
+    }
+    public class DevExtSetMyPanelInfoEventArgs : EventArgs
+    {
+        public string IPAddress;
+        public IF.DevReqExtSetMyPanelInfoNS.DevReqExtSetMyPanelInfo Request;
+        public IF.DevResExtSetMyPanelInfoNS.DevResExtSetMyPanelInfo Response;
+    }
+    public class MainControlManager
+    {
+        private readonly MessageChannel m_Channel;
+
+        public MainControlManager() : this(new IF.AddressInfoNS.AddressInfo())
+        {
+        }
+
+        public MainControlManager(IF.AddressInfoNS.AddressInfo addressInfo)
+        {
+            AddressInfo = addressInfo;
+            m_Channel = new MessageChannel(Handler, new string[] { "Authenticate", "ConfirmConnect", "GetAccountMap", "GetControlData", "GetCostCenterResetScreen", "GetCounterTicket", "GetData", "GetFunctionLimitation", "GetScreen", "GetUserConfiguration", "NotifyCounter", "NotifyLogout", "ReturnCounterTicket", "SetDefaultApplication", "SetMyPanelInfo" }, new string[] { "AuthenticationStatus", "ClearUserPropertiesResult", "LogoutNotification", "NotifyCloseScreen", "NotifyCostCenterResettingResult", "NotifySMBFBInfo" });
+        }
+
+        public IF.AddressInfoNS.AddressInfo AddressInfo { get; private set; }
+        public IF.CommonLibrarySettingNS.CommonLibrarySetting CommonLibrarySetting { get; private set; }
+        public IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting DeviceCommunicationSetting { get; set; }
+        public event AuthenticateEventHandler EventAuthenticate;
+        public event AuthenticationStatusEventHandler EventAuthenticationStatus;
+        public event ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult;
+        public event ConfirmConnectEventHandler EventConfirmConnect;
+        public event GetAccountMapEventHandler EventGetAccountMap;
+        public event GetControlDataEventHandler EventGetControlData;
+        public event GetCostCenterResetScreenEventHandler EventGetCostCenterResetScreen;
+        public event GetCounterTicketEventHandler EventGetCounterTicket;
+        public event GetDataEventHandler EventGetData;
+        public event GetFunctionLimitationEventHandler EventGetFunctionLimitation;
+        public event GetScreenEventHandler EventGetScreen;
+        public event GetUserConfigurationEventHandler EventGetUserConfiguration;
+        public event LogoutNotificationEventHandler EventLogoutNotification;
+        public event NotifyCloseScreenEventHandler EventNotifyCloseScreen;
+        public event NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult;
+        public event NotifyCounterEventHandler EventNotifyCounter;
+        public event NotifyLogoutEventHandler EventNotifyLogout;
+        public event NotifySMBFBInfoEventHandler EventNotifySMBFBInfo;
+        public event ReturnCounterTicketEventHandler EventReturnCounterTicket;
+        public event SetDefaultApplicationEventHandler EventSetDefaultApplication;
+        public event SetMyPanelInfoEventHandler EventSetMyPanelInfo;
+
+        public void InitCommonLibrarySetting(IF.CommonLibrarySettingNS.CommonLibrarySetting setting)
+        {
+            CommonLibrarySetting = setting;
+        }
+
+        public void InitDeviceCommunicationSetting(IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting setting)
+        {
+            DeviceCommunicationSetting = setting;
+        }
+
+        public void StartReceiveEventControl()
+        {
+            StartReceiveEventControl(false);
+        }
+
+        public void StartReceiveEventControl(bool isCreateCache)
+        {
+            m_Channel.Start(AddressInfo.IPAddress, AddressInfo.MacAddress, DeviceCommunicationSetting);
+        }
+
+        public void StopReceiveEventControl()
+        {
+            m_Channel.Stop();
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtChangeAuthenticationSetting(IF.AppReqExtChangeAuthenticationSettingNS.AppReqExtChangeAuthenticationSetting request, ref IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting), out res);
+            if (res != null) response = (IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtChangeScreen(IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen request, ref IF.AppResExtChangeScreenNS.AppResExtChangeScreen response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtChangeScreenNS.AppResExtChangeScreen), out res);
+            if (res != null) response = (IF.AppResExtChangeScreenNS.AppResExtChangeScreen)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtClearUserProperties(IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties request, ref IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties), out res);
+            if (res != null) response = (IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtCloseCostCenterResetScreen(IF.AppReqExtCloseCostCenterResetScreenNS.AppReqExtCloseCostCenterResetScreen request, ref IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen), out res);
+            if (res != null) response = (IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtConfirm(IF.AppReqExtConfirmNS.AppReqExtConfirm request, ref IF.AppResExtConfirmNS.AppResExtConfirm response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtConfirmNS.AppResExtConfirm), out res);
+            if (res != null) response = (IF.AppResExtConfirmNS.AppResExtConfirm)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtGetDeviceInfo(IF.AppReqExtGetDeviceInfoNS.AppReqExtGetDeviceInfo request, ref IF.AppResExtGetDeviceInfoNS.AppResExtGetDeviceInfo response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtGetDeviceInfoNS.AppResExtGetDeviceInfo), out res);
+            if (res != null) response = (IF.AppResExtGetDeviceInfoNS.AppResExtGetDeviceInfo)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtGetUserProperties(IF.AppReqExtGetUserPropertiesNS.AppReqExtGetUserProperties request, ref IF.AppResExtGetUserPropertiesNS.AppResExtGetUserProperties response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtGetUserPropertiesNS.AppResExtGetUserProperties), out res);
+            if (res != null) response = (IF.AppResExtGetUserPropertiesNS.AppResExtGetUserProperties)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtLogin(IF.AppReqExtLoginNS.AppReqExtLogin request, ref IF.AppResExtLoginNS.AppResExtLogin response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtLoginNS.AppResExtLogin), out res);
+            if (res != null) response = (IF.AppResExtLoginNS.AppResExtLogin)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtLogout(IF.AppReqExtLogoutNS.AppReqExtLogout request, ref IF.AppResExtLogoutNS.AppResExtLogout response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtLogoutNS.AppResExtLogout), out res);
+            if (res != null) response = (IF.AppResExtLogoutNS.AppResExtLogout)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtNotifyAuthenticate(IF.AppReqExtNotifyAuthenticateNS.AppReqExtNotifyAuthenticate request, ref IF.AppResExtNotifyAuthenticateNS.AppResExtNotifyAuthenticate response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtNotifyAuthenticateNS.AppResExtNotifyAuthenticate), out res);
+            if (res != null) response = (IF.AppResExtNotifyAuthenticateNS.AppResExtNotifyAuthenticate)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtResetCostCenter(IF.AppReqExtResetCostCenterNS.AppReqExtResetCostCenter request, ref IF.AppResExtResetCostCenterNS.AppResExtResetCostCenter response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtResetCostCenterNS.AppResExtResetCostCenter), out res);
+            if (res != null) response = (IF.AppResExtResetCostCenterNS.AppResExtResetCostCenter)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        public IF.StatusInfoNS.StatusInfo AppReqExtUserLogout(IF.AppReqExtUserLogoutNS.AppReqExtUserLogout request, ref IF.AppResExtUserLogoutNS.AppResExtUserLogout response)
+        {
+            object res;
+            string error = m_Channel.Send(AddressInfo.IPAddress, DeviceCommunicationSetting, request, typeof(IF.AppResExtUserLogoutNS.AppResExtUserLogout), out res);
+            if (res != null) response = (IF.AppResExtUserLogoutNS.AppResExtUserLogout)res;
+            return (IF.StatusInfoNS.StatusInfo)MessageChannel.Status(typeof(IF.StatusInfoNS.StatusInfo), error);
+        }
+
+        private Delegate Handler(string name)
+        {
+            switch (name)
+            {
+                case "Authenticate": return EventAuthenticate;
+                case "AuthenticationStatus": return EventAuthenticationStatus;
+                case "ClearUserPropertiesResult": return EventClearUserPropertiesResult;
+                case "ConfirmConnect": return EventConfirmConnect;
+                case "GetAccountMap": return EventGetAccountMap;
+                case "GetControlData": return EventGetControlData;
+                case "GetCostCenterResetScreen": return EventGetCostCenterResetScreen;
+                case "GetCounterTicket": return EventGetCounterTicket;
+                case "GetData": return EventGetData;
+                case "GetFunctionLimitation": return EventGetFunctionLimitation;
+                case "GetScreen": return EventGetScreen;
+                case "GetUserConfiguration": return EventGetUserConfiguration;
+                case "LogoutNotification": return EventLogoutNotification;
+                case "NotifyCloseScreen": return EventNotifyCloseScreen;
+                case "NotifyCostCenterResettingResult": return EventNotifyCostCenterResettingResult;
+                case "NotifyCounter": return EventNotifyCounter;
+                case "NotifyLogout": return EventNotifyLogout;
+                case "NotifySMBFBInfo": return EventNotifySMBFBInfo;
+                case "ReturnCounterTicket": return EventReturnCounterTicket;
+                case "SetDefaultApplication": return EventSetDefaultApplication;
+                case "SetMyPanelInfo": return EventSetMyPanelInfo;
+                default: return null;
+            }
+        }
+    }
+}

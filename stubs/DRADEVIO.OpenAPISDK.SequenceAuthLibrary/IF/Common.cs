@@ -1,0 +1,593 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS
+{
+    public class AccountLimitation
+    {
+        public string AccountLimit { get; set; }
+        public string Entry { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
+{
+    public class AccountMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.CopyMap CopyMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.FaxMapList FaxMapList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PrintMap PrintMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanMap ScanMap { get; set; }
+    }
+    public class CopyMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccountList DocumentAccountList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS.FinishUpAccount FinishUpAccount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccountList GeneralDocumentAccountList { get; set; }
+    }
+    public class FaxDocumentAccount
+    {
+        public string Fine { get; set; }
+        public string ID { get; set; }
+        public string Standard { get; set; }
+        public string SuperFine { get; set; }
+        public string UltraFine { get; set; }
+    }
+    public class FaxDocumentAccountList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount p0) { throw new System.NotImplementedException(); }
+    }
+    public class FaxMap
+    {
+        public string CommunicationAccount { get; set; }
+        public string ConnectAccount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccountList FaxDocumentAccountList { get; set; }
+    }
+    public class FaxMapList
+    {
+    }
+    public class ScanDocumentAccount
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS
+{
+    public class AccountMapType
+    {
+        public string CopyMapType { get; set; }
+        public string FaxMapType { get; set; }
+        public string PrintMapType { get; set; }
+        public string ScanMapType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS
+{
+    public class AnyParameter
+    {
+    }
+    public class AnyParameterList
+    {
+        public string AnyParameter { get; set; }
+        public string ArraySize { get; set; }
+        public AnyParameterList Clone() { var o = (AnyParameterList)MemberwiseClone(); return o; }
+        public void Add(string p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthenticationDeviceNS
+{
+    public class AuthenticationDevice
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthenticationInformationNS
+{
+    public class AuthenticationServerInformation
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS
+{
+    public class AuthParameter
+    {
+    }
+    public class AuthParameterList
+    {
+        public string ArraySize { get; set; }
+        public string AuthParameter { get; set; }
+        public AuthParameterList Clone() { var o = (AuthParameterList)MemberwiseClone(); return o; }
+        public void Add(string p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS
+{
+    public class ChargeInfo
+    {
+        public string Charge { get; set; }
+        public string Count { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ColorTypeAccountNS
+{
+    public class ColorTypeAccount
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS.PrintSideAccount Black { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS.PrintSideAccount FullColor { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS.PrintSideAccount MonoColor { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS.PrintSideAccount NoImage { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS
+{
+    public class Control
+    {
+    }
+    public class Selection
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CounterNS
+{
+    public class Counter
+    {
+        public string ColorTotal { get; set; }
+        public string Copy2Color { get; set; }
+        public string Copy2ColorLarge { get; set; }
+        public string CopyBlack { get; set; }
+        public string CopyBlackLarge { get; set; }
+        public string CopyFullColor { get; set; }
+        public string CopyFullColorLarge { get; set; }
+        public string CopyNumberOfPrints { get; set; }
+        public string CopyNumberOfPrintsBlack { get; set; }
+        public string CopyNumberOfPrintsFullColor { get; set; }
+        public string CopyNumberOfPrintsSingle2Color { get; set; }
+        public string CopySingleColor { get; set; }
+        public string CopySingleColorLarge { get; set; }
+        public string CopyTotal { get; set; }
+        public string CopyTotalLarge { get; set; }
+        public string DuplexTotal { get; set; }
+        public string FaxRx { get; set; }
+        public string FaxTx { get; set; }
+        public string MonochromeTotal { get; set; }
+        public string Nin1Prints { get; set; }
+        public string Nin1Prints2in1 { get; set; }
+        public string Nin1Prints4in1 { get; set; }
+        public string Nin1PrintsOther { get; set; }
+        public string NumberOfOriginals { get; set; }
+        public string NumberOfPrints { get; set; }
+        public string NumberOfPrintsA3Size { get; set; }
+        public string NumberOfPrintsA4Size { get; set; }
+        public string NumberOfPrintsB4Size { get; set; }
+        public string NumberOfPrintsB5Size { get; set; }
+        public string NumberOfPrintsBlack { get; set; }
+        public string NumberOfPrintsFullColor { get; set; }
+        public string NumberOfPrintsLedgerSize { get; set; }
+        public string NumberOfPrintsLegalSize { get; set; }
+        public string NumberOfPrintsLetterSize { get; set; }
+        public string NumberOfPrintsLongSize { get; set; }
+        public string NumberOfPrintsOtherSize { get; set; }
+        public string NumberOfPrintssingle2Color { get; set; }
+        public string NumberOfPrintsStatementSize { get; set; }
+        public string Print2Color { get; set; }
+        public string Print2ColorLarge { get; set; }
+        public string PrintBlack { get; set; }
+        public string PrintBlackLarge { get; set; }
+        public string PrintFullColor { get; set; }
+        public string PrintFullColorLarge { get; set; }
+        public string PrintNumberOfPrints { get; set; }
+        public string PrintNumberOfPrintsBlack { get; set; }
+        public string PrintNumberOfPrintsFullColor { get; set; }
+        public string PrintNumberOfPrintsSingle2Color { get; set; }
+        public string PrintTotal { get; set; }
+        public string PrintTotalLarge { get; set; }
+        public string ScanFaxNumberOfPrints { get; set; }
+        public string ScanFaxNumberOfPrintsBlack { get; set; }
+        public string ScanFaxNumberOfPrintsColor { get; set; }
+        public string ScanFaxPrint { get; set; }
+        public string ScanFaxPrintBlack { get; set; }
+        public string ScanFaxPrintBlackLarge { get; set; }
+        public string ScanFaxPrintFullColor { get; set; }
+        public string ScanFaxPrintFullColorLarge { get; set; }
+        public string ScanFaxPrintLarge { get; set; }
+        public string ScanFaxScans { get; set; }
+        public string ScanFaxScansLarge { get; set; }
+        public string SheetsOfPrints { get; set; }
+        public string Total { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS
+{
+    public class CustomValue
+    {
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ValueListList { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DefaultApplicationInfoNS
+{
+    public class DefaultApplicationInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DefaultApplicationRegistration DefaultApplicationRegistration { get; set; }
+        public string Enable { get; set; }
+        public DefaultApplicationInfo Clone() { var o = (DefaultApplicationInfo)MemberwiseClone(); return o; }
+    }
+    public class DefaultApplicationRegistration
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS
+{
+    public class DeviceLoginSetting
+    {
+        public string DeviceLock { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS.OperatorInfo OperatorInfo { get; set; }
+    }
+    public class OperatorInfo
+    {
+        public string UserName { get; set; }
+        public string UserPassword { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS
+{
+    public class DocumentAccount
+    {
+    }
+    public class DocumentAccountList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DocumentAccount p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
+{
+    public class DocumentCharge
+    {
+        public string Charge { get; set; }
+        public string Code { get; set; }
+        public string ColorType { get; set; }
+        public string DocumentCount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo MediaInfo { get; set; }
+        public string PrintSide { get; set; }
+    }
+    public class DocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS
+{
+    public class EventInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Screen Screen { get; set; }
+        public string Type { get; set; }
+    }
+    public class Screen
+    {
+        public string ID { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS
+{
+    public class FinishUpAccount
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS.Fold Fold { get; set; }
+        public string Punch { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS.Staple Staple { get; set; }
+    }
+    public class Fold
+    {
+        public string Booklet { get; set; }
+        public string Other { get; set; }
+    }
+    public class Staple
+    {
+        public string MultiPoint { get; set; }
+        public string OnePoint { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FoldChargeNS
+{
+    public class FoldCharge
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo Booklet { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo Other { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS
+{
+    public class FunctionLimitation
+    {
+        public string AddressManualInput { get; set; }
+        public string Box { get; set; }
+        public string Copy { get; set; }
+        public string Fax { get; set; }
+        public string FileDownload { get; set; }
+        public string FileUpload { get; set; }
+        public string MobileReception { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OutputLimitation OutputLimitation { get; set; }
+        public string Print { get; set; }
+        public string PrintSend { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PrivilegeSetting PrivilegeSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ReferenceLevel ReferenceLevel { get; set; }
+        public string Scan { get; set; }
+        public string ScanToUsb { get; set; }
+        public string UsbMemoryReading { get; set; }
+        public string WebBrowser { get; set; }
+        public FunctionLimitation Clone() { var o = (FunctionLimitation)MemberwiseClone(); return o; }
+    }
+    public class OutputLimitation
+    {
+    }
+    public class PrivilegeSetting
+    {
+    }
+    public class ReferenceLevel
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS
+{
+    public class FunctionVersion
+    {
+        public string ApplicationType { get; set; }
+        public string Major { get; set; }
+        public string Minor { get; set; }
+        public string Special { get; set; }
+        public FunctionVersion Clone() { var o = (FunctionVersion)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS
+{
+    public class GeneralDocumentAccount
+    {
+    }
+    public class GeneralDocumentAccountList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.GeneralDocumentAccount p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.IconNS
+{
+    public class Icon
+    {
+        public string No { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS
+{
+    public class Limitation
+    {
+        public string Entry { get; set; }
+        public string Limit { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LinkButtonNS
+{
+    public class LinkButton
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoListNS
+{
+    public class MediaInfoList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
+        public void Add(object p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS
+{
+    public class MediaInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS
+{
+    public class Message
+    {
+        public string Value { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS
+{
+    public class MyPanelInfo
+    {
+        public MyPanelInfo Clone() { var o = (MyPanelInfo)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintFunctionInformationNS
+{
+    public class InterpreterInfo
+    {
+    }
+    public class Operation
+    {
+    }
+    public class PrinterUri
+    {
+    }
+    public class Queue
+    {
+    }
+    public class RawPortInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS
+{
+    public class Color
+    {
+    }
+    public class Monochrome
+    {
+    }
+    public class PrintLimitation
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Color Color { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Monochrome Monochrome { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Total Total { get; set; }
+        public string Type { get; set; }
+    }
+    public class Total
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS
+{
+    public class PrintSideAccount
+    {
+        public string Duplex { get; set; }
+        public string Simplex { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS
+{
+    public class ErrorInfo
+    {
+    }
+    public class Result
+    {
+        public object ErrorDescription { get; set; }
+        public object ErrorDetails { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ErrorInfo ErrorInfo { get; set; }
+        public object FaultRequest { get; set; }
+        public string ResultInfo { get; set; }
+        public Result Clone() { var o = (Result)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanColorTypeAccountNS
+{
+    public class ScanColorTypeAccount
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanTypeAccountNS.ScanTypeAccount Black { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanTypeAccountNS.ScanTypeAccount FullColor { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanTypeAccountNS.ScanTypeAccount GrayScale { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanTypeAccountNS
+{
+    public class ScanTypeAccount
+    {
+        public string NetWorkFax { get; set; }
+        public string PullScan { get; set; }
+        public string PushScan { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS
+{
+    public class Screen
+    {
+        public string Type { get; set; }
+        public Screen Clone() { var o = (Screen)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS
+{
+    public class Selection
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class SelectionList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ShortCutListNS
+{
+    public class ShortCut
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS
+{
+    public class SpecialAddressAccount
+    {
+    }
+    public class SpecialAddressAccountList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialAddressAccount p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS
+{
+    public class SpecialUserCharge
+    {
+        public string OverFlow { get; set; }
+        public string TotalCharge { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SslSettingNS
+{
+    public class SslSetting
+    {
+        public string Enable { get; set; }
+        public SslSetting Clone() { var o = (SslSetting)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.StapleChargeNS
+{
+    public class StapleCharge
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo MultiPoint { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo OnePoint { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS
+{
+    public class UserAuthority
+    {
+        public string AuthorityType { get; set; }
+        public UserAuthority Clone() { var o = (UserAuthority)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserDataInfoNS
+{
+    public class UserDataInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData1 { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData2 { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData3 { get; set; }
+        public UserDataInfo Clone() { var o = (UserDataInfo)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS
+{
+    public class Email
+    {
+        public string Address { get; set; }
+    }
+    public class HomeDirectories
+    {
+        public string AccessID { get; set; }
+        public string Password { get; set; }
+        public string Print { get; set; }
+        public string Scan { get; set; }
+    }
+    public class UserInformation
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.Email Email { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.HomeDirectories HomeDirectories { get; set; }
+        public int Length { get; set; }
+        public UserInformation Clone() { var o = (UserInformation)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS
+{
+    public class ValueList
+    {
+    }
+    public class ValueListList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ValueList p0) { throw new System.NotImplementedException(); }
+    }
+}

@@ -1,0 +1,934 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressInfoNS
+{
+    public class AddressInfo
+    {
+        public string IPAddress { get; set; }
+        public string MacAddress { get; set; }
+        public AddressInfo Clone() { var o = (AddressInfo)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS
+{
+    public class CommonLibrarySetting
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.LogInfo LogInfo { get; set; }
+        public CommonLibrarySetting Clone() { var o = (CommonLibrarySetting)MemberwiseClone(); return o; }
+    }
+    public class LogInfo
+    {
+        public int MaxSize { get; set; }
+        public string OutputFolder { get; set; }
+        public int OutputType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS
+{
+    public class DeviceCommunicationSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS.DeviceLoginSetting DeviceLoginSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.FunctionVersionSetting FunctionVersionSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SendSetting SendSetting { get; set; }
+    }
+    public class FunctionVersionSetting
+    {
+    }
+    public class ImplementVersion
+    {
+        public string Core { get; set; }
+        public string DeviceCustomize { get; set; }
+    }
+    public class ProtocolVersion
+    {
+        public string Major { get; set; }
+        public string Minor { get; set; }
+    }
+    public class ProxySetting
+    {
+        public global::System.Net.NetworkCredential Credentials { get; set; }
+        public bool Enable { get; set; }
+        public string ProxyAddress { get; set; }
+    }
+    public class ReceiveSetting
+    {
+        public string CertificateFilePath { get; set; }
+        public bool ClientCertificateRequired { get; set; }
+        public int KeepAliveTimeout { get; set; }
+        public int Port { get; set; }
+        public bool Ssl { get; set; }
+        public string SslProtocolType { get; set; }
+        public int Timeout { get; set; }
+        public bool IsNotNull() { throw new System.NotImplementedException(); }
+    }
+    public class SendReceiveClientSetting
+    {
+    }
+    public class SendSetting
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS
+{
+    public class DeviceInfo
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class AuthenticationDevice
+    {
+        public string BioDataType { get; set; }
+        public string CardType { get; set; }
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ExtUserAttributeInfo
+    {
+        public string CompanyName { get; set; }
+        public string DivisionName { get; set; }
+        public string EmployeeId { get; set; }
+        public string MailAddress { get; set; }
+        public string PhoneNumber { get; set; }
+        public string UserName { get; set; }
+    }
+    public class ReqAuthenticate
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.AuthenticationDevice AuthenticationDevice { get; set; }
+        public string AuthFromNotCustomizableClient { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public string CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ExtUserAttributeInfo ExtUserAttributeInfo { get; set; }
+        public global::System.IO.Stream FileStream { get; set; }
+        public string Langcode { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public string SimpleAuthenticationRequest { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS
+{
+    public class AuthenticationInformation
+    {
+    }
+    public class ReqChangeAuthenticationSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationInformation AuthenticationInformation { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS
+{
+    public enum ReqChangeScreen { ApplicationRegistration, Screen, URL, OptionalMessageInfo }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS
+{
+    public enum ReqClearUserProperties { User, UserList, ClearAllProperties, BoxProcessing, CacheProcessing, ProcessResultNotifyInformation }
+    public class User
+    {
+        public string ID { get; set; }
+        public User Clone() { var o = (User)MemberwiseClone(); return o; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ReqConfirmConnect
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.DeviceInformation DeviceInformation { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS
+{
+    public enum ReqConfirm { Session, ApplicationRegistration, Item }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetAccountMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string CostCenterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ObtainCondition
+    {
+    }
+    public class ReqGetControlData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public string Langcode { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ObtainCondition ObtainCondition { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCostCenterResetScreenNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetCostCenterResetScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetCounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string CostCenterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ReqestCounterInfo ReqestCounterInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.RequestAccountInfo RequestAccountInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class RequestAccountInfo
+    {
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class ControlList
+    {
+    }
+    public class ControlValueList
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ControlValueList ControlValueList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public string Langcode { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ReqGetFunctionLimitation
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+        public string ID { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.EventInfo EventInfo { get; set; }
+        public string Langcode { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserConfigurationNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqGetUserConfiguration
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class Track
+    {
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class AuthenticationState
+    {
+    }
+    public class ReqNotifyAuthenticate
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationDevice AuthenticationDevice { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationState AuthenticationState { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public string ConfirmConnectType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS.CostCenter CostCenter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS.Message Message { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests.User User { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class Track
+    {
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class Copy
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class Destination
+    {
+        public string Address { get; set; }
+    }
+    public class DestinationList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Destination[] Destination { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination p0) { throw new System.NotImplementedException(); }
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ExecutionUser
+    {
+    }
+    public class Fax
+    {
+        public string CommunicationCharge { get; set; }
+        public string ConnectCharge { get; set; }
+        public string DocumentCount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocumentChargeList FaxDocumentChargeList { get; set; }
+        public string PhoneNumber { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+    }
+    public class FaxDocument
+    {
+        public string Charge { get; set; }
+        public string DocumentCount { get; set; }
+        public string Resolution { get; set; }
+        public string X { get; set; }
+        public string Y { get; set; }
+    }
+    public class FaxDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument p0) { throw new System.NotImplementedException(); }
+    }
+    public class LargeUser
+    {
+    }
+    public class Print
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialPrintAddressCharge SpecialPrintAddressCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class ReqNotifyCounter
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Account Account { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList CacheCustomAuthSetting { get; set; }
+        public string CostCenterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CounterNS.Counter Counter { get; set; }
+        public string CounterFullFlag { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ExecutionUser ExecutionUser { get; set; }
+        public string FileName { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.LargeUser LargeUser { get; set; }
+        public string NotifyCounterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.NotifyJobInfo NotifyJobInfo { get; set; }
+        public string ServerDownFlag { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
+        public string UnitSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string UserName { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class Scan
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.DestinationList DestinationList { get; set; }
+        public string DocumentCount { get; set; }
+        public string FileSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentChargeList ScanDocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.SpecialScanAddressChargeList SpecialScanAddressChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+    }
+    public class ScanDocumentCharge
+    {
+        public string Charge { get; set; }
+        public string Code { get; set; }
+        public string DocumentCount { get; set; }
+        public string NetWorkFAX { get; set; }
+        public string PullScan { get; set; }
+        public string PushScan { get; set; }
+        public string ScanColorType { get; set; }
+    }
+    public class ScanDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge p0) { throw new System.NotImplementedException(); }
+    }
+    public class SpecialPrintAddressCharge
+    {
+    }
+    public class SpecialScanAddressCharge
+    {
+    }
+    public class SpecialScanAddressChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialScanAddressCharge p0) { throw new System.NotImplementedException(); }
+    }
+    public class Track
+    {
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyLogoutNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqNotifyLogout
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class ReqNotifyScreenData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string ControlValueList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class CacheCounter
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class CounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.CacheCounter CacheCounter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.Rental Rental { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class Rental
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class ReqReturnCounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string CostCenterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.CounterTicket CounterTicket { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+        public string ID { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ReqSetDefaultApplication
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.DeviceInformation DeviceInformation { get; set; }
+        public string Langcode { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetAccountMapNS
+{
+    public class ResGetAccountMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.AccountMap AccountMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS
+{
+    public class ResGetControlData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData SelectionData { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class SelectionData
+    {
+        public string EndFlag { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.SelectionList SelectionList { get; set; }
+        public string TotalItem { get; set; }
+    }
+    public class SelectionList
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCostCenterResetScreenNS
+{
+    public class ResGetCostCenterResetScreen
+    {
+        public string CostCenterResetScreenURL { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
+{
+    public class CounterTicket
+    {
+    }
+    public class ResGetCounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.CounterTicket CounterTicket { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+        public string ID { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
+{
+    public class ControlList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control[] Control { get; set; }
+        public void Add(object p0) { throw new System.NotImplementedException(); }
+    }
+    public class DisplayControl
+    {
+    }
+    public class MessageButton
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class OptionalMessageData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.IconNS.Icon Icon { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.OptionalMessageList OptionalMessageList { get; set; }
+        public string Value { get; set; }
+    }
+    public class OptionalMessageList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton[] MessageButton { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton p0) { throw new System.NotImplementedException(); }
+    }
+    public class ResGetData
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.ControlList ControlList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisplayControl DisplayControl { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS.Message Message { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.OptionalMessageData OptionalMessageData { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ReturnScreen ReturnScreen { get; set; }
+        public string Type { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class ReturnScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
+{
+    public class AttributeInfoExistenceResult
+    {
+    }
+    public class BoxUserList
+    {
+        public string ID { get; set; }
+    }
+    public class CacheUserList
+    {
+        public string ID { get; set; }
+    }
+    public class EachAttributeAcquisitionDetail
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.BoxUserList BoxUserList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.CacheUserList CacheUserList { get; set; }
+    }
+    public class EachUserAcquisitionDetail
+    {
+        public string AttributeInfoExistenceResult { get; set; }
+    }
+    public class ID
+    {
+    }
+    public class ResGetUserProperties
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.EachAttributeAcquisitionDetail EachAttributeAcquisitionDetail { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.EachUserAcquisitionDetail EachUserAcquisitionDetail { get; set; }
+        public string GetDetailType { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResResetCostCenterNS
+{
+    public class ResResetCostCenter
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptAuthenticationStatusNS
+{
+    public class RptAuthenticationStatus
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string CardType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public string FileName { get; set; }
+        public string NotifyTypeResult { get; set; }
+        public string theSignedForm { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS
+{
+    public class BoxInformation
+    {
+        public string BoxProcessResult { get; set; }
+        public string BoxProcessType { get; set; }
+        public string NoOfBoxProcessed { get; set; }
+    }
+    public class CacheInformation
+    {
+        public string CacheProcessResult { get; set; }
+        public string CacheProcessType { get; set; }
+        public string NoOfCacheProcessed { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ProcessResult
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.BoxInformation BoxInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.CacheInformation CacheInformation { get; set; }
+    }
+    public class ProcessResultInfo
+    {
+    }
+    public class RptClearUserPropertiesResult
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ProcessResultInfo ProcessResultInfo { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class UserInformation
+    {
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.ProcessResult ProcessResult { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class RptLogoutNotification
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.DeviceInformation DeviceInformation { get; set; }
+        public string LogoutMethod { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class CloseInfo
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class RptNotifyCloseScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.CloseInfo CloseInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCostCenterResettingResultNS
+{
+    public class ApplicationRegistration
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class RptNotifyCostCenterResettingResult
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string CostCenterID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public string NotifyResetResult { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+    public class User
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
+    public class CustomAuthValue
+    {
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class HomeDirectories
+    {
+        public string AccessID { get; set; }
+        public string Password { get; set; }
+        public string Scan { get; set; }
+    }
+    public class RptNotifySMBFBInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.HomeDirectories HomeDirectories { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.User User { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
+{
+    public class ErrorInfoList
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.StatusErrorInfo[] StatusErrorInfo { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo p0) { throw new System.NotImplementedException(); }
+    }
+    public class StatusErrorInfo
+    {
+        public StatusErrorInfo Clone() { var o = (StatusErrorInfo)MemberwiseClone(); return o; }
+    }
+    public class StatusInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.ErrorInfoList ErrorInfoList { get; set; }
+        public string TotalStatus { get; set; }
+        public string XmlSerialize() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResultNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceFunctionInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.JobInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ProcessStatusNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AuthTokenInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressBookCommonInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressAuthorityQueryResultNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DestinationInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressBasicInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressDetailInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressListNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressNumberListNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.EnabledInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonPropertyInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.PrintAttributeInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.UserInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Log { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ErrorInfoNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqLoginNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqLogoutNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqLogoutUserNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Configuration { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.comnCommon { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message.ErrorInformationNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.MessageAuth.V4_10 { }
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenResNS { }

@@ -1,0 +1,185 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V1_0.Convert
+{
+    public class InitCommonLibrarySettingParameter
+    {
+        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public class InitDeviceCommunicationSettingParameter
+    {
+        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V1_1.Convert
+{
+    public class InitCommonLibrarySettingParameter
+    {
+        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public class InitDeviceCommunicationSettingParameter
+    {
+        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_0.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_1.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_5.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_5.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_6.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_0.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
+{
+    public static class InitCommonLibrarySettingParameter
+    {
+        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class InitDeviceCommunicationSettingParameter
+    {
+        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert
+{
+    public static class EventAuthenticateParameter
+    {
+        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventAuthenticationStatusParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptAuthenticationStatusNS.RptAuthenticationStatus ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventConfirmConnectParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.ReqConfirmConnect ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmConnectNS.ResConfirmConnect p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetAccountMapParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS.ReqGetAccountMap ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetAccountMapNS.ResGetAccountMap p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetControlDataParameter
+    {
+        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetCounterTicketParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS.ReqGetCounterTicket ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.ResGetCounterTicket p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetDataParameter
+    {
+        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetFunctionLimitationParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.ReqGetFunctionLimitation ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetFunctionLimitationNS.ResGetFunctionLimitation p0) { throw new System.NotImplementedException(); }
+    }
+    public static class EventGetScreenParameter
+    {
+        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_13.Convert
+{
+    public static class EventClearUserPropertiesResultParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.RptClearUserPropertiesResult ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_1.Convert
+{
+    public static class ChangeAuthenticationSettingParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtChangeAuthenticationSettingNS.AppReqExtChangeAuthenticationSetting ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS.ReqChangeAuthenticationSetting p0) { throw new System.NotImplementedException(); }
+    }
+    public static class ChangeScreenParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0) { throw new System.NotImplementedException(); }
+    }
+    public static class ClearUserPropertiesParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0) { throw new System.NotImplementedException(); }
+    }
+    public static class ConfirmParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtConfirmNS.AppReqExtConfirm ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm ToResSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtConfirmNS.AppResExtConfirm p0) { throw new System.NotImplementedException(); }
+    }
+}

@@ -1,0 +1,234 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
+{
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public ApplicationRegistration Clone() { var o = (ApplicationRegistration)MemberwiseClone(); return o; }
+    }
+    public class AuthenticateEventArgs : System.EventArgs
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public string IPAddress { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ReqAuthenticate Request { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResAuthenticateNS.ResAuthenticate Response { get; set; }
+    }
+    public static class bx
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class bz
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class ca
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cb
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cc
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cd
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class ce
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cf
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cg
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCostCenterResetScreenEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class ch
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cj
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class ck
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cl
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public static class cm
+    {
+        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public class Config
+    {
+    }
+    public class Configuration
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressInfoNS.AddressInfo AddressInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting CommonLibrarySetting { get; set; }
+        public string DeviceCommunicationSetting { get; set; }
+        public string DeviceInfo { get; set; }
+        public string ReceiveFunctionVersionList { get; set; }
+    }
+    public class DEFINE
+    {
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+        public DeviceInformation Clone() { var o = (DeviceInformation)MemberwiseClone(); return o; }
+    }
+    public abstract class DevReqManager
+    {
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; }
+        protected global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo m_MFPLogInfo;
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo MFPLogInfo { get; set; }
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventHandler EventAuthenticate;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventHandler EventGetScreen;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventHandler EventGetData;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetControlDataEventHandler EventGetControlData;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ConfirmConnectEventHandler EventConfirmConnect;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetFunctionLimitationEventHandler EventGetFunctionLimitation;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCounterTicketEventHandler EventGetCounterTicket;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventHandler EventReturnCounterTicket;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventHandler EventNotifyCounter;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventHandler EventNotifyCloseScreen;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventHandler EventSetDefaultApplication;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventHandler EventGetUserConfiguration;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventHandler EventSetMyPanelInfo;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventHandler EventNotifyLogout;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventHandler EventGetAccountMap;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCostCenterResetScreenEventHandler EventGetCostCenterResetScreen;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventHandler EventNotifyScreenData;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventHandler EventLogoutNotification;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventHandler EventNotifySMBFBInfo;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult;
+        public abstract void StartReceiveEventControl(bool p0);
+        public abstract void StartReceiveEventControl();
+        public abstract void StopReceiveEventControl();
+        public void OnEventAuthenticate(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetControlData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetControlDataEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventConfirmConnect(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ConfirmConnectEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetFunctionLimitation(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetFunctionLimitationEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventReturnCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventNotifyCounter(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventNotifyCloseScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventSetDefaultApplication(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetUserConfiguration(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventSetMyPanelInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventNotifyLogout(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetAccountMap(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventNotifyScreenData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventAuthenticationStatus(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticationStatusEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventLogoutNotification(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventNotifySMBFBInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventClearUserPropertiesResult(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
+    }
+    public class ErrorInfo
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+    public class FunctionVersionSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+    }
+    public class GetControlDataEventArgs : System.EventArgs
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public string IPAddress { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS.ReqGetControlData Request { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.ResGetControlData Response { get; set; }
+    }
+    public class GetDataEventArgs : System.EventArgs
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public string IPAddress { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.ReqGetData Request { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.ResGetData Response { get; set; }
+    }
+    public class GetScreenEventArgs : System.EventArgs
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public string IPAddress { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS.ReqGetScreen Request { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS.ResGetScreen Response { get; set; }
+    }
+    public class KeyPair
+    {
+        public KeyPair(string p0, string p1) { }
+        public KeyPair() { }
+        public string Key1 { get; set; }
+        public string Key2 { get; set; }
+    }
+    public partial class MainControlManager
+    {
+        private global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo m_MFPLogInfo;
+        private global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Configuration m_Configuration;
+        private const string CANNOT_BE_USE_METHOD_WHEN_ANY_DEVICE = "CANNOT_BE_USE_METHOD_WHEN_ANY_DEVICE";
+        private global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SequenceManager m_SequenceManager;
+        private const string INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL = "INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL";
+        private const string ACCEPT_REPORT_NORMALLY = "ACCEPT_REPORT_NORMALLY";
+        private bool m_IsStartingReceiveEvent;
+    }
+    public class PreCheck
+    {
+    }
+    public class ReceiveFunctionVersionList
+    {
+    }
+    public class Request
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo EventInfo { get; set; }
+        public string Langcode { get; set; }
+    }
+    public class Response
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS.PreCheck PreCheck { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen Screen { get; set; }
+    }
+    public class SequenceAuthFunction
+    {
+    }
+    public class SequenceFunction
+    {
+    }
+    public abstract class SequenceManager
+    {
+        public abstract bool IsLogin { get; }
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo GetDeviceInfo(ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.DeviceInfo p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Confirm(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0, ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm p1);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ChangeAuthenticationSetting(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS.ReqChangeAuthenticationSetting p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ClearUserProperties(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo GetUserProperties(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserPropertiesNS.ReqGetUserProperties p0, ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.ResGetUserProperties p1);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ChangeScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo NotifyAuthenticate(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS.ReqNotifyAuthenticate p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo UserLogout(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqUserLogoutNS.ReqUserLogout p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Login();
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Logout();
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo CloseCostCenterResetScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0);
+        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ResetCostCenter(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqResetCostCenterNS.ReqResetCostCenter p0);
+    }
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,2 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceCommonLibrary: shared sequence types (device description, connection).
+namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.messageInfoInternal { }

@@ -1,0 +1,116 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequencePanelLibrary: panel screen/control data types.
+namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
+{
+    public enum AsteriskDisplayType { SpecificNumber, ALL }
+    public class AuthenticationDeviceSetting
+    {
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisusedInputControls DisusedInputControls { get; set; }
+        public string FirmwareVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNumber { get; set; }
+    }
+    public enum ButtonSize { Large, LARGE }
+    public class ControlList
+    {
+    }
+    public class ControlValueList
+    {
+        public string ID { get; set; }
+        public object ValueListList { get; set; }
+    }
+    public enum CounterNotifyTimingType { EveryJob, Job, EVERY_TIME, AT_END_OF_JOB }
+    public enum DisplayBalanceType { Meter, Both }
+    public class DisplayControl
+    {
+        public string ID { get; set; }
+    }
+    public class DisusedInputControls
+    {
+        private readonly System.Collections.Generic.List<object> m_Items = new System.Collections.Generic.List<object>();
+        public void Add(object p0) { m_Items.Add(p0); }
+    }
+    public enum EditType { Sel, Edit, IC_CARD, NORMAL }
+    public class InputControl
+    {
+    }
+    public class InputControlCollection
+    {
+        private readonly System.Collections.Generic.List<object> m_Items = new System.Collections.Generic.List<object>();
+        public void Clear() { m_Items.Clear(); }
+        public void Add(object p0) { m_Items.Add(p0); }
+    }
+    public enum KeyBoardType { Password, NORMAL }
+    public enum LangCode { Multi, ENGLISH }
+    public enum LimitType { Credit, ACCOUNTING }
+    public enum MeaningType { Name, ID, USERNAME, PASSWORD }
+    public class ReturnScreen
+    {
+        public string Type { get; set; }
+    }
+    public class SearchStringControl
+    {
+        public SearchStringControl(string p0, string p1, string p2) { }
+        public SearchStringControl() { }
+        public string ButtonSize { get; set; }
+        public bool CausesValidation { get; set; }
+        public string EditType { get; set; }
+        public int IconNo { get; set; }
+        public string KeyBoardType { get; set; }
+        public string ListButton { get; set; }
+        public int MaxLength { get; set; }
+        public string MeaningType { get; set; }
+        public int MinLength { get; set; }
+        public string Text { get; set; }
+        public string UsageType { get; set; }
+    }
+    public class Selection
+    {
+        public Selection(object p0, object p1) { }
+        public Selection() { }
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public enum SpecialUserCounterNotificationType { Cumulative, Each, NOT_NOTIFY, NOTIFY }
+    public class StringControl
+    {
+        public StringControl(string p0, string p1, string p2) { }
+        public StringControl() { }
+        public string AsteriskDisplayType { get; set; }
+        public bool CausesValidation { get; set; }
+        public string EditType { get; set; }
+        public int IconNo { get; set; }
+        public string KeyBoardType { get; set; }
+        public int MaxLength { get; set; }
+        public string MeaningType { get; set; }
+        public int MinLength { get; set; }
+        public string Text { get; set; }
+        public string UsageType { get; set; }
+    }
+    public enum UsageType { Scan, USERNAME }
+}
+namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens
+{
+    public enum PanelScreenDataType { ItemsPanelDialog, ItemsUserRegistration, InputScreenData, MessageScreenData }
+    public enum PanelScreenType { JobStatus, Error, PanelDialog, BrowserWindow }
+    public class PanelDialog
+    {
+    }
+    public class PanelScreen
+    {
+        public string Message { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType Type { get; set; }
+    }
+    public class ScreenEventInfo
+    {
+        public ScreenEventInfo(object p0, object p1) { }
+        public ScreenEventInfo(object p0, string p1) { }
+        public ScreenEventInfo() { }
+        public string ControlID { get; set; }
+        public string ScreenID { get; set; }
+    }
+    public class UserRegistrationScreen
+    {
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Selections { }
