@@ -31,7 +31,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             _serviceHost = CreateServiceHost();
             if (_serviceHost.Description.Endpoints.Count == 0)
             {
-                _serviceHost.AddDefaultEndpoints();
+                AddDefaultEndpoints(_serviceHost);
             }
 
             _serviceHost.Description.Behaviors.Add(new AutofacInstanceBehavior(_lifetimeScope));
@@ -72,6 +72,14 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                 _serviceHost.Abort();
             }
             _serviceHost = null;
+        }
+
+        // Kept out of Initialize: Mono's WCF has no AddDefaultEndpoints, and a host that adds its own
+        // endpoints must still open there.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void AddDefaultEndpoints(ServiceHost serviceHost)
+        {
+            serviceHost.AddDefaultEndpoints();
         }
 
         protected abstract ServiceHost CreateServiceHost();

@@ -11,6 +11,10 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using InstallRequest = Evritro.Mps.Secure.Printer.Provisioning.ClientModels.InstallRequest;
+using InstallResponse = Evritro.Mps.Secure.Printer.Provisioning.ClientModels.InstallResponse;
+using UninstallRequest = Evritro.Mps.Secure.Printer.Provisioning.ClientModels.UninstallRequest;
+using UninstallResponse = Evritro.Mps.Secure.Printer.Provisioning.ClientModels.UninstallResponse;
 
 namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
 {
