@@ -88,6 +88,11 @@ namespace Mps.Client.Mfp.MessageQueue
                     return new AmazonSQSClient(awsConfig);
                    
                 }).As<IAmazonSQS>().SingleInstance();
+
+                // Card events reach the cloud through the SQS queue named in cardlistener.config.yml.
+                builder.RegisterType<AmazonCardListenerEnvironment>().As<ICardListenerEnvironment>().SingleInstance();
+                builder.RegisterType<CardEventSqsQueue>().As<ICardEventQueueListener>().As<ICardEventQueueWriter>()
+                    .As<Mps.Client.Mfp.Service.Commons.Interfaces.ICardReaderInitializedHandler>().SingleInstance();
             }
             else
             {
@@ -99,7 +104,14 @@ namespace Mps.Client.Mfp.MessageQueue
 
                     return new LocalPushEventListener(logger);
                 }).As<IEventListener>().As<ILocalPushEventListener>().As<IEventPublisher>().SingleInstance();
+
+                // On site card events stay in process: one queue instance is written to by the device
+                // callbacks, listened to by QueueListeningService and told when a reader is initialised.
+                builder.RegisterType<CardEventInMemoryQueue>().As<ICardEventQueueListener>().As<ICardEventQueueWriter>()
+                    .As<Mps.Client.Mfp.Service.Commons.Interfaces.ICardReaderInitializedHandler>().SingleInstance();
             }
+
+            builder.RegisterType<CardEventProcessor>().As<ICardEventProcessor>().SingleInstance();
 
             builder.RegisterType<PushMessageCache>().As<IPushMessageCache>().SingleInstance();
 

@@ -156,9 +156,13 @@ namespace Mps.Client.Mfp.Service
                 .SingleInstance();
             // Cloud-only child services are registered only when the name tag is "InCloud".
             // PreserveExistingDefaults keeps an earlier registration as the default for
-            // IChildService when one already exists.
+            // IChildService when one already exists; a child service a module already registers
+            // (MfpClientPushService) is skipped, so it is not created and started twice.
+            Autofac.Core.IComponentRegistry moduleRegistrations = null;
+            builder.RegisterCallback(registry => moduleRegistrations = registry);
             builder.RegisterAssemblyTypes(assemblies)
-                .Where(type => type.IsAssignableTo<IChildService>() && (nameTag == "InCloud" || !type.IsAssignableTo<ICloudOnlyChildService>()))
+                .Where(type => type.IsAssignableTo<IChildService>() && (nameTag == "InCloud" || !type.IsAssignableTo<ICloudOnlyChildService>())
+                    && !System.Linq.Enumerable.Any(moduleRegistrations.RegistrationsFor(new Autofac.Core.TypedService(typeof(IChildService))), r => r.Activator.LimitType == type))
                 .As<IChildService>()
                 .SingleInstance().PreserveExistingDefaults();
             // One EnvironmentService instance serves every environment interface, so all of them

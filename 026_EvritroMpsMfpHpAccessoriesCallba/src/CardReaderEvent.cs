@@ -31,5 +31,7 @@ namespace Evritro.Mps.MfpHpAccessoriesCallbackService.Interfaces
         public string DevicePassword { get; set; }
 
         public string DeviceIpAddress { get; set; }
+
+        public Evritro.Mps.AccessoriesCallbackService.Interfaces.CardReaderStatusCode StatusCode { get; set; }
     }
 }

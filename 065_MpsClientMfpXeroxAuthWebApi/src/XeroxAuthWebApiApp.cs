@@ -1,5 +1,6 @@
 using Autofac;
 using System;
+using Microsoft.Owin.Hosting;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
 using Mps.Client.Mfp.Xerox.Auth.WebApi.Interfaces;
@@ -71,6 +72,18 @@ namespace Mps.Client.Mfp.Xerox.Auth.WebApi
             // The startup resolves controllers and handlers from this scope, so it must be set
             // before the server starts.
             _startup.container = scope;
+        }
+
+        /// <summary>
+        /// Starts the Server on the Xerox web address.
+        /// </summary>
+        public void Start()
+        {
+            if (!_isEnabled)
+                return;
+
+            Console.WriteLine("Service is starting at {0}", _url);
+            _server = WebApp.Start(new StartOptions(_url) { ServerFactory = "Microsoft.Owin.Host.HttpListener" }, _startup.Configuration);
         }
 
         /// <summary>

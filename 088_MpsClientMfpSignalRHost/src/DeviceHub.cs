@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNet.SignalR;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.SignalRHost.Interfaces;
-using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 
 namespace Mps.Client.Mfp.SignalRHost

@@ -9,7 +9,7 @@ using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 
 namespace Mps.Client.Mfp.SignalRHost
 {
-    public class SignalRHostAutoFacModule : Module
+    public class SignalRHostAutoFacModule : Autofac.Module
     {
         protected override void Load(ContainerBuilder builder)
         {

@@ -14,6 +14,7 @@ using Owin;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Implementation;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
+using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 
 namespace Mps.Client.Mfp.SignalRHost
 {

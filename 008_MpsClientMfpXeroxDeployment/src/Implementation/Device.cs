@@ -540,7 +540,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             {
                 // Prime devices need a different disable request, so the model flag is passed
                 // along.
-                enabled = accessConfigClient.SetAccountingMethodConfiguration_Disable(isPrimeMFP: IsPrime);
+                enabled = accessConfigClient.SetAccountingMethodConfiguration_Disable(isPrime: IsPrime);
             }
 
             if (enabled)
@@ -590,7 +590,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             {
                 _logger.Deployment.Log(Vendor.Xerox, $"[{nameof(Device)}.{nameof(ConfigureAllFeatureAccess)}] Attempting to lock the MFP using the Access Config Interface");
                 var accessConfigClient = new AccessConfigClient(_logger, _ipAddress, _deviceAdmin, _devicePass, _httpPort, _httpsPort, _usePasswordDigest, _accountingServiceAddress);
-                enabled = accessConfigClient.SendSetAccessConfiguration(enable: lockDevice, IsPrime);
+                enabled = accessConfigClient.SendSetAccessConfiguration(lockDevice: lockDevice, IsPrime);
             }
 
             if (!enabled)
@@ -607,7 +607,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             // The value starts at 1, so it is only meaningful once the SNMP read succeeds. A
             // failed read returns early, before the value is checked.
             var enabled = 1;
-            if (!_snmpClient.getSSLEnabled(ref enabled))
+            if (!_snmpClient.getSSLEnabled(out enabled))
             {
                 var msg = $"[{nameof(Device)}.{nameof(VerifySslEnabled)}] Could not determine SSL enabled status. Verify that SSL is enabled manually if setup failed.";
                 _logger.Deployment.LogError(Vendor.Xerox, msg);
@@ -992,7 +992,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             // that they must be enabled manually if Security Access config does not support it.
 
             // Make sure Registration Service is enabled
-            var successfulRead = _snmpClient.getRegistrationServiceEnabled(ref currentSetting);
+            var successfulRead = _snmpClient.getRegistrationServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setRegistrationServiceEnabled(true))
@@ -1010,7 +1010,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Device Configuration Service is enabled
-            successfulRead = _snmpClient.getDeviceConfigurationServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getDeviceConfigurationServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setDeviceConfigurationServiceEnabled(true))
@@ -1028,7 +1028,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure UI Configuration Service is enabled
-            successfulRead = _snmpClient.getUIConfigurationServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getUIConfigurationServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setUIConfigurationServiceEnabled(true))
@@ -1046,7 +1046,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Security Config Service is enabled
-            successfulRead = _snmpClient.getSecurityConfigServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getSecurityConfigServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setSecurityConfigServiceEnabled(true))
@@ -1064,7 +1064,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Secure Release Service is enabled
-            successfulRead = _snmpClient.getXeroxSecureAccessServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getXeroxSecureAccessServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setXeroxSecureAccessServiceEnabled(true))
@@ -1082,7 +1082,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Access Config Service is enabled
-            successfulRead = _snmpClient.getAccessConfigServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getAccessConfigServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setAccessConfigServiceEnabled(true))
@@ -1100,7 +1100,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Network Config Service is enabled
-            successfulRead = _snmpClient.getNetworkConfigServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getNetworkConfigServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setNetworkConfigServiceEnabled(true))
@@ -1118,7 +1118,7 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
             }
 
             // Make sure Job Limits Service is enabled
-            successfulRead = _snmpClient.getJobLimitsServiceEnabled(ref currentSetting);
+            successfulRead = _snmpClient.getJobLimitsServiceEnabled(out currentSetting);
             if (successfulRead)
             {
                 if (currentSetting == 1 || _snmpClient.setJobLimitsServiceEnabled(true))
@@ -1218,8 +1218,8 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
                 return port;
             }
             _logger.Deployment.LogError(Vendor.Xerox,
-                $"[{nameof(Device)}.{nameof(QueryHttpDevicePort)}] Could not determine Http port setting for device {_ipAddress}. Using default specified in the environment: {XeroxExtraData.HttpPort}");
-            return XeroxExtraData.HttpPort;
+                $"[{nameof(Device)}.{nameof(QueryHttpDevicePort)}] Could not determine Http port setting for device {_ipAddress}. Using default specified in the environment: {XeroxSetting.XeroxExtraData.HttpPort}");
+            return XeroxSetting.XeroxExtraData.HttpPort;
         }
 
         public int QueryHttpsDevicePort()
@@ -1230,8 +1230,8 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
                 return port;
             }
             _logger.Deployment.LogError(Vendor.Xerox,
-                $"[{nameof(Device)}.{nameof(QueryHttpsDevicePort)}] Could not determine Https port setting for device {_ipAddress}. Using default specified in the environment: {XeroxExtraData.HttpsPort}");
-            return XeroxExtraData.HttpsPort;
+                $"[{nameof(Device)}.{nameof(QueryHttpsDevicePort)}] Could not determine Https port setting for device {_ipAddress}. Using default specified in the environment: {XeroxSetting.XeroxExtraData.HttpsPort}");
+            return XeroxSetting.XeroxExtraData.HttpsPort;
         }
 
         private StepResult VerifyTimeSync()

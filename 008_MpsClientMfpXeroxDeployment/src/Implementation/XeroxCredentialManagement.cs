@@ -7,6 +7,7 @@ using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
 using mps.client.mfp.deployment.common.Interface;
 using Mps.Client.Mfp.Xerox.Utils.Enum;
 using Mps.Client.Mfp.Xerox.Utils.Implementation;
+using Mps.Client.Mfp.Xerox.Utils.Implementation.XeroxSetting;
 using Mps.Client.Mfp.Xerox.Utils.Interface;
 using System;
 using Mps.Client.Mfp.Xerox.Deployment.ServiceClient;

@@ -609,7 +609,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
 
             try
             {
-                var jobs = await _sppJobsService.ReleaseAllJobsAsync(accessToken, new ReleaseAllJobsRequest { AssetId = assetId });
+                var jobs = await _sppJobsService.ReleaseAllJobsAsync(accessToken, new ReleaseAllJobsRequest { AssetId = assetId }, null);
                 // The cast assumes the service returns a list type. Anything else throws and ends
                 // up in the catch below.
                 var results = (IList<JobReleaseEntry>)jobs.Jobs;

@@ -132,6 +132,14 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
         }
 
         /// <summary>
+        /// A message for an event just received: created now, not yet written again.
+        /// </summary>
+        public CardEventPushMessage(Evritro.Mps.MfpHpAccessoriesCallbackService.Interfaces.CardReaderEvent cardReaderEvent, string deletionKey)
+            : this(deletionKey, DateTime.UtcNow, cardReaderEvent, 0, DateTime.UtcNow)
+        {
+        }
+
+        /// <summary>
         /// Gets the unique identifier for this message.
         /// </summary>
         public string IdempotentId => _idempotentId;

@@ -4,7 +4,7 @@ using Evritro.Core.Configuration;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using System;
 using Microsoft.Extensions.Configuration;
-using static ElteLix.Mps.Client.Mfp.Constants;
+using ElteLix.Mps.Client.Mfp.Constants;
 
 namespace Mps.Client.Mfp.MessageQueue.Implementation
 {

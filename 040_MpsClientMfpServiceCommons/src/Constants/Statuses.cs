@@ -13,7 +13,9 @@ namespace Mps.Client.Mfp.Service.Commons.Constants
     {
         Success = 0,
         DecodingFailed,
-        UnexpectedError
+        UnexpectedError,
+        CardNotPresent,
+        AuthenticationFailed
     }
 
     public enum KeyboardAuthenticationType

@@ -35,16 +35,6 @@ namespace Mps.Client.Mfp.Xerox.Utils.DeviceHandler
     }
 
     [Serializable]
-    public class InterfaceVersionType
-    {
-        public int majorVersion { get; set; }
-
-        public int minorVersion { get; set; }
-
-        public int revision { get; set; }
-    }
-
-    [Serializable]
     public class EipType
     {
         public EipBrowsersType EIPBrowsers { get; set; }
@@ -55,5 +45,20 @@ namespace Mps.Client.Mfp.Xerox.Utils.DeviceHandler
     {
         [XmlElement("EIPBrowsersSupported")]
         public string[] EIPBrowsersSupported { get; set; }
+    }
+}
+
+namespace Mps.Client.Mfp.Xerox.Utils
+{
+    // Outside the DeviceHandler namespace so that it does not clash with the service proxies' own
+    // InterfaceVersionType in files that import both.
+    [Serializable]
+    public class InterfaceVersionType
+    {
+        public int majorVersion { get; set; }
+
+        public int minorVersion { get; set; }
+
+        public int revision { get; set; }
     }
 }

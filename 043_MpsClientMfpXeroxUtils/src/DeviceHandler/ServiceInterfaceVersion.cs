@@ -18,6 +18,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.DeviceHandler
         public int MajorVersion { get; private set; }
         public int MinorVersion { get; private set; }
         public int Revision { get; private set; }
+        public int RevisionVersion => Revision;
 
         public override bool Equals(object obj)
         {

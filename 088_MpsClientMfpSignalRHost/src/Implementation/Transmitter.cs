@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Microsoft.AspNet.SignalR;
+using Mps.Client.Mfp.Service.Commons.Constants;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.SignalRHost.Interfaces;
 using ElteLix.Mps.Client.Mfp.Types;
@@ -22,6 +24,28 @@ namespace Mps.Client.Mfp.SignalRHost.Implementation
         public void TransmitCardSwipe(Guid assetId, SppCredentials credentials, Evritro.Rest.AccessToken accessToken)
         {
             FireAndForget(assetId, "ProcessCardSwipe", credentials, accessToken);
+        }
+
+        public bool TransmitCardSwipe(Guid assetId, SppCredentials credentials, Evritro.Rest.AccessToken accessToken, CardReaderStatusCode? statusCode)
+        {
+            try
+            {
+                return Send(assetId.ToString(), "ProcessCardSwipe", credentials, accessToken, statusCode).Wait(SendTimeout);
+            }
+            catch (AggregateException)
+            {
+                return false;
+            }
+        }
+
+        public void TransmitCardSwipeForce(Guid assetId, SppCredentials credentials, Evritro.Rest.AccessToken accessToken, CardReaderStatusCode? statusCode)
+        {
+            FireAndForget(assetId, "ProcessCardSwipe", credentials, accessToken, statusCode);
+        }
+
+        public void TransmitInterlockNotification(Guid assetId)
+        {
+            FireAndForget(assetId, "ProcessInterlockNotification");
         }
 
         public void InitializeCardReader(Guid assetId, string messageId, Dictionary<string, object> extraParameters)
@@ -52,6 +76,13 @@ namespace Mps.Client.Mfp.SignalRHost.Implementation
         protected void FireAndForget(string connectionId, string name, params object[] args)
         {
             GlobalHost.ConnectionManager.GetHubContext<DeviceHub>().Clients.Group(connectionId).Invoke(name, args);
+        }
+
+        private static readonly TimeSpan SendTimeout = TimeSpan.FromSeconds(5);
+
+        private Task Send(string connectionId, string name, params object[] args)
+        {
+            return (Task)GlobalHost.ConnectionManager.GetHubContext<DeviceHub>().Clients.Group(connectionId).Invoke(name, args);
         }
     }
 }

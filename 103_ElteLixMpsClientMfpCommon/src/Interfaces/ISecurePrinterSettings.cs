@@ -1,3 +1,6 @@
+using System;
+using System.Threading.Tasks;
+
 namespace ElteLix.Mps.Client.Mfp.Interfaces
 {
 	/// <summary>
@@ -5,5 +8,9 @@ namespace ElteLix.Mps.Client.Mfp.Interfaces
 	/// </summary>
 	public interface ISecurePrinterSettings
 	{
+		/// <summary>
+		/// Whether the device profile of the asset allows secure printing only (083 asks without an asset).
+		/// </summary>
+		Task<bool> GetSecurePrintOnlyAsync(Guid customerId, Guid assetId = default(Guid));
 	}
 }

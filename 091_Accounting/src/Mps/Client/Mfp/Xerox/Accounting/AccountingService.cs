@@ -16,14 +16,14 @@ namespace Mps.Client.Mfp.Xerox.Accounting
     public class AccountingService : JobLimitsDeviceClientPort
     {
         private readonly ILogProvider logger;
-        private readonly IXeroxEnvironment env;
+        private readonly IXeroxSetting env;
         private readonly IJbaParser jbaParser;
         private readonly ISppJobsService sppJobService;
         private readonly Mps.Client.Mfp.Service.Commons.Interfaces.ICustomerContextHelper customerContextHelper;
 
         public AccountingService(ILogProvider logger,
             IJbaParser jbaParser,
-            IXeroxEnvironment env,
+            IXeroxSetting env,
             ISppJobsService sppJobService,
             Mps.Client.Mfp.Service.Commons.Interfaces.ICustomerContextHelper customerContextHelper)
         {
@@ -38,8 +38,8 @@ namespace Mps.Client.Mfp.Xerox.Accounting
         {
             // The device that raised the notice is the caller, so its address is where the
             // accounting log is fetched from and purged.
-            string deviceIp = HttpContext.Current.Request.UserHostAddress;
-            var jbaClient = new JbaClient(logger, deviceIp, env.HttpsPort);
+            string deviceIp = ((System.ServiceModel.Channels.RemoteEndpointMessageProperty)System.ServiceModel.OperationContext.Current.IncomingMessageProperties[System.ServiceModel.Channels.RemoteEndpointMessageProperty.Name]).Address;
+            var jbaClient = new JbaClient(logger, deviceIp, env.XeroxExtraData.HttpsPort);
 
             string jbaRecord;
 

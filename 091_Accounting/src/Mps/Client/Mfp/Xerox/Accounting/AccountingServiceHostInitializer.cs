@@ -17,7 +17,7 @@ namespace Mps.Client.Mfp.Xerox.Accounting
         private readonly string _serviceAddress;
 
         public AccountingServiceHostInitializer(
-              ILifetimeScope lifetimeScope, Mps.Client.Mfp.Xerox.Utils.Interface.IXeroxEnvironment environmentService, IGlobalErrorHandlerBehavior globalErrorHandlerBehavior) 
+              ILifetimeScope lifetimeScope, Mps.Client.Mfp.Xerox.Utils.Interface.IXeroxSetting environmentService, IGlobalErrorHandlerBehavior globalErrorHandlerBehavior) 
             : base(lifetimeScope, globalErrorHandlerBehavior)
         {
             // The address is read once at construction, so a changed setting needs a new
