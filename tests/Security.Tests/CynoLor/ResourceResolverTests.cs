@@ -4,7 +4,7 @@ using System.Resources;
 using CynoLor;
 using Xunit;
 
-namespace Security.Tests.CynoLor
+namespace Security.Tests.ResourceResolving
 {
     public class ResourceResolverTests
     {

@@ -9,7 +9,7 @@ using DRADEVIO.OpenAPISDK.ReceiveMessageLibrary.IF.Common.FunctionVersionNS;
 using DRADEVIO.OpenAPISDK.ReceiveMessageLibrary.IF.DeviceCommunicationSettingNS;
 using Xunit;
 
-namespace Security.Tests.DRADEVIO.OpenAPISDK.ReceiveMessageLibrary
+namespace Security.Tests.KmSdkReceive
 {
     public class MainReceiveManagerTests
     {

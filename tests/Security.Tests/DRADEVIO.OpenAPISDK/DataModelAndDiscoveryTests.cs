@@ -3,7 +3,7 @@ using DRADEVIO.OpenAPISDK.BaseLayer.Discovery;
 using DRADEVIO.OpenAPISDK.BaseLayer.DevRequest;
 using Xunit;
 
-namespace Security.Tests.DRADEVIO.OpenAPISDK
+namespace Security.Tests.KmSdk
 {
     public class DataModelAndDiscoveryTests
     {

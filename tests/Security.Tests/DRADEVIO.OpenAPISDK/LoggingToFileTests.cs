@@ -6,7 +6,7 @@ using System.Threading;
 using DRADEVIO.OpenAPISDK.Common.Logging;
 using Xunit;
 
-namespace Security.Tests.DRADEVIO.OpenAPISDK
+namespace Security.Tests.KmSdk
 {
     public class LoggingToFileTests : IDisposable
     {

@@ -6,7 +6,7 @@ using Evritro.Image.Utils.Implementation;
 using Xunit;
 using KeyValuePair = OXPd.Common.KeyValuePair;
 
-namespace Security.Tests.Evritro.Image.Utils
+namespace Security.Tests.ImageUtils
 {
     public class IconAttributeProviderTests
     {

@@ -2,7 +2,7 @@ using System;
 using Evritro.Mfp.Services.Lib.Hp.ServerContext;
 using Xunit;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Hp.ServerContext
+namespace Security.Tests.HpServerContext
 {
     public class ServerContextIdSerializerTests
     {

@@ -10,7 +10,7 @@ using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using StackExchange.Redis;
 using Xunit;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Session
+namespace Security.Tests.Sessions
 {
     public sealed class RedisServerFixture : IDisposable
     {

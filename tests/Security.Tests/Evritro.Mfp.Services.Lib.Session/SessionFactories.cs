@@ -6,7 +6,7 @@ using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Evritro.Mfp.Services.Lib.Session.SessionSerialization;
 using SessionClass = Evritro.Mfp.Services.Lib.Session.Session;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Session
+namespace Security.Tests.Sessions
 {
     internal static class SessionFactories
     {

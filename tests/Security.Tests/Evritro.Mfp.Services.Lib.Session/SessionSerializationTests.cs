@@ -10,7 +10,7 @@ using Evritro.Rest;
 using Xunit;
 using SessionClass = Evritro.Mfp.Services.Lib.Session.Session;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Session
+namespace Security.Tests.Sessions
 {
     public class SessionSerializationTests
     {

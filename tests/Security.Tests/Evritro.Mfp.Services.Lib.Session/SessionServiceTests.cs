@@ -8,7 +8,7 @@ using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Evritro.Rest;
 using Xunit;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Session
+namespace Security.Tests.Sessions
 {
     public class SessionServiceTests
     {

@@ -2,7 +2,7 @@ using System;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 
-namespace Security.Tests.Evritro.Mfp.Services.Lib.Session
+namespace Security.Tests.Sessions
 {
     internal class TestLogProvider : ILogProvider, ILogger
     {

@@ -6,7 +6,7 @@ using System.Threading;
 using Evritro.Mps.JsonRpc;
 using Xunit;
 
-namespace Security.Tests.Evritro.Mps.JsonRpc
+namespace Security.Tests.JsonRpc
 {
     public interface ICalculator
     {

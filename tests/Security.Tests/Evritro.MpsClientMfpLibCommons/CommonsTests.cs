@@ -7,7 +7,7 @@ using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using Evritro.MpsClientMfpLibCommons.Commons.Utilities.Implementation;
 using Xunit;
 
-namespace Security.Tests.Evritro.MpsClientMfpLibCommons
+namespace Security.Tests.LibCommons
 {
     public class CustomerEntityValidatorTests
     {

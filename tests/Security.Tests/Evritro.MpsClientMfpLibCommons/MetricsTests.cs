@@ -6,7 +6,7 @@ using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
-namespace Security.Tests.Evritro.MpsClientMfpLibCommons
+namespace Security.Tests.LibCommons
 {
     public class MetricsTests
     {

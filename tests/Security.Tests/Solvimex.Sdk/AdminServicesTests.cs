@@ -5,7 +5,7 @@ using Solvimex.Sdk.Implementation;
 using Solvimex.Sdk.OmService;
 using Xunit;
 
-namespace Security.Tests.Solvimex.Sdk
+namespace Security.Tests.SolvimexSdk
 {
     public class AdminServicesTests
     {

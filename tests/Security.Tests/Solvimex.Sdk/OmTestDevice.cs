@@ -5,7 +5,7 @@ using System.ServiceModel;
 using System.Xml.Linq;
 using Solvimex.Sdk.OmService;
 
-namespace Security.Tests.Solvimex.Sdk
+namespace Security.Tests.SolvimexSdk
 {
     /// <summary>
     /// The device side of the output-management service for a test: logins hand out numbered tokens, and each other

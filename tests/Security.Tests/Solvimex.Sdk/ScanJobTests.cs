@@ -11,7 +11,7 @@ using Solvimex.Sdk.ScanEventService;
 using Solvimex.Sdk.ScanService;
 using Xunit;
 
-namespace Security.Tests.Solvimex.Sdk
+namespace Security.Tests.SolvimexSdk
 {
     public class ScanJobTests
     {

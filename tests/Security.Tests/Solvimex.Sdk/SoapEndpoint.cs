@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
-namespace Security.Tests.Solvimex.Sdk
+namespace Security.Tests.SolvimexSdk
 {
     /// <summary>
     /// A SOAP endpoint on 127.0.0.1 that records each request and answers with the body the test's handler builds

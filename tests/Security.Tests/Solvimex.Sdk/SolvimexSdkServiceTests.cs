@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using Solvimex.Sdk.Implementation;
 using Xunit;
 
-namespace Security.Tests.Solvimex.Sdk
+namespace Security.Tests.SolvimexSdk
 {
     public class SolvimexSdkServiceTests
     {
