@@ -4,6 +4,8 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi
 
     using Autofac;
 
+    using Microsoft.Owin.Hosting;
+
     using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
 
     using ElteLix.Mps.Client.Mfp.Interfaces;
@@ -49,6 +51,15 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi
             // The scope is stored on the startup rather than in this class, which keeps no
             // reference of its own.
             this._startup.container = scope;
+        }
+
+        /// <summary>
+        /// Starts the self-hosted web app on its URL
+        /// </summary>
+        public void Start()
+        {
+            this._server = WebApp.Start(new StartOptions(this._url) { ServerFactory = "Microsoft.Owin.Host.HttpListener" }, this._startup.Configuration);
+            Console.WriteLine("ServiceHost started on " + this._url);
         }
 
         /// <summary>

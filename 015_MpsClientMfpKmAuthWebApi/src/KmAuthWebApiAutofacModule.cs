@@ -60,14 +60,14 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi
                     // pipeline without an attestation token handler.
                     var atValidationRequirement = atValidationSettings.PreCheckAssetTokenValidationRequirement();
                     if (atValidationRequirement ==
-                        AttestationTokenValidationRequirement.ValidateMandatoryForNonSafContext)
+                        AttestationTokenValidationRequirement.Always)
                     {
-                        // Mandatory for non-SAF context maps to the plain handler type.
+                        // Always maps to the plain handler type.
                         handlers.Add(ctx.Resolve<IWebApiAttestationTokenHandler>());
                     }
-                    else if (atValidationRequirement == AttestationTokenValidationRequirement.ValidateMandatory)
+                    else if (atValidationRequirement == AttestationTokenValidationRequirement.DetermineAtRuntime)
                     {
-                        // Plain mandatory maps to the conditional handler type.
+                        // Determined at runtime maps to the conditional handler type.
                         handlers.Add(ctx.Resolve<IConditionalWebApiAttestationTokenHandler>());
                     } 
                     

@@ -5,6 +5,12 @@ using ElteLix.Mps.Client.Mfp.Common.Implementation;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation;
 using ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Interface;
+using IRicohCacJwtTokenHelper = Mps.Client.Mfp.Ricoh.Auth.WebApi.Interfaces.IRicohCacJwtTokenHelper;
+using IRicohDeviceSetupDetails = Mps.Client.Mfp.Ricoh.Deployment.Interface.IRicohDeviceSetupDetails;
+using IRicohDeviceSetupHandler = Mps.Client.Mfp.Ricoh.Deployment.Interface.IRicohDeviceSetupHandler;
+using RicohCacJwtTokenHelper = Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation.RicohCacJwtTokenHelper;
+using RicohDeviceSetupHandler = Mps.Client.Mfp.Ricoh.Deployment.Implementation.RicohDeviceSetupHandler;
+using RicohDeviceSetupHandlerProvider = Mps.Client.Mfp.Ricoh.Deployment.Implementation.RicohDeviceSetupHandlerProvider;
 
 namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment
 {

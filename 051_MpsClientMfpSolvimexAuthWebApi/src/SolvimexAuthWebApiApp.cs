@@ -70,6 +70,20 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi
         }
 
         /// <summary>
+        /// Starts the self-hosted web app on its URL.
+        /// </summary>
+        public void Start()
+        {
+            if (_isEnabled)
+            {
+                var options = _startOptions(_url);
+                options.ServerFactory = OwinServerFactory;
+                _server = WebApp.Start(options, _startup.Configuration);
+                Console.WriteLine("ServiceHost started on " + _url);
+            }
+        }
+
+        /// <summary>
         /// Shuts down.
         /// </summary>
         public void Shutdown()

@@ -62,15 +62,15 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi
                     webApiHandlers.Add((DelegatingHandler)ctx.Resolve<ISolvimexAuthWebApiThrottlingHandler>());
                 }
 
-                // AnonymousOnly adds the plain attestation handler and Conditional adds the
+                // Always adds the plain attestation handler and DetermineAtRuntime adds the
                 // conditional one; any other value adds no attestation handler.
                 AttestationTokenValidationRequirement validationRequirement = ctx.Resolve<IAttestationTokenValidationSettings>().PreCheckAssetTokenValidationRequirement();
 
-                if (validationRequirement == AttestationTokenValidationRequirement.AnonymousOnly)
+                if (validationRequirement == AttestationTokenValidationRequirement.Always)
                 {
                     webApiHandlers.Add((DelegatingHandler)ctx.Resolve<IWebApiAttestationTokenHandler>());
                 }
-                else if (validationRequirement == AttestationTokenValidationRequirement.Conditional)
+                else if (validationRequirement == AttestationTokenValidationRequirement.DetermineAtRuntime)
                 {
                     webApiHandlers.Add((DelegatingHandler)ctx.Resolve<IConditionalWebApiAttestationTokenHandler>());
                 }

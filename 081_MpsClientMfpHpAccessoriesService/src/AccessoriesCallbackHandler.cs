@@ -8,6 +8,7 @@ using Mps.Client.Mfp.MessageQueue.Interfaces;
 using OXPd.Service.Accessories;
 using Evritro.Mfp.Services.Lib.Hp.Interfaces.ServerContext;
 using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.AssetTokenValidator;
 using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces;

@@ -1,5 +1,6 @@
 using System;
 using Autofac;
+using Microsoft.Owin.Hosting;
 using Mps.Client.Mfp.Hp.Auth.WebApi.Implementation;
 using Mps.Client.Mfp.Hp.Auth.WebApi.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces;
@@ -34,6 +35,13 @@ namespace Mps.Client.Mfp.Hp.Auth.WebApi
         public void SetDependencyResolver(ILifetimeScope scope)
         {
             _startup.container = scope;
+        }
+
+        /// <inheritdoc />
+        public void Start()
+        {
+            _server = WebApp.Start(new StartOptions(_url) { ServerFactory = "Microsoft.Owin.Host.HttpListener" }, _startup.Configuration);
+            Console.WriteLine("ServiceHost started on " + _url);
         }
 
         /// <inheritdoc />

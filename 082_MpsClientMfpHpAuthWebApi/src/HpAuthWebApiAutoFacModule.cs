@@ -52,12 +52,12 @@ namespace Mps.Client.Mfp.Hp.Auth.WebApi
                         ctx.Resolve<IAttestationTokenValidationSettings>().PreCheckAssetTokenValidationRequirement();
 
                     // Don't need the conditional handler if the requirement is on.
-                    if (attestationTokenValidationRequirement == AttestationTokenValidationRequirement.On)
+                    if (attestationTokenValidationRequirement == AttestationTokenValidationRequirement.Always)
                     {
                         var attestationTokenFactory = ctx.Resolve<System.Func<string, IWebApiAttestationTokenHandler>>();
                         handlers.Add((DelegatingHandler)attestationTokenFactory(null));
                     }
-                    else if (attestationTokenValidationRequirement == AttestationTokenValidationRequirement.Conditional)
+                    else if (attestationTokenValidationRequirement == AttestationTokenValidationRequirement.DetermineAtRuntime)
                     {
                         var attestationTokenFactory = ctx.Resolve<System.Func<string, IConditionalWebApiAttestationTokenHandler>>();
                         handlers.Add((DelegatingHandler)attestationTokenFactory(null));

@@ -56,6 +56,15 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi
             }
         }
 
+        public void Start()
+        {
+            if (_isEnabled)
+            {
+                _server = WebApp.Start(new StartOptions(_url) { ServerFactory = "Microsoft.Owin.Host.HttpListener" }, _startup.Configuration);
+                Console.WriteLine("ServiceHost started on " + _url);
+            }
+        }
+
         public void Shutdown()
         {
             if (_isEnabled)

@@ -59,16 +59,16 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi
 
 
                     var settings = ctx.Resolve<IAttestationTokenValidationSettings>();
-                    // Only Required and Optional add an attestation handler; any other mode leaves
+                    // Only Always and DetermineAtRuntime add an attestation handler; any other mode leaves
                     // the route without a token check.
                     var mode = settings.PreCheckAssetTokenValidationRequirement();
-                    if (mode == AttestationTokenValidationRequirement.Required)
+                    if (mode == AttestationTokenValidationRequirement.Always)
                     {
                         var factory = ctx.Resolve<Func<string, IWebApiAttestationTokenHandler>>();
 
                         handlers.Add((DelegatingHandler)factory(AuthSessionRoute));
                     }
-                    else if (mode == AttestationTokenValidationRequirement.Optional)
+                    else if (mode == AttestationTokenValidationRequirement.DetermineAtRuntime)
                     {
                         var factory = ctx.Resolve<Func<string, IConditionalWebApiAttestationTokenHandler>>();
 

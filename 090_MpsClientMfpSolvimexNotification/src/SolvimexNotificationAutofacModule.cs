@@ -28,6 +28,7 @@ namespace Mps.Client.Mfp.Solvimex.Notification
         {
             builder.RegisterType<EventReceiver>()
                 .As<EventServicePortTypeCallback>()
+                .AsSelf()
                 .InstancePerDependency();
 
             builder.RegisterType<ArgumentNullException>()

@@ -20,9 +20,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string CacheInformation { get; set; }
         public string ID { get; set; }
     }
-    public class AuthApplicationSettingInfo
-    {
-    }
     public class AuthenticationDevice
     {
         public string FwVersion { get; set; }
@@ -139,11 +136,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.detail detail { get; set; }
         public object faultcode { get; set; }
         public object faultstring { get; set; }
-    }
-    public class FaultDetail
-    {
-        public FaultDetail(object p0, object p1, object p2) { }
-        public FaultDetail() { }
     }
     public class Fax
     {
@@ -298,7 +290,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public int Count { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PanelDialogButton p0) { throw new System.NotImplementedException(); }
     }
-    public enum PanelLanguage { Undefined, JP }
     public static class PaperConverter
     {
         public static object ToMediaInfo(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType p0) { throw new System.NotImplementedException(); }
@@ -388,16 +379,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string ID { get; set; }
         public string Type { get; set; }
     }
-    public class SDKLibraryFaultException : System.Exception
-    {
-        public SDKLibraryFaultException(object p0, object p1, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.FaultDetail p2) { }
-        public SDKLibraryFaultException() { }
-    }
-    public class SDKLibraryNackException : System.Exception
-    {
-        public SDKLibraryNackException(object p0, object p1, object p2) { }
-        public SDKLibraryNackException() { }
-    }
     public class SelectionCollection
     {
         public int Count { get; set; }
@@ -453,9 +434,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public class TotalAccount
     {
         public string AccountLimit { get; set; }
-    }
-    public class TouchAndPrint
-    {
     }
     public class Track
     {

@@ -13,62 +13,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ReqAuthenticate Request { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResAuthenticateNS.ResAuthenticate Response { get; set; }
     }
-    public static class bx
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class bz
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class ca
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cb
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cc
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cd
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class ce
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cf
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cg
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCostCenterResetScreenEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class ch
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cj
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class ck
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cl
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
-    }
-    public static class cm
-    {
-        public static void Invoke(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventArgs p1) { throw new System.NotImplementedException(); }
-    }
     public class Config
     {
     }
@@ -184,6 +128,49 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         private const string INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL = "INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL";
         private const string ACCEPT_REPORT_NORMALLY = "ACCEPT_REPORT_NORMALLY";
         private bool m_IsStartingReceiveEvent;
+        public void Dispose() { }
+        private AuthenticateEventHandler bq;
+        public event AuthenticateEventHandler EventAuthenticate { add { bq += value; } remove { bq -= value; } }
+        private GetScreenEventHandler br;
+        public event GetScreenEventHandler EventGetScreen { add { br += value; } remove { br -= value; } }
+        private GetDataEventHandler bs;
+        public event GetDataEventHandler EventGetData { add { bs += value; } remove { bs -= value; } }
+        private GetControlDataEventHandler bt;
+        public event GetControlDataEventHandler EventGetControlData { add { bt += value; } remove { bt -= value; } }
+        private ConfirmConnectEventHandler bu;
+        public event ConfirmConnectEventHandler EventConfirmConnect { add { bu += value; } remove { bu -= value; } }
+        private GetFunctionLimitationEventHandler bv;
+        public event GetFunctionLimitationEventHandler EventGetFunctionLimitation { add { bv += value; } remove { bv -= value; } }
+        private GetCounterTicketEventHandler bw;
+        public event GetCounterTicketEventHandler EventGetCounterTicket { add { bw += value; } remove { bw -= value; } }
+        private ReturnCounterTicketEventHandler bx;
+        public event ReturnCounterTicketEventHandler EventReturnCounterTicket { add { bx += value; } remove { bx -= value; } }
+        private NotifyCounterEventHandler bz;
+        public event NotifyCounterEventHandler EventNotifyCounter { add { bz += value; } remove { bz -= value; } }
+        private NotifyCloseScreenEventHandler ca;
+        public event NotifyCloseScreenEventHandler EventNotifyCloseScreen { add { ca += value; } remove { ca -= value; } }
+        private SetDefaultApplicationEventHandler cb;
+        public event SetDefaultApplicationEventHandler EventSetDefaultApplication { add { cb += value; } remove { cb -= value; } }
+        private GetUserConfigurationEventHandler cc;
+        public event GetUserConfigurationEventHandler EventGetUserConfiguration { add { cc += value; } remove { cc -= value; } }
+        private SetMyPanelInfoEventHandler cd;
+        public event SetMyPanelInfoEventHandler EventSetMyPanelInfo { add { cd += value; } remove { cd -= value; } }
+        private NotifyLogoutEventHandler ce;
+        public event NotifyLogoutEventHandler EventNotifyLogout { add { ce += value; } remove { ce -= value; } }
+        private GetAccountMapEventHandler cf;
+        public event GetAccountMapEventHandler EventGetAccountMap { add { cf += value; } remove { cf -= value; } }
+        private GetCostCenterResetScreenEventHandler cg;
+        public event GetCostCenterResetScreenEventHandler EventGetCostCenterResetScreen { add { cg += value; } remove { cg -= value; } }
+        private NotifyScreenDataEventHandler ch;
+        public event NotifyScreenDataEventHandler EventNotifyScreenData { add { ch += value; } remove { ch -= value; } }
+        private ClearUserPropertiesResultEventHandler cj;
+        public event ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult { add { cj += value; } remove { cj -= value; } }
+        private LogoutNotificationEventHandler ck;
+        public event LogoutNotificationEventHandler EventLogoutNotification { add { ck += value; } remove { ck -= value; } }
+        private NotifySMBFBInfoEventHandler cl;
+        public event NotifySMBFBInfoEventHandler EventNotifySMBFBInfo { add { cl += value; } remove { cl -= value; } }
+        private NotifyCostCenterResettingResultEventHandler cm;
+        public event NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult { add { cm += value; } remove { cm -= value; } }
     }
     public class PreCheck
     {
@@ -207,9 +194,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     public class SequenceAuthFunction
     {
     }
-    public class SequenceFunction
-    {
-    }
     public abstract class SequenceManager
     {
         public abstract bool IsLogin { get; }
@@ -217,14 +201,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Confirm(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0, ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm p1);
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ChangeAuthenticationSetting(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS.ReqChangeAuthenticationSetting p0);
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ClearUserProperties(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0);
-        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo GetUserProperties(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserPropertiesNS.ReqGetUserProperties p0, ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.ResGetUserProperties p1);
+        public virtual global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo GetUserProperties(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserPropertiesNS.ReqGetUserProperties p0, ref global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.ResGetUserProperties p1) { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException("GetUserProperties is not available with this function version."); }
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ChangeScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0);
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo NotifyAuthenticate(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS.ReqNotifyAuthenticate p0);
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo UserLogout(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqUserLogoutNS.ReqUserLogout p0);
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Login();
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo Logout();
-        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo CloseCostCenterResetScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0);
-        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ResetCostCenter(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqResetCostCenterNS.ReqResetCostCenter p0);
+        public virtual global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo CloseCostCenterResetScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0) { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException("CloseCostCenterResetScreen is not available with this function version."); }
+        public virtual global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ResetCostCenter(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqResetCostCenterNS.ReqResetCostCenter p0) { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException("ResetCostCenter is not available with this function version."); }
     }
     public class User
     {

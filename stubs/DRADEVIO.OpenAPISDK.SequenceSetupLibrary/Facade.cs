@@ -7,16 +7,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public string BypassAddresses { get; set; }
         public bool UseProxy { get; set; }
     }
-    public class AuthenticationBrowserApplicationInfo
+    public class AuthenticationBrowserApplicationInfo : global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationSettingInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy ApplicationProxy { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationScreen AuthenticationScreen { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey BrowserHardKey { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy ApplicationProxy { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationScreen AuthenticationScreen { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationScreen();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey BrowserHardKey { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey();
         public bool CacheAuthenticationDeviceData { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterLimit CounterLimit { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterNotify CounterNotify { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DefaultApplication DefaultApplication { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterLimit CounterLimit { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterLimit();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterNotify CounterNotify { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CounterNotify();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DefaultApplication DefaultApplication { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DefaultApplication();
         public bool EnableAdminPrivilegeLoginUse { get; set; }
         public bool EnableAuthentication { get; set; }
         public bool EnableCacheFunction { get; set; }
@@ -27,13 +27,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool EnableMyPanel { get; set; }
         public bool EnableNetworkDeviceAuthentication { get; set; }
         public bool EnableSingleSignOn { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; set; } = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion();
         public string ID { get; set; }
         public string MfpNode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.MyPanel MyPanel { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.MyPanel MyPanel { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.MyPanel();
         public string Name { get; set; }
-        public string PrimaryServer { get; set; }
-        public string SecondaryServer { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo PrimaryServer { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo SecondaryServer { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo();
         public bool UseExtendedJavaScript { get; set; }
     }
     public class AuthenticationDeviceInfo
@@ -46,7 +46,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class AuthenticationDeviceLoginInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceInfo AuthenticationDeviceInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceInfo AuthenticationDeviceInfo { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceInfo();
         public bool AutoLogoutLoginControl { get; set; }
         public bool LoginFromAuthDevice { get; set; }
     }
@@ -57,12 +57,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class AuthenticationScreen
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDevices AuthenticationDevices { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CustomButton CustomButton { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDevices AuthenticationDevices { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDevices();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CustomButton CustomButton { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CustomButton();
         public string ID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.InputControls InputControls { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.InputControls InputControls { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.InputControls();
         public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.LangCode LangCode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LinkButton LinkButton { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LinkButton LinkButton { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LinkButton();
         public string Message { get; set; }
         public string Title { get; set; }
     }
@@ -87,9 +87,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class BrowserCertificate
     {
         public object CertificateID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.SubjectDN SubjectDN { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.SubjectDN SubjectDN { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.SubjectDN();
     }
-    public class BrowserCertificateCollection
+    public class BrowserCertificateCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificate>
     {
     }
     public class BrowserHardKey
@@ -102,7 +102,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Interrupt { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Preview { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Program { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Registration[] Registration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType[] Registration { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType[4];
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Start { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Stop { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKeyOperationType Universal { get; set; }
@@ -131,13 +131,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class ClientProtocol
     {
         public string CertificateFile { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; set; } = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion();
     }
     public enum CookieType { CookieInformationRequestEnabled, None, ALL, Deletable }
     public class CounterLimit
     {
         public bool AutoDeleteOverflowJobs { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CreditLimit CreditLimit { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CreditLimit CreditLimit { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CreditLimit();
         public int JobExpiryTime { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.LimitType LimitType { get; set; }
     }
@@ -148,7 +148,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class CreditLimit
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DisplayBalance DisplayBalance { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DisplayBalance DisplayBalance { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.DisplayBalance();
     }
     public class CustomButton
     {
@@ -161,7 +161,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class DeleteApplicationRequest
     {
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public string Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
@@ -169,7 +169,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class DeleteBrowserCertificateRequest
     {
         public uint CertificateID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public void Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; }
@@ -178,7 +178,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     {
         public string ApplicationID { get; set; }
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
@@ -189,19 +189,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisplayBalanceType DisplayBalanceType { get; set; }
         public bool Enable { get; set; }
     }
-    public class DocumentCreditSetting
-    {
-    }
-    public class DocumentSize
-    {
-    }
     public class ErrorInfomation
     {
         public string ErrorMessage { get; set; }
         public string ErrorResource { get; set; }
-    }
-    public class FaxDocumentCreditSetting
-    {
     }
     public class FunctionLimitationSetting
     {
@@ -221,37 +212,31 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool AllowScanToUsb { get; set; }
         public bool AllowWebBrowser { get; set; }
     }
-    public class FunctionVersion
+    public class GeneralBrowserApplicationInfo : global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationSettingInfo
     {
-        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationType ApplicationType { get; set; }
-        public object Major { get; set; }
-        public object Minor { get; set; }
-    }
-    public class GeneralBrowserApplicationInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy ApplicationProxy { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy ApplicationProxy { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationProxy();
         public string AppNode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceLoginInfo AuthenticationDeviceLoginInfo { get; set; }
-        public string AuthenticationType { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey BrowserHardKey { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceLoginInfo AuthenticationDeviceLoginInfo { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationDeviceLoginInfo();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ApplicationAuthenticationType AuthenticationType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey BrowserHardKey { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserHardKey();
         public bool EnableJobNotify { get; set; }
         public bool EnablePullPrintJob { get; set; }
         public bool EnableScanJob { get; set; }
         public bool EnableSingleSignOn { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; set; } = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion();
         public string ID { get; set; }
-        public string JobNotifyServer { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo JobNotifyServer { get; set; }
         public string MfpNode { get; set; }
         public string Name { get; set; }
-        public string PrimaryServer { get; set; }
-        public string SecondaryServer { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo PrimaryServer { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo SecondaryServer { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerInfo();
         public bool WithRelayServerAuthentication { get; set; }
     }
     public class GetBrowserCertificateInfosRequest
     {
         public string CertificateType { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificateCollection Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
@@ -280,14 +265,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class LoginAdminRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(object p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class LogoutAdminRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(object p0) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
@@ -297,33 +282,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool AllowProgramMemoryShortcutEdit { get; set; }
         public bool AllowUserEdit { get; set; }
     }
-    public class NackError
+    public class PullPrintBrowserApplicationInfo : global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationSettingInfo
     {
-    }
-    public class PrintConfiguration
-    {
-    }
-    public class PullPrintBrowserApplicationInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser Browser { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.Browser();
         public string ID { get; set; }
         public string Name { get; set; }
     }
-    public class Registration
-    {
-    }
-    public class ScanConfiguration
-    {
-    }
-    public class ScanDocumentCreditCollection
-    {
-    }
-    public class ScanDocumentCreditSetting
-    {
-    }
     public class ServerDownCounterLimitationSettingInfo
     {
-        public string Charge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ChargeLimitInfo Charge { get; set; }
         public bool Enable { get; set; }
         public bool OverwriteUserInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BoxLimitInfo UserBox { get; set; }
@@ -331,7 +298,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class SetApplicationButtonNameRequest
     {
         public string ButtonName { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
@@ -340,7 +307,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     {
         public string ApplicationID { get; set; }
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
@@ -350,7 +317,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     {
         public string ApplicationID { get; set; }
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
@@ -360,7 +327,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     {
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationSettingInfo Application { get; set; }
         public bool AutoNumbering { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public int Send(string p0, string p1, string p2, ref string p3) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
@@ -369,7 +336,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     public class SetBrowserCertificateRequest
     {
         public string CertificateType { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public string Password { get; set; }
@@ -377,15 +344,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class SetCacheFunctionSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CacheFunctionSetting CacheFunctionSetting { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CacheFunctionSetting CacheFunctionSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.CacheFunctionSetting();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class SetChargeConfigurationSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         private object m_Setting;
@@ -394,57 +361,67 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class SetFunctionLimitationSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionLimitationSetting FunctionLimitationSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionLimitationSetting FunctionLimitationSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionLimitationSetting();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class SetLogoutSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
-        public string LogoutSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LogoutSetting LogoutSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LogoutSetting();
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class SetPrintWithoutAuthSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public string PrintWithoutAuthSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PrintWithoutAuthSetting PrintWithoutAuthSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PrintWithoutAuthSetting();
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class SetServerDownCounterLimitSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo ServerDownCounterLimitationSettingInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo ServerDownCounterLimitationSettingInfo { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo();
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
     public class SetSpecialUserChargeSettingRequest
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         private object m_Setting;
         public void Parse(object p0) { m_Setting = p0; }
         public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
-    public class SpecialAddress
-    {
-    }
-    public class SpecialAddressCreditSetting
-    {
-    }
-    public class SpecialUserType
-    {
-    }
     public class SubjectDN
     {
         public string CommonName { get; set; }
         public string OrganizationalUnit { get; set; }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
+{
+    public class ServerInfo
+    {
+        public string Address { get; set; }
+        public int PortNo { get; set; }
+        public int TimeOut { get; set; }
+        public bool Ssl { get; set; }
+    }
+    public class LogoutSetting
+    {
+        public bool DisplayConfirmationScreen { get; set; }
+    }
+    public class PrintWithoutAuthSetting
+    {
+        public bool Allow { get; set; }
+        public bool AllowColorLimitation { get; set; }
     }
 }

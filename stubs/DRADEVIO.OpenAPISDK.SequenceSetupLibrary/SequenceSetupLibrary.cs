@@ -28,8 +28,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary
         private global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SetupFunctionVersionType m_FunctionVersion;
         public void InitCommonLibrarySetting(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.LogLevel p0, string p1) { }
         public void InitDeviceCommunicationSetting(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SetupFunctionVersionType p0, int p1, int p2, bool p3, string p4, string p5, string p6, string p7) { m_FunctionVersion = p0; }
-        public void GetDeviceInfo() { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException("Not connected to the device."); }
-        public object GetApplicationList(out global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.ApplicationInfoCollection p0) { p0 = null; throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException("Not connected to the device."); }
+        public global::DRADEVIO.OpenAPISDK.SequenceCommonLibrary.ConnectionResult GetDeviceInfo() { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException("Not connected to the device."); }
+        public global::DRADEVIO.OpenAPISDK.SequenceCommonLibrary.ConnectionResult GetApplicationList(out global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.ApplicationInfoCollection p0) { p0 = null; throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException("Not connected to the device."); }
         public bool IsSupportedFunctionVersion(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SetupFunctionVersionType p0) { return p0 != global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SetupFunctionVersionType.Undefined && p0 == m_FunctionVersion; }
         public void InitDeviceContentsSetting(bool p0, int p1) { }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.HttpResultInfo UploadContent(string p0, string p1, string p2) { return new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.HttpResultInfo { TotalStatus = false }; }
@@ -40,5 +40,5 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
     }
     public enum SetupFunctionVersionType { Undefined, SetupV52, SetupV51, SetupV50, SetupV413, SetupV412, SetupV411, SetupV410, SetupV49, SetupV48, SetupV47, SetupV46, SetupV45, SetupV42, SetupV41, SetupV40, SetupV38, SetupV37, SetupV36, SetupV35, SetupV25, SetupV21, SetupV20, SetupV13, SetupV12, SetupV11, Setup49, Setup48, Setup47, Setup46, Setup45, Setup42, Setup41, Setup40, Setup38, Setup37, Setup36, Setup35, Setup25, Setup21, Setup20, Setup13, Setup12, Setup11 }
-    public enum SpecialUserType { Public, BoxAdmin }
+    public enum SpecialUserType { Public, BoxAdmin, Administrator }
 }

@@ -27,6 +27,8 @@ namespace EzSmb
 
         public DateTime? Updated { get; protected set; }
 
+        public PathSet PathSet { get; protected set; }
+
         public static Task<Node> GetNode(string fullPath, string userName, string password, bool throwException = false)
         {
             var error = new IOException("SMB server unreachable: " + fullPath);
@@ -48,5 +50,10 @@ namespace EzSmb
         public Task<MemoryStream> Read(string relatedPath = null) => Unreachable<MemoryStream>();
 
         private Task<T> Unreachable<T>() => Task.FromException<T>(new IOException("SMB server unreachable: " + FullPath));
+    }
+
+    public class PathSet
+    {
+        public string ElementsPath { get; protected set; }
     }
 }

@@ -308,12 +308,25 @@ namespace Microsoft.AspNet.SignalR.Owin
                 {
                     types = ex.Types.Where(t => t != null).ToArray();
                 }
-                foreach (var type in types.Where(t => typeof(IHub).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract && t.IsPublic))
+                foreach (var type in types.Where(t => IsHub(t)))
                 {
                     hubs[type.Name] = type;
                 }
             }
             return hubs;
+        }
+
+        // A type whose fields can't be loaded here (e.g. a WPF view model under Mono) is no hub.
+        private static bool IsHub(Type type)
+        {
+            try
+            {
+                return typeof(IHub).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract && type.IsPublic;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         private sealed class Request : IRequest

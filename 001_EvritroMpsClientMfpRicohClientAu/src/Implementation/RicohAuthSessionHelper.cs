@@ -15,6 +15,13 @@ using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using Evritro.MpsClientMfpClientAuthCommon.Implementation;
 using Evritro.MpsClientMfpClientAuthCommon.Extensions;
 using Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Interface;
+using Mps.Client.Mfp.Ricoh.Auth.WebApi.Interfaces;
+using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
+using Mps.Client.Mfp.Service.Commons.Extensions;
+using Mps.Client.Mfp.Service.Commons.Web.Implementation;
+using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
+using Evritro.Rest;
 
 namespace Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Implementation
 {
@@ -110,7 +117,7 @@ namespace Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Implementation
                         _logger.LogError(e, "Exception caught in [RicohAuthSessionHelper.DecodeUrlSafeBase64AsString] Exception cought while decoding CardId: " + cardId);
                     }
                     // This still runs when decoding fails, with CardId left null.
-                    accessToken = await _authenticationService.AuthenticateCardAsync(credentials, customerGuid, assetId);
+                    accessToken = await _authenticationService.AuthenticateCardAsync(credentials, customerGuid, assetId, Constants.Vendor.Ricoh);
                 }
 
                 var redirectData = CreateAwaRedirectData(assetId, requestMessage);

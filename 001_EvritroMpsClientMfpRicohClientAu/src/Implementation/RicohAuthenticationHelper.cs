@@ -12,12 +12,15 @@ using ElteLix.Mps.Client.Mfp.Types;
 using Evritro.Rest;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using ElteLix.Mps.Client.Mfp;
-using Evritro.Mps.SecurePullPrint.iMFP.DataService.HttpAttributes;
+using static Evritro.Mps.SecurePullPrint.iMFP.DataService.HttpAttributes;
 using Microsoft.Extensions.Logging;
 using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Interface;
 using Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Helpers;
 using Evritro.MpsClientMfpClientAuthCommon.Interface;
+using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
+using IDeviceRequestHeaderParser = Mps.Client.Mfp.Service.Commons.Interfaces.IDeviceRequestHeaderParser;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 
 namespace Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Implementation
 {

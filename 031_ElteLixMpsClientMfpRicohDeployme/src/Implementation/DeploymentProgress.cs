@@ -23,7 +23,7 @@ namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation
         {
             // Blocks on the async call, so the caller waits for both the token fetch and the
             // progress post, and their exceptions reach the caller. The response is discarded.
-            _ = _dataServiceClient.SecurePrinterProvisioningExecutionProgressAsync(GetServiceToken(), workflowId, progress).GetAwaiter().GetResult();
+            _dataServiceClient.SecurePrinterProvisioningExecutionProgressAsync(GetServiceToken(), workflowId, progress).GetAwaiter().GetResult();
         }
 
         private string GetServiceToken()

@@ -7,6 +7,7 @@ using ElteLix.Mps.Client.Mfp.Common;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Interface;
+using IRicohDeviceSetupDetails = Mps.Client.Mfp.Ricoh.Deployment.Interface.IRicohDeviceSetupDetails;
 
 namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation
 {

@@ -98,7 +98,10 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Implementation
             }
             finally
             {
-                _solvimexSdkService.CloseSession();
+                // A failure before OpenSession leaves no session to close; closing must not turn
+                // the false result into an exception.
+                try { _solvimexSdkService.CloseSession(); }
+                catch (Exception ex) { _logger.Runtime.LogError(Constants.Vendor.Solvimex, ex, $"[{methodName}] closing the device session failed."); }
             }
         }
 

@@ -18,7 +18,7 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Implementation
                 webApiThrottleLogger)
         {
             if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement()
-                == AttestationTokenValidationRequirement.ClientThrottleChecksOnly)
+                == AttestationTokenValidationRequirement.Always)
             {
                 // Reason to disable Ip throttling: redirect from authSession can overwhelm client throttling by ip address.
                 Policy.IpThrottling = false;

@@ -50,7 +50,7 @@ namespace Mps.Client.Mfp.WebHost.Implementation
             _defaultTheme = CreateDefaultTheme(Path.Combine(rootPath.GetRootPath(), "json", "themeDefault.json"));
             // Ties the theme cache key to the settings cache key, so clearing settings also clears
             // cached themes.
-            _cache.RegisterCacheKeyDependencies(sppSettingsService.GetSettingsCacheKey(), _themeCacheKey);
+            _cache.RegisterCacheKeyDependencies(sppSettingsService.GetSettingsCacheKey(), new[] { _themeCacheKey });
             _sppSettingsService.RegisterThemeChangeSubscriber(this);
         }
 

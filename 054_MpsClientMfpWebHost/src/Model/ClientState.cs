@@ -2,7 +2,6 @@ using Mps.Client.Mfp.Service.Commons.Constants;
 using Mps.Client.Mfp.Service.Commons.Web.Implementation;
 using Mps.Client.Mfp.WebHost.Implementation;
 using Mps.Client.Mfp.WebHost.Interfaces;
-using Evritro.Models.SignalR;
 using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
 using Evritro.Rest;
 using ElteLix.Mps.Client.Mfp.Constants;

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static ElteLix.Mps.Client.Mfp.Constants;
+using ElteLix.Mps.Client.Mfp.Constants;
 
 namespace Mps.Client.Mfp.WebHost.Modules
 {

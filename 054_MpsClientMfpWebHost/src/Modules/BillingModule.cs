@@ -3,6 +3,7 @@ using Nancy;
 using Nancy.ModelBinding;
 using Nancy.Security;
 using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 using System;

@@ -6,6 +6,7 @@ using Nancy.Responses;
 using System;
 using System.Threading.Tasks;
 using ElteLix.Mps.Client.Mfp;
+using Constants = ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 
 namespace Mps.Client.Mfp.WebHost.Modules

@@ -20,6 +20,7 @@ using Mps.Client.Mfp.Service.Commons.Constants;
 using System.Collections.Generic;
 using Mps.Client.Mfp.WebHost.Interfaces;
 using ElteLix.Mps.Client.Mfp.Constants;
+using ReleaseMethodsStatus = Evritro.Mps.SecurePullPrint.iMFP.DataService.Models.ReleaseMethodsStatus;
 using ElteLix.Mps.Client.Mfp.Types;
 using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 using Mps.Client.Mfp.WebHost.Implementation;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Web;
 using SDK = ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
 using Res = ElteLix.Mps.Client.Mfp.Km.Deployment.App_GlobalResources;
-using Internal = ElteLix.Mps.Client.Mfp.Km.Deployment.Interface;
+using KmInternal = ElteLix.Mps.Client.Mfp.Km.Deployment.Interface;
 
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
 {
@@ -18,19 +18,19 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
         /// Reassigned at the start of every Install and Uninstall call, so a single instance holds
         /// the details of the most recent call only.
         /// </summary>
-        private Internal.IKmDeviceSetupDetails _kmDeviceSetupDetails;
+        private KmInternal.IKmDeviceSetupDetails _kmDeviceSetupDetails;
 
-        private readonly Func<Commons.Interface.IKmDevice, Internal.IKmProvisioner> _kmProvisionerFactory;
+        private readonly Func<Commons.Interface.IKmDevice, KmInternal.IKmProvisioner> _kmProvisionerFactory;
         private readonly Func<Commons.Interface.IKmDevice> _kmDeviceFactory;
-        private readonly Func<IDictionary<string, string>, Internal.IKmDeviceSetupDetails> _detailsFactory;
+        private readonly Func<IDictionary<string, string>, KmInternal.IKmDeviceSetupDetails> _detailsFactory;
         private readonly IDeploymentEnvironment _deploymentEnvironment;
         private readonly Commons.Interface.IKmEnvironment _kmEnvironment;
         private readonly IGlobalSettingsClient _globalSettingsClient;
         public Vendor Vendor { get; } = Vendor.KM;
 
         public KmDeviceSetupHandler(ILogProvider logger,
-            Func<SDK.IKmDevice, Internal.IKmProvisioner> kmProvisionerFactory,
-            Func<IDictionary<string, string>, Internal.IKmDeviceSetupDetails> detailsFactory,
+            Func<SDK.IKmDevice, KmInternal.IKmProvisioner> kmProvisionerFactory,
+            Func<IDictionary<string, string>, KmInternal.IKmDeviceSetupDetails> detailsFactory,
             IDeploymentEnvironment deploymentEnvironment,
             Commons.Interface.IKmEnvironment kmEnvironment,
             Func<SDK.IKmDevice> kmDeviceFactory,
@@ -208,7 +208,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
         /// <summary>
         /// identify admin password to use 
         /// </summary>
-        private bool IdentifyValidAdminCredentialAsync(Internal.IKmProvisioner kmProvisioner, Commons.Interface.IKmDevice device, out string password, out string credentialError)
+        private bool IdentifyValidAdminCredentialAsync(KmInternal.IKmProvisioner kmProvisioner, Commons.Interface.IKmDevice device, out string password, out string credentialError)
         {
             bool isValidCredential = false;
             // If the empty-password login succeeds, the out password stays the one already set on

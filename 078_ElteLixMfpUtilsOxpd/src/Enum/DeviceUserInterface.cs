@@ -31,6 +31,17 @@ namespace ElteLix.Mfp.Utils.Oxpd.Enum
         [Description(@"WJ2.6")]Wj26,
         [Description(@"WJ2.7")]Wj27,
         [Description(@"WJ4.0")]Wj40,
-        [Description(@"Unknown")]Unknown
+        [Description(@"Unknown")]Unknown,
+        // Names the HP deployment (083) uses: the touch-screen classes are the Windjammer looks above,
+        // the UIx values are the class-based ids of the OXPd 1.6 documentation.
+        DeviceUiClassTouchScreen = Wj15,
+        DeviceUiClassTouchScreen21 = Wj21,
+        DeviceUiClassTouchScreen26 = Wj26,
+        DeviceUiClassTouchScreen27 = Wj27,
+        DeviceUiClassTouchScreen40 = Wj40,
+        [Description(@"UI0")]UI0_ADVANCED_TOUCH_PANEL,
+        [Description(@"UI2")]UI2,
+        [Description(@"UI3")]UI3,
+        [Description(@"UI5")]UI5_TOUCH_CLASSIC_740T
     }
 }

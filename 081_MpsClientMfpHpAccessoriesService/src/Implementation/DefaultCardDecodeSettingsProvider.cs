@@ -84,7 +84,7 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
 
 		public DefaultCardDecodeSettingsProvider()
 		{
-			var serializer = new XmlSerializer(typeof(DataDecodeDefaults));
+			var serializer = new XmlSerializer(typeof(DataDecodeDefaults), new XmlRootAttribute("tr5018"));
 
 			var cardTypes = new List<DecodeCardParms>();
 			// Each parsed entry is copied field by field. LeadingParity and TrailingParity are

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Mps.Client.Mfp.Hp.AccessoriesService.Implementation;
 
 namespace Mps.Client.Mfp.Hp.AccessoriesService.Interfaces
@@ -7,6 +8,6 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Interfaces
         /// <summary>
         /// Default decode parameters used when no other settings are supplied.
         /// </summary>
-        DecodeCardParms[] DefaultCardDecodeSettings { get; set; }
+        IReadOnlyCollection<DecodeCardParms> DefaultCardDecodeSettings { get; }
     }
 }

@@ -1,3 +1,4 @@
+using Mps.Client.Mfp.Hp.Auth.WebApi.Extensions;
 using Mps.Client.Mfp.Hp.Auth.WebApi.Implementation;
 using Mps.Client.Mfp.Hp.Auth.WebApi.Interfaces;
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;

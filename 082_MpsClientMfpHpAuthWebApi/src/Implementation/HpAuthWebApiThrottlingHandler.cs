@@ -16,7 +16,7 @@ namespace Mps.Client.Mfp.Hp.Auth.WebApi.Implementation
         {
             // With attestation On, limits are kept per client instead of per IP, because many
             // devices can share one address.
-            if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() == AttestationTokenValidationRequirement.On)
+            if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() == AttestationTokenValidationRequirement.Always)
             {
                 // Don't do IpThrottling because there are multiple clients per IP address
                 Policy.IpThrottling = false;

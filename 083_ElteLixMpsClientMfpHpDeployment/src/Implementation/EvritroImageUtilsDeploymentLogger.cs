@@ -1,4 +1,5 @@
 using Evritro.Image.Utils.Interface;
+using ILogger = Evritro.Image.Utils.Interface.ILogger;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 

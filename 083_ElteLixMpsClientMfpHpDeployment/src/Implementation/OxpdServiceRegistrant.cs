@@ -949,7 +949,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 
             // Job logging is turned on for the session. Unlike most other handlers, a failed
             // initialization returns false here.
-            if (!serviceRegistration.InitializeService(isJobLogging: true))
+            if (!serviceRegistration.InitializeService(true))
             {
                 this.LastError = serviceRegistration.LastError;
                 this.Exception = serviceRegistration.Exception;
@@ -1039,7 +1039,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             _logger.Deployment.Log(Vendor.HP, "[" + nameof(OxpdServiceRegistrant) + "." + methodName + "]");
             var serviceRegistration = new ServiceRegistrantHandler(_hpDeviceSetupDetails, _logger, methodName, isRegistration);
 
-            if (!serviceRegistration.InitializeService(isJobLogging: true))
+            if (!serviceRegistration.InitializeService(true))
             {
                 this.LastError = serviceRegistration.LastError;
                 this.Exception = serviceRegistration.Exception;

@@ -1,4 +1,5 @@
 using ElteLix.Mfp.Utils.Oxpd.Interface;
+using ILogger = ElteLix.Mfp.Utils.Oxpd.Interface.ILogger;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 

@@ -625,7 +625,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                 // This reads the DeviceInfo that the setup manager already holds and makes no new
                 // call, so its freshness depends on the last GetDeviceInfo. Only AuthSetting "4"
                 // counts as Enabled. A missing section throws and leaves the status Unknown.
-                _device.AuthStatus = (_setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "4") ? AuthStatusValue.Enabled : AuthStatusValue.Disabled;
+                _device.AuthStatus = (_setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "4") ? AuthStatusValue.On : AuthStatusValue.Off;
                 result.Success = true;
                 isAuthEnabled = _device.AuthStatus;
                 return result;
@@ -654,7 +654,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             {
                 // Only AuthSetting "3" counts as Enabled here. It reads the same field as
                 // IsAuthenticationEnabled, so at most one of the two reports Enabled.
-                _device.InternalAuthStatus = (_setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "3") ? InternalAuthStatusValue.Enabled : InternalAuthStatusValue.Disabled;
+                _device.InternalAuthStatus = (_setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "3") ? InternalAuthStatusValue.On : InternalAuthStatusValue.Off;
                 result.Success = true;
                 isInternalAuthEnabled = _device.InternalAuthStatus;
                 return result;
@@ -738,7 +738,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                 // A height above 272 is Big. A height of 272 or below is Small, and so is text
                 // that does not parse: "480" gives Big, while "272" or "" gives Small. A null
                 // sizeInfo throws and leaves the class Unknown.
-                screenClass = (double.TryParse(sizeInfo.Y, out double screenYSize) && screenYSize > 272) ? ScreenClass.Big : ScreenClass.Small;
+                screenClass = (double.TryParse(sizeInfo.Y, out double screenYSize) && screenYSize > 272) ? ScreenClass.Large : ScreenClass.Small;
                 _device.ScreenClass = screenClass;
                 result.Success = true;
                 return result;

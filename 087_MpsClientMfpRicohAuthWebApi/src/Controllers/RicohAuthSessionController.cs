@@ -71,7 +71,7 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Controllers
             // the GUID check.
             if (string.IsNullOrWhiteSpace(decodedToken) && string.Equals(workflow, WORKFLOW_CAC))
             {
-                _logger.Runtime.LogInfo(Vendor.Ricoh, "Token is empty decoding jwtToken");
+                _logger.Runtime.Log(Vendor.Ricoh, "Token is empty decoding jwtToken");
                 decodedToken = _ricohCacJwtTokenHelper.GetTokenFromJwt(jwtToken);
                 if (string.IsNullOrWhiteSpace(decodedToken))
                 {
@@ -117,7 +117,7 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Controllers
             AccessToken accessToken;
             try
             {
-                accessToken = await _authenticationService.AuthenticateCardAsync(credentials, customerId, assetId);
+                accessToken = await _authenticationService.AuthenticateCardAsync(credentials, customerId, assetId, Vendor.Ricoh);
             }
             catch (Exception ex)
             {

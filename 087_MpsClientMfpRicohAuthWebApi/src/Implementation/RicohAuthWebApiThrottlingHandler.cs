@@ -29,7 +29,7 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
         {
             // Read once at construction; a later settings change does not alter this policy.
             if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() == 
-                AttestationTokenValidationRequirement.Required)
+                AttestationTokenValidationRequirement.Always)
             {
                 // Do not use IP throttling if we have Attestation token validation.
                 Policy.IpThrottling = false;

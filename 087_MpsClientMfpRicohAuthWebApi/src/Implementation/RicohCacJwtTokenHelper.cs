@@ -10,6 +10,7 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
     using Microsoft.IdentityModel.Tokens;
     using Mps.Client.Mfp.Service.Commons.Implementation;
     using Newtonsoft.Json;
+    using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
     /// <summary>
     /// Reads the user ID from card-login JWTs and checks their HMAC signature and lifetime against
     /// a per-client key.
@@ -19,6 +20,36 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
         const string CLAIM_TYPE_USER_ID = "User_ID";
         const string ATTRIBUTE_NAME_MODULUS = "Modulus";
         const string ATTRIBUTE_NAME_EXPONENT = "Exponent";
+        const string CLAIM_TYPE_TOKEN = "Token";
+
+        private readonly ICustomerKeyProvider _customerKeyProvider;
+
+        public RicohCacJwtTokenHelper(ICustomerKeyProvider customerKeyProvider)
+        {
+            _customerKeyProvider = customerKeyProvider;
+        }
+
+        /// <summary>
+        /// Returns the device token (asset id) a card-login JWT carries, once its HMAC signature and
+        /// lifetime check out against the client secret of that asset; an empty string otherwise.
+        /// </summary>
+        public string GetTokenFromJwt(string jwtToken)
+        {
+            var handler = new JwtSecurityTokenHandler();
+            if (string.IsNullOrWhiteSpace(jwtToken) || !handler.CanReadToken(jwtToken))
+            {
+                return "";
+            }
+
+            var token = handler.ReadJwtToken(jwtToken).Claims.LastOrDefault(c => c.Type.Equals(CLAIM_TYPE_TOKEN))?.Value;
+            if (string.IsNullOrWhiteSpace(token))
+            {
+                return "";
+            }
+
+            var clientSecret = GetClientSecret(_customerKeyProvider.Registration.PrivateRsaKey, token);
+            return ValidateToken(jwtToken, clientSecret) ? token : "";
+        }
         /// <summary>
         /// Reads claims without verifying the signature; call ValidateToken first if the value must
         /// be genuine. Returns an empty string for an unreadable token or no User_ID claim.

@@ -8,5 +8,6 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Interfaces
         string GetUserIdFromToken(string jwtToken);
         bool ValidateToken(string jwtTokenWithAdditioanlInfo, string clientSecretKey);
         string GetClientSecret(string _customerKey, string assetId);
+        string GetTokenFromJwt(string jwtToken);
     }
 }

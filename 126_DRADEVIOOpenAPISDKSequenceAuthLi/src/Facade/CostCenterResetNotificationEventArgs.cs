@@ -4,6 +4,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCostCenterResettingResultNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 
 using ExThreadPoolNS = DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ExThreadPool;
 

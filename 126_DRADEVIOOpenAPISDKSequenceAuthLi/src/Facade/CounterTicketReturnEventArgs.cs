@@ -1,4 +1,5 @@
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade

@@ -3,6 +3,7 @@ using DRADEVIO.OpenAPISDK.CommonLibrary;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade

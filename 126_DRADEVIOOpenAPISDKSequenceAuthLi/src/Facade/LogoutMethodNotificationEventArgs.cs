@@ -4,6 +4,7 @@ using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Log;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 
 using IFDevRequests = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 

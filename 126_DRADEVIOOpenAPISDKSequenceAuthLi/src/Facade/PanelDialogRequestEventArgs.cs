@@ -2,6 +2,7 @@ using System;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade

@@ -4,6 +4,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade

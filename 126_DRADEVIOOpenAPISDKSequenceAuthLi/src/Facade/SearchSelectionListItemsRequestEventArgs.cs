@@ -4,6 +4,7 @@ using DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input;
 
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using AuthApplicationSettingInfo = DRADEVIO.OpenAPISDK.CommonLibrary.Facade.AuthApplicationSettingInfo;
 
 using IFDevRequests = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 

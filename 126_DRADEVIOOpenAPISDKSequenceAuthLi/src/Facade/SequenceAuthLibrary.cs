@@ -2,6 +2,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
 {
     using IF;
     using IF.Common.FunctionVersionNS;
+    using FunctionVersion = IF.Common.FunctionVersionNS.FunctionVersion;
     using IF.Common.UserAuthorityNS;
     using IF.ReqAuthenticateNS;
     using CommonLibrary.Facade;
@@ -349,6 +350,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
 {
     using IF;
     using IF.Common.FunctionVersionNS;
+    using FunctionVersion = IF.Common.FunctionVersionNS.FunctionVersion;
     using IF.Common.UserAuthorityNS;
     using IF.ReqAuthenticateNS;
     using CommonLibrary.Facade;

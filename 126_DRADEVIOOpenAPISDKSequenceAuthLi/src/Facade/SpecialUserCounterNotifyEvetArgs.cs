@@ -1,6 +1,7 @@
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
+using FunctionVersion = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade

@@ -5,6 +5,17 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
     {
         Copy = 1,
         TouchAndPrint = 2,
+        UserAuth = 5,
+        UserAuthBrowser = 7,
+        Authentication = UserAuth,
+        AuthSWApl = UserAuth,
+        ExtAuthenticationSequence = UserAuth,
+        FWED40 = UserAuth,
+        AuthBrowser = UserAuthBrowser,
+        AuthBrowserApl = UserAuthBrowser,
+        FWED40_Browser = UserAuthBrowser,
+        MFP = 0,
+        AppRemoteAccess = 60,
         SetupApplication = 10,
         AuthenticationBrowser = 20,
         GeneralBrowser = 21,
@@ -13,6 +24,8 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
         AuthRelayApplicationBrowser = 31,
         AccessManager2 = 40,
         JScript21 = 41,
-        WebServer = 50
+        WebServer = 50,
+        AUTHENTICATION = AuthenticationBrowser,
+        KMAppAccountingPass = 23
     }
 }

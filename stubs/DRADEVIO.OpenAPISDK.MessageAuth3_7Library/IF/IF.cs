@@ -11,6 +11,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.AppReqExtChangeAuthentica
 {
     public class AppReqExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.DevReqExtNotifyCounterNS

@@ -11,54 +11,64 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtAuthenticateNS
 {
     public class DevReqExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtConfirmConnectNS
 {
     public class DevReqExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetAccountMapNS
 {
     public class DevReqExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetControlDataNS
 {
     public class DevReqExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetCounterTicketNS
 {
     public class DevReqExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetDataNS
 {
     public class DevReqExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetFunctionLimitationNS
 {
     public class DevReqExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtGetScreenNS
 {
     public class DevReqExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevReqExtNotifyCounterNS
@@ -83,36 +93,48 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -122,18 +144,23 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetFunctionLimit
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevRptExtAuthenticationStatusNS
 {
     public class DevRptExtAuthenticationStatus
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.StatusInfoNS

@@ -11,18 +11,22 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.AppReqExtNotifyAuthentic
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.CommonLibrarySettingNS
@@ -48,7 +52,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DeviceCommunicationSetti
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -289,7 +293,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -297,7 +301,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtConfirmConnectN
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -305,7 +309,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -313,7 +317,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetControlDataN
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -321,7 +325,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetCounterTicke
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -329,7 +333,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -340,7 +344,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetFunctionLimi
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -348,7 +352,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -356,7 +360,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetUserConfigur
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -364,7 +368,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -372,7 +376,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -380,7 +384,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtNotifyScreenDat
 {
     public class DevResExtNotifyScreenData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -388,7 +392,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtReturnCounterTi
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -396,7 +400,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtSetDefaultAppli
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -404,7 +408,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtSetMyPanelInfoN
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

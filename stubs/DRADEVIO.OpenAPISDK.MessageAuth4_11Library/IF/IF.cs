@@ -11,12 +11,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthentic
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.CommonLibrarySettingNS
@@ -42,7 +44,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSetti
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -170,7 +172,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -178,7 +180,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtConfirmConnectN
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -186,7 +188,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -194,7 +196,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetControlDataN
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -202,7 +204,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetCounterTicke
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -210,7 +212,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -221,7 +223,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetFunctionLimi
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -229,7 +231,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -237,7 +239,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetUserConfigur
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -245,7 +247,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -253,7 +255,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -261,7 +263,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyScreenDat
 {
     public class DevResExtNotifyScreenData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -269,7 +271,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtReturnCounterTi
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -277,7 +279,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetDefaultAppli
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -285,7 +287,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetMyPanelInfoN
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

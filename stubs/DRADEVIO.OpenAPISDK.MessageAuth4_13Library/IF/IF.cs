@@ -17,6 +17,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.AppReqExtGetUserProperti
 {
     public class AppReqExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class User
     {
@@ -26,24 +27,30 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.AppReqExtNotifyAuthentic
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -72,7 +79,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DeviceCommunicationSetti
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -313,36 +320,48 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -352,37 +371,47 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetFunctionLimi
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtGetUserConfigurationNS
 {
     public class DevResExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtNotifyScreenDataNS
 {
     public class DevResExtNotifyScreenData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -390,18 +419,24 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtReturnCounterTi
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_13Library.IF.DevRptExtAuthenticationStatusNS

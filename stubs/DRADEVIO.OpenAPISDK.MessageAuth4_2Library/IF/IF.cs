@@ -11,18 +11,22 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.AppReqExtNotifyAuthentica
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.CommonLibrarySettingNS
@@ -51,54 +55,63 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtAuthenticateNS
 {
     public class DevReqExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtConfirmConnectNS
 {
     public class DevReqExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetAccountMapNS
 {
     public class DevReqExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetControlDataNS
 {
     public class DevReqExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetCounterTicketNS
 {
     public class DevReqExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetDataNS
 {
     public class DevReqExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetFunctionLimitationNS
 {
     public class DevReqExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetScreenNS
 {
     public class DevReqExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtGetUserConfigurationNS
 {
     public class DevReqExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtNotifyCounterNS
@@ -108,6 +121,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtNotifyCounterNS
     }
     public class DevReqExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class FaxDocument
     {
@@ -126,66 +140,83 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtNotifyLogoutNS
 {
     public class DevReqExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtNotifyScreenDataNS
 {
     public class DevReqExtNotifyScreenData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtReturnCounterTicketNS
 {
     public class DevReqExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtSetDefaultApplicationNS
 {
     public class DevReqExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevReqExtSetMyPanelInfoNS
 {
     public class DevReqExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -195,66 +226,86 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetFunctionLimit
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtGetUserConfigurationNS
 {
     public class DevResExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtNotifyScreenDataNS
 {
     public class DevResExtNotifyScreenData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtReturnCounterTicketNS
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevRptExtAuthenticationStatusNS
 {
     public class DevRptExtAuthenticationStatus
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.DevRptExtNotifyCloseScreenNS
 {
     public class DevRptExtNotifyCloseScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_2Library.IF.StatusInfoNS

@@ -17,6 +17,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppReqExtGetUserPropertie
 {
     public class AppReqExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class User
     {
@@ -26,24 +27,30 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppReqExtNotifyAuthentica
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -72,7 +79,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DeviceCommunicationSettin
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -313,7 +320,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -321,7 +328,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -329,7 +336,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -337,7 +344,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -345,7 +352,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetCounterTicket
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -353,7 +360,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -364,7 +371,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetFunctionLimit
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -372,7 +379,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -380,7 +387,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetUserConfigura
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -388,7 +395,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -396,7 +403,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -404,7 +411,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtNotifyScreenData
 {
     public class DevResExtNotifyScreenData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -412,7 +419,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtReturnCounterTic
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -420,7 +427,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtSetDefaultApplic
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -428,7 +435,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtChangeAuthentica
 {
     public class AppReqExtChangeAuthenticationSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -23,14 +23,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtChangeScreenNS
 {
     public class AppReqExtChangeScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtClearUserPropertiesNS
 {
     public class AppReqExtClearUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -45,21 +45,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtConfirmNS
 {
     public class AppReqExtConfirm
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtGetDeviceInfoNS
 {
     public class AppReqExtGetDeviceInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtGetUserPropertiesNS
 {
     public class AppReqExtGetUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtGetUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -75,7 +75,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtLoginNS
     public class AppReqExtLogin
     {
         public string DeviceLock { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -88,7 +88,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtLogoutNS
 {
     public class AppReqExtLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -100,50 +100,62 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtNotifyAuthentica
 {
     public class AppReqExtNotifyAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtChangeAuthenticationSettingNS
 {
     public class AppResExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtChangeScreenNS
 {
     public class AppResExtChangeScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtClearUserPropertiesNS
 {
     public class AppResExtClearUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtConfirmNS
 {
     public class AppResExtConfirm
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -154,6 +166,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtLoginNS
     public class AppResExtLogin
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class OperatorInfo
     {
@@ -164,18 +178,24 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtLogoutNS
 {
     public class AppResExtLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtNotifyAuthenticateNS
 {
     public class AppResExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtUserLogoutNS
 {
     public class AppResExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.CommonLibrarySettingNS
@@ -201,7 +221,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DeviceCommunicationSettin
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -216,54 +236,63 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtAuthenticateNS
 {
     public class DevReqExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtConfirmConnectNS
 {
     public class DevReqExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetAccountMapNS
 {
     public class DevReqExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetControlDataNS
 {
     public class DevReqExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetCounterTicketNS
 {
     public class DevReqExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetDataNS
 {
     public class DevReqExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetFunctionLimitationNS
 {
     public class DevReqExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetScreenNS
 {
     public class DevReqExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtGetUserConfigurationNS
 {
     public class DevReqExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS
@@ -273,6 +302,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS
     }
     public class DevReqExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class FaxDocument
     {
@@ -291,6 +321,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyLogoutNS
 {
     public class DevReqExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyScreenDataNS
@@ -307,54 +338,69 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtReturnCounterTic
 {
     public class DevReqExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtSetDefaultApplicationNS
 {
     public class DevReqExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtSetMyPanelInfoNS
 {
     public class DevReqExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -364,66 +410,86 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetFunctionLimit
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetUserConfigurationNS
 {
     public class DevResExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtNotifyScreenDataNS
 {
     public class DevResExtNotifyScreenData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtReturnCounterTicketNS
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtAuthenticationStatusNS
 {
     public class DevRptExtAuthenticationStatus
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtClearUserPropertiesResultNS
 {
     public class DevRptExtClearUserPropertiesResult
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class UserInformation
     {
@@ -433,18 +499,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtLogoutNotificati
 {
     public class DevRptExtLogoutNotification
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtNotifyCloseScreenNS
 {
     public class DevRptExtNotifyCloseScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtNotifySMBFBInfoNS
 {
     public class DevRptExtNotifySMBFBInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.StatusInfoNS

@@ -11,18 +11,22 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.AppReqExtNotifyAu
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.CommonLibrarySettingNS
@@ -48,7 +52,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DeviceCommunicati
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -272,7 +276,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtAuthenti
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -280,7 +284,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtConfirmC
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -288,7 +292,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetAccou
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -296,7 +300,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetContr
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -304,7 +308,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetCount
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -312,7 +316,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetDataN
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -323,7 +327,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetFunct
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -331,7 +335,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetScree
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -339,7 +343,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtGetUserC
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -347,7 +351,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtNotifyCo
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -355,7 +359,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtNotifyLo
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -363,7 +367,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtReturnCo
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -371,7 +375,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtSetDefau
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -379,7 +383,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DevResExtSetMyPan
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

@@ -3,7 +3,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeAu
 {
     public class AppReqExtChangeAuthenticationSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -22,7 +22,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtClearUse
 {
     public class AppReqExtClearUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -34,21 +34,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtCloseCos
 {
     public class AppReqExtCloseCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtConfirmNS
 {
     public class AppReqExtConfirm
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtGetDeviceInfoNS
 {
     public class AppReqExtGetDeviceInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLoginNS
@@ -56,7 +56,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLoginNS
     public class AppReqExtLogin
     {
         public string DeviceLock { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -69,7 +69,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLogoutNS
 {
     public class AppReqExtLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -81,57 +81,69 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAu
 {
     public class AppReqExtNotifyAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtResetCostCenterNS
 {
     public class AppReqExtResetCostCenter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtChangeAuthenticationSettingNS
 {
     public class AppResExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtChangeScreenNS
 {
     public class AppResExtChangeScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtClearUserPropertiesNS
 {
     public class AppResExtClearUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtCloseCostCenterResetScreenNS
 {
     public class AppResExtCloseCostCenterResetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtConfirmNS
 {
     public class AppResExtConfirm
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtLoginNS
@@ -139,6 +151,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtLoginNS
     public class AppResExtLogin
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class OperatorInfo
     {
@@ -149,24 +163,32 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtLogoutNS
 {
     public class AppResExtLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtNotifyAuthenticateNS
 {
     public class AppResExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtResetCostCenterNS
 {
     public class AppResExtResetCostCenter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtUserLogoutNS
 {
     public class AppResExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.CommonLibrarySettingNS
@@ -192,7 +214,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicati
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -430,7 +452,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenti
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -438,7 +460,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtConfirmC
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -446,7 +468,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetAccou
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -454,7 +476,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetContr
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -462,7 +484,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCostC
 {
     public class DevResExtGetCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -470,7 +492,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCount
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -478,7 +500,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetDataN
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -489,7 +511,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetFunct
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -497,7 +519,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetScree
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -505,7 +527,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetUserC
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -513,7 +535,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyCo
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -521,7 +543,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyLo
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -529,7 +551,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtReturnCo
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -537,7 +559,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetDefau
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -545,7 +567,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetMyPan
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

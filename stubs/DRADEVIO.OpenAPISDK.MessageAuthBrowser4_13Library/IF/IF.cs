@@ -3,7 +3,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtChangeAu
 {
     public class AppReqExtChangeAuthenticationSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -15,14 +15,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtChangeSc
 {
     public class AppReqExtChangeScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtClearUserPropertiesNS
 {
     public class AppReqExtClearUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -37,28 +37,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtCloseCos
 {
     public class AppReqExtCloseCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtConfirmNS
 {
     public class AppReqExtConfirm
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtGetDeviceInfoNS
 {
     public class AppReqExtGetDeviceInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtGetUserPropertiesNS
 {
     public class AppReqExtGetUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtGetUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -74,7 +74,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtLoginNS
     public class AppReqExtLogin
     {
         public string DeviceLock { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -87,7 +87,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtLogoutNS
 {
     public class AppReqExtLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -99,63 +99,77 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtNotifyAu
 {
     public class AppReqExtNotifyAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtResetCostCenterNS
 {
     public class AppReqExtResetCostCenter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtChangeAuthenticationSettingNS
 {
     public class AppResExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtChangeScreenNS
 {
     public class AppResExtChangeScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtClearUserPropertiesNS
 {
     public class AppResExtClearUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtCloseCostCenterResetScreenNS
 {
     public class AppResExtCloseCostCenterResetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtConfirmNS
 {
     public class AppResExtConfirm
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -166,6 +180,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtLoginNS
     public class AppResExtLogin
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class OperatorInfo
     {
@@ -176,24 +192,32 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtLogoutNS
 {
     public class AppResExtLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtNotifyAuthenticateNS
 {
     public class AppResExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtResetCostCenterNS
 {
     public class AppResExtResetCostCenter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtUserLogoutNS
 {
     public class AppResExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.CommonLibrarySettingNS
@@ -219,7 +243,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DeviceCommunicati
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -457,7 +481,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtAuthenti
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -465,7 +489,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtConfirmC
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -473,7 +497,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetAccou
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -481,7 +505,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetContr
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -489,7 +513,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetCostC
 {
     public class DevResExtGetCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -497,7 +521,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetCount
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -505,7 +529,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetDataN
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -516,7 +540,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetFunct
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -524,7 +548,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetScree
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -532,7 +556,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetUserC
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -540,7 +564,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtNotifyCo
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -548,7 +572,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtNotifyLo
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -556,7 +580,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtReturnCo
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -564,7 +588,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtSetDefau
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -572,7 +596,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtSetMyPan
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

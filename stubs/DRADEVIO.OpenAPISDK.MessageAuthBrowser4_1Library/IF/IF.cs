@@ -11,6 +11,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.AppReqExtChangeAut
 {
     public class AppReqExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.DevReqExtNotifyCounterNS

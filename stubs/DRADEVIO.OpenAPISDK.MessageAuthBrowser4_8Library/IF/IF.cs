@@ -11,12 +11,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.AppReqExtNotifyAut
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.CommonLibrarySettingNS
@@ -48,6 +50,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCou
     }
     public class DevReqExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class FaxDocument
     {
@@ -63,24 +66,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyLog
 {
     public class DevReqExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtReturnCounterTicketNS
 {
     public class DevReqExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtSetDefaultApplicationNS
 {
     public class DevReqExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtSetMyPanelInfoNS
 {
     public class DevReqExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtGetDataNS
@@ -93,36 +100,47 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtNotifyCou
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtReturnCounterTicketNS
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevRptExtNotifyCloseScreenNS
 {
     public class DevRptExtNotifyCloseScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.StatusInfoNS

@@ -11,18 +11,22 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.AppReqExtNotifyAut
 {
     public class AppReqExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.CommonLibrarySettingNS
@@ -48,7 +52,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DeviceCommunicatio
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -63,54 +67,63 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtAuthentic
 {
     public class DevReqExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtConfirmConnectNS
 {
     public class DevReqExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetAccountMapNS
 {
     public class DevReqExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetControlDataNS
 {
     public class DevReqExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetCounterTicketNS
 {
     public class DevReqExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetDataNS
 {
     public class DevReqExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetFunctionLimitationNS
 {
     public class DevReqExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetScreenNS
 {
     public class DevReqExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtGetUserConfigurationNS
 {
     public class DevReqExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCounterNS
@@ -120,6 +133,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCou
     }
     public class DevReqExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class FaxDocument
     {
@@ -135,60 +149,76 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyLog
 {
     public class DevReqExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtReturnCounterTicketNS
 {
     public class DevReqExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtSetDefaultApplicationNS
 {
     public class DevReqExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtSetMyPanelInfoNS
 {
     public class DevReqExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -198,72 +228,92 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetFuncti
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetUserConfigurationNS
 {
     public class DevResExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtReturnCounterTicketNS
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevRptExtAuthenticationStatusNS
 {
     public class DevRptExtAuthenticationStatus
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevRptExtLogoutNotificationNS
 {
     public class DevRptExtLogoutNotification
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevRptExtNotifyCloseScreenNS
 {
     public class DevRptExtNotifyCloseScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevRptExtNotifySMBFBInfoNS
 {
     public class DevRptExtNotifySMBFBInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.StatusInfoNS

@@ -3,7 +3,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeAut
 {
     public class AppReqExtChangeAuthenticationSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -15,14 +15,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeScr
 {
     public class AppReqExtChangeScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS
 {
     public class AppReqExtClearUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -37,28 +37,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtCloseCost
 {
     public class AppReqExtCloseCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtConfirmNS
 {
     public class AppReqExtConfirm
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetDeviceInfoNS
 {
     public class AppReqExtGetDeviceInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPropertiesNS
 {
     public class AppReqExtGetUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -74,7 +74,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLoginNS
     public class AppReqExtLogin
     {
         public string DeviceLock { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -87,7 +87,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLogoutNS
 {
     public class AppReqExtLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -99,63 +99,77 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtNotifyAut
 {
     public class AppReqExtNotifyAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtResetCostCenterNS
 {
     public class AppReqExtResetCostCenter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtChangeAuthenticationSettingNS
 {
     public class AppResExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtChangeScreenNS
 {
     public class AppResExtChangeScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtClearUserPropertiesNS
 {
     public class AppResExtClearUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtCloseCostCenterResetScreenNS
 {
     public class AppResExtCloseCostCenterResetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtConfirmNS
 {
     public class AppResExtConfirm
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetDeviceInfoNS
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -166,6 +180,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLoginNS
     public class AppResExtLogin
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class OperatorInfo
     {
@@ -176,24 +192,32 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtLogoutNS
 {
     public class AppResExtLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtNotifyAuthenticateNS
 {
     public class AppResExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtResetCostCenterNS
 {
     public class AppResExtResetCostCenter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtUserLogoutNS
 {
     public class AppResExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.CommonLibrarySettingNS
@@ -219,7 +243,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicatio
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -397,7 +421,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtAuthentic
 {
     public class DevResExtAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -405,7 +429,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtConfirmCo
 {
     public class DevResExtConfirmConnect
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -413,7 +437,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetAccoun
 {
     public class DevResExtGetAccountMap
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -421,7 +445,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetContro
 {
     public class DevResExtGetControlData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -429,7 +453,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetCostCe
 {
     public class DevResExtGetCostCenterResetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -437,7 +461,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetCounte
 {
     public class DevResExtGetCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -445,7 +469,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
@@ -456,7 +480,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetFuncti
 {
     public class DevResExtGetFunctionLimitation
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -464,7 +488,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetScreen
 {
     public class DevResExtGetScreen
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -472,7 +496,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetUserCo
 {
     public class DevResExtGetUserConfiguration
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -480,7 +504,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyCou
 {
     public class DevResExtNotifyCounter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -488,7 +512,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtNotifyLog
 {
     public class DevResExtNotifyLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -496,7 +520,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtReturnCou
 {
     public class DevResExtReturnCounterTicket
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -504,7 +528,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtSetDefaul
 {
     public class DevResExtSetDefaultApplication
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
@@ -512,7 +536,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtSetMyPane
 {
     public class DevResExtSetMyPanelInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }

@@ -3,7 +3,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtChangeAut
 {
     public class AppReqExtChangeAuthenticationSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -30,7 +30,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtCloseCost
     public class AppReqExtCloseCostCenterResetScreen
     {
         public static string ApplicationRegistration { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtConfirmNS
@@ -38,7 +38,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtConfirmNS
     public class AppReqExtConfirm
     {
         public static string ApplicationRegistration { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public static string Item { get; set; }
         public static string Session { get; set; }
     }
@@ -47,14 +47,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtGetDevice
 {
     public class AppReqExtGetDeviceInfo
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtGetUserPropertiesNS
 {
     public class AppReqExtGetUserProperties
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtGetUserPropertiesNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -70,7 +70,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtLoginNS
     public class AppReqExtLogin
     {
         public string DeviceLock { get; set; }
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtLoginNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -83,7 +83,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtLogoutNS
 {
     public class AppReqExtLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtLogoutNS.OperatorInfo OperatorInfo { get; set; }
     }
     public class OperatorInfo
@@ -95,39 +95,45 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtNotifyAut
 {
     public class AppReqExtNotifyAuthenticate
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtResetCostCenterNS
 {
     public class AppReqExtResetCostCenter
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtUserLogoutNS
 {
     public class AppReqExtUserLogout
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtChangeAuthenticationSettingNS
 {
     public class AppResExtChangeAuthenticationSetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtChangeScreenNS
 {
     public class AppResExtChangeScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtClearUserPropertiesNS
 {
     public class AppResExtClearUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtCloseCostCenterResetScreenNS
@@ -142,12 +148,16 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtGetDevice
 {
     public class AppResExtGetDeviceInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtGetUserPropertiesNS
 {
     public class AppResExtGetUserProperties
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class AttributeInfoExistenceResult
     {
@@ -158,6 +168,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtLoginNS
     public class AppResExtLogin
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtLoginNS.OperatorInfo OperatorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class OperatorInfo
     {
@@ -168,24 +180,32 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtLogoutNS
 {
     public class AppResExtLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtNotifyAuthenticateNS
 {
     public class AppResExtNotifyAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtResetCostCenterNS
 {
     public class AppResExtResetCostCenter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtUserLogoutNS
 {
     public class AppResExtUserLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.CommonLibrarySettingNS
@@ -211,7 +231,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DeviceCommunicatio
     }
     public class FunctionVersionSetting
     {
-        public string FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ReceiveSetting
     {
@@ -226,24 +246,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtAuthentic
 {
     public class DevReqExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtConfirmConnectNS
 {
     public class DevReqExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetAccountMapNS
 {
     public class DevReqExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetControlDataNS
 {
     public class DevReqExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetCostCenterResetScreenNS
@@ -264,30 +288,35 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetCounte
 {
     public class DevReqExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetDataNS
 {
     public class DevReqExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetFunctionLimitationNS
 {
     public class DevReqExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetScreenNS
 {
     public class DevReqExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetUserConfigurationNS
 {
     public class DevReqExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCounterNS
@@ -297,6 +326,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCou
     }
     public class DevReqExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class FaxDocument
     {
@@ -312,66 +342,84 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyLog
 {
     public class DevReqExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtReturnCounterTicketNS
 {
     public class DevReqExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtSetDefaultApplicationNS
 {
     public class DevReqExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtSetMyPanelInfoNS
 {
     public class DevReqExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtAuthenticateNS
 {
     public class DevResExtAuthenticate
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtConfirmConnectNS
 {
     public class DevResExtConfirmConnect
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetAccountMapNS
 {
     public class DevResExtGetAccountMap
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetControlDataNS
 {
     public class DevResExtGetControlData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetCostCenterResetScreenNS
 {
     public class DevResExtGetCostCenterResetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetCounterTicketNS
 {
     public class DevResExtGetCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetDataNS
 {
     public class DevResExtGetData
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class MessageButton
     {
@@ -381,54 +429,71 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetFuncti
 {
     public class DevResExtGetFunctionLimitation
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetScreenNS
 {
     public class DevResExtGetScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetUserConfigurationNS
 {
     public class DevResExtGetUserConfiguration
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtNotifyCounterNS
 {
     public class DevResExtNotifyCounter
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtNotifyLogoutNS
 {
     public class DevResExtNotifyLogout
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtReturnCounterTicketNS
 {
     public class DevResExtReturnCounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtSetDefaultApplicationNS
 {
     public class DevResExtSetDefaultApplication
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtSetMyPanelInfoNS
 {
     public class DevResExtSetMyPanelInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtAuthenticationStatusNS
 {
     public class DevRptExtAuthenticationStatus
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtClearUserPropertiesResultNS
@@ -452,12 +517,14 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtLogoutNot
 {
     public class DevRptExtLogoutNotification
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtNotifyCloseScreenNS
 {
     public class DevRptExtNotifyCloseScreen
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtNotifyCostCenterResettingResultNS
@@ -478,6 +545,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtNotifySMB
 {
     public class DevRptExtNotifySMBFBInfo
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.StatusInfoNS

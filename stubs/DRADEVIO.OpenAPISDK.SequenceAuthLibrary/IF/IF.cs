@@ -928,7 +928,5 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqLogoutNS { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqLogoutUserNS { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Configuration { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.comnCommon { }
-namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message { }
-namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message.ErrorInformationNS { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.MessageAuth.V4_10 { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenResNS { }

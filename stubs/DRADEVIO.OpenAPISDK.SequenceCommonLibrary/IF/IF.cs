@@ -84,7 +84,3 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.ResultStatusNS
         public string ResultStatusInfo { get; set; }
     }
 }
-namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.comnCommon { }
-namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.CommonLibrarySettingNS { }
-namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceCommunicationSettingNS { }
-namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.ControlDataNS { }

@@ -4,7 +4,7 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     public enum AsteriskDisplayType { SpecificNumber, ALL }
     public class AuthenticationDeviceSetting
     {
-        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisusedInputControls DisusedInputControls { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisusedInputControls DisusedInputControls { get; set; } = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisusedInputControls();
         public string FirmwareVersion { get; set; }
         public string Manufacturer { get; set; }
         public string Product { get; set; }
@@ -44,6 +44,11 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     public enum LangCode { Multi, ENGLISH }
     public enum LimitType { Credit, ACCOUNTING }
     public enum MeaningType { Name, ID, USERNAME, PASSWORD }
+    public class ListButton
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
     public class ReturnScreen
     {
         public string Type { get; set; }
@@ -52,17 +57,17 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     {
         public SearchStringControl(string p0, string p1, string p2) { }
         public SearchStringControl() { }
-        public string ButtonSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ButtonSize ButtonSize { get; set; }
         public bool CausesValidation { get; set; }
-        public string EditType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.EditType EditType { get; set; }
         public int IconNo { get; set; }
-        public string KeyBoardType { get; set; }
-        public string ListButton { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.KeyBoardType KeyBoardType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ListButton ListButton { get; set; } = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ListButton();
         public int MaxLength { get; set; }
-        public string MeaningType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.MeaningType MeaningType { get; set; }
         public int MinLength { get; set; }
         public string Text { get; set; }
-        public string UsageType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.UsageType UsageType { get; set; }
     }
     public class Selection
     {
@@ -76,16 +81,16 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     {
         public StringControl(string p0, string p1, string p2) { }
         public StringControl() { }
-        public string AsteriskDisplayType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.AsteriskDisplayType AsteriskDisplayType { get; set; }
         public bool CausesValidation { get; set; }
-        public string EditType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.EditType EditType { get; set; }
         public int IconNo { get; set; }
-        public string KeyBoardType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.KeyBoardType KeyBoardType { get; set; }
         public int MaxLength { get; set; }
-        public string MeaningType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.MeaningType MeaningType { get; set; }
         public int MinLength { get; set; }
         public string Text { get; set; }
-        public string UsageType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.UsageType UsageType { get; set; }
     }
     public enum UsageType { Scan, USERNAME }
 }

@@ -2,18 +2,20 @@
 using CopyValueBase = DRADEVIO.OpenAPISDK.SequenceSetupLibrary.CopyValueBase;
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS
 {
+    using System.Collections.ObjectModel;
+
     public class AccountMapSetting
     {
         public string ApplicationID { get; set; }
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.CopyMap CopyMap { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.FaxLine3Map FaxLine1Map { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.FaxLine2Map FaxLine2Map { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.FaxLine3Map FaxLine3Map { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.FaxLine4Map FaxLine4Map { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.PrintMap PrintMap { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ScanMap ScanMap { get; set; }
-        public string SpecialUserType { get; set; }
+        public CopyMap CopyMap { get; set; } = new CopyMap();
+        public PrintMap PrintMap { get; set; } = new PrintMap();
+        public ScanMap ScanMap { get; set; } = new ScanMap();
+        public FaxLineMap FaxLine1Map { get; set; } = new FaxLineMap();
+        public FaxLineMap FaxLine2Map { get; set; } = new FaxLineMap();
+        public FaxLineMap FaxLine3Map { get; set; } = new FaxLineMap();
+        public FaxLineMap FaxLine4Map { get; set; } = new FaxLineMap();
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SpecialUserType SpecialUserType { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration ToReqSetAccountMap()
         {
             global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration request = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration();
@@ -22,67 +24,31 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS
             return request;
         }
     }
-    public class Black
-    {
-        public decimal Duplex { get; set; }
-        public decimal NetWorkFax { get; set; }
-        public decimal Pull { get; set; }
-        public decimal Push { get; set; }
-        public decimal Simplex { get; set; }
-    }
-    public class ColorTypeCredit
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.Black Black { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.FullColor FullColor { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.GrayScale GrayScale { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.MonoColor MonoColor { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.NoImage NoImage { get; set; }
-    }
     public class CopyMap
     {
-        public string DocumentCredits { get; set; }
-        public string Enable { get; set; }
-        public string FinishUp { get; set; }
-    }
-    public class DocumentCredits
-    {
-        private readonly System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.DocumentCreditSetting> m_Items = new System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.DocumentCreditSetting>();
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.DocumentCreditSetting p0) { m_Items.Add(p0); }
-    }
-    public class DocumentCreditSetting
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ColorTypeCredit ColorTypeCredit { get; set; }
-        public int ID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.MediaInfos MediaInfos { get; set; }
-    }
-    public class FaxDocumentCreditSetting
-    {
-        public decimal Fine { get; set; }
-        public decimal Standard { get; set; }
-        public decimal SuperFine { get; set; }
-        public decimal UltraFine { get; set; }
-    }
-    public class FaxLine1Map
-    {
-        public decimal Communication { get; set; }
-        public decimal Connect { get; set; }
-        public string DocumentCredits { get; set; }
-        public string Enable { get; set; }
-    }
-    public class FaxLine2Map
-    {
-        public string Enable { get; set; }
-    }
-    public class FaxLine3Map
-    {
-        public decimal Communication { get; set; }
-        public decimal Connect { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.DocumentCredits DocumentCredits { get; set; }
         public bool Enable { get; set; }
+        public FinishUp FinishUp { get; set; } = new FinishUp();
+        public DocumentCredits DocumentCredits { get; set; } = new DocumentCredits();
     }
-    public class FaxLine4Map
+    public class PrintMap
     {
         public bool Enable { get; set; }
+        public FinishUp FinishUp { get; set; } = new FinishUp();
+        public DocumentCredits DocumentCredits { get; set; } = new DocumentCredits();
+        public SpecialAddressCredits SpecialAddressCredits { get; set; } = new SpecialAddressCredits();
+    }
+    public class ScanMap
+    {
+        public bool Enable { get; set; }
+        public ScanDocumentCreditCollection DocumentCredits { get; set; } = new ScanDocumentCreditCollection();
+        public SpecialAddressCredits SpecialAddressCredits { get; set; } = new SpecialAddressCredits();
+    }
+    public class FaxLineMap
+    {
+        public bool Enable { get; set; }
+        public decimal Communication { get; set; }
+        public decimal Connect { get; set; }
+        public FaxDocumentCredits DocumentCredits { get; set; } = new FaxDocumentCredits();
     }
     public class FinishUp
     {
@@ -92,107 +58,72 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS
         public decimal OtherFold { get; set; }
         public decimal Punch { get; set; }
     }
-    public class FullColor
+    public class DocumentCredits : Collection<DocumentCreditSetting> { }
+    public class ScanDocumentCreditCollection : Collection<ScanDocumentCreditSetting> { }
+    public class FaxDocumentCredits : Collection<FaxDocumentCreditSetting> { }
+    public class SpecialAddressCredits : Collection<SpecialAddressCreditSetting> { }
+    public class MediaInfos : Collection<PaperType> { }
+    public enum PaperType { Undefined = 0 }
+    public class DocumentCreditSetting
     {
-        public decimal Duplex { get; set; }
-        public decimal NetWorkFax { get; set; }
-        public decimal Pull { get; set; }
-        public decimal Push { get; set; }
-        public decimal Simplex { get; set; }
-    }
-    public class GrayScale
-    {
-        public decimal NetWorkFax { get; set; }
-        public decimal Pull { get; set; }
-        public decimal Push { get; set; }
-    }
-    public class MediaInfos
-    {
-        private readonly System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.PaperType> m_Items = new System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.PaperType>();
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.PaperType p0) { m_Items.Add(p0); }
-    }
-    public class MonoColor
-    {
-        public decimal Duplex { get; set; }
-        public decimal Simplex { get; set; }
-    }
-    public class NoImage
-    {
-        public decimal Duplex { get; set; }
-        public decimal Simplex { get; set; }
-    }
-    public class PaperType
-    {
-    }
-    public class PrintMap
-    {
-        public string DocumentCredits { get; set; }
-        public string Enable { get; set; }
-        public string FinishUp { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.SpecialAddressCredits SpecialAddressCredits { get; set; }
-    }
-    public class ScanDocumentCreditCollection
-    {
-        private readonly System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ScanDocumentCreditSetting> m_Items = new System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ScanDocumentCreditSetting>();
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ScanDocumentCreditSetting p0) { m_Items.Add(p0); }
+        public int ID { get; set; }
+        public ColorTypeCredit ColorTypeCredit { get; set; } = new ColorTypeCredit();
+        public MediaInfos MediaInfos { get; set; } = new MediaInfos();
     }
     public class ScanDocumentCreditSetting
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ColorTypeCredit ColorTypeCredit { get; set; }
         public int ID { get; set; }
+        public ColorTypeCredit ColorTypeCredit { get; set; } = new ColorTypeCredit();
     }
-    public class ScanMap
+    public class FaxDocumentCreditSetting
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.ScanDocumentCreditCollection DocumentCredits { get; set; }
-        public string Enable { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.SpecialAddressCredits SpecialAddressCredits { get; set; }
-    }
-    public class SpecialAddressCredits
-    {
-        private readonly System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.SpecialAddressCreditSetting> m_Items = new System.Collections.Generic.List<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.SpecialAddressCreditSetting>();
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS.SpecialAddressCreditSetting p0) { m_Items.Add(p0); }
+        public decimal Fine { get; set; }
+        public decimal Standard { get; set; }
+        public decimal SuperFine { get; set; }
+        public decimal UltraFine { get; set; }
     }
     public class SpecialAddressCreditSetting
     {
         public decimal Credit { get; set; }
         public int ID { get; set; }
     }
+    public class ColorTypeCredit
+    {
+        public ColorCredit Black { get; set; } = new ColorCredit();
+        public ColorCredit FullColor { get; set; } = new ColorCredit();
+        public ColorCredit GrayScale { get; set; } = new ColorCredit();
+        public ColorCredit MonoColor { get; set; } = new ColorCredit();
+        public ColorCredit NoImage { get; set; } = new ColorCredit();
+    }
+    public class ColorCredit
+    {
+        public decimal Simplex { get; set; }
+        public decimal Duplex { get; set; }
+        public decimal NetWorkFax { get; set; }
+        public decimal Pull { get; set; }
+        public decimal Push { get; set; }
+    }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS
 {
     public class ApplicationInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public string Name { get; set; }
         public int No { get; set; }
     }
-    public class ApplicationInfoCollection
+    public class ApplicationInfoCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.ApplicationInfo>
     {
-        public int Count { get; set; }
-    }
-    public class ClientProtocol
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class CloseBrowserApplicationRequest
     {
         public string ApplicationID { get; set; }
         public int ApplicationNo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.ClientProtocol ClientProtocol { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.NackError NackError { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public string SessionID { get; set; }
-        public bool Send(string p0) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.NackError { Description = "Not connected to the device." }; return default; }
-    }
-    public class FunctionVersion
-    {
-        public string ApplicationType { get; set; }
-        public string Major { get; set; }
-        public string Minor { get; set; }
-    }
-    public class NackError
-    {
-        public object Description { get; set; }
+        public bool Send(string p0) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS
@@ -223,3 +154,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetLanguageDataNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SSRESPFinalizeSequenceNS { }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.DeviceContentsNS { }
+namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.FunctionVersionNS
+{
+    public class FunctionVersion
+    {
+        public string ApplicationType { get; set; }
+        public string Major { get; set; }
+        public string Minor { get; set; }
+    }
+}

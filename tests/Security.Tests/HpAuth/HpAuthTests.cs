@@ -19,6 +19,8 @@ namespace Security.Tests.HpAuth
         private static StringContent Credentials(object credentials) =>
             new StringContent(JsonConvert.SerializeObject(credentials), Encoding.UTF8, "application/json");
 
+        private static JToken Field(JToken json, string name) => ((JObject)json).GetValue(name, StringComparison.OrdinalIgnoreCase);
+
         private static HpSite Site(HpTokenService tokens) => new HpSite(null, tokens, modules: new HpAuthWebApiAutoFacModule());
 
         [Fact]
@@ -32,7 +34,7 @@ namespace Security.Tests.HpAuth
 
                 var signedIn = site.Send(HttpMethod.Post, "hp/api/auth", Credentials(new { Username = "ann", Password = "s3cret!" }), device);
                 Assert.True(signedIn.StatusCode == HttpStatusCode.OK, signedIn.Content.ReadAsStringAsync().Result);
-                Assert.Equal("token-of-ann", (string)JObject.Parse(signedIn.Content.ReadAsStringAsync().Result)["accessToken"]["AccessToken"]);
+                Assert.Equal("token-of-ann", (string)Field(Field(JObject.Parse(signedIn.Content.ReadAsStringAsync().Result), "accessToken"), "accessToken"));
                 var session = site.Resolve<ISessionService>().GetSessionAsync(assetId).Result;
                 Assert.Equal("token-of-ann", session.User.AccessToken.AccessToken);
                 Assert.Equal(site.CustomerId, session.CustomerId);
@@ -40,8 +42,8 @@ namespace Security.Tests.HpAuth
                 var refused = site.Send(HttpMethod.Post, "hp/api/auth", Credentials(new { Username = "ann", Password = "wrong" }), device);
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 var answer = JObject.Parse(refused.Content.ReadAsStringAsync().Result);
-                Assert.Equal(JTokenType.Null, answer["accessToken"].Type);
-                Assert.Equal("errorInvalidUserPass", (string)answer["errorMessage"]);
+                Assert.Equal(JTokenType.Null, Field(answer, "accessToken").Type);
+                Assert.Equal("errorInvalidUserPass", (string)Field(answer, "errorMessage"));
 
                 // Without the device headers no session can be found or made.
                 var anonymous = site.Send(HttpMethod.Post, "hp/api/auth", Credentials(new { Username = "ann", Password = "s3cret!" }));
@@ -60,7 +62,7 @@ namespace Security.Tests.HpAuth
 
                 Assert.Equal(HttpStatusCode.Forbidden, site.Send(HttpMethod.Post, "hp/api/auth/auth-using-pin", Credentials(new { PinCode = "1234" }), device).StatusCode);
                 var signedIn = site.Send(HttpMethod.Post, "hp/api/auth/auth-using-pin", Credentials(new { PinCode = "4711" }), device);
-                Assert.Equal(HttpStatusCode.OK, signedIn.StatusCode);
+                Assert.True(signedIn.StatusCode == HttpStatusCode.OK, signedIn.Content.ReadAsStringAsync().Result);
                 Assert.Equal("token-of-ann", site.Resolve<ISessionService>().GetSessionAsync(assetId).Result.User.AccessToken.AccessToken);
 
                 var loggedOut = site.Send(HttpMethod.Post, "hp/api/auth/logout", null, device);

@@ -63,6 +63,17 @@ namespace Security.Tests.HpAuth
         public bool ShouldUseSlidingCacheExpiration => false;
     }
 
+    internal sealed class HpStandInLog : ILogProviderStandIn
+    {
+        private readonly ILogProvider _log;
+
+        public HpStandInLog(ILogProvider log) => _log = log;
+
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Runtime => _log.Runtime;
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Deployment => _log.Deployment;
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Timing => _log.Timing;
+    }
+
     internal sealed class HpHeaderParser : IDeviceRequestHeaderParser
     {
         private static Guid Read(HttpRequestHeaders headers, string name) =>
@@ -80,7 +91,7 @@ namespace Security.Tests.HpAuth
     internal sealed class HpLocalizer : IStringLocalizer
     {
         public string GetString(string stringName, string cultureString, string brand = "") => stringName;
-        public string GetAuthenticationErrorString(Exception exception, string cultureString, Vendor vendor) => exception.ToString();
+        public string GetAuthenticationErrorString(Exception exception, string cultureString, Vendor vendor) => exception.Message;
     }
 
     internal sealed class HpNoAttestation : IAttestationTokenValidationSettings
@@ -142,6 +153,7 @@ namespace Security.Tests.HpAuth
         {
             var options = new MfpAuthenticationClientOptions(false)
             {
+                LdapAuthentication = false,
                 KeyProvider = new MfpAuthenticationKeyProvider(false),
                 ClientCredentialsProvider = new HpClientCredentials(),
                 DiscoveryCache = new DiscoveryCache(Authority, new DiscoveryPolicy { RequireHttps = false })
@@ -162,8 +174,10 @@ namespace Security.Tests.HpAuth
         private readonly IContainer _container;
         private readonly List<ISelfHostedWebApp> _apps = new List<ISelfHostedWebApp>();
 
-        public HpSite(Action<ContainerBuilder> register, HpTokenService tokens = null, string imfp = null, bool inCloud = false, params Autofac.Module[] modules)
+        public HpSite(Action<ContainerBuilder> register, HpTokenService tokens = null, Func<HttpListenerRequest, string, (int, string)> imfp = null, bool inCloud = false, params Autofac.Module[] modules)
         {
+            // The cloud data service: what the test answers, else an empty JSON object.
+            DataService = new LoopbackServer((request, body) => imfp?.Invoke(request, body) ?? (200, "{}"));
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -180,6 +194,7 @@ namespace Security.Tests.HpAuth
                 builder.RegisterModule(module);
             }
             builder.RegisterInstance(Log).As<ILogProvider>();
+            builder.RegisterInstance(new HpStandInLog(Log)).As<ILogProviderStandIn>();
             builder.RegisterInstance(Environment).AsImplementedInterfaces();
             builder.RegisterInstance(Spp).As<ISecurePullPrintEnvironment>();
             builder.RegisterType<HpHeaderParser>().As<IDeviceRequestHeaderParser>();
@@ -191,9 +206,9 @@ namespace Security.Tests.HpAuth
             builder.Register(_ => new CustomerConfiguration { DefaultCustomer = new Customer(Guid.Empty.ToString()), Enabled = true })
                 .As<ICustomerContextConfiguration>().SingleInstance();
             builder.Register(c => new SppAuthenticationService(c.Resolve<ILogProvider>(), c.Resolve<ISecurePullPrintEnvironment>(), c.Resolve<IProfilingService>(),
-                    tokens?.Client(), null, () => new ElteLix.Mps.Client.Mfp.Types.SppCredentials(), null))
+                    tokens?.Client(), null, () => new ElteLix.Mps.Client.Mfp.Types.SppCredentials(), c.Resolve<ISppSettingsService>()))
                 .As<ISppAuthenticationService>();
-            builder.Register(c => new iMFPDataServiceClient(new FlurlClient(imfp ?? "http://127.0.0.1:9/"))).As<IiMFPDataServiceClient>().SingleInstance();
+            builder.Register(c => new iMFPDataServiceClient(new FlurlClient(DataService.BaseAddress))).As<IiMFPDataServiceClient>().SingleInstance();
             builder.Register(c => new SppAuthorizationService(c.Resolve<ILogProvider>(), c.Resolve<IiMFPDataServiceClient>())).As<ISppAuthorizationService>();
             builder.Register(c => new SppSettingsService(c.Resolve<ICustomerIdResolver>(), new FixedServiceTokenProvider(), c.Resolve<IiMFPDataServiceClient>(), c.Resolve<ILogProvider>(),
                     new Mps.Client.Mfp.Service.Commons.Implementation.SiteServiceCache(NullLogger<Mps.Client.Mfp.Service.Commons.Implementation.SiteServiceCache>.Instance, new MemoryCache(new MemoryCacheOptions()), Environment),
@@ -215,6 +230,8 @@ namespace Security.Tests.HpAuth
         }
 
         public Guid CustomerId { get; } = Guid.NewGuid();
+
+        public LoopbackServer DataService { get; }
 
         public TestLogProvider Log { get; } = new TestLogProvider();
 
@@ -242,6 +259,7 @@ namespace Security.Tests.HpAuth
             Client.Dispose();
             _apps.ForEach(app => app.Stop());
             _container.Dispose();
+            DataService.Dispose();
         }
     }
 }

@@ -113,13 +113,28 @@ namespace Security.Tests.WebHost
     /// <summary>The site log: the service's log provider and the stand-in the commons loggers write through.</summary>
     internal sealed class SiteLog : ILogProviderStandIn
     {
-        public TestLogger RuntimeLog { get; } = new TestLogger();
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Runtime { get; } = new SiteLogger();
 
-        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Runtime => RuntimeLog;
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Deployment { get; } = new SiteLogger();
 
-        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Deployment { get; } = new TestLogger();
+        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Timing { get; } = new SiteLogger();
 
-        public ElteLix.Mps.Client.Mfp.Interfaces.ILogger Timing { get; } = new TestLogger();
+        public IEnumerable<string> Errors => ((SiteLogger)Runtime).Lines.Where(l => l.StartsWith("ERROR"));
+    }
+
+    internal sealed class SiteLogger : ElteLix.Mps.Client.Mfp.Interfaces.ILogger
+    {
+        public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+
+        public bool IncludeVerbose { get; set; } = true;
+
+        public void Log(Vendor vendor, string messageFormat, params object[] args) => Lines.Enqueue(messageFormat);
+
+        public void LogError(Vendor vendor, string messageFormat, params object[] args) => Lines.Enqueue("ERROR " + messageFormat);
+
+        public void LogError(Vendor vendor, Exception exception, string messageFormat, params object[] args) => Lines.Enqueue("ERROR " + messageFormat + " " + exception);
+
+        public void LogVerbose(Vendor vendor, string messageFormat, params object[] args) => Lines.Enqueue(messageFormat);
     }
 
     /// <summary>No HP card reader set up on this site (the HP accessories part is not loaded here).</summary>
@@ -167,12 +182,12 @@ namespace Security.Tests.WebHost
                 }
                 if (request.HttpMethod == "POST" && path == "jobs/Actions/Release")
                 {
-                    var ids = JObject.Parse(body)["jobs"].Select(j => (string)j["identifier"]).Where(_jobs.ContainsKey).ToArray();
+                    var ids = Jobs(body).Select(j => (string)((JObject)j).GetValue("identifier", StringComparison.OrdinalIgnoreCase)).Where(_jobs.ContainsKey).ToArray();
                     return (200, new JObject { ["id"] = Guid.NewGuid().ToString(), ["status"] = "Completed", ["jobs"] = new JArray(ids.Select(id => new JObject { ["identifier"] = id })) }.ToString());
                 }
-                if (request.HttpMethod == "POST" && path == "jobs/Actions/Delete")
+                if (request.HttpMethod == "DELETE" && path == "jobs/Actions/Delete")
                 {
-                    var ids = JObject.Parse(body)["jobs"].Select(j => (string)j).Where(id => _jobs.TryRemove(id, out _)).ToArray();
+                    var ids = Jobs(body).Select(j => (string)j).Where(id => _jobs.TryRemove(id, out _)).ToArray();
                     return (200, new JObject { ["jobs"] = new JArray(ids.Select(id => new JObject { ["identifier"] = id })) }.ToString());
                 }
                 return (404, "");
@@ -196,9 +211,12 @@ namespace Security.Tests.WebHost
                 {
                     return (200, "{\"keys\":[]}");
                 }
-                if (path.StartsWith("/login/") && path.EndsWith("/connect/deviceauthorization") && body.Contains("client_id=site-client"))
+                var basic = (request.Headers["Authorization"] ?? "").Replace("Basic ", "");
+                bool siteClient = body.Contains("client_id=site-client")
+                    || (basic.Length > 0 && Encoding.UTF8.GetString(Convert.FromBase64String(basic)).StartsWith("site-client:"));
+                if (path == "/login/connect/deviceauthorization" && siteClient)
                 {
-                    DeviceAuthorizations.Enqueue(body);
+                    DeviceAuthorizations.Enqueue(request.Url.Query + " " + body);
                     return (200, new JObject
                     {
                         ["device_code"] = "device-" + DeviceAuthorizations.Count,
@@ -213,6 +231,8 @@ namespace Security.Tests.WebHost
         }
 
         public JObject Settings { get; } = new JObject { ["displayJobOwner"] = true };
+
+        private static JToken Jobs(string body) => JObject.Parse(body).GetValue("jobs", StringComparison.OrdinalIgnoreCase);
 
         public ConcurrentQueue<string> DeviceAuthorizations { get; } = new ConcurrentQueue<string>();
 
@@ -254,6 +274,7 @@ namespace Security.Tests.WebHost
     {
         private readonly IContainer _container;
         private readonly ISelfHostedWebApp _app;
+        private static readonly object WebRootLock = new object();
         private readonly string _appData;
 
         public WebHostSite(Action<SiteSettings> configure = null)
@@ -278,10 +299,13 @@ namespace Security.Tests.WebHost
 
             // The web root sits beside the web host assembly, as installed; the test runner may load
             // that assembly from a shadow copy without it.
-            var webRoot = Path.Combine(Path.GetDirectoryName(typeof(WebHostAutofacModule).Assembly.Location), "wwwroot");
-            if (!Directory.Exists(webRoot))
+            lock (WebRootLock)
             {
-                Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wwwroot"), webRoot);
+                var webRoot = Path.Combine(Path.GetDirectoryName(typeof(WebHostAutofacModule).Assembly.Location), "wwwroot");
+                if (!Directory.Exists(webRoot))
+                {
+                    Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wwwroot"), webRoot);
+                }
             }
 
             var builder = new ContainerBuilder();

@@ -53,7 +53,7 @@ namespace Security.Tests.WebHost
                 site.Cloud.AddJob(Guid.NewGuid(), "other-printer.pdf", 1, DateTime.UtcNow);
                 string newer = site.Cloud.JobId("newer.pdf"), older = site.Cloud.JobId("older.pdf");
 
-                var dbg = site.Send(HttpMethod.Get, "api/print/jobs"); System.IO.File.WriteAllLines("/tmp/wh-log.txt", site.Log.RuntimeLog.Lines); var jobs = JArray.Parse(dbg.Content.ReadAsStringAsync().Result);
+                var jobs = JArray.Parse(site.Send(HttpMethod.Get, "api/print/jobs").Content.ReadAsStringAsync().Result);
                 var release = site.Send(HttpMethod.Post, "api/print/jobs/actions/release", "{\"jobs\":[{\"identifier\":\"" + newer + "\"}]}");
                 var released = JObject.Parse(release.Content.ReadAsStringAsync().Result);
                 var delete = site.Send(HttpMethod.Post, "api/print/jobs/actions/delete", "{\"jobs\":[\"" + older + "\"]}");
@@ -106,10 +106,12 @@ namespace Security.Tests.WebHost
         [Fact]
         public void The_sign_in_qr_code_is_a_png_of_a_device_authorization_and_is_kept_in_the_session()
         {
-            // The cloud-hosted site asks for the device code in its own name; the on-site branch
-            // needs the customer registration (Key.dat), which no test has.
-            using (var site = new WebHostSite(settings => settings["IsCloudBasedSiteService"] = true))
+            using (var site = new WebHostSite())
             {
+                // The code is asked for as the cloud-hosted site does, in the site's own name: the
+                // on-site branch needs the customer registration (Key.dat), which no test has. The
+                // host itself was started as on-site (the cloud start also binds every interface).
+                site.Settings["IsCloudBasedSiteService"] = true;
                 site.Cloud.Settings["mobileAppLinkUrlTemplate"] = "https://{Domain}/mobile/qr?code={UserCode}";
 
                 var answer = site.Send(HttpMethod.Get, $"api/qr/generate?assetId={site.AssetId}&customerId={site.CustomerId}", identified: false);
@@ -123,7 +125,7 @@ namespace Security.Tests.WebHost
                 var png = Convert.FromBase64String(data.Substring("data:image/png;base64,".Length));
                 Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4));
                 Assert.Equal(180, (png[16] << 24) | (png[17] << 16) | (png[18] << 8) | png[19]);
-                Assert.Contains(site.Cloud.DeviceAuthorizations, body => body.Contains(site.AssetId.ToString()));
+                Assert.Contains(site.Cloud.DeviceAuthorizations, r => r.Contains("customer-id=" + site.CustomerId) && r.Contains("secure-asset-id=" + site.AssetId));
                 Assert.Contains("WXYZ-1", site.Sessions.GetSessionAsync(site.AssetId).Result.AdditionalInfo["DeviceCodeAuthorizationResponse"]);
                 Assert.Equal(HttpStatusCode.BadRequest, badIds.StatusCode);
             }

@@ -18,6 +18,8 @@ using mps.client.mfp.deployment.common.Interface;
 
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 {
+    using Resources = ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Commons_App_Resources.Resources;
+
     /// <summary>
     /// This class will hold all the logic in order to configure a device
     /// </summary>

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using Evritro.Mps.Client.Mfp.Common;
 using Evritro.Mps.Client.Mfp.Interfaces;
+using ElteLix.Mps.Client.Mfp.Interfaces;
 using EvritroMpsMfpCommon;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Commons_App_Resources;
@@ -23,6 +24,8 @@ using DRADEVIO.OpenAPISDK.CommonLibrary;
 
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 {
+    using Resources = ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Commons_App_Resources.Resources;
+
     /// <summary>
     /// Reads capabilities, installed apps and settings of one device and caches each result on that
     /// device record. Most getters return the cached value when present and only query the device
@@ -736,7 +739,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 // Only AuthSetting "4" counts as enabled. Every other value, including a missing
                 // one, counts as disabled. This reads the facade's last DeviceInfo and does not
                 // contact the device again.
-                _device.AuthStatus = _setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "4" ? AuthStatusValue.Enabled : AuthStatusValue.Disabled;
+                _device.AuthStatus = _setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "4" ? AuthStatusValue.On : AuthStatusValue.Off;
 
                 result.Success = true;
                 isAuthEnabled = _device.AuthStatus;
@@ -772,7 +775,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
             {
                 // Internal authentication is AuthSetting "3", so at most one of this and
                 // IsAuthenticationEnabled can be Enabled for the same DeviceInfo.
-                _device.InternalAuthStatus = _setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "3" ? InternalAuthStatusValue.Enabled : InternalAuthStatusValue.Disabled;
+                _device.InternalAuthStatus = _setupManager.DeviceInfo.AuthenticationInformation.AuthSetting == "3" ? InternalAuthStatusValue.On : InternalAuthStatusValue.Off;
 
 
                 result.Success = true;

@@ -8,6 +8,8 @@ using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
 
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 {
+    using Resources = ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Commons_App_Resources.Resources;
+
     /// <summary>
     /// Class for handling configuration for MFP panel
     /// </summary>

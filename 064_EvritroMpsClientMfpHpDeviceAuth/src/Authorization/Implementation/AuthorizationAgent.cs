@@ -13,6 +13,7 @@ using ElteLix.Mps.Client.Mfp.Interfaces;
 using Evritro.MpsClientMfpHpDeviceAuth.Authorization.Interface;
 using Evritro.MpsClientMfpLibCommons.Commons.Interface;
 using Evritro.MpsClientMfpHpDeviceAuth.Helper;
+using Formatter = Evritro.MpsClientMfpHpDeviceAuth.Helper.Formatter;
 
 
 namespace Evritro.MpsClientMfpHpDeviceAuth.Authorization.Implementation

@@ -12,7 +12,7 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation.Common_Card_Reader
     /// <summary>
     /// This class supports validating attached reader hardware.
     /// </summary>
-    public class Mfp24SupportedCards : IMfp24SupportedCards
+    public partial class Mfp24SupportedCards : IMfp24SupportedCards
     {
         private ILogProvider _logger;
         private string _settingsPath = string.Empty;

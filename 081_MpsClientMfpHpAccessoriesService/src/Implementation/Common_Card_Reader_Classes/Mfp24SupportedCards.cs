@@ -8,7 +8,7 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation.Common_Card_Reader
 	/// <summary>
 	/// Lists the card technologies offered for MFP24 readers, each paired with reader product ids.
 	/// </summary>
-	public class Mfp24SupportedCards : IMfp24SupportedCards
+	public partial class Mfp24SupportedCards : IMfp24SupportedCards
 	{
 		public IEnumerable<SupportedCardData> SupportedCardsList => s_supportedCards;
 		public IEnumerable<string> SupportedCardsNamesList => s_supportedCardsNames;

@@ -27,6 +27,8 @@ using Mps.Client.Mfp.Service.Commons.Web.Implementation;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
 using OXPd.Service.AuthenticationAgent;
 using OXPd.Service.AuthorizationAgent;
+using Module = Autofac.Module;
+using ICustomerContextHelper = Evritro.MpsClientMfpLibCommons.Commons.Interface.ICustomerContextHelper;
 
 namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services
 {

@@ -53,6 +53,14 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services
 			_startup.container = scope;
 		}
 
+		public void Start()
+		{
+			var options = _startOptions(_url);
+			options.ServerFactory = OwinServerFactory;
+			_server = WebApp.Start(options, _startup.Configuration);
+			Console.WriteLine("ServiceHost started on " + _url);
+		}
+
 		/// <summary>
 		/// Only writes a console message. It does not dispose the server.
 		/// </summary>

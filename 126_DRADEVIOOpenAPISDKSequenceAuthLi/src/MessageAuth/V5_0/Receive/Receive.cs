@@ -4,8 +4,6 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS;
-using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message;
-using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Message.ErrorInformationNS;
 
 using LSDK_CALC = DRADEVIO.OpenAPISDK.MessageAuth5_0Library;
 using LSDK_EVENT = DRADEVIO.OpenAPISDK.MessageAuth5_0Library;

@@ -1,0 +1,9 @@
+using System;
+
+namespace Mps.Client.Mfp.WebHost.Interfaces
+{
+    public interface IDateTimeHelper
+    {
+        DateTime GetDateTimeNow();
+    }
+}

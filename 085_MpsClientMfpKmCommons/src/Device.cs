@@ -1,0 +1,3 @@
+namespace Mps.Client.Mfp.Km.Commons.Device
+{
+}

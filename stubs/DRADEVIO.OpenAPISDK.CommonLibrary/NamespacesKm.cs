@@ -1,0 +1,2 @@
+// Stand-in for the printer SDK: namespaces the KM deployment code imports without naming a type from them.
+namespace DRADEVIO.OpenAPISDK.AuthenticationLibrary { internal static class NamespaceMarker { } }

@@ -1,0 +1,11 @@
+// Stand-in for DRADEVIO.OpenAPISDK.MessageAuth4_9Library: the function version and result every message of this library carries.
+namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.Common.FunctionVersionNS
+{
+    public class FunctionVersion
+    {
+        public string ApplicationType { get; set; }
+        public string Major { get; set; }
+        public string Minor { get; set; }
+        public string Special { get; set; }
+    }
+}

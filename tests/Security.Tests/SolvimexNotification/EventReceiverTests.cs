@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.Threading;
+using Autofac;
+using Evritro.Mfp.Services.Lib.Session.Interfaces;
+using Evritro.Rest;
+using Mps.Client.Mfp.Service.Commons;
+using Mps.Client.Mfp.Service.Commons.Interfaces;
+using Mps.Client.Mfp.Solvimex.Deployment.Implementation;
+using Mps.Client.Mfp.Solvimex.Deployment.Interface;
+using Mps.Client.Mfp.Solvimex.Notification;
+using Newtonsoft.Json.Linq;
+using Security.Tests.RicohAuth;
+using Security.Tests.SecureJobIndexerProxy;
+using Solvimex.Sdk.EventService;
+using Solvimex.Sdk.Implementation;
+using Solvimex.Sdk.Interfaces;
+using Xunit;
+
+namespace Security.Tests.SolvimexNotification
+{
+    /// <summary>
+    /// Mono's HTTP channel gives Via without the query string; .NET gives the full request URI,
+    /// which the receiver reads the asset id from. The addressed URI (To) is the same.
+    /// </summary>
+    internal sealed class FullRequestUriVia : IEndpointBehavior, IDispatchMessageInspector
+    {
+        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+        {
+            if (string.IsNullOrEmpty(request.Properties.Via?.Query) && request.Headers.To != null)
+            {
+                request.Properties.Via = request.Headers.To;
+            }
+            return null;
+        }
+
+        public void BeforeSendReply(ref Message reply, object correlationState) { }
+        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
+        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) { }
+        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) => endpointDispatcher.DispatchRuntime.MessageInspectors.Add(this);
+        public void Validate(ServiceEndpoint endpoint) { }
+    }
+
+    /// <summary>
+    /// The event receiver host with the endpoint the service's configuration would declare (Mono's
+    /// WCF adds no default endpoints).
+    /// </summary>
+    internal sealed class ConfiguredEventReceiverHost : EventReceiverHostInitializer
+    {
+        public ConfiguredEventReceiverHost(ILifetimeScope lifetimeScope, ISolvimexEnvironment environment, IGlobalErrorHandlerBehavior errorHandler,
+            Func<Type, Uri, ServiceHost> serviceHost, Func<string, Uri> uri)
+            : base(lifetimeScope, environment, errorHandler, serviceHost, uri)
+        {
+        }
+
+        protected override ServiceHost CreateServiceHost()
+        {
+            var host = base.CreateServiceHost();
+            host.AddServiceEndpoint(typeof(EventServicePortTypeCallback), new BasicHttpBinding(), string.Empty).EndpointBehaviors.Add(new FullRequestUriVia());
+            return host;
+        }
+    }
+
+    /// <summary>
+    /// Device job-log events sent to {BaseUrl}solvimex/EventReceiver?assetId=... become job
+    /// accounting transactions for the signed-in user (D7).
+    /// </summary>
+    public class EventReceiverTests
+    {
+        [Fact]
+        public void A_scan_job_log_event_is_posted_as_a_scan_transaction_with_the_users_token()
+        {
+            var posted = new ConcurrentQueue<(string Path, string Authorization, JObject Body)>();
+            using (var imfp = new LoopbackServer((request, body) =>
+            {
+                posted.Enqueue((request.Url.AbsolutePath, request.Headers["Authorization"], JObject.Parse(body)));
+                return (201, "");
+            }))
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                var environment = new SiteEnvironment { BaseUrl = $"http://127.0.0.1:{port}/" };
+                var customerId = Guid.NewGuid();
+
+                var builder = new ContainerBuilder();
+                builder.RegisterModule<CommonsAutofacModule>();
+                builder.RegisterModule<Mps.Client.Mfp.Solvimex.JobTracking.SolvimexJobTrackingAutofacModule>();
+                builder.RegisterModule<SolvimexNotificationAutofacModule>();
+                var log = new TestLogProvider();
+                WebAppSite.RegisterSite(builder, log, environment, new TestSppEnvironment(), customerId);
+                WebAppSite.DataService(builder, imfp.BaseAddress);
+                builder.RegisterType<SolvimexEnvironment>().As<ISolvimexEnvironment>();
+                builder.RegisterType<SolvimexSdkService>().As<ISolvimexSdkService>();
+                builder.RegisterType<ConfiguredEventReceiverHost>().As<IServiceHostInitializer>();
+
+                using (var container = builder.Build())
+                using (var initializer = container.Resolve<IServiceHostInitializer>())
+                {
+                    var assetId = Guid.NewGuid();
+                    var sessions = container.Resolve<ISessionService>();
+                    var session = sessions.CreateSession(customerId, assetId);
+                    session.User.AccessToken = new AccessToken { AccessToken = "token-of-ann" };
+                    session.User.Username = "ann";
+                    sessions.SaveSessionAsync(session).Wait();
+                    initializer.Initialize();
+
+                    var factory = new ChannelFactory<EventServicePortTypeCallback>(new BasicHttpBinding(),
+                        new EndpointAddress(environment.BaseUrl + "solvimex/EventReceiver?assetId=" + assetId));
+                    var device = factory.CreateChannel();
+                    device.logEventNotification(new logEventNotification1
+                    {
+                        logEventNotification = new logEventNotification
+                        {
+                            LogEvent = new logEventType
+                            {
+                                Name = "Scan",
+                                Log = new logType
+                                {
+                                    OperationLog = new operationLogType
+                                    {
+                                        JobLog = new jobLogType
+                                        {
+                                            ScanLog = new scanLogType
+                                            {
+                                                ScanLogEntry = new[]
+                                                {
+                                                    new scanLogEntryType { Id = 7, RegisteredTime = DateTime.UtcNow, OriginalPages = 3, ColorMode = new[] { "FULL_COLOR" }, DuplexMode = new[] { "SIMPLEX" }, OriginalSize = new[] { "A4" } }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    });
+                    ((ICommunicationObject)device).Close();
+
+                    var deadline = DateTime.UtcNow.AddSeconds(10);
+                    while (posted.IsEmpty && DateTime.UtcNow < deadline)
+                    {
+                        Thread.Sleep(20);
+                    }
+
+                    var transaction = Assert.Single(posted);
+                    Assert.Equal("/scan/transaction", transaction.Path);
+                    Assert.Equal("Bearer token-of-ann", transaction.Authorization);
+                    Assert.Equal(assetId, Guid.Parse((string)transaction.Body.GetValue("assetId", StringComparison.OrdinalIgnoreCase)));
+                    var counts = (JObject)transaction.Body.GetValue("counts", StringComparison.OrdinalIgnoreCase);
+                    Assert.Equal(3, (int)counts.GetValue("pages", StringComparison.OrdinalIgnoreCase));
+                }
+            }
+        }
+    }
+}
