@@ -67,7 +67,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             {
                 var customerId = await _customerIdResolver.CustomerIdFromAssetIdAsync(assetId);
                 string emaildId;
-                if (scanJobData.destinationType.Equals(DestinationType.OneDevice))
+                if (scanJobData.destinationType.Equals(DestinationType.SCAN_TO_ONEDRIVE))
                 {
                     _logger.Runtime.Log(Constant.Vendor.DradeVio, "[ScannedDataHandler.ScannedDataService]upload the scan doc on one drive");
                     emaildId = await GetEmailIdFromSession(assetId);
@@ -82,13 +82,13 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
                     _logger.Runtime.Log(Constant.Vendor.DradeVio, "[ScannedDataHandler.ScannedDataService]upload the scan doc on one drive");
                     return;
                 }
-                if (scanJobData.destinationType.Equals(DestinationType.Email))
+                if (scanJobData.destinationType.Equals(DestinationType.SCAN_TO_EMAIL))
                 {
                     _logger.Runtime.Log(Constant.Vendor.DradeVio, "[ScannedDataHandler.ScannedDataService] share scanned doc on e-mail");
                     _scanToEmailService.SendEmailAsync(customerId, scanJobData);
                     return;
                 }
-                if (scanJobData.destinationType.Equals(DestinationType.SharePoint))
+                if (scanJobData.destinationType.Equals(DestinationType.SCAN_TO_SHAREPOINT))
                 {
                     _logger.Runtime.Log(Constant.Vendor.DradeVio, "[ScannedDataHandler.ScannedDataService]upload the scan doc on share point");
                     emaildId = await GetEmailIdFromSession(assetId);
