@@ -21,7 +21,6 @@ using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Logging;
 using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
-using Mps.Client.Mfp.Canon.Utils.Interface;
 using ElteLix.Mps.Client.Mfp.Hp.Commons.Interfaces;
 using ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Commons;
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;

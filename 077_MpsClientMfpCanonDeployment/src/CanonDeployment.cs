@@ -3,6 +3,7 @@ using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using SeleniumExtras.WaitHelpers;
+using ExpectedConditions = SeleniumExtras.WaitHelpers.ExpectedConditions;
 using System;
 using System.Collections.Generic;
 using System.IO;

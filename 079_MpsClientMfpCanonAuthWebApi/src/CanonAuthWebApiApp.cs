@@ -4,6 +4,7 @@ using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 using System;
 using System.Web.Http;
+using Microsoft.Owin.Hosting;
 
 namespace Mps.Client.Mfp.Canon.Auth.WebApi {
     public class CanonAuthWebApiApp : ISelfHostedWebApp {
@@ -32,6 +33,13 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi {
             }
         }
 
+        public void Start() {
+            if (_isEnabled) {
+                _server = WebApp.Start(new StartOptions(_url) { ServerFactory = "Microsoft.Owin.Host.HttpListener" }, _startup.Configuration);
+                Console.WriteLine("ServiceHost started on " + _url);
+            }
+        }
+
         public void Shutdown() {
             if (_isEnabled) {
                 Console.WriteLine("ServiceHost shutting down");
@@ -41,8 +49,7 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi {
         public void Stop() {
             if (_isEnabled) {
                 Console.WriteLine("Server shutting down");
-                // _server is never assigned in this class, so Stop depends on it having been set
-                // before this call.
+                // _server is assigned by Start, so Stop depends on Start having run before this call.
                 _server.Dispose();
                 Console.WriteLine("ServiceHost stopped");
             }

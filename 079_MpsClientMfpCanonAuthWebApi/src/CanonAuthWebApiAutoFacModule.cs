@@ -16,7 +16,7 @@ using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Middleware;
 
 namespace Mps.Client.Mfp.Canon.Auth.WebApi {
-    public class CanonAuthWebApiAutoFacModule : Module {
+    public class CanonAuthWebApiAutoFacModule : Autofac.Module {
         protected override void Load(ContainerBuilder builder) {
             builder.RegisterApiControllers(Assembly.GetAssembly(typeof(CanonAuthWebApiApp)));
             builder.RegisterType<CanonWebEnvironment>().As<ICanonWebEnvironment>().AsSelf();
@@ -43,11 +43,11 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi {
 
                 // Both attestation handlers get the same path "/canon/api/authSession/". If
                 // neither requirement matches, no attestation handler is added at all.
-                if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.AttestationTokenMustBeRequestedForEveryWebRequest) {
+                if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.Always) {
                     Func<string, IWebApiAttestationTokenHandler> f = ctx.Resolve<Func<string, IWebApiAttestationTokenHandler>>();
                     handlers.Add((DelegatingHandler)f("/canon/api/authSession/"));
                 }
-                else if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.AttestationTokenMayOptionallyBeRequestedForEveryWebRequest) {
+                else if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.DetermineAtRuntime) {
                     Func<string, IConditionalWebApiAttestationTokenHandler> f = ctx.Resolve<Func<string, IConditionalWebApiAttestationTokenHandler>>();
                     handlers.Add((DelegatingHandler)f("/canon/api/authSession/"));
                 }

@@ -3,77 +3,77 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V1_0.Convert
 {
     public class InitCommonLibrarySettingParameter
     {
-        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth1_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth1_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public class InitDeviceCommunicationSettingParameter
     {
-        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth1_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth1_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V1_1.Convert
 {
     public class InitCommonLibrarySettingParameter
     {
-        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth1_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth1_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public class InitDeviceCommunicationSettingParameter
     {
-        public object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth1_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth1_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_0.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_1.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V2_5.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth2_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth2_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_5.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_6.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_6Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_6Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_6Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_6Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
@@ -84,7 +84,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_0.Convert
@@ -95,7 +95,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_0.Convert
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
@@ -106,7 +106,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert

@@ -56,7 +56,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_0.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_1.Convert
@@ -67,7 +67,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_1.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_5.Convert
@@ -78,7 +78,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_5.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_5.Convert
@@ -89,7 +89,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_5.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_5Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_6.Convert
@@ -100,7 +100,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_6.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_6Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_6Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_7.Convert
@@ -111,7 +111,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_7.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_0.Convert
@@ -122,7 +122,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_0.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_1.Convert
@@ -133,7 +133,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_1.Conver
     }
     public static class InitDeviceCommunicationSettingParameter
     {
-        public static object ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_2.Convert

@@ -82,11 +82,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public void OnEventNotifySMBFBInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
         public void OnEventClearUserPropertiesResult(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
     }
-    public class ErrorInfo
-    {
-        public string Code { get; set; }
-        public string Description { get; set; }
-    }
     public class FunctionVersionSetting
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }

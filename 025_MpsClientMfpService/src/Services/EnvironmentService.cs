@@ -13,11 +13,11 @@ namespace Mps.Client.Mfp.Service.Services
     using System.Xml;
     using System.Xml.Linq;
     using Newtonsoft.Json.Linq;
-    using global::Mps.Client.Mfp.Canon.Utils.Interface;
     using global::ElteLix.Mps.Client.Mfp.Hp.Commons.Interfaces;
     using global::Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
     using global::Mps.Client.Mfp.Service.Commons.Implementation;
     using global::Mps.Client.Mfp.Service.Commons.Interfaces;
+    using global::Mps.Client.Mfp.Service.Commons.Scan.Implementation;
     using global::ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Commons;
     using global::Mps.Client.Mfp.SecureJobIndexerProxy.Implementations;
     using global::ElteLix.Mps.Client.Mfp.Common.Implementation;

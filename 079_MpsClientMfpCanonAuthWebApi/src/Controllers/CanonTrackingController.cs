@@ -143,7 +143,7 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi.Controllers
           Counts = scanJob.ScanJobCounts,
           Duplex = scanJob.Duplex,
           PaperSize = scanJob.PaperSize,
-          DestinationType = ScanTransaction.ScanDestinationType.None
+          DestinationType = ScanTransaction.ScanDestinationType.Unknown
         };
         await _sppJobsService.TransactScanJobAsync(token, sj, default);
         return true;

@@ -83,7 +83,7 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi.Controllers
             AccessToken accessToken = null;
             try
             {
-                accessToken = await _authenticationService.AuthenticateCardAsync(credentials, session.CustomerId, session.Device.AssetId);
+                accessToken = await _authenticationService.AuthenticateCardAsync(credentials, session.CustomerId, session.Device.AssetId, ElteLix.Mps.Client.Mfp.Constants.Vendor.Canon);
             }
             catch (Exception)
             {

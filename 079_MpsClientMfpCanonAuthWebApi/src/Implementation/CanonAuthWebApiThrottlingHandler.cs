@@ -12,7 +12,7 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi.Implementation
             IWebApiThrottleLogger webApiThrottleLogger) : base(throttlingEnvironment, webApiThrottleLogger) {
 
             // When every request needs a token, throttling is keyed per client instead of per IP.
-            if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() == AttestationTokenValidationRequirement.AttestationTokenMustBeRequestedForEveryWebRequest) {
+            if (attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement() == AttestationTokenValidationRequirement.Always) {
                 Policy.IpThrottling = false;
                 Policy.ClientThrottling = true;
             }

@@ -11,5 +11,6 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi.Implementation
         public string AccessToken { get; set; }
         public JobData JobData { get; set; }
         public IList<PageEvent> PageEvents { get; set; }
+        public IList<CanonTask> Task { get; set; }
     }
 }

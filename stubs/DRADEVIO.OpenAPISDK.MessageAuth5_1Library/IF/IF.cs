@@ -330,7 +330,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyScreenData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyScreenDataNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }

@@ -261,7 +261,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtAuthentic
         public global::System.IO.Stream FileStream { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtAuthenticateNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -271,7 +271,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtConfirmCo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtConfirmConnectNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -281,7 +281,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetAccoun
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetAccountMapNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -291,7 +291,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetContro
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetControlDataNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -301,7 +301,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCostCe
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCostCenterResetScreenNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -311,7 +311,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCounte
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -321,7 +321,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetDataNS
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetDataNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -331,7 +331,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetFuncti
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetFunctionLimitationNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -341,7 +341,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetScreenNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -351,7 +351,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetUserCo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtGetUserConfigurationNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -367,7 +367,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCou
     public class FaxDocument
     {
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
     public class ScanDocumentCharge
@@ -383,7 +383,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyLog
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyLogoutNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -393,7 +393,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtReturnCou
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtReturnCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -403,7 +403,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetDefaul
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetDefaultApplicationNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -413,7 +413,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetMyPane
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtSetMyPanelInfoNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -546,7 +546,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtAuthentic
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtAuthenticationStatusNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -556,7 +556,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUser
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUserPropertiesResultNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
     public class UserInformation
@@ -569,7 +569,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtLogoutNot
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtLogoutNotificationNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -579,7 +579,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyClo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCloseScreenNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -589,7 +589,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCos
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifyCostCenterResettingResultNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }
@@ -599,7 +599,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifySMB
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtNotifySMBFBInfoNS.FunctionVersion FunctionVersion { get; set; }
     }
-    public class FunctionVersion
+    public class FunctionVersion : global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.FunctionVersionNS.FunctionVersion
     {
     }
 }

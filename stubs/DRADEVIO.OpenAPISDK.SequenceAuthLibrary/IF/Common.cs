@@ -448,12 +448,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS
 {
     public class ErrorInfo
     {
+        public string Code { get; set; }
+        public string Description { get; set; }
     }
     public class Result
     {
         public object ErrorDescription { get; set; }
         public object ErrorDetails { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ErrorInfo ErrorInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.ErrorInfo ErrorInfo { get; set; }
         public object FaultRequest { get; set; }
         public string ResultInfo { get; set; }
         public Result Clone() { var o = (Result)MemberwiseClone(); return o; }

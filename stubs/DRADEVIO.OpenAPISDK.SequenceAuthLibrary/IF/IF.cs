@@ -137,11 +137,25 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSett
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS
 {
-    public enum ReqChangeScreen { ApplicationRegistration, Screen, URL, OptionalMessageInfo }
+    public class ReqChangeScreen
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public string URL { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OptionalMessageInfo OptionalMessageInfo { get; set; }
+    }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS
 {
-    public enum ReqClearUserProperties { User, UserList, ClearAllProperties, BoxProcessing, CacheProcessing, ProcessResultNotifyInformation }
+    public class ReqClearUserProperties
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.User User { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.UserList UserList { get; set; }
+        public string ClearAllProperties { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.BoxProcessing BoxProcessing { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.CacheProcessing CacheProcessing { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ProcessResultNotifyInformation ProcessResultNotifyInformation { get; set; }
+    }
     public class User
     {
         public string ID { get; set; }
@@ -167,7 +181,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS
 {
-    public enum ReqConfirm { Session, ApplicationRegistration, Item }
+    public class ReqConfirm
+    {
+        public string Session { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public string Item { get; set; }
+    }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
 {

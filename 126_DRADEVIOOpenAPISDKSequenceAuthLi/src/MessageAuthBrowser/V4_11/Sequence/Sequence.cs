@@ -28,6 +28,7 @@ using IFResConfirm = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.Res
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Sequence
 {
+    using MainControlManager = DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.MainControlManager;
     /// <summary>
     /// Sequence のインスタンス管理を行うクラス
     /// </summary>

@@ -7,6 +7,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_0.Convert;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_0.Sequence
 {
+    using MainControlManager = DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.MainControlManager;
     /// <summary>
     /// Runs authentication tasks for the 5.0 browser message layer. A non-empty m_Authkey means a
     /// session opened by Login() is held; tasks that need a key borrow that session or open and

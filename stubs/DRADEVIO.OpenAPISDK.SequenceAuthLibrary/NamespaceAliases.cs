@@ -1,0 +1,19 @@
+// Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: the V4_10 converters name the IF request/response namespaces without the IF prefix.
+global using ReqGetUserConfigurationNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserConfigurationNS;
+global using ReqNotifyAuthenticateNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS;
+global using ReqNotifyCounterNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS;
+global using ReqNotifyLogoutNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyLogoutNS;
+global using ReqNotifyScreenDataNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS;
+global using ReqReturnCounterTicketNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS;
+global using ReqSetDefaultApplicationNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS;
+global using ReqSetMyPanelInfoNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetMyPanelInfoNS;
+global using ResGetUserConfigurationNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserConfigurationNS;
+global using ResNotifyCounterNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResNotifyCounterNS;
+global using ResNotifyLogoutNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResNotifyLogoutNS;
+global using ResNotifyScreenDataNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResNotifyScreenDataNS;
+global using ResReturnCounterTicketNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResReturnCounterTicketNS;
+global using ResSetDefaultApplicationNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResSetDefaultApplicationNS;
+global using ResSetMyPanelInfoNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResSetMyPanelInfoNS;
+global using RptLogoutNotificationNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS;
+global using RptNotifyCloseScreenNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS;
+global using RptNotifySMBFBInfoNS = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS;
