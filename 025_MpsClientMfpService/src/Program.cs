@@ -8,6 +8,8 @@ namespace Mps.Client.Mfp.Service
     {
         public static void Main()
         {
+            // Relative folders in the .config (appdata, install, Canon settings) are the exe's folder.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             if (!Environment.UserInteractive && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 ServiceBase.Run(new SiteService());

@@ -113,7 +113,8 @@ namespace Mps.Client.Mfp.Service
                         .SetResourceBuilder(ResourceBuilder.CreateDefault().AddService(serviceName: "MfpSiteService", serviceVersion: assemblyVersion.ToString(3)))
                        .AddPrometheusHttpListener((options) =>
                            {
-                               options.UriPrefixes = new[] {metricEndpoint};
+                               options.Host = "*";
+                               options.Port = webEnvUri.Port;
                            }).Build();
                 }
             ).AutoActivate().SingleInstance();

@@ -31,7 +31,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
         {
             var appDataFileLoc = _configReader.GetSetting("generalSettings", "appdataLocation");
             // The appdata location comes from general settings; the file path is relative to it.
-            var configFileFullPath = Path.Combine(appDataFileLoc, "Configuration\\Communication.json");
+            var configFileFullPath = Path.Combine(appDataFileLoc, "Configuration/Communication.json");
 
             _logger.Runtime.Log(Constants.Vendor.SELLAVEX, $"[BeaconCommunicationSettings.Load] loading config from {configFileFullPath},");
 

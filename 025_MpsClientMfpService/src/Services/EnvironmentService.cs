@@ -62,14 +62,14 @@ namespace Mps.Client.Mfp.Service.Services
         ITemporaryFileStorageEnvironment
     {
         private const string TempScanFilesRoot = "TempScanFiles";
-        private const string DefaultScanOptionsFilePath = "App_Data\\DefaultScanOptions.json";
-        private const string SmtpConfigurationFilePath = "App_Data\\SmtpConfigurationSettings.xml";
+        private const string DefaultScanOptionsFilePath = "App_Data/DefaultScanOptions.json";
+        private const string SmtpConfigurationFilePath = "App_Data/SmtpConfigurationSettings.xml";
         private const int DefaultSmtpPort = 587;
         private const int DefaultMaximumFileSize = 5;
         private const int _pullPrintPort = 8081;
         private const string _pullPrintServiceName = "MfpPullPrintApp";
-        private const string RegistrationKeyPath = "Registration\\Key.dat";
-        private const string CommunicationConfigPath = "Configuration\\Communication.json";
+        private const string RegistrationKeyPath = "Registration/Key.dat";
+        private const string CommunicationConfigPath = "Configuration/Communication.json";
 
         /// <summary>
         /// The temp path is fixed at type load, under the account the service runs as.
