@@ -113,7 +113,7 @@ namespace Mps.Client.Mfp.Service
                         .SetResourceBuilder(ResourceBuilder.CreateDefault().AddService(serviceName: "MfpSiteService", serviceVersion: assemblyVersion.ToString(3)))
                        .AddPrometheusHttpListener((options) =>
                            {
-                               options.Host = "*";
+                               options.Host = webEnvUri.Host;
                                options.Port = webEnvUri.Port;
                            }).Build();
                 }
