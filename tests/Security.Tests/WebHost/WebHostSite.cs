@@ -286,8 +286,8 @@ namespace Security.Tests.WebHost
             BaseAddress = $"http://127.0.0.1:{port}/";
 
             _appData = Path.Combine(Path.GetTempPath(), "webhost-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(_appData);
-            File.WriteAllText(Path.Combine(_appData, "Configuration\\Communication.json"),
+            Directory.CreateDirectory(Path.Combine(_appData, "Configuration"));
+            File.WriteAllText(Path.Combine(_appData, "Configuration", "Communication.json"),
                 new JObject { ["Services"] = new JObject { ["IdentityAuthority"] = new JObject { ["Endpoint"] = Cloud.IdentityAddress } } }.ToString());
 
             Settings["BaseUrl"] = BaseAddress;

@@ -17,6 +17,8 @@ namespace Mps.Client.Mfp.Lexmark.Deployment
         protected override void Load(ContainerBuilder builder)
         {
             builder.RegisterType<LexmarkDeviceSetupHandlerProvider>().As<IVendorSpecificSetupProvider>().InstancePerDependency();
+            builder.RegisterType<LexmarkDeviceSetupHandler>().As<ILexmarkDeviceSetupHandler>().InstancePerDependency();
+            builder.RegisterType<LexmarkDeviceSetupDetails>().As<ILexmarkDeviceSetupDetails>().InstancePerDependency();
             builder.RegisterType<LexmarkConfiguration>().As<ILexmarkConfiguration>().InstancePerDependency();
             builder.RegisterType<LexmarkEWSProvisioner>().As<ILexmarkProvisioner>().InstancePerDependency();
             builder.RegisterType<LexmarkEWS>().AsSelf().InstancePerDependency();
