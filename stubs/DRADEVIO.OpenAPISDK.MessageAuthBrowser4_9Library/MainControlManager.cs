@@ -57,6 +57,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library
         public string IPAddress;
         public IF.DevReqExtNotifyCloseScreenNS.DevReqExtNotifyCloseScreen Request;
         public IF.DevResExtNotifyCloseScreenNS.DevResExtNotifyCloseScreen Response;
+        public IF.DevRptExtNotifyCloseScreenNS.DevRptExtNotifyCloseScreen Report;
     }
     public class DevExtNotifyCounterEventArgs : EventArgs
     {

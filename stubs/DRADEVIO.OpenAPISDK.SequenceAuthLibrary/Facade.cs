@@ -8,51 +8,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Print Print { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Scan Scan { get; set; }
     }
-    public class ApplicationRegistration
-    {
-        public string ID { get; set; }
-        public string No { get; set; }
-        public string Node { get; set; }
-    }
-    public class AttributeInfoExistenceResult
-    {
-        public string BoxInformation { get; set; }
-        public string CacheInformation { get; set; }
-        public string ID { get; set; }
-    }
-    public class AuthenticationDevice
-    {
-        public string FwVersion { get; set; }
-        public string Manufacturer { get; set; }
-        public string Product { get; set; }
-        public string SerialNum { get; set; }
-    }
-    public class AuthenticationInformation
-    {
-        public string AuthSetting { get; set; }
-        public string BoxAdmin { get; set; }
-        public string PublicInfo { get; set; }
-        public string PublicSetting { get; set; }
-    }
-    public class AuthenticationState
-    {
-        public string RegistPanelMessage { get; set; }
-        public string SimpleRegistType { get; set; }
-        public string State { get; set; }
-        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.TouchAndPrint TouchAndPrint { get; set; }
-    }
     public class BoxProcessing
     {
-    }
-    public class CloseInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.EventInfo EventInfo { get; set; }
-        public string Reason { get; set; }
-    }
-    public class Color
-    {
-        public string Entry { get; set; }
-        public string Limit { get; set; }
+        public string Type { get; set; }
     }
     public class ColorPrintDetail
     {
@@ -68,23 +26,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public enum ConfirmType { Device, LoginStatus }
     public static class ContentIDCreater
     {
-        public static object CreateContentID(string p0) { throw new System.NotImplementedException(); }
+        public static string CreateContentID(string p0) { throw new System.NotImplementedException(); }
     }
     public class Control
     {
         public string ID { get; set; }
-    }
-    public class Copy
-    {
-    }
-    public class CounterTicket
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Rental Rental { get; set; }
-    }
-    public class DefaultApplicationRegistration
-    {
-        public string Name { get; set; }
     }
     public class Destination
     {
@@ -105,63 +51,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public DevRequestEventArgs() { }
         public string IPAddress { get; set; }
     }
-    public class DocumentAccount
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ColorTypeAccountNS.ColorTypeAccount ColorTypeAccount { get; set; }
-        public string ID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoListNS.MediaInfoList MediaInfoList { get; set; }
-    }
-    public class Email
-    {
-    }
     public class EmailAddress
     {
     }
     public enum ErrorCodeType { ApplicationError }
-    public class EventInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Source Source { get; set; }
-        public string Type { get; set; }
-    }
-    public class ExecutionUser
-    {
-        public string ID { get; set; }
-    }
-    public class ExtUserAttributeInfo
-    {
-    }
     public class Fault
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.detail detail { get; set; }
-        public object faultcode { get; set; }
-        public object faultstring { get; set; }
-    }
-    public class Fax
-    {
-    }
-    public class FaxDocumentAccountList
-    {
-    }
-    public class FaxMap
-    {
-        public string CommunicationAccount { get; set; }
-        public string ConnectAccount { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccountList FaxDocumentAccountList { get; set; }
-    }
-    public class FaxMapList
-    {
-        public string ArraySize { get; set; }
-        public string FaxMap { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxMap p0) { throw new System.NotImplementedException(); }
-    }
-    public class GeneralDocumentAccount
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ColorTypeAccountNS.ColorTypeAccount ColorTypeAccount { get; set; }
-        public string ID { get; set; }
-    }
-    public class HomeDirectories
-    {
+        public string faultcode { get; set; }
+        public string faultstring { get; set; }
     }
     public class IAppRequest
     {
@@ -187,17 +85,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public class IOpenAPIClient
     {
     }
-    public class LargeUser
+    public class MessageScreen : global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen
     {
-        public string ID { get; set; }
-    }
-    public class MessageScreen
-    {
-    }
-    public class Monochrome
-    {
-        public string Entry { get; set; }
-        public string Limit { get; set; }
     }
     public class MyPanelInfo
     {
@@ -210,14 +99,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string ErrorStatus { get; set; }
         public string JobID { get; set; }
         public string Type { get; set; }
-    }
-    public class ObtainCondition
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Control Control { get; set; }
-        public string Keyword { get; set; }
-        public string Length { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
-        public string Start { get; set; }
     }
     public class OpenAPIAuthentication
     {
@@ -255,24 +136,18 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public class OptionalMessageInfo
     {
-    }
-    public class OutputLimitation
-    {
-        public string ColorPrint { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorPrintDetail ColorPrintDetail { get; set; }
-        public string ColorSend { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorSendDetail ColorSendDetail { get; set; }
-        public string MonochromePrint { get; set; }
+        public string ID { get; set; }
+        public string Type { get; set; }
     }
     public static class PanelConvert
     {
-        public static object ToEventInfo(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo ToEventInfo(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo ToScreenEventInfo(object p0) { throw new System.NotImplementedException(); }
         public static object ToValueListList(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection ToInputControlValueCollection(object p0) { throw new System.NotImplementedException(); }
-        public static object ToCustomValue(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue ToCustomValue(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue ToPanelScreenValue(object p0) { throw new System.NotImplementedException(); }
-        public static object ToSelectionData(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SelectionCollection p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData ToSelectionData(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SelectionCollection p0) { throw new System.NotImplementedException(); }
         public static object ToControl(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl p0) { throw new System.NotImplementedException(); }
         public static object ToInputControl(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen ToScreen(object p0) { throw new System.NotImplementedException(); }
@@ -285,22 +160,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string ID { get; set; }
         public string Name { get; set; }
     }
-    public class PanelDialogButtonCollection
+    public class PanelDialogButtonCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PanelDialogButton>
     {
-        public int Count { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PanelDialogButton p0) { throw new System.NotImplementedException(); }
     }
     public static class PaperConverter
     {
-        public static object ToMediaInfo(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo ToMediaInfo(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType ToPaperType(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo p0) { throw new System.NotImplementedException(); }
     }
-    public class PaperTypeCollection
-    {
-        public int Count { get; set; }
-        public void Add(object p0) { throw new System.NotImplementedException(); }
-    }
-    public class Print
+    public class PaperTypeCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType>
     {
     }
     public class PrintMap
@@ -310,22 +178,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccountList GeneralDocumentAccountList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccountList SpecialAddressAccountList { get; set; }
     }
-    public class PrivilegeSetting
-    {
-        public string Admin { get; set; }
-        public string BoxAdmin { get; set; }
-    }
-    public class ProcessResultInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation[] UserInformation { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { throw new System.NotImplementedException(); }
-    }
     public class ProxySetting
     {
-    }
-    public class ReferenceLevel
-    {
-        public string Level { get; set; }
     }
     public class RelayAuthenticationServerInfo
     {
@@ -343,20 +197,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
-    }
-    public class ReqestCounterInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Color Color { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Monochrome Monochrome { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Total Total { get; set; }
-        public string Type { get; set; }
-    }
-    public class RequestAccountInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.TotalAccount TotalAccount { get; set; }
-    }
-    public class Scan
-    {
     }
     public class ScanDocumentAccount
     {
@@ -379,41 +219,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string ID { get; set; }
         public string Type { get; set; }
     }
-    public class SelectionCollection
+    public class SelectionCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.Selection>
     {
-        public int Count { get; set; }
-        public void Clear() { throw new System.NotImplementedException(); }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.Selection p0) { throw new System.NotImplementedException(); }
-    }
-    public class SendSetting
-    {
-        public string CertificateFile { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIVersion OpenAPIVersion { get; set; }
-        public int Port { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
-        public bool Ssl { get; set; }
-        public string SslProtocolType { get; set; }
-        public int Timeout { get; set; }
-        public bool IsNotNull() { throw new System.NotImplementedException(); }
     }
     public class Source
     {
-        public string ID { get; set; }
-    }
-    public class SpecialAddressAccount
-    {
-        public string Account { get; set; }
-        public string ID { get; set; }
-    }
-    public class SpecialPrintAddressCharge
-    {
-        public string Charge { get; set; }
-        public string ID { get; set; }
-    }
-    public class SpecialScanAddressCharge
-    {
-        public string Charge { get; set; }
         public string ID { get; set; }
     }
     public class StatusErrorInfo
@@ -426,19 +236,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public class Texts
     {
     }
-    public class Total
-    {
-        public string Entry { get; set; }
-        public string Limit { get; set; }
-    }
     public class TotalAccount
     {
         public string AccountLimit { get; set; }
-    }
-    public class Track
-    {
-        public string ID { get; set; }
-        public string Name { get; set; }
     }
     public class UserCardInfo
     {
@@ -464,12 +264,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string UserID { get; set; }
         public string UserName { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.WelcomeNote WelcomeNote { get; set; }
-    }
-    public class ValueList
-    {
-        public object ID { get; set; }
-        public object Value { get; set; }
-        public void Add(object p0) { throw new System.NotImplementedException(); }
     }
     public class WelcomeNote
     {

@@ -80,7 +80,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -91,7 +91,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_0.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -102,7 +102,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -113,8 +113,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert
 {
     public static class EventAuthenticateParameter
     {
-        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ReqAuthenticate ToReqSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtAuthenticateNS.DevReqExtAuthenticate p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ReqAuthenticate>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtAuthenticateNS.DevResExtAuthenticate ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResAuthenticateNS.ResAuthenticate p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtAuthenticateNS.DevResExtAuthenticate>(p0); }
     }
     public static class EventAuthenticationStatusParameter
     {
@@ -123,37 +123,37 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert
     public static class EventConfirmConnectParameter
     {
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.ReqConfirmConnect ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmConnectNS.ResConfirmConnect p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtConfirmConnectNS.DevResExtConfirmConnect ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmConnectNS.ResConfirmConnect p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtConfirmConnectNS.DevResExtConfirmConnect>(p0); }
     }
     public static class EventGetAccountMapParameter
     {
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS.ReqGetAccountMap ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetAccountMapNS.ResGetAccountMap p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetAccountMapNS.DevResExtGetAccountMap ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetAccountMapNS.ResGetAccountMap p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetAccountMapNS.DevResExtGetAccountMap>(p0); }
     }
     public static class EventGetControlDataParameter
     {
-        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS.ReqGetControlData ToReqSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetControlDataNS.DevReqExtGetControlData p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS.ReqGetControlData>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetControlDataNS.DevResExtGetControlData ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.ResGetControlData p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetControlDataNS.DevResExtGetControlData>(p0); }
     }
     public static class EventGetCounterTicketParameter
     {
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS.ReqGetCounterTicket ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.ResGetCounterTicket p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetCounterTicketNS.DevResExtGetCounterTicket ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.ResGetCounterTicket p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetCounterTicketNS.DevResExtGetCounterTicket>(p0); }
     }
     public static class EventGetDataParameter
     {
-        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.ReqGetData ToReqSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetDataNS.DevReqExtGetData p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.ReqGetData>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetDataNS.DevResExtGetData ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.ResGetData p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetDataNS.DevResExtGetData>(p0); }
     }
     public static class EventGetFunctionLimitationParameter
     {
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.ReqGetFunctionLimitation ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetFunctionLimitationNS.ResGetFunctionLimitation p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetFunctionLimitationNS.DevResExtGetFunctionLimitation ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetFunctionLimitationNS.ResGetFunctionLimitation p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetFunctionLimitationNS.DevResExtGetFunctionLimitation>(p0); }
     }
     public static class EventGetScreenParameter
     {
-        public static object ToReqSdkIF(object p0) { throw new System.NotImplementedException(); }
-        public static object ToResMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS.ReqGetScreen ToReqSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetScreenNS.DevReqExtGetScreen p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS.ReqGetScreen>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetScreenNS.DevResExtGetScreen ToResMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS.ResGetScreen p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetScreenNS.DevResExtGetScreen>(p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_13.Convert

@@ -1,23 +1,6 @@
 // Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser
 {
-    public static class ChangeScreenParameter
-    {
-        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0) { throw new System.NotImplementedException(); }
-    }
-    public static class ClearUserPropertiesParameter
-    {
-        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0) { throw new System.NotImplementedException(); }
-    }
-    public static class CloseCostCenterResetScreenParameter
-    {
-        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtCloseCostCenterResetScreenNS.AppReqExtCloseCostCenterResetScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0) { throw new System.NotImplementedException(); }
-    }
-    public static class ConfirmParameter
-    {
-        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtConfirmNS.AppReqExtConfirm ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm ToResSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtConfirmNS.AppResExtConfirm p0) { throw new System.NotImplementedException(); }
-    }
     public abstract class DevReqManager
     {
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; }
@@ -52,7 +35,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_0.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -63,7 +46,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_1.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -74,7 +57,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_5.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser1_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -85,7 +68,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_5.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_5Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -96,7 +79,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_6.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_6Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_6Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -107,7 +90,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_7.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser3_7Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -118,7 +101,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_0.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -129,7 +112,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_1.Conver
 {
     public static class InitCommonLibrarySettingParameter
     {
-        public static object ToMessage(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting ToMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library.IF.CommonLibrarySettingNS.CommonLibrarySetting>(p0); }
     }
     public static class InitDeviceCommunicationSettingParameter
     {
@@ -142,5 +125,47 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_2.Conver
     {
         public object Create(string p0) { throw new System.NotImplementedException(); }
         public object[] Separate(object p0) { throw new System.NotImplementedException(); }
+    }
+}
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_0.Convert
+{
+    public static class ChangeScreenParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen>(p0); }
+    }
+    public static class ClearUserPropertiesParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties>(p0); }
+    }
+    public static class CloseCostCenterResetScreenParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtCloseCostCenterResetScreenNS.AppReqExtCloseCostCenterResetScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtCloseCostCenterResetScreenNS.AppReqExtCloseCostCenterResetScreen>(p0); }
+    }
+    public static class ConfirmParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtConfirmNS.AppReqExtConfirm ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtConfirmNS.AppReqExtConfirm>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm ToResSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtConfirmNS.AppResExtConfirm p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm>(p0); }
+    }
+}
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Convert
+{
+    public static class ChangeScreenParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.ReqChangeScreen p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeScreenNS.AppReqExtChangeScreen>(p0); }
+    }
+    public static class ClearUserPropertiesParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtClearUserPropertiesNS.AppReqExtClearUserProperties>(p0); }
+    }
+    public static class ConfirmParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtConfirmNS.AppReqExtConfirm ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS.ReqConfirm p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtConfirmNS.AppReqExtConfirm>(p0); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm ToResSdkIF(global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtConfirmNS.AppResExtConfirm p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResConfirmNS.ResConfirm>(p0); }
+    }
+    public static class ChangeAuthenticationSettingParameter
+    {
+        public static global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeAuthenticationSettingNS.AppReqExtChangeAuthenticationSetting ToReqMessage(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS.ReqChangeAuthenticationSetting p0) { return global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInCopy.Copy<global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtChangeAuthenticationSettingNS.AppReqExtChangeAuthenticationSetting>(p0); }
     }
 }

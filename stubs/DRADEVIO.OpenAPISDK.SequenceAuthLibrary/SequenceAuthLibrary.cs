@@ -1,11 +1,6 @@
 // Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
 {
-    public class ApplicationRegistration
-    {
-        public string Node { get; set; }
-        public ApplicationRegistration Clone() { var o = (ApplicationRegistration)MemberwiseClone(); return o; }
-    }
     public class AuthenticateEventArgs : System.EventArgs
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
@@ -20,17 +15,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressInfoNS.AddressInfo AddressInfo { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CommonLibrarySetting CommonLibrarySetting { get; set; }
-        public string DeviceCommunicationSetting { get; set; }
-        public string DeviceInfo { get; set; }
-        public string ReceiveFunctionVersionList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.DeviceCommunicationSetting DeviceCommunicationSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.DeviceInfo DeviceInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReceiveFunctionVersionList ReceiveFunctionVersionList { get; set; }
     }
     public class DEFINE
     {
-    }
-    public class DeviceInformation
-    {
-        public string DeviceID { get; set; }
-        public DeviceInformation Clone() { var o = (DeviceInformation)MemberwiseClone(); return o; }
     }
     public abstract class DevReqManager
     {
@@ -172,19 +162,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     }
     public class ReceiveFunctionVersionList
     {
-    }
-    public class Request
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo EventInfo { get; set; }
-        public string Langcode { get; set; }
-    }
-    public class Response
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS.PreCheck PreCheck { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen Screen { get; set; }
+        public ReceiveFunctionVersionList Clone() { return (ReceiveFunctionVersionList)MemberwiseClone(); }
     }
     public class SequenceAuthFunction
     {
@@ -205,9 +183,20 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public virtual global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo CloseCostCenterResetScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqCloseCostCenterResetScreenNS.ReqCloseCostCenterResetScreen p0) { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException("CloseCostCenterResetScreen is not available with this function version."); }
         public virtual global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ResetCostCenter(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqResetCostCenterNS.ReqResetCostCenter p0) { throw new global::DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException("ResetCostCenter is not available with this function version."); }
     }
-    public class User
+}
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetMyPanelInfoNS
+{
+    public class ApplicationRegistration
     {
         public string ID { get; set; }
-        public string Name { get; set; }
+        public string No { get; set; }
+        public string Node { get; set; }
+        public ApplicationRegistration Clone() { var o = (ApplicationRegistration)MemberwiseClone(); return o; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+        public DeviceInformation Clone() { var o = (DeviceInformation)MemberwiseClone(); return o; }
     }
 }

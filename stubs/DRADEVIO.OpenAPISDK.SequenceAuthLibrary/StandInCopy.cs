@@ -40,3 +40,18 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         }
     }
 }
+
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
+{
+    // Grows the IF message arrays one element at a time, as their Add methods do.
+    internal static class StandInArray
+    {
+        public static T[] Append<T>(T[] items, T item)
+        {
+            T[] result = new T[items == null ? 1 : items.Length + 1];
+            if (items != null) items.CopyTo(result, 0);
+            result[result.Length - 1] = item;
+            return result;
+        }
+    }
+}

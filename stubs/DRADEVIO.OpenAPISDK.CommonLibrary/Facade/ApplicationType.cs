@@ -9,6 +9,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
         UserAuthBrowser = 7,
         Authentication = UserAuth,
         AuthSWApl = UserAuth,
+        AuthenticationSequence = UserAuth,
         ExtAuthenticationSequence = UserAuth,
         FWED40 = UserAuth,
         AuthBrowser = UserAuthBrowser,

@@ -84,6 +84,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ResultNS
 {
     public class ErrorInfo
     {
+        public string Code { get; set; }
+        public string Description { get; set; }
     }
     public class Result
     {

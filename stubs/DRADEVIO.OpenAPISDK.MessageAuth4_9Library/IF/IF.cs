@@ -68,6 +68,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtAuthenticateNS
     public class DevReqExtAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::System.IO.Stream FileStream { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtConfirmConnectNS

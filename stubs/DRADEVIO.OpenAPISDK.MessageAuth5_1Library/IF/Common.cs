@@ -84,6 +84,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ResultNS
 {
     public class ErrorInfo
     {
+        public string Code { get; set; }
+        public string Description { get; set; }
     }
     public class Result
     {

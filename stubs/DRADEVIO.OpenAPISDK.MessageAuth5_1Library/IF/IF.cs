@@ -237,6 +237,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtAuthenticateNS
     public class DevReqExtAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::System.IO.Stream FileStream { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtConfirmConnectNS

@@ -75,6 +75,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.Common.ResultNS
 {
     public class ErrorInfo
     {
+        public string Code { get; set; }
+        public string Description { get; set; }
     }
     public class Result
     {

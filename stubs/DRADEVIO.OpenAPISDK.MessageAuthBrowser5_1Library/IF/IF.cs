@@ -13,13 +13,31 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtChangeAut
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtChangeScreenNS
 {
-    public enum AppReqExtChangeScreen { ApplicationRegistration, Screen, URL, OptionalMessageInfo, FunctionVersion }
+    public class AppReqExtChangeScreen
+    {
+        public string ApplicationRegistration { get; set; }
+        public string Screen { get; set; }
+        public string URL { get; set; }
+        public string OptionalMessageInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+    }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtClearUserPropertiesNS
 {
-    public enum AppReqExtClearUserProperties { User, UserList, ClearAllProperties, BoxProcessing, CacheProcessing, ProcessResultNotifyInformation, FunctionVersion, OperatorInfo }
+    public class AppReqExtClearUserProperties
+    {
+        public User[] User { get; set; }
+        public string UserList { get; set; }
+        public string ClearAllProperties { get; set; }
+        public string BoxProcessing { get; set; }
+        public string CacheProcessing { get; set; }
+        public string ProcessResultNotifyInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public OperatorInfo OperatorInfo { get; set; }
+    }
     public class OperatorInfo
     {
+        public string AuthKey { get; set; }
     }
     public class User
     {
@@ -247,6 +265,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtAuthentic
     public class DevReqExtAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::System.IO.Stream FileStream { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtConfirmConnectNS

@@ -12,7 +12,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     public class AccountMap
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.CopyMap CopyMap { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.FaxMapList FaxMapList { get; set; }
+        public FaxMapList FaxMapList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PrintMap PrintMap { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanMap ScanMap { get; set; }
     }
@@ -44,9 +44,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     }
     public class FaxMapList
     {
+        public string ArraySize { get; set; }
+        public FaxMap[] FaxMap { get; set; }
+        public void Add(FaxMap p0) { FaxMap = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxMap, p0); }
     }
     public class ScanDocumentAccount
     {
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanColorTypeAccountNS.ScanColorTypeAccount ScanColorTypeAccount { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS
@@ -66,16 +71,20 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS
     }
     public class AnyParameterList
     {
-        public string AnyParameter { get; set; }
+        public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
         public AnyParameterList Clone() { var o = (AnyParameterList)MemberwiseClone(); return o; }
-        public void Add(string p0) { throw new System.NotImplementedException(); }
+        public void Add(string p0) { AnyParameter = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(AnyParameter, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthenticationDeviceNS
 {
     public class AuthenticationDevice
     {
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthenticationInformationNS
@@ -92,9 +101,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
-        public string AuthParameter { get; set; }
+        public string[] AuthParameter { get; set; }
         public AuthParameterList Clone() { var o = (AuthParameterList)MemberwiseClone(); return o; }
-        public void Add(string p0) { throw new System.NotImplementedException(); }
+        public void Add(string p0) { AuthParameter = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(AuthParameter, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS
@@ -119,6 +128,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS
 {
     public class Control
     {
+        public string ID { get; set; }
     }
     public class Selection
     {
@@ -205,12 +215,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DefaultApplicationIn
 {
     public class DefaultApplicationInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DefaultApplicationRegistration DefaultApplicationRegistration { get; set; }
+        public DefaultApplicationRegistration DefaultApplicationRegistration { get; set; }
         public string Enable { get; set; }
         public DefaultApplicationInfo Clone() { var o = (DefaultApplicationInfo)MemberwiseClone(); return o; }
     }
     public class DefaultApplicationRegistration
     {
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS
@@ -230,12 +241,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListN
 {
     public class DocumentAccount
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ColorTypeAccountNS.ColorTypeAccount ColorTypeAccount { get; set; }
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoListNS.MediaInfoList MediaInfoList { get; set; }
     }
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(DocumentAccount p0) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
@@ -261,10 +275,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Screen Screen { get; set; }
         public string Type { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Source Source { get; set; }
     }
     public class Screen
     {
         public string ID { get; set; }
+        public string Type { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS
@@ -305,11 +321,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS
         public string FileDownload { get; set; }
         public string FileUpload { get; set; }
         public string MobileReception { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OutputLimitation OutputLimitation { get; set; }
+        public OutputLimitation OutputLimitation { get; set; }
         public string Print { get; set; }
         public string PrintSend { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PrivilegeSetting PrivilegeSetting { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ReferenceLevel ReferenceLevel { get; set; }
+        public PrivilegeSetting PrivilegeSetting { get; set; }
+        public ReferenceLevel ReferenceLevel { get; set; }
         public string Scan { get; set; }
         public string ScanToUsb { get; set; }
         public string UsbMemoryReading { get; set; }
@@ -318,12 +334,20 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS
     }
     public class OutputLimitation
     {
+        public string ColorPrint { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorPrintDetail ColorPrintDetail { get; set; }
+        public string ColorSend { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorSendDetail ColorSendDetail { get; set; }
+        public string MonochromePrint { get; set; }
     }
     public class PrivilegeSetting
     {
+        public string Admin { get; set; }
+        public string BoxAdmin { get; set; }
     }
     public class ReferenceLevel
     {
+        public string Level { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS
@@ -341,12 +365,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccou
 {
     public class GeneralDocumentAccount
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ColorTypeAccountNS.ColorTypeAccount ColorTypeAccount { get; set; }
+        public string ID { get; set; }
     }
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.GeneralDocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(GeneralDocumentAccount p0) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.IconNS
@@ -390,6 +416,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS
     public class Message
     {
         public string Value { get; set; }
+        public Message Clone() { return (Message)MemberwiseClone(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS
@@ -397,6 +424,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS
     public class MyPanelInfo
     {
         public MyPanelInfo Clone() { var o = (MyPanelInfo)MemberwiseClone(); return o; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo ToMyPanelInfo() { throw new System.NotImplementedException(); }
+        public void Parse(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo p0) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintFunctionInformationNS
@@ -421,19 +450,25 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS
 {
     public class Color
     {
+        public string Entry { get; set; }
+        public string Limit { get; set; }
     }
     public class Monochrome
     {
+        public string Entry { get; set; }
+        public string Limit { get; set; }
     }
     public class PrintLimitation
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Color Color { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Monochrome Monochrome { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Total Total { get; set; }
+        public Color Color { get; set; }
+        public Monochrome Monochrome { get; set; }
+        public Total Total { get; set; }
         public string Type { get; set; }
     }
     public class Total
     {
+        public string Entry { get; set; }
+        public string Limit { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintSideAccountNS
@@ -453,10 +488,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS
     }
     public class Result
     {
-        public object ErrorDescription { get; set; }
-        public object ErrorDetails { get; set; }
+        public string ErrorDescription { get; set; }
+        public string ErrorDetails { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.ErrorInfo ErrorInfo { get; set; }
-        public object FaultRequest { get; set; }
+        public string FaultRequest { get; set; }
         public string ResultInfo { get; set; }
         public Result Clone() { var o = (Result)MemberwiseClone(); return o; }
     }
@@ -485,6 +520,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS
     {
         public string Type { get; set; }
         public Screen Clone() { var o = (Screen)MemberwiseClone(); return o; }
+        public string ID { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS
@@ -511,12 +547,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccoun
 {
     public class SpecialAddressAccount
     {
+        public string Account { get; set; }
+        public string ID { get; set; }
     }
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialAddressAccount p0) { throw new System.NotImplementedException(); }
+        public SpecialAddressAccount[] SpecialAddressAccount { get; set; }
+        public void Add(SpecialAddressAccount p0) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS
@@ -586,10 +624,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS
 {
     public class ValueList
     {
+        public object ID { get; set; }
+        public object Value { get; set; }
+        public void Add(object p0) { throw new System.NotImplementedException(); }
     }
     public class ValueListList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ValueList p0) { throw new System.NotImplementedException(); }
+        public void Add(ValueList p0) { throw new System.NotImplementedException(); }
     }
 }

@@ -29,10 +29,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS.DeviceLoginSetting DeviceLoginSetting { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.FunctionVersionSetting FunctionVersionSetting { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SendSetting SendSetting { get; set; }
+        public SendSetting SendSetting { get; set; }
+        public DeviceCommunicationSetting Clone() { return (DeviceCommunicationSetting)MemberwiseClone(); }
     }
     public class FunctionVersionSetting
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
     }
     public class ImplementVersion
     {
@@ -66,12 +68,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
     }
     public class SendSetting
     {
+        public string CertificateFile { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIVersion OpenAPIVersion { get; set; }
+        public int Port { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
+        public bool Ssl { get; set; }
+        public string SslProtocolType { get; set; }
+        public int Timeout { get; set; }
+        public bool IsNotNull() { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS
 {
     public class DeviceInfo
     {
+        public DeviceInfo Clone() { return (DeviceInfo)MemberwiseClone(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
@@ -79,6 +91,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class AuthenticationDevice
     {
@@ -109,7 +123,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.AuthenticationDevice AuthenticationDevice { get; set; }
         public string AuthFromNotCustomizableClient { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
-        public string CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomValue { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ExtUserAttributeInfo ExtUserAttributeInfo { get; set; }
@@ -117,29 +131,43 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string SimpleAuthenticationRequest { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public User User { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS
 {
     public class AuthenticationInformation
     {
+        public string AuthSetting { get; set; }
+        public string BoxAdmin { get; set; }
+        public string PublicInfo { get; set; }
+        public string PublicSetting { get; set; }
     }
     public class ReqChangeAuthenticationSetting
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationInformation AuthenticationInformation { get; set; }
+        public AuthenticationInformation AuthenticationInformation { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS
 {
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+        public string Node { get; set; }
+    }
     public class ReqChangeScreen
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string URL { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OptionalMessageInfo OptionalMessageInfo { get; set; }
@@ -160,6 +188,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS
     {
         public string ID { get; set; }
         public User Clone() { var o = (User)MemberwiseClone(); return o; }
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
@@ -167,6 +196,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
@@ -181,10 +212,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS
 {
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+        public string Node { get; set; }
+    }
     public class ReqConfirm
     {
         public string Session { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string Item { get; set; }
     }
 }
@@ -192,40 +229,57 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetAccountMap
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ObtainCondition
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Control Control { get; set; }
+        public string Keyword { get; set; }
+        public string Length { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public string Start { get; set; }
     }
     public class ReqGetControlData
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ObtainCondition ObtainCondition { get; set; }
+        public ObtainCondition ObtainCondition { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
 }
@@ -233,50 +287,89 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCostCenterResetScreen
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetCostCenterResetScreen
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
 {
+    public class ReqestCounterInfo
+    {
+        public Color Color { get; set; }
+        public Monochrome Monochrome { get; set; }
+        public Total Total { get; set; }
+        public string Type { get; set; }
+    }
+    public class Monochrome
+    {
+        public string Limit { get; set; }
+    }
+    public class Color
+    {
+        public string Limit { get; set; }
+    }
+    public class Total
+    {
+        public string Limit { get; set; }
+    }
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetCounterTicket
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ReqestCounterInfo ReqestCounterInfo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.RequestAccountInfo RequestAccountInfo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public ReqestCounterInfo ReqestCounterInfo { get; set; }
+        public RequestAccountInfo RequestAccountInfo { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class RequestAccountInfo
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.TotalAccount TotalAccount { get; set; }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class ControlList
     {
@@ -286,12 +379,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetData
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ControlValueList ControlValueList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
@@ -302,6 +396,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
@@ -317,21 +413,26 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
     public class User
     {
         public string ID { get; set; }
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetScreen
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.EventInfo EventInfo { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo EventInfo { get; set; }
         public string Langcode { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
@@ -340,45 +441,70 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserConfigurationNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqGetUserConfiguration
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public Track Track { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class Track
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
 {
+    public class AuthenticationDevice
+    {
+        public string CardType { get; set; }
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
+    }
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class AuthenticationState
     {
+        public string RegistPanelMessage { get; set; }
+        public string SimpleRegistType { get; set; }
+        public string State { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.TouchAndPrint TouchAndPrint { get; set; }
     }
     public class ReqNotifyAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationDevice AuthenticationDevice { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationState AuthenticationState { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public AuthenticationDevice AuthenticationDevice { get; set; }
+        public AuthenticationState AuthenticationState { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
         public string ConfirmConnectType { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS.CostCenter CostCenter { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS.Message Message { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests.User User { get; set; }
+        public Track Track { get; set; }
+        public User User { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
@@ -386,15 +512,24 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
     }
     public class Track
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class Copy
     {
@@ -415,9 +550,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ExecutionUser
     {
+        public string ID { get; set; }
     }
     public class Fax
     {
@@ -443,13 +580,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class LargeUser
     {
+        public string ID { get; set; }
     }
     public class Print
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialPrintAddressCharge SpecialPrintAddressCharge { get; set; }
+        public SpecialPrintAddressCharge SpecialPrintAddressCharge { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
     }
@@ -457,21 +595,21 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Account Account { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList CacheCustomAuthSetting { get; set; }
         public string CostCenterID { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CounterNS.Counter Counter { get; set; }
         public string CounterFullFlag { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ExecutionUser ExecutionUser { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public ExecutionUser ExecutionUser { get; set; }
         public string FileName { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.LargeUser LargeUser { get; set; }
+        public LargeUser LargeUser { get; set; }
         public string NotifyCounterID { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.NotifyJobInfo NotifyJobInfo { get; set; }
         public string ServerDownFlag { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Track Track { get; set; }
+        public Track Track { get; set; }
         public string UnitSize { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public User User { get; set; }
         public string UserName { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
@@ -483,6 +621,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentChargeList ScanDocumentChargeList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.SpecialScanAddressChargeList SpecialScanAddressChargeList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanColorTypeAccountNS.ScanColorTypeAccount ScanColorTypeAccount { get; set; }
     }
     public class ScanDocumentCharge
     {
@@ -501,54 +641,76 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class SpecialPrintAddressCharge
     {
+        public string Charge { get; set; }
+        public string ID { get; set; }
     }
     public class SpecialScanAddressCharge
     {
+        public string Charge { get; set; }
+        public string ID { get; set; }
     }
     public class SpecialScanAddressChargeList
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SpecialScanAddressCharge p0) { throw new System.NotImplementedException(); }
+        public SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
+        public void Add(SpecialScanAddressCharge p0) { throw new System.NotImplementedException(); }
     }
     public class Track
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyLogoutNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqNotifyLogout
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class ReqNotifyScreenData
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string ControlValueList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
@@ -558,6 +720,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class CacheCounter
     {
@@ -569,6 +733,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.CacheCounter CacheCounter { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.Rental Rental { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
     }
     public class DeviceInformation
     {
@@ -579,6 +744,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
     }
     public class ReqReturnCounterTicket
     {
@@ -592,6 +758,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
     public class User
     {
         public string ID { get; set; }
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
@@ -599,6 +766,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
@@ -666,10 +835,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
 {
     public class CounterTicket
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Rental Rental { get; set; }
     }
     public class ResGetCounterTicket
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.CounterTicket CounterTicket { get; set; }
+        public CounterTicket CounterTicket { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
@@ -677,6 +848,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
     public class User
     {
         public string ID { get; set; }
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
@@ -725,14 +897,17 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
 {
     public class AttributeInfoExistenceResult
     {
+        public string BoxInformation { get; set; }
+        public string CacheInformation { get; set; }
+        public string ID { get; set; }
     }
     public class BoxUserList
     {
-        public string ID { get; set; }
+        public string[] ID { get; set; }
     }
     public class CacheUserList
     {
-        public string ID { get; set; }
+        public string[] ID { get; set; }
     }
     public class EachAttributeAcquisitionDetail
     {
@@ -741,7 +916,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
     }
     public class EachUserAcquisitionDetail
     {
-        public string AttributeInfoExistenceResult { get; set; }
+        public AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class ID
     {
@@ -763,9 +938,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptAuthenticationStatusNS
 {
     public class RptAuthenticationStatus
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CardType { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
         public string FileName { get; set; }
         public string NotifyTypeResult { get; set; }
         public string theSignedForm { get; set; }
@@ -796,11 +971,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResul
     }
     public class ProcessResultInfo
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation[] UserInformation { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { throw new System.NotImplementedException(); }
     }
     public class RptClearUserPropertiesResult
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ProcessResultInfo ProcessResultInfo { get; set; }
+        public ProcessResultInfo ProcessResultInfo { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class UserInformation
@@ -814,6 +991,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
@@ -837,44 +1016,68 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class CloseInfo
     {
+        public EventInfo EventInfo { get; set; }
+        public string Reason { get; set; }
+    }
+    public class EventInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Source Source { get; set; }
+        public string Type { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class RptNotifyCloseScreen
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.CloseInfo CloseInfo { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
+        public CloseInfo CloseInfo { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCostCenterResettingResultNS
 {
     public class ApplicationRegistration
     {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class DeviceInformation
     {
+        public string DeviceID { get; set; }
     }
     public class RptNotifyCostCenterResettingResult
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ApplicationRegistration ApplicationRegistration { get; set; }
+        public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DeviceInformation DeviceInformation { get; set; }
+        public DeviceInformation DeviceInformation { get; set; }
         public string NotifyResetResult { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.User User { get; set; }
+        public User User { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class User
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS
@@ -882,6 +1085,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS
     public class ApplicationRegistration
     {
         public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
     }
     public class CustomAuthValue
     {
@@ -916,6 +1121,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
     public class StatusErrorInfo
     {
         public StatusErrorInfo Clone() { var o = (StatusErrorInfo)MemberwiseClone(); return o; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Fault Fault { get; set; }
+        public string ProcessName { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+        public string StatusID { get; set; }
     }
     public class StatusInfo
     {

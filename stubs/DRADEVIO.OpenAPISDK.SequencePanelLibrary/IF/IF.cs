@@ -39,6 +39,7 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
         private readonly System.Collections.Generic.List<object> m_Items = new System.Collections.Generic.List<object>();
         public void Clear() { m_Items.Clear(); }
         public void Add(object p0) { m_Items.Add(p0); }
+        public System.Collections.IEnumerator GetEnumerator() { return m_Items.GetEnumerator(); }
     }
     public enum KeyBoardType { Password, NORMAL }
     public enum LangCode { Multi, ENGLISH }
@@ -98,7 +99,7 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens
 {
     public enum PanelScreenDataType { ItemsPanelDialog, ItemsUserRegistration, InputScreenData, MessageScreenData }
     public enum PanelScreenType { JobStatus, Error, PanelDialog, BrowserWindow }
-    public class PanelDialog
+    public class PanelDialog : PanelScreen
     {
     }
     public class PanelScreen
@@ -114,7 +115,7 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens
         public string ControlID { get; set; }
         public string ScreenID { get; set; }
     }
-    public class UserRegistrationScreen
+    public class UserRegistrationScreen : PanelScreen
     {
     }
 }

@@ -297,7 +297,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
       // These login values stay fixed unless an admin password is passed. Only UserPassword is
       // ever replaced; UserName and DeviceLock never are.
       m_RequestSetting.DeviceLoginSetting.DeviceLock = "1";
-      m_RequestSetting.DeviceLoginSetting.OperatorInfo = new OperatorInfo();
+      m_RequestSetting.DeviceLoginSetting.OperatorInfo = new IF.Common.DeviceLoginSettingNS.OperatorInfo();
       m_RequestSetting.DeviceLoginSetting.OperatorInfo.UserName = "Admin";
       m_RequestSetting.DeviceLoginSetting.OperatorInfo.UserPassword = "12345678";
 
@@ -354,7 +354,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
       // remains. int.Parse throws on a non-numeric Major or Minor.
       foreach (FunctionVersionManager.EnumVersion version in Enum.GetValues(typeof(FunctionVersionManager.EnumVersion)))
       {
-        if (version != FunctionVersionManager.EnumVersion.NONE)
+        if (version != FunctionVersionManager.EnumVersion.Undefine)
         {
           IF.Common.FunctionVersionNS.FunctionVersion functionVersion = FunctionVersionManager.ToFunctionVersion(version);
           if (functionVersion.ApplicationType == ((int)m_ApplicationType).ToString())

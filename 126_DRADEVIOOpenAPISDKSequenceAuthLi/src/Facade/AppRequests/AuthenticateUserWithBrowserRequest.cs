@@ -160,7 +160,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
             }
 
             // User
-            returnValue.User = new User();
+            returnValue.User = new IF.ReqNotifyAuthenticateNS.User();
             returnValue.User.ID = m_User.UserID;
             returnValue.User.Name = m_User.UserName;
 

@@ -115,7 +115,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
             // out on completion; otherwise only the authentication device goes out.
             if (m_Completion)
             {
-                req.User = new User();
+                req.User = new IF.ReqNotifyAuthenticateNS.User();
                 req.User.ID = m_User.UserID;
                 req.User.Name = m_User.UserName;
                 req.CostCenter = new CostCenter();
