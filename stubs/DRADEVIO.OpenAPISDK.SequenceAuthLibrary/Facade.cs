@@ -121,7 +121,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::System.Uri ProxyUri { get; set; }
         public int RequestTimeout { get; set; }
         public bool Ssl { get; set; }
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public bool UseDeviceDescription { get; set; }
     }
     public class OpenAPIVersion
@@ -143,8 +143,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     {
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo ToEventInfo(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo ToScreenEventInfo(object p0) { throw new System.NotImplementedException(); }
-        public static object ToValueListList(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection ToInputControlValueCollection(object p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ToValueListList(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection ToInputControlValueCollection(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue ToCustomValue(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue ToPanelScreenValue(object p0) { throw new System.NotImplementedException(); }
         public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData ToSelectionData(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SelectionCollection p0) { throw new System.NotImplementedException(); }

@@ -56,11 +56,11 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DeviceCommunicationSetti
     }
     public class ReceiveSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtAuthenticateNS

@@ -44,11 +44,11 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_6Library.IF.DeviceCommunicationSettin
     }
     public class ReceiveSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_6Library.IF.DevReqExtAuthenticateNS

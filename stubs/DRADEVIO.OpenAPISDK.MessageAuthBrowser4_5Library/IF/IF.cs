@@ -36,11 +36,11 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DeviceCommunicatio
     }
     public class ReceiveSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library.IF.DevReqExtNotifyCounterNS

@@ -247,11 +247,11 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DeviceCommunicatio
     }
     public class ReceiveSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting
     {
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtAuthenticateNS

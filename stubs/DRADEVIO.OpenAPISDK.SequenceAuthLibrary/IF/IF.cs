@@ -59,7 +59,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
         public int KeepAliveTimeout { get; set; }
         public int Port { get; set; }
         public bool Ssl { get; set; }
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public int Timeout { get; set; }
         public bool IsNotNull() { throw new System.NotImplementedException(); }
     }
@@ -74,7 +74,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
         public int Port { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
         public bool Ssl { get; set; }
-        public string SslProtocolType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public int Timeout { get; set; }
         public bool IsNotNull() { throw new System.NotImplementedException(); }
     }
@@ -376,6 +376,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
     }
     public class ControlValueList
     {
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ValueListList { get; set; }
     }
     public class DeviceInformation
     {
@@ -384,7 +386,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
     public class ReqGetData
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ControlValueList ControlValueList { get; set; }
+        public ControlValueList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
@@ -709,7 +711,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
     public class ReqNotifyScreenData
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
-        public string ControlValueList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
@@ -860,6 +862,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
     }
     public class DisplayControl
     {
+        public string ID { get; set; }
     }
     public class MessageButton
     {
@@ -881,16 +884,17 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
     public class ResGetData
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.ControlList ControlList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.DisplayControl DisplayControl { get; set; }
+        public DisplayControl DisplayControl { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS.Message Message { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.OptionalMessageData OptionalMessageData { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.ReturnScreen ReturnScreen { get; set; }
+        public ReturnScreen ReturnScreen { get; set; }
         public string Type { get; set; }
         public string XmlSerialize() { throw new System.NotImplementedException(); }
     }
     public class ReturnScreen
     {
+        public string Type { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
@@ -971,7 +975,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResul
     }
     public class ProcessResultInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation[] UserInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { throw new System.NotImplementedException(); }
     }
     public class RptClearUserPropertiesResult

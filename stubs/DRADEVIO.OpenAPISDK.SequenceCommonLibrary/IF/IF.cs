@@ -73,7 +73,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionSettingN
     public class ProxySetting
     {
         public global::System.Net.NetworkCredential Credentials { get; set; }
-        public string Enable { get; set; }
+        public bool Enable { get; set; }
         public string ProxyAddress { get; set; }
     }
 }

@@ -11,20 +11,8 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
         public string SerialNumber { get; set; }
     }
     public enum ButtonSize { Large, LARGE }
-    public class ControlList
-    {
-    }
-    public class ControlValueList
-    {
-        public string ID { get; set; }
-        public object ValueListList { get; set; }
-    }
     public enum CounterNotifyTimingType { EveryJob, Job, EVERY_TIME, AT_END_OF_JOB }
     public enum DisplayBalanceType { Meter, Both }
-    public class DisplayControl
-    {
-        public string ID { get; set; }
-    }
     public class DisusedInputControls
     {
         private readonly System.Collections.Generic.List<object> m_Items = new System.Collections.Generic.List<object>();
@@ -49,10 +37,6 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     {
         public string ID { get; set; }
         public string Name { get; set; }
-    }
-    public class ReturnScreen
-    {
-        public string Type { get; set; }
     }
     public class SearchStringControl
     {

@@ -24,6 +24,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
         #endregion
 
         /// <summary>
+        /// DeviceInformationのDeviceIDプロパティの取得
+        /// </summary>
+        public string MacAddress
+        {
+            get { return m_MacAddress; }
+        }
+
+        /// <summary>
         /// ApplicationRegistrationのNodeプロパティの取得
         /// </summary>
         /// <seealso cref="SDKMessageAuth1.1Library.ApplicationRegistration"></seealso>

@@ -9,6 +9,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResNotifyCounterNS;
+using User = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.User;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
 {

@@ -2,6 +2,7 @@ using System;
 
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS;
+using User = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS.User;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests

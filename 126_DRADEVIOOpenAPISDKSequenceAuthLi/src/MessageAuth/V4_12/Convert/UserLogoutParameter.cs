@@ -34,7 +34,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_12.Convert
             // CopyTo copies fields whose names match between the request and the message; the
             // annotation pairs cover the only field mapped by explicit name, the application
             // registration. The meaning of the leading true flag is set inside CopyValue.
-            new CopyValue().CopyTo<IF.ReqUserLogoutNS.ReqUserLogout, MessageAuth4_12Library.IF.AppReqExtUserLogoutNS.AppReqExtUserLogout>(
+            new CopyValue().CopyTo(
                 true,
                 annotation,
                 input,

@@ -745,24 +745,24 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_7.Conver
                     //FaxDocumentAccount
                     case "DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount":
                         {
-                            IF.Common.AccountMapNS.FaxDocumentAccount[] obj = new IF.Common.AccountMapNS.FaxDocumentAccount[ar.Count];
+                            IF.Common.AccountMapNS.FaxDocumentAccount[] objFaxDocumentAccount = new IF.Common.AccountMapNS.FaxDocumentAccount[ar.Count];
                             for (int i = 0; i < ar.Count; i++)
                             {
-                                obj[i] = (IF.Common.AccountMapNS.FaxDocumentAccount)ar[i];
+                                objFaxDocumentAccount[i] = (IF.Common.AccountMapNS.FaxDocumentAccount)ar[i];
                             }
-                            return obj;
+                            return objFaxDocumentAccount;
                         }
 
                     //dev依存
                     //FaxDocumentAccount
                     case "DRADEVIO.OpenAPISDK.MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount":
                         {
-                            MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount[] obj = new MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount[ar.Count];
+                            MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount[] objFaxDocumentAccount = new MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount[ar.Count];
                             for (int i = 0; i < ar.Count; i++)
                             {
-                                obj[i] = (MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount)ar[i];
+                                objFaxDocumentAccount[i] = (MessageAuthBrowser4_7Library.IF.Common.AccountMapNS.FaxDocumentAccount)ar[i];
                             }
-                            return obj;
+                            return objFaxDocumentAccount;
                         }
 
                     //ScanDocumentCharge
