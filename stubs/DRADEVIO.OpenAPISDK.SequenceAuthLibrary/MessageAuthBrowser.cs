@@ -1,34 +1,9 @@
 // Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser
 {
-    public abstract class DevReqManager
+    // The browser receivers are the sequence layer's device-request managers (DevReqManagerCollection holds them).
+    public abstract class DevReqManager : global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.DevReqManager
     {
-        public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; }
-        protected global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo m_MFPLogInfo;
-        public abstract void StartReceiveEventControl(bool p0);
-        public abstract void StartReceiveEventControl();
-        public abstract void StopReceiveEventControl();
-        public void OnEventAuthenticate(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetControlData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetControlDataEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventConfirmConnect(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ConfirmConnectEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetFunctionLimitation(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetFunctionLimitationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventReturnCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyCounter(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyCloseScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventSetDefaultApplication(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetUserConfiguration(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventSetMyPanelInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyLogout(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetAccountMap(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetCostCenterResetScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCostCenterResetScreenEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventAuthenticationStatus(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticationStatusEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventLogoutNotification(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifySMBFBInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyCostCenterResettingResult(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventClearUserPropertiesResult(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V1_0.Convert

@@ -48,29 +48,32 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventHandler EventNotifySMBFBInfo;
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult;
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult;
+        public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticationStatusEventHandler EventAuthenticationStatus;
         public abstract void StartReceiveEventControl(bool p0);
         public abstract void StartReceiveEventControl();
         public abstract void StopReceiveEventControl();
-        public void OnEventAuthenticate(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetControlData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetControlDataEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventConfirmConnect(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ConfirmConnectEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetFunctionLimitation(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetFunctionLimitationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventReturnCounterTicket(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyCounter(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyCloseScreen(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventSetDefaultApplication(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetUserConfiguration(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventSetMyPanelInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyLogout(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventGetAccountMap(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifyScreenData(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventAuthenticationStatus(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticationStatusEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventLogoutNotification(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventNotifySMBFBInfo(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs p1) { throw new System.NotImplementedException(); }
-        public void OnEventClearUserPropertiesResult(object p0, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs p1) { throw new System.NotImplementedException(); }
+        public void OnEventGetCostCenterResetScreen(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCostCenterResetScreenEventArgs e) { EventGetCostCenterResetScreen?.Invoke(sender, e); }
+        public void OnEventNotifyCostCenterResettingResult(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCostCenterResettingResultEventArgs e) { EventNotifyCostCenterResettingResult?.Invoke(sender, e); }
+        public void OnEventAuthenticate(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventArgs e) { EventAuthenticate?.Invoke(sender, e); }
+        public void OnEventGetControlData(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetControlDataEventArgs e) { EventGetControlData?.Invoke(sender, e); }
+        public void OnEventGetData(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventArgs e) { EventGetData?.Invoke(sender, e); }
+        public void OnEventGetScreen(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventArgs e) { EventGetScreen?.Invoke(sender, e); }
+        public void OnEventConfirmConnect(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ConfirmConnectEventArgs e) { EventConfirmConnect?.Invoke(sender, e); }
+        public void OnEventGetFunctionLimitation(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetFunctionLimitationEventArgs e) { EventGetFunctionLimitation?.Invoke(sender, e); }
+        public void OnEventGetCounterTicket(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetCounterTicketEventArgs e) { EventGetCounterTicket?.Invoke(sender, e); }
+        public void OnEventReturnCounterTicket(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ReturnCounterTicketEventArgs e) { EventReturnCounterTicket?.Invoke(sender, e); }
+        public void OnEventNotifyCounter(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCounterEventArgs e) { EventNotifyCounter?.Invoke(sender, e); }
+        public void OnEventNotifyCloseScreen(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyCloseScreenEventArgs e) { EventNotifyCloseScreen?.Invoke(sender, e); }
+        public void OnEventSetDefaultApplication(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetDefaultApplicationEventArgs e) { EventSetDefaultApplication?.Invoke(sender, e); }
+        public void OnEventGetUserConfiguration(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetUserConfigurationEventArgs e) { EventGetUserConfiguration?.Invoke(sender, e); }
+        public void OnEventSetMyPanelInfo(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.SetMyPanelInfoEventArgs e) { EventSetMyPanelInfo?.Invoke(sender, e); }
+        public void OnEventNotifyLogout(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyLogoutEventArgs e) { EventNotifyLogout?.Invoke(sender, e); }
+        public void OnEventGetAccountMap(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetAccountMapEventArgs e) { EventGetAccountMap?.Invoke(sender, e); }
+        public void OnEventNotifyScreenData(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifyScreenDataEventArgs e) { EventNotifyScreenData?.Invoke(sender, e); }
+        public void OnEventAuthenticationStatus(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticationStatusEventArgs e) { EventAuthenticationStatus?.Invoke(sender, e); }
+        public void OnEventLogoutNotification(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.LogoutNotificationEventArgs e) { EventLogoutNotification?.Invoke(sender, e); }
+        public void OnEventNotifySMBFBInfo(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs e) { EventNotifySMBFBInfo?.Invoke(sender, e); }
+        public void OnEventClearUserPropertiesResult(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs e) { EventClearUserPropertiesResult?.Invoke(sender, e); }
     }
     public class FunctionVersionSetting
     {
