@@ -44,14 +44,14 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi
                     // in the order they are added below.
                     var handlers = new List<DelegatingHandler>
                     {
-                        ctx.Resolve<IWebApiVersionHandler>(),
+                        (DelegatingHandler)ctx.Resolve<IWebApiVersionHandler>(),
                     };
 
                     // The setting is read once, when the single startup instance is built, so
                     // changes made after that do not alter the pipeline.
                     if (ctx.Resolve<IThrottlingEnvironment>().ThrottlingEnabled)
                     {
-                        handlers.Add(ctx.Resolve<IWebApiThrottlingHandler>());
+                        handlers.Add((DelegatingHandler)ctx.Resolve<IWebApiThrottlingHandler>());
                     }
 
                     // Depending on environment settings add attestation token handler
@@ -63,12 +63,12 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi
                         AttestationTokenValidationRequirement.Always)
                     {
                         // Always maps to the plain handler type.
-                        handlers.Add(ctx.Resolve<IWebApiAttestationTokenHandler>());
+                        handlers.Add((DelegatingHandler)ctx.Resolve<IWebApiAttestationTokenHandler>());
                     }
                     else if (atValidationRequirement == AttestationTokenValidationRequirement.DetermineAtRuntime)
                     {
                         // Determined at runtime maps to the conditional handler type.
-                        handlers.Add(ctx.Resolve<IConditionalWebApiAttestationTokenHandler>());
+                        handlers.Add((DelegatingHandler)ctx.Resolve<IConditionalWebApiAttestationTokenHandler>());
                     } 
                     
                     // The handler list is fixed here and handed to the startup in this order.

@@ -7,6 +7,7 @@ using Mps.Client.Mfp.Km.Deployment.Implementation;
 using Mps.Client.Mfp.Km.Deployment.Interface;
 using Mps.Client.Mfp.Service.Commons.Web.Implementation;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
+using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 using System;
 using CertificateProvider = mps.client.mfp.deployment.common.Implementation.CertificateProvider;
 

@@ -20,8 +20,10 @@ namespace Mps.Client.Mfp.Km.OpenApiService
             builder.RegisterType<MemoryOptionsProvider>().As<IMemoryOptionsProvider>().SingleInstance();
             builder.RegisterType<DeviceInfoProvider>().As<IDeviceInfoProvider>().InstancePerDependency();
             builder.RegisterType<AuthBrowserProvisioningOptionsProvider>().As<IAuthBrowserProvisioningOptionsProvider>().InstancePerDependency();
+            builder.RegisterType<SetupManagerController>().As<ISetupManagerController>().InstancePerDependency();
 
             // OpenAPI listeners and their helpers
+            builder.RegisterType<AccountMapProvider>().As<IAccountMapProvider>().SingleInstance();
             builder.RegisterType<InMemoryUserMapper>().As<IUserMapper>().UsingConstructor().SingleInstance();
             builder.RegisterType<JobProcessor>().As<IJobProcessor>().InstancePerDependency();
             builder.RegisterType<CardAuthenticationService>().As<ICardAuthenticationService>().SingleInstance();

@@ -132,7 +132,7 @@ namespace DRADEVIO.OpenAPISDK.ReceiveMessageLibrary
 
         public static string ToXml(object value, string elementName)
         {
-            XmlSerializer serializer = new XmlSerializer(value.GetType(), new XmlRootAttribute(elementName) { Namespace = MessageNamespace });
+            XmlSerializer serializer = Serializer(value.GetType(), elementName, MessageNamespace);
             StringBuilder text = new StringBuilder();
             using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
             {
@@ -150,10 +150,51 @@ namespace DRADEVIO.OpenAPISDK.ReceiveMessageLibrary
             {
                 return null;
             }
-            XmlSerializer serializer = new XmlSerializer(type, new XmlRootAttribute(elementName) { Namespace = nodes[0].NamespaceURI });
-            using (XmlNodeReader reader = new XmlNodeReader(nodes[0]))
+            XmlNode message = nodes[0];
+            XmlNode firstChild = message.SelectSingleNode("*");
+            if (firstChild != null && firstChild.NamespaceURI.Length == 0 && message.NamespaceURI.Length > 0)
+            {
+                // A prefixed message element (<m:DevReqExt... xmlns:m=...>) with unqualified content.
+                XmlDocument plain = new XmlDocument();
+                plain.AppendChild(plain.CreateElement(elementName));
+                foreach (XmlNode child in message.ChildNodes)
+                {
+                    plain.DocumentElement.AppendChild(plain.ImportNode(child, true));
+                }
+                message = plain.DocumentElement;
+            }
+            XmlSerializer serializer = Serializer(type, elementName, message.NamespaceURI);
+            using (XmlNodeReader reader = new XmlNodeReader(message))
             {
                 return serializer.Deserialize(reader);
+            }
+        }
+
+        private static readonly Dictionary<string, XmlSerializer> s_Serializers = new Dictionary<string, XmlSerializer>();
+
+        // A message library declares a FunctionVersion (and other) type per message namespace beside
+        // the common one, and the serializer refuses two types of one XML type name; each class of the
+        // library gets its full name as XML type name (the element names on the wire stay as they are).
+        private static XmlSerializer Serializer(Type type, string elementName, string ns)
+        {
+            string key = type.AssemblyQualifiedName + "|" + elementName + "|" + ns;
+            lock (s_Serializers)
+            {
+                XmlSerializer serializer;
+                if (!s_Serializers.TryGetValue(key, out serializer))
+                {
+                    XmlAttributeOverrides overrides = new XmlAttributeOverrides();
+                    foreach (Type member in type.Assembly.GetTypes())
+                    {
+                        if (member.IsPublic && member.IsClass)
+                        {
+                            overrides.Add(member, new XmlAttributes { XmlType = new XmlTypeAttribute(member.FullName.Replace('.', '_')) });
+                        }
+                    }
+                    serializer = new XmlSerializer(type, overrides, null, new XmlRootAttribute(elementName) { Namespace = ns }, null);
+                    s_Serializers.Add(key, serializer);
+                }
+                return serializer;
             }
         }
 

@@ -1,13 +1,6 @@
 // Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
 {
-    public class Account
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Copy Copy { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Fax Fax { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Print Print { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Scan Scan { get; set; }
-    }
     public class BoxProcessing
     {
         public string Type { get; set; }
@@ -26,15 +19,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public enum ConfirmType { Device, LoginStatus }
     public static class ContentIDCreater
     {
-        public static string CreateContentID(string p0) { throw new System.NotImplementedException(); }
+        public static string CreateContentID(string p0)
+        {
+            // A content ID is a unique local part at the given host, as in a mail Content-ID.
+            return global::System.Guid.NewGuid().ToString("N") + "@" + p0;
+        }
     }
     public class Control
     {
         public string ID { get; set; }
-    }
-    public class Destination
-    {
-        public string Address { get; set; }
     }
     public class detail
     {
@@ -47,9 +40,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public class DevRequestEventArgs : System.EventArgs
     {
-        public DevRequestEventArgs(string p0, string p1, global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion p2) { }
+        public DevRequestEventArgs(string ipAddress, string macAddress, global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion functionVersion) { IPAddress = ipAddress; MacAddress = macAddress; FunctionVersion = functionVersion; }
         public DevRequestEventArgs() { }
         public string IPAddress { get; set; }
+        public string MacAddress { get; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; }
     }
     public class EmailAddress
     {
@@ -75,12 +70,24 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public class InputControlValue
     {
-        public InputControlValue(object p0, object p1) { }
+        private string[] m_Values;
+        // A control's values as the device lists them: one value, or every value a multiple selection holds.
+        public InputControlValue(string p0, string[] p1)
+        {
+            ControlID = p0;
+            m_Values = p1;
+            IsStaticMultipleSelection = p1 != null && p1.Length > 1;
+            Value = p1 != null && p1.Length > 0 ? p1[0] : null;
+        }
         public InputControlValue() { }
         public string ControlID { get; set; }
         public bool IsStaticMultipleSelection { get; set; }
         public string Value { get; set; }
-        public object GetValueStringArray() { throw new System.NotImplementedException(); }
+        public string[] GetValueStringArray()
+        {
+            if (IsStaticMultipleSelection && m_Values != null) return (string[])m_Values.Clone();
+            return Value == null ? new string[0] : new string[] { Value };
+        }
     }
     public class IOpenAPIClient
     {
@@ -90,8 +97,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public class MyPanelInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo ToMyPanelInfo() { throw new System.NotImplementedException(); }
-        public void Parse(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo p0) { throw new System.NotImplementedException(); }
+        private global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo m_Info;
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo ToMyPanelInfo()
+        {
+            return m_Info == null ? new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo() : m_Info.Clone();
+        }
+        public void Parse(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo p0)
+        {
+            if (p0 == null) throw new global::System.ArgumentNullException("source");
+            m_Info = p0.Clone();
+        }
     }
     public class NotifyJobInfo
     {
@@ -141,21 +156,136 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public static class PanelConvert
     {
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo ToEventInfo(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo ToScreenEventInfo(object p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ToValueListList(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection ToInputControlValueCollection(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue ToCustomValue(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue ToPanelScreenValue(object p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData ToSelectionData(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SelectionCollection p0) { throw new System.NotImplementedException(); }
-        public static object ToControl(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl p0) { throw new System.NotImplementedException(); }
-        public static object ToInputControl(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen ToScreen(object p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen ToPanelScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen p0) { throw new System.NotImplementedException(); }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo ToEventInfo(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo info = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo();
+            info.Screen = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Screen();
+            info.Screen.ID = p0.ScreenID;
+            info.Source = new Source();
+            info.Source.ID = p0.ControlID;
+            return info;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo ToScreenEventInfo(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo p0)
+        {
+            if (p0 == null) return null;
+            return new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.ScreenEventInfo(p0.Screen == null ? null : p0.Screen.ID, p0.Source == null ? null : p0.Source.ID);
+        }
+        // Each control's values become one value list; a multiple selection keeps every selected value.
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ToValueListList(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection p0)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList dest = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList();
+            if (p0 == null) return dest;
+            foreach (InputControlValue item in p0)
+            {
+                global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList valueList = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList();
+                valueList.ID = item.ControlID;
+                if (item.IsStaticMultipleSelection)
+                {
+                    valueList.Value = item.GetValueStringArray();
+                }
+                else
+                {
+                    valueList.Add(item.Value);
+                }
+                dest.Add(valueList);
+            }
+            return dest;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection ToInputControlValueCollection(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList p0)
+        {
+            global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection dest = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection();
+            if (p0 != null && p0.ValueList != null)
+            {
+                foreach (global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList item in p0.ValueList)
+                {
+                    dest.Add(new InputControlValue(item.ID, item.Value));
+                }
+            }
+            return dest;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue ToCustomValue(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue value = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue();
+            value.ID = p0.ScreenID;
+            global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection values = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.InputControlValueCollection();
+            if (p0.InputControlValues != null)
+            {
+                foreach (InputControlValue item in p0.InputControlValues) values.Add(item);
+            }
+            value.ValueListList = ToValueListList(values);
+            return value;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue ToPanelScreenValue(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue p0)
+        {
+            if (p0 == null) return null;
+            return new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenValue(p0.ID, ToInputControlValueCollection(p0.ValueListList));
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData ToSelectionData(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.SelectionCollection p0)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData data = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData();
+            if (p0 != null && p0.Count > 0)
+            {
+                data.SelectionList = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.SelectionList();
+                foreach (global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.Selection s in p0)
+                {
+                    global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection item = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection();
+                    item.ID = s.ID;
+                    item.Name = s.Name;
+                    data.SelectionList.Add(item);
+                }
+            }
+            return data;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control ToControl(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control control = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control();
+            control.ID = p0.ID;
+            return control;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl ToInputControl(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl control = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.InputControl();
+            control.ID = p0.ID;
+            return control;
+        }
+        // The screen type travels as its enum value in decimal text, which the responses read back with Int32.Parse.
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen ToScreen(global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen screen = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen();
+            screen.ID = p0.ID;
+            screen.Type = ((int)p0.Type).ToString();
+            return screen;
+        }
+        public static global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen ToPanelScreen(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen p0)
+        {
+            if (p0 == null) return null;
+            global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType type = (global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType)int.Parse(p0.Type);
+            global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen screen;
+            if (type == global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType.PanelDialog)
+            {
+                screen = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelDialog();
+            }
+            else if (type == global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType.UserRegistration)
+            {
+                screen = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.UserRegistrationScreen();
+            }
+            else
+            {
+                screen = new global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreen();
+            }
+            screen.ID = p0.ID;
+            screen.Type = type;
+            return screen;
+        }
     }
     public class PanelDialogButton
     {
-        public PanelDialogButton(object p0, object p1) { }
+        public PanelDialogButton(string p0, string p1) { ID = p0; Name = p1; }
         public PanelDialogButton() { }
         public string ID { get; set; }
         public string Name { get; set; }
@@ -165,8 +295,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public static class PaperConverter
     {
-        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo ToMediaInfo(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType p0) { throw new System.NotImplementedException(); }
-        public static global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType ToPaperType(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo p0) { throw new System.NotImplementedException(); }
+        // The paper travels as its enum value in decimal text, like the other codes of the charge messages.
+        public static global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo ToMediaInfo(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType p0)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo info = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo();
+            info.Type = ((int)p0).ToString();
+            return info;
+        }
+        public static global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType ToPaperType(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo p0)
+        {
+            int value;
+            if (p0 == null || !int.TryParse(p0.Type, out value) || !global::System.Enum.IsDefined(typeof(global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType), value))
+            {
+                return global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType.Undefined;
+            }
+            return (global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType)value;
+        }
     }
     public class PaperTypeCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType>
     {
@@ -207,7 +351,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccount p0) { ScanDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentAccount, p0); }
     }
     public class ScanMap
     {
@@ -225,13 +369,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public class Source
     {
         public string ID { get; set; }
-    }
-    public class StatusErrorInfo
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Fault Fault { get; set; }
-        public string ProcessName { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
-        public string StatusID { get; set; }
     }
     public class Texts
     {

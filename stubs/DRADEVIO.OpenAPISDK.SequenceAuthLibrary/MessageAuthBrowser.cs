@@ -96,10 +96,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_1.Conver
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_2.Convert
 {
+    // Creates and splits this library's own IF objects for the V4_2 CopyValue, as the library's Instance does.
     public class Instance
     {
-        public object Create(string p0) { throw new System.NotImplementedException(); }
-        public object[] Separate(object p0) { throw new System.NotImplementedException(); }
+        public object Create(string p0) { return new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Instance().Create(p0); }
+        public object[] Separate(object p0) { return new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Instance().Separate(p0); }
     }
 }
 

@@ -26,7 +26,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     {
         public abstract global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; }
         protected global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo m_MFPLogInfo;
-        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo MFPLogInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Xmldocdata.MFPLogInfo MFPLogInfo { get { return m_MFPLogInfo; } set { m_MFPLogInfo = value; } }
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.AuthenticateEventHandler EventAuthenticate;
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetScreenEventHandler EventGetScreen;
         public event global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.GetDataEventHandler EventGetData;
@@ -75,10 +75,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         public void OnEventNotifySMBFBInfo(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.NotifySMBFBInfoEventArgs e) { EventNotifySMBFBInfo?.Invoke(sender, e); }
         public void OnEventClearUserPropertiesResult(object sender, global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.ClearUserPropertiesResultEventArgs e) { EventClearUserPropertiesResult?.Invoke(sender, e); }
     }
-    public class FunctionVersionSetting
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
-    }
     public class GetControlDataEventArgs : System.EventArgs
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
@@ -102,7 +98,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     }
     public class KeyPair
     {
-        public KeyPair(string p0, string p1) { }
+        public KeyPair(string key1, string key2) { Key1 = key1; Key2 = key2; }
         public KeyPair() { }
         public string Key1 { get; set; }
         public string Key2 { get; set; }
@@ -116,7 +112,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
         private const string INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL = "INIT_DEVICE_COMMUNICATION_SETTING_NOT_CALL";
         private const string ACCEPT_REPORT_NORMALLY = "ACCEPT_REPORT_NORMALLY";
         private bool m_IsStartingReceiveEvent;
-        public void Dispose() { }
+        public void Dispose()
+        {
+            if (m_IsStartingReceiveEvent)
+            {
+                StopReceiveEventControl();
+            }
+        }
         private AuthenticateEventHandler bq;
         public event AuthenticateEventHandler EventAuthenticate { add { bq += value; } remove { bq -= value; } }
         private GetScreenEventHandler br;
@@ -165,6 +167,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
     }
     public class ReceiveFunctionVersionList
     {
+        /// <summary>The versions to receive; a null Major or Minor matches every version of the application type.</summary>
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS.FunctionVersion[] FunctionVersion { get; set; }
         public ReceiveFunctionVersionList Clone() { return (ReceiveFunctionVersionList)MemberwiseClone(); }
     }
     public class SequenceAuthFunction

@@ -26,6 +26,7 @@ using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 
 using ICustomerContextHelper = Mps.Client.Mfp.Service.Commons.Interfaces.ICustomerContextHelper;
 using IStringLocalizer = Mps.Client.Mfp.Service.Commons.Interfaces.IStringLocalizer;
+using IKmDevice = Mps.Client.Mfp.Km.Commons.Interface.IKmDevice;
 
 namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
 {

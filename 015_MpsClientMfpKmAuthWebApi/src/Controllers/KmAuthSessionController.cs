@@ -93,7 +93,7 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
             }
             else
             {
-                _logger.Runtime.LogWarning(Vendor.KM, "[KmAuthSessionController.Get] No customerId provided", new object[0]);
+                _logger.Runtime.Log(Vendor.KM, "[KmAuthSessionController.Get] No customerId provided", new object[0]);
             }
 
             ISession session;
@@ -111,7 +111,7 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
             _logger.Runtime.Log (Vendor.KM, "[KmAuthSessionController.Get] Constructing the redirect...", new object [0]);
             IAwaRedirectData awaRedirectData = CreateAwaRedirectData (kmSession);
             _profilingService.RecordCheckpoint (awaRedirectData.SessionId, Category.BrowserRedirect, Vendor.KM, "[KmAuthSessionController.Get] Authenticated and Redirecting to path: " + awaRedirectData.FullRedirectPath);
-            return _awaRedirecter.CreateRedirectionResponse (Request, awaRedirectData);
+            return _awaRedirecter.GenerateRedirect (Request.CreateResponse (), awaRedirectData);
         }
 
         IAwaRedirectData CreateAwaRedirectData (ISession session)

@@ -21,6 +21,8 @@ using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
 using ElteLix.Mps.Client.Mfp.Web.Commons.Interface;
 using Evritro.Mfp.Services.Lib.Session;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
+using IKmDevice = Mps.Client.Mfp.Km.Commons.Interface.IKmDevice;
+using IDeviceInfoProvider = Mps.Client.Mfp.Km.Commons.Interface.IDeviceInfoProvider;
 
 namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
 {

@@ -6,6 +6,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
     using DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens;
     using DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade;
     using Mps.Client.Mfp.Km.Commons.Implementation;
+    using AuthBrowserProvisioningOptions = ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation.AuthBrowserProvisioningOptions;
     using System;
     using System.IO;
     /// <summary>

@@ -12,6 +12,7 @@ using Mps.Client.Mfp.Km.OpenApiService.Interface;
 using Mps.Client.Mfp.Service.Commons.Implementation;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
+using Evritro.MpsClientMfpLibCommons.Commons.Web.Interface;
 using ElteLix.Mps.Client.Mfp.Constants;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using DRADEVIO.OpenAPISDK.PanelLibrary;
@@ -96,17 +97,17 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 				// error to the generic message and leaves PrerequisiteNotMet unset.
 				if (e.Message.Equals("Unable to determine AuthBrowserFunctionVersion"))
 				{
-					PrerequisiteNotMet = ProvisioningPrerequisite.AuthenticationBrowser;
+					PrerequisiteNotMet = ProvisioningPrerequisite.AuthBrowserFuctionVersion;
 					result.Message = GlobalResource.ERROR_AUTH_BROWSER_FUNCT_VERSION_NOT_MIN;
 				}
 				else if (e.Message.Equals("Unable to determine SetupFunctionVersion"))
 				{
-					PrerequisiteNotMet = ProvisioningPrerequisite.SetupBrowser;
+					PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
 					result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
 				}
 				else if (e.Message.Equals("Unable to determine PullBrowserFunctionVersion"))
 				{
-					PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowser;
+					PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowserFuctionVersion;
 					result.Message = GlobalResource.ERROR_PULL_BROWSER_FUNCT_VERSION_NOT_MIN;
 				}
 				else
@@ -216,7 +217,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 				}
 
 				// First disable authentication.
-				var disableAuthenticationResult = DeviceConfigurator.SetAuthenticationMode(inactive: false);
+				var disableAuthenticationResult = DeviceConfigurator.SetAuthenticationMode(false);
 				if (!disableAuthenticationResult.Success)
 				{
 					result.Success = false;
@@ -613,7 +614,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 					!sslEnabled)
 				{
 					// Checked after login because the SSL query needs a logged-in device session.
-					PrerequisiteNotMet = ProvisioningPrerequisite.ConnectionNotHttps;
+					PrerequisiteNotMet = ProvisioningPrerequisite.Ssl;
 					result.Success = false;
 					result.Message = GlobalResource.ERROR_NO_DEVICE_SSL;
 					return result;
@@ -634,7 +635,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 						// fails.
 						if (setupFunctionVersion.MajorFunctionVersion < minMajorVersion && setupFunctionVersion.MinorFunctionVersion < minMinorVersion)
 						{
-							PrerequisiteNotMet = ProvisioningPrerequisite.SetupBrowser;
+							PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
 							result.Success = false;
 							result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
 							return result;
@@ -655,7 +656,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 				if (authBrowserFunctionVersion.MajorFunctionVersion < majorAuthBrowser && authBrowserFunctionVersion.MinorFunctionVersion < minorAuthBrowser)
 				{
-					PrerequisiteNotMet = ProvisioningPrerequisite.AuthenticationBrowser;
+					PrerequisiteNotMet = ProvisioningPrerequisite.AuthBrowserFuctionVersion;
 					result.Success = false;
 					result.Message = GlobalResource.ERROR_AUTH_BROWSER_FUNCT_VERSION_NOT_MIN;
 					return result;
@@ -669,7 +670,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 				if (pullPrintBrowserFunctionVersion.MajorFunctionVersion < majorPullPrint && pullPrintBrowserFunctionVersion.MinorFunctionVersion < minorPullPrint)
 				{
-					PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowser;
+					PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowserFuctionVersion;
 					result.Success = false;
 					result.Message = GlobalResource.ERROR_PULL_BROWSER_FUNCT_VERSION_NOT_MIN;
 					return result;
@@ -681,7 +682,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 					AuthStatusValue currentAuthStatus = default(AuthStatusValue);
 					// The returned status result is not checked; if the query fails,
 					// currentAuthStatus keeps its default value.
-					var resultCurrentAuthStatus = DeviceConfigurator.DeviceInfoProvider.IsAuthenticationEnabled(true, ref currentAuthStatus);
+					var resultCurrentAuthStatus = DeviceConfigurator.DeviceInfoProvider.IsAuthenticationEnabled(true, out currentAuthStatus);
 
 					var mpsAppId = DeviceConfigurator.OptionsProvider.AuthBrowserProvisioningOptions.AppConfig.Id;
 
@@ -698,9 +699,9 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 					// Blocks install only when auth is on and our app id is not among the
 					// installed auth apps.
-					if (currentAuthStatus == AuthStatusValue.Enabled && !alreadyInstalled)
+					if (currentAuthStatus == AuthStatusValue.On && !alreadyInstalled)
 					{
-						PrerequisiteNotMet = ProvisioningPrerequisite.AuthEnabledButNoOurApp;
+						PrerequisiteNotMet = ProvisioningPrerequisite.ExistingAuthAppInstalled;
 						result.Success = false;
 						result.Message = GlobalResource.ERROR_EXISTING_AUTH_APP;
 						return result;
@@ -709,9 +710,9 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 					InternalAuthStatusValue currentInternalAuthStatus = default(InternalAuthStatusValue);
 					// The result is ignored; a failed query leaves the default status and the
 					// check passes.
-					DeviceConfigurator.DeviceInfoProvider.IsInternalAuthenticationEnabled(true, ref currentInternalAuthStatus);
+					DeviceConfigurator.DeviceInfoProvider.IsInternalAuthenticationEnabled(true, out currentInternalAuthStatus);
 
-					if (currentInternalAuthStatus == InternalAuthStatusValue.Enabled)
+					if (currentInternalAuthStatus == InternalAuthStatusValue.On)
 					{
 						PrerequisiteNotMet = ProvisioningPrerequisite.InternalAuthEnabled;
 						result.Success = false;
@@ -754,9 +755,9 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 				if (!_kmEnvironment.RemoveExistingAuthApps)
 				{
 					InternalAuthStatusValue currentInternalAuthStatus = default(InternalAuthStatusValue);
-					DeviceConfigurator.DeviceInfoProvider.IsInternalAuthenticationEnabled(true, ref currentInternalAuthStatus);
+					DeviceConfigurator.DeviceInfoProvider.IsInternalAuthenticationEnabled(true, out currentInternalAuthStatus);
 
-					if (currentInternalAuthStatus == InternalAuthStatusValue.Enabled)
+					if (currentInternalAuthStatus == InternalAuthStatusValue.On)
 					{
 						PrerequisiteNotMet = ProvisioningPrerequisite.InternalAuthEnabled;
 						result.Success = false;
@@ -801,7 +802,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 			if (result.Message == GlobalResource.ERROR_INVALID_CREDENTIALS)
 			{
-				PrerequisiteNotMet = ProvisioningPrerequisite.DeviceInvalidCredentials;
+				PrerequisiteNotMet = ProvisioningPrerequisite.Credentials;
 				result.Message = GlobalResource.ERROR_INVALID_CREDENTIALS1;
 				abort = true;
 			}

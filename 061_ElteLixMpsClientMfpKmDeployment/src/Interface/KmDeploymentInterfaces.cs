@@ -7,7 +7,7 @@ using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Interface
 {
     /// <summary>
-    /// Setup details of a Konica Minolta device, read from the cloud's install request.
+    /// Setup details of a KM device, read from the cloud's install request.
     /// </summary>
     public interface IKmDeviceSetupDetails : IDeviceSetupDetails
     {

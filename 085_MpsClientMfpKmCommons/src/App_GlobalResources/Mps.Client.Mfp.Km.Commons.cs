@@ -676,7 +676,7 @@ namespace Mps.Client.Mfp.Km.Commons.Enums {
 
 namespace Mps.Client.Mfp.Km.Commons.Interface {
     public interface IAuthBrowserProvisioningOptionsProvider {
-        Mps.Client.Mfp.Km.Commons.Implementation.AuthBrowserProvisioningOptions AuthBrowserProvisioningOptions { get; set; }
+        ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation.AuthBrowserProvisioningOptions AuthBrowserProvisioningOptions { get; set; }
         bool Initialized { get; set; }
     }
 

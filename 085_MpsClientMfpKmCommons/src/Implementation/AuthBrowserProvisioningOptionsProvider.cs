@@ -1,3 +1,4 @@
+using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation;
 using Mps.Client.Mfp.Km.Commons.Interface;
 using ElteLix.Mps.Client.Mfp.Common.Implementation;
 using ElteLix.Mps.Client.Mfp.Constants;

@@ -1,3 +1,4 @@
+using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests;

@@ -1,3 +1,4 @@
+using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation;
 namespace Mps.Client.Mfp.Km.Commons.Implementation
 {
     /// <summary>

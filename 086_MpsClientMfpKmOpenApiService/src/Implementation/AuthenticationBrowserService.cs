@@ -325,7 +325,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             // "Undefined" so the log line is always filled.
             switch (e.Request.Charge.JobType)
             {
-                case NotifyJobType.Unset:
+                case (NotifyJobType)0:
                 case NotifyJobType.Undefined:
                     jobType = "Undefined";
                     break;
@@ -341,7 +341,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                 case NotifyJobType.Fax:
                     jobType = "Fax";
                     break;
-                case NotifyJobType.Cumulate:
+                case NotifyJobType.SpecialUserCumulate:
                     jobType = "SpecialUserCumulate";
                     break;
                 default:

@@ -125,7 +125,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             {
                 // Only a real card swipe queues an event. Any other login falls through and is
                 // allowed straight away.
-                if (e.Request.CardType != AuthenticationDeviceCardType.NoAuthCard)
+                if (e.Request.CardType != AuthenticationDeviceCardType.NotUse)
                 {
                     // ignore this next swipe if we are unlocked
                     if (session.IsUnlocked)

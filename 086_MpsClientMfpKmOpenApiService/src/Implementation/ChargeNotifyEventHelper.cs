@@ -118,10 +118,10 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
         private void AddCopyOrPrintPage(DocumentCharge chargeCopy, ref MpsJob job)
         {
             var size = GetBeaconPageSize(chargeCopy.Size);
-            var plex = chargeCopy.PrintSide == PrintSideType.OneSided ? 1 : 2;
+            var plex = chargeCopy.PrintSide == PrintSideType.Simplex ? 1 : 2;
             // These colour values are the ones the count methods test. A change here must be
             // matched in SetCopyOrPrintJobCounts, SetScanJobCounts and SetFaxJobCounts.
-            var color = chargeCopy.Color == ChargeColorType.Mono ? 3 : 4;
+            var color = chargeCopy.Color == ChargeColorType.Black ? 3 : 4;
             for (var i = 0; i < chargeCopy.DocumentCount; i++)
             {
                 var page = new Page
@@ -248,7 +248,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
         /// </summary>
         private void AddScanPage(ScanDocumentCharge chargeScan, ref MpsJob job)
         {
-            var color = chargeScan.Color == ScanChargeColorType.Mono ? 3 : 4;
+            var color = chargeScan.Color == ScanChargeColorType.Black ? 3 : 4;
             for (var i = 0; i < chargeScan.DocumentCount; i++)
             {
                 // Scan doesn't provide paper size or duplex info. Defaults: "letter" and 1-sided.

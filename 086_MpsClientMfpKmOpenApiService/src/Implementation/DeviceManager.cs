@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests;
@@ -311,6 +312,89 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
 
 
         /// <summary>
+        /// Runs the asset-id Unlock for the session's device on a pool thread, since that path
+        /// blocks on the session store.
+        /// </summary>
+        public Task<bool> Unlock(IKmDevice device, Evritro.Rest.AccessToken accessToken, SppCredentials credentials, ISession session)
+        {
+            return Task.Run(() => Unlock(device, accessToken, credentials, session.Device.AssetId));
+        }
+
+        /// <summary>
+        /// Sends the same logout as Lock. With preserveSession the session is left as it is when
+        /// the printer refuses; otherwise its user data is removed, as Lock does.
+        /// </summary>
+        public Task<bool> Lock(IKmDevice device, Guid AssetId, bool preserveSession)
+        {
+            if (!preserveSession)
+            {
+                return Task.Run(() => Lock(device, AssetId));
+            }
+
+            return Task.Run(() =>
+            {
+                var deviceInfoProvider = GetDeviceInfoProvider(device);
+                var logoutUserRequest = new LogoutUserRequest(GetAppNumber(device, "MpsAuthentication", AssetId), "AUTH_APP_ID");
+                logoutUserRequest.ClientProtocol.FunctionVersion.ApplicationType = ApplicationType.AuthenticationBrowser;
+                logoutUserRequest.ClientProtocol.FunctionVersion.Major = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MajorFunctionVersion;
+                logoutUserRequest.ClientProtocol.FunctionVersion.Minor = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MinorFunctionVersion;
+                if (logoutUserRequest.Send(device.IpAddress))
+                {
+                    _logger.Runtime.Log(Vendor.KM, string.Format("APP > MFP ({0}): Sending LogoutUserRequest request - SUCCEEDED", device.IpAddress));
+                    return true;
+                }
+
+                _logger.Runtime.LogError(Vendor.KM, string.Format("APP > MFP : Engine ({0}) refused to lock, session kept", device.IpAddress));
+                return false;
+            });
+        }
+
+        public bool IsScanSupported(IKmDevice device)
+        {
+            return GetScanCapabilitiesFromDevice(device) != null;
+        }
+
+        /// <summary>
+        /// Reads the device description's function list for the scan-to-application browser entry.
+        /// </summary>
+        public Mps.Client.Mfp.Km.Commons.Implementation.FunctionVersion GetScanCapabilitiesFromDevice(IKmDevice device)
+        {
+            var deviceInfoProvider = GetDeviceInfoProvider(device);
+            if (deviceInfoProvider == null || !deviceInfoProvider.GetDeviceDescription(out var deviceDescription).Success || deviceDescription.External?.FunctionInfoList?.FunctionInfo == null)
+            {
+                return null;
+            }
+
+            foreach (var functionInfo in deviceDescription.External.FunctionInfoList.FunctionInfo)
+            {
+                if (functionInfo.FunctionName == "Scan to Application with Browser")
+                {
+                    return new Mps.Client.Mfp.Km.Commons.Implementation.FunctionVersion(functionInfo.FunctionName, int.Parse(functionInfo.FunctionVersion.Major.ToString()), int.Parse(functionInfo.FunctionVersion.Minor.ToString()));
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Keeps the configuration on the session, where the scan browser app's upload is matched
+        /// to it. Fails when the device has no scan browser function.
+        /// </summary>
+        public async Task<bool> StartScanning(ISession session, string engineSessionId, Mps.Client.Mfp.Service.Commons.Scan.Implementation.ScanConfiguration scanConfiguration, IKmDevice device, Guid AssetId)
+        {
+            if (!IsScanSupported(device))
+            {
+                _logger.Runtime.LogError(Vendor.KM, "[DeviceManager.StartScanning] No scan browser function on " + device.IpAddress);
+                return false;
+            }
+
+            session.AdditionalInfo["ScanConfiguration"] = System.Text.Json.JsonSerializer.Serialize(scanConfiguration);
+            await _sessionService.SaveSessionAsync(session);
+            _profilingService.RecordCheckpoint(AssetId.ToString(), Category.ManufacturerApiLogic, Vendor.KM, "[DeviceManager.StartScanning] Scan configuration stored");
+            return true;
+        }
+
+        /// <summary>
         /// Builds, but does not send, the request that signs the user in on the printer through the
         /// MpsAuthentication server entry. All version and app-number lookups hit the printer cache
         /// first.
@@ -341,14 +425,14 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             };
 
             request.AuthenticationServer.ServerName = "MpsAuthentication";
-            request.AuthenticationServer.ServerType = AuthenticationServerType.Access;
+            request.AuthenticationServer.ServerType = AuthenticationServerType.None;
             request.ClientProtocol.FunctionVersion.ApplicationType = ApplicationType.AuthenticationBrowser;
             request.ClientProtocol.FunctionVersion.Major = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MajorFunctionVersion;
             request.ClientProtocol.FunctionVersion.Minor = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MinorFunctionVersion;
 
             request.User.UserID = userIdString;
             request.User.UserName = GetUsername(credentials);
-            request.User.UserAuthorityType = UserAuthorityType.Standard;
+            request.User.UserAuthorityType = UserAuthorityType.GeneralUser;
             // Logout matches the user by this track id, so it must stay equal to UserID.
             request.User.TrackID = userIdString; //note that this must match the userID set above when logging out
             request.User.TrackName = credentials.Username;

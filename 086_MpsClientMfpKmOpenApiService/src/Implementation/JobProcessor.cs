@@ -181,7 +181,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
 
                     switch (chargeNotifyEvent.Request.Job.Type)
                     {
-                        case NotifyJobType.COPY:
+                        case NotifyJobType.Copy:
                             var mpsJobs = chargeNotifyEventHelper.TranslateToBeaconCopyJobs();
                             foreach ( var mpsJob in mpsJobs )
                             {
@@ -196,7 +196,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                                 _sppJobsService.TransactCopyJobAsync(accessToken, t, CancellationToken.None);
                             }
                             break;
-                        case NotifyJobType.PRINT:
+                        case NotifyJobType.Print:
                             var mpsJobs2 = chargeNotifyEventHelper.TranslateToBeaconPrintJobs();
                             foreach ( var mpsJob in mpsJobs2 )
                             {
@@ -212,7 +212,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                             }
 
                             break;
-                        case NotifyJobType.SCAN:
+                        case NotifyJobType.Scan:
                             var mpsJob3 = chargeNotifyEventHelper.TranslateToBeaconScanJob();
                             var t3 = new ScanTransaction()
                             {
@@ -224,7 +224,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
 
                             _sppJobsService.TransactScanJobAsync(accessToken, t3, CancellationToken.None);
                             break;
-                        case NotifyJobType.FAX:
+                        case NotifyJobType.Fax:
                             var mpsJob4 = chargeNotifyEventHelper.TranslateToBeaconFaxJob();
                             var t4 = new FaxTransaction()
                             {

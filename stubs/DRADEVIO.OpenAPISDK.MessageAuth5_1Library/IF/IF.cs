@@ -225,6 +225,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DeviceCommunicationSettin
     }
     public class ReceiveSetting
     {
+        public string CertificateFilePath { get; set; }
+        public bool ClientCertificateRequired { get; set; }
+        public int KeepAliveTimeout { get; set; }
+        public int Port { get; set; }
+        public bool Ssl { get; set; }
+        public int Timeout { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting

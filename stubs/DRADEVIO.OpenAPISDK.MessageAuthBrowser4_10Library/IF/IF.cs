@@ -56,6 +56,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_10Library.IF.DeviceCommunicati
     }
     public class ReceiveSetting
     {
+        public string CertificateFilePath { get; set; }
+        public bool ClientCertificateRequired { get; set; }
+        public int KeepAliveTimeout { get; set; }
+        public int Port { get; set; }
+        public bool Ssl { get; set; }
+        public int Timeout { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
     }
     public class SendSetting

@@ -34,7 +34,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount p0) { FaxDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxDocumentAccount, p0); }
     }
     public class FaxMap
     {
@@ -249,7 +249,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListN
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
-        public void Add(DocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(DocumentAccount p0) { DocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(DocumentAccount, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
@@ -266,7 +266,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
     public class DocumentChargeList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge p0) { DocumentCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(DocumentCharge, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS
@@ -372,7 +372,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccou
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
-        public void Add(GeneralDocumentAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(GeneralDocumentAccount p0) { GeneralDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(GeneralDocumentAccount, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.IconNS
@@ -402,13 +402,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoListNS
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
-        public void Add(object p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo p0) { MediaInfo = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(MediaInfo, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS
 {
     public class MediaInfo
     {
+        public string Type { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS
@@ -424,8 +425,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS
     public class MyPanelInfo
     {
         public MyPanelInfo Clone() { var o = (MyPanelInfo)MemberwiseClone(); return o; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo ToMyPanelInfo() { throw new System.NotImplementedException(); }
-        public void Parse(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MyPanelInfoNS.MyPanelInfo p0) { throw new System.NotImplementedException(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintFunctionInformationNS
@@ -534,7 +533,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection p0) { Selection = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Selection, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ShortCutListNS
@@ -554,7 +553,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccoun
     {
         public string ArraySize { get; set; }
         public SpecialAddressAccount[] SpecialAddressAccount { get; set; }
-        public void Add(SpecialAddressAccount p0) { throw new System.NotImplementedException(); }
+        public void Add(SpecialAddressAccount p0) { SpecialAddressAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(SpecialAddressAccount, p0); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS
@@ -624,13 +623,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS
 {
     public class ValueList
     {
-        public object ID { get; set; }
-        public object Value { get; set; }
-        public void Add(object p0) { throw new System.NotImplementedException(); }
+        public string ID { get; set; }
+        public string[] Value { get; set; }
+        public void Add(string p0) { Value = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Value, p0); }
     }
     public class ValueListList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
-        public void Add(ValueList p0) { throw new System.NotImplementedException(); }
+        public void Add(ValueList p0) { ValueList = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ValueList, p0); }
     }
 }

@@ -27,7 +27,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
     public class DeviceCommunicationSetting
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS.DeviceLoginSetting DeviceLoginSetting { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.FunctionVersionSetting FunctionVersionSetting { get; set; }
+        public FunctionVersionSetting FunctionVersionSetting { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ReceiveSetting ReceiveSetting { get; set; }
         public SendSetting SendSetting { get; set; }
         public DeviceCommunicationSetting Clone() { return (DeviceCommunicationSetting)MemberwiseClone(); }
@@ -61,7 +61,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
         public bool Ssl { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public int Timeout { get; set; }
-        public bool IsNotNull() { throw new System.NotImplementedException(); }
     }
     public class SendReceiveClientSetting
     {
@@ -76,7 +75,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
         public bool Ssl { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public int Timeout { get; set; }
-        public bool IsNotNull() { throw new System.NotImplementedException(); }
+    }
+}
+namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
+{
+    // The settings converters ask a possibly absent send/receive setting whether it is there.
+    internal static class DeviceCommunicationSettingExtensions
+    {
+        public static bool IsNotNull(this global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.SendSetting setting) { return setting != null; }
+        public static bool IsNotNull(this global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ReceiveSetting setting) { return setting != null; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS
@@ -116,7 +123,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
         public string PhoneNumber { get; set; }
         public string UserName { get; set; }
     }
-    public class ReqAuthenticate
+    public class ReqAuthenticate : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ApplicationRegistration ApplicationRegistration { get; set; }
@@ -127,13 +134,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomValue { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ExtUserAttributeInfo ExtUserAttributeInfo { get; set; }
+        [global::System.Xml.Serialization.XmlIgnore]
         public global::System.IO.Stream FileStream { get; set; }
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string SimpleAuthenticationRequest { get; set; }
         public User User { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -203,11 +211,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqConfirmConnect
+    public class ReqConfirmConnect : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmConnectNS.DeviceInformation DeviceInformation { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqConfirmNS
@@ -237,14 +245,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetAccountMap
+    public class ReqGetAccountMap : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -274,13 +282,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
         public string Start { get; set; }
     }
-    public class ReqGetControlData
+    public class ReqGetControlData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
         public ObtainCondition ObtainCondition { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCostCenterResetScreenNS
@@ -295,12 +303,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCostCenterResetScreen
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetCostCenterResetScreen
+    public class ReqGetCostCenterResetScreen : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -341,7 +349,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetCounterTicket
+    public class ReqGetCounterTicket : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
@@ -349,7 +357,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
         public ReqestCounterInfo ReqestCounterInfo { get; set; }
         public RequestAccountInfo RequestAccountInfo { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class RequestAccountInfo
     {
@@ -383,14 +391,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetData
+    public class ReqGetData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public ControlValueList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
@@ -405,12 +413,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetFunctionLimitation
+    public class ReqGetFunctionLimitation : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -430,13 +438,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetScreen
+    public class ReqGetScreen : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo EventInfo { get; set; }
         public string Langcode { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserConfigurationNS
@@ -451,13 +459,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetUserConfigurationNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqGetUserConfiguration
+    public class ReqGetUserConfiguration : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public Track Track { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class Track
     {
@@ -495,7 +503,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
         public string State { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.TouchAndPrint TouchAndPrint { get; set; }
     }
-    public class ReqNotifyAuthenticate
+    public class ReqNotifyAuthenticate : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
         public ApplicationRegistration ApplicationRegistration { get; set; }
@@ -510,7 +518,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class Track
     {
@@ -527,6 +535,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
 {
+    public class Account
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Copy Copy { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Fax Fax { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Print Print { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Scan Scan { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -547,8 +562,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class DestinationList
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Destination[] Destination { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination[] Destination { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination p0) { Destination = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Destination, p0); }
     }
     public class DeviceInformation
     {
@@ -578,7 +593,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     public class FaxDocumentChargeList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument p0) { FaxDocument = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxDocument, p0); }
     }
     public class LargeUser
     {
@@ -593,9 +608,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
     }
-    public class ReqNotifyCounter
+    public class ReqNotifyCounter : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Account Account { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Account Account { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList CacheCustomAuthSetting { get; set; }
@@ -613,7 +628,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
         public string UnitSize { get; set; }
         public User User { get; set; }
         public string UserName { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class Scan
     {
@@ -639,7 +654,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     public class ScanDocumentChargeList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge p0) { ScanDocumentCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentCharge, p0); }
     }
     public class SpecialPrintAddressCharge
     {
@@ -654,7 +669,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     public class SpecialScanAddressChargeList
     {
         public SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
-        public void Add(SpecialScanAddressCharge p0) { throw new System.NotImplementedException(); }
+        public void Add(SpecialScanAddressCharge p0) { SpecialScanAddressCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(SpecialScanAddressCharge, p0); }
     }
     public class Track
     {
@@ -681,12 +696,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyLogoutNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqNotifyLogout
+    public class ReqNotifyLogout : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -708,13 +723,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqNotifyScreenData
+    public class ReqNotifyScreenData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
@@ -748,14 +763,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
     }
-    public class ReqReturnCounterTicket
+    public class ReqReturnCounterTicket : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.CounterTicket CounterTicket { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -775,7 +790,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
     {
         public string DeviceID { get; set; }
     }
-    public class ReqSetDefaultApplication
+    public class ReqSetDefaultApplication : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
@@ -783,7 +798,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
         public string Langcode { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.Track Track { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class Track
     {
@@ -798,21 +813,21 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqSetDefaultApplicationNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetAccountMapNS
 {
-    public class ResGetAccountMap
+    public class ResGetAccountMap : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.AccountMap AccountMap { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS
 {
-    public class ResGetControlData
+    public class ResGetControlData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS.SelectionData SelectionData { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class SelectionData
     {
@@ -826,11 +841,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetControlDataNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCostCenterResetScreenNS
 {
-    public class ResGetCostCenterResetScreen
+    public class ResGetCostCenterResetScreen : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public string CostCenterResetScreenURL { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
@@ -840,12 +855,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Rental Rental { get; set; }
     }
-    public class ResGetCounterTicket
+    public class ResGetCounterTicket : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public CounterTicket CounterTicket { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -858,7 +873,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
     public class ControlList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control[] Control { get; set; }
-        public void Add(object p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control p0) { Control = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Control, p0); }
     }
     public class DisplayControl
     {
@@ -879,9 +894,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
     {
         public string ArraySize { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton[] MessageButton { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton p0) { MessageButton = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(MessageButton, p0); }
     }
-    public class ResGetData
+    public class ResGetData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.ControlList ControlList { get; set; }
         public DisplayControl DisplayControl { get; set; }
@@ -890,7 +905,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public ReturnScreen ReturnScreen { get; set; }
         public string Type { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class ReturnScreen
     {
@@ -976,13 +991,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResul
     public class ProcessResultInfo
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { throw new System.NotImplementedException(); }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { UserInformation = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(UserInformation, p0); }
     }
-    public class RptClearUserPropertiesResult
+    public class RptClearUserPropertiesResult : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.DeviceInformation DeviceInformation { get; set; }
         public ProcessResultInfo ProcessResultInfo { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class UserInformation
     {
@@ -1002,13 +1017,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS
     {
         public string DeviceID { get; set; }
     }
-    public class RptLogoutNotification
+    public class RptLogoutNotification : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.DeviceInformation DeviceInformation { get; set; }
         public string LogoutMethod { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -1039,13 +1054,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS
     {
         public string DeviceID { get; set; }
     }
-    public class RptNotifyCloseScreen
+    public class RptNotifyCloseScreen : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public CloseInfo CloseInfo { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -1067,14 +1082,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCostCenterResettin
     {
         public string DeviceID { get; set; }
     }
-    public class RptNotifyCostCenterResettingResult
+    public class RptNotifyCostCenterResettingResult : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public string CostCenterID { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public string NotifyResetResult { get; set; }
         public User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
     public class User
     {
@@ -1105,22 +1120,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS
         public string Password { get; set; }
         public string Scan { get; set; }
     }
-    public class RptNotifySMBFBInfo
+    public class RptNotifySMBFBInfo : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.HomeDirectories HomeDirectories { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS.User User { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
 {
     public class ErrorInfoList
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.StatusErrorInfo[] StatusErrorInfo { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo p0) { throw new System.NotImplementedException(); }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo p0) { StatusErrorInfo = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(StatusErrorInfo, p0); }
     }
     public class StatusErrorInfo
     {
@@ -1130,11 +1145,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public string StatusID { get; set; }
     }
-    public class StatusInfo
+    public class StatusInfo : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.ErrorInfoList ErrorInfoList { get; set; }
         public string TotalStatus { get; set; }
-        public string XmlSerialize() { throw new System.NotImplementedException(); }
+        public new string XmlSerialize() { return base.XmlSerialize(); }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResultNS { }

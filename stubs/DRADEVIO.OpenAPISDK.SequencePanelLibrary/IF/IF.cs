@@ -21,6 +21,7 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
     public enum EditType { Sel, Edit, IC_CARD, NORMAL }
     public class InputControl
     {
+        public string ID { get; set; }
     }
     public class InputControlCollection
     {
@@ -82,25 +83,28 @@ namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input
 namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens
 {
     public enum PanelScreenDataType { ItemsPanelDialog, ItemsUserRegistration, InputScreenData, MessageScreenData }
-    public enum PanelScreenType { JobStatus, Error, PanelDialog, BrowserWindow }
+    // The responses take screen types 7 and 8 as dialogs; 8 is the user registration dialog.
+    public enum PanelScreenType { JobStatus, Error, PanelDialog = 7, BrowserWindow = 3, UserRegistration = 8 }
     public class PanelDialog : PanelScreen
     {
+        public PanelDialog() { Type = PanelScreenType.PanelDialog; }
     }
     public class PanelScreen
     {
+        public string ID { get; set; }
         public string Message { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Screens.PanelScreenType Type { get; set; }
     }
     public class ScreenEventInfo
     {
-        public ScreenEventInfo(object p0, object p1) { }
-        public ScreenEventInfo(object p0, string p1) { }
+        public ScreenEventInfo(string p0, string p1) { ScreenID = p0; ControlID = p1; }
         public ScreenEventInfo() { }
         public string ControlID { get; set; }
         public string ScreenID { get; set; }
     }
-    public class UserRegistrationScreen : PanelScreen
+    public class UserRegistrationScreen : PanelDialog
     {
+        public UserRegistrationScreen() { Type = PanelScreenType.UserRegistration; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Selections { }

@@ -54,6 +54,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
     {
         public string BeaconIcon { get; set; }
         public string EvritroCloudIcon { get; set; }
+        public string ApplicationIcon { get; set; }
     }
     /// <summary>
     /// AppConfig, RegistrationSettings and IconSettings here hide the base members of the same name

@@ -9,7 +9,7 @@ using MediaInfo = DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.Common.MediaInfoN
 namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface
 {
     /// <summary>
-    /// A Konica Minolta device as known to the deployment and the panel apps.
+    /// A KM device as known to the deployment and the panel apps.
     /// </summary>
     public interface IKmDevice
     {
@@ -43,7 +43,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface
     }
 
     /// <summary>
-    /// The Konica-MinoltaSettings of the service configuration.
+    /// The KM settings section of the service configuration.
     /// </summary>
     public interface IKmEnvironment
     {

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Autofac;
+using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS;
+using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS;
+using ElteLix.Mps.Client.Mfp.Interfaces;
+using Evritro.Mfp.Services.Lib.Session;
+using Evritro.Mfp.Services.Lib.Session.Interfaces;
+using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
+using Evritro.Rest;
+using Mps.Client.Mfp.Km.Commons.Interface;
+using Mps.Client.Mfp.Km.OpenApiService;
+using Mps.Client.Mfp.Km.OpenApiService.Implementation;
+using Mps.Client.Mfp.Km.OpenApiService.Interface;
+using Mps.Client.Mfp.MessageQueue.Interfaces;
+using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
+using Mps.Client.Mfp.Service.Commons.Interfaces;
+using Mps.Client.Mfp.Service.Commons.Profiling.Interfaces;
+using Security.Tests.SecureJobIndexerProxy;
+using Xunit;
+using DocumentCharge = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge;
+
+namespace Security.Tests.KmOpenApi
+{
+    public class KmOpenApiServiceTests
+    {
+        private static Account CopyAccount(params DocumentCharge[] documents) =>
+            new Account { Copy = new Copy { DocumentChargeList = new DocumentChargeList { DocumentCharge = documents } } };
+
+        // 260 is A4, 1547 Legal; colour type 2 is black; print side 1 simplex, 2 duplex.
+        private static DocumentCharge Document(string size, string sides, string count) =>
+            new DocumentCharge { Code = size, ColorType = "2", PrintSide = sides, DocumentCount = count, Charge = "0" };
+
+        [Fact]
+        public void Pull_print_session_begin_from_the_device_records_its_engine_session_on_the_asset_session()
+        {
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var sessions = Km.Sessions(log, Guid.NewGuid(), assetId);
+            var certificate = Path.GetTempFileName();
+            var environment = new KmEnvironment { PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = certificate };
+            var service = new PullPrintService(log, environment, sessions);
+            try
+            {
+                service.Start();
+                Assert.True(service.IsServiceStarted());
+
+                var begun = Km.Post(environment.PullPrintListeningPort, "DevReqExtConnect",
+                    "<SessionID>ENGINE-7</SessionID><BaseObject><ApplicationRegistration><Node>" + assetId + "</Node></ApplicationRegistration></BaseObject>");
+                Assert.Contains("<Result>true</Result>", begun);
+                Assert.Equal("ENGINE-7", KmSession.Convert(sessions.GetSessionAsync(assetId).Result).EngineSessionId);
+
+                // A device with no session on this site is refused.
+                var unknown = Km.Post(environment.PullPrintListeningPort, "DevReqExtConnect",
+                    "<SessionID>ENGINE-8</SessionID><BaseObject><ApplicationRegistration><Node>" + Guid.NewGuid() + "</Node></ApplicationRegistration></BaseObject>");
+                Assert.Contains("<Result>false</Result>", unknown);
+
+                var authenticated = Km.Post(environment.PullPrintListeningPort, "DevReqExtAuthenticate", "<SessionID>ENGINE-7</SessionID>");
+                Assert.Contains("<Result>true</Result>", authenticated);
+                Assert.Contains("<UserName>TEST</UserName>", authenticated);
+
+                service.Stop();
+                Assert.False(service.IsServiceStarted());
+                Assert.Throws<System.Net.WebException>(() => Km.Post(environment.PullPrintListeningPort, "DevReqExtConnect",
+                    "<SessionID>ENGINE-9</SessionID><BaseObject><ApplicationRegistration><Node>" + assetId + "</Node></ApplicationRegistration></BaseObject>"));
+                Assert.Equal("ENGINE-7", KmSession.Convert(sessions.GetSessionAsync(assetId).Result).EngineSessionId);
+            }
+            finally
+            {
+                service.Stop();
+                File.Delete(certificate);
+            }
+        }
+
+        [Fact]
+        public void Pull_print_service_does_not_start_without_its_certificate_file()
+        {
+            var log = new KmLog();
+            var environment = new KmEnvironment { PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".p12") };
+            var service = new PullPrintService(log, environment, Km.Sessions(log, Guid.NewGuid(), Guid.NewGuid()));
+
+            service.Start();
+
+            Assert.False(service.IsServiceStarted());
+            Assert.Contains(log.Errors, e => e.Contains("certificate file not found"));
+        }
+
+        [Fact]
+        public void Charge_notices_become_jobs_with_page_and_sheet_counts()
+        {
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var copy = Km.Charge(assetId, "mac", "1", "1", CopyAccount(Document("260", "2", "3"), Document("1547", "1", "2")));
+            var helper = new ChargeNotifyEventHelper(log, copy);
+
+            // One job per document entry: three duplex A4 sheets, then two simplex Legal sheets.
+            var perDocument = helper.TranslateToBeaconCopyJobs();
+            Assert.Equal(2, perDocument.Count);
+            Assert.Equal(("A4", true, 6, 3), (perDocument[0].PaperSize, perDocument[0].Duplex, perDocument[0].JobCounts.Pages, perDocument[0].JobCounts.Sheets));
+            Assert.Equal(("Legal", false, 2, 2), (perDocument[1].PaperSize, perDocument[1].Duplex, perDocument[1].JobCounts.Pages, perDocument[1].JobCounts.Sheets));
+
+            // Merged: one duplex entry makes the whole job duplex, 8 pages on 4 sheets, the last size wins.
+            var merged = helper.TranslateToBeaconCopyJob();
+            Assert.Equal(("Legal", true, 8, 4, 1), (merged.PaperSize, merged.Duplex, merged.JobCounts.Pages, merged.JobCounts.Sheets, merged.JobCounts.Copies));
+            Assert.Equal(8, merged.JobCounts.PagesBW + merged.JobCounts.PagesColor);
+
+            // Fax carries no size or sides: simplex Letter, one page per sheet.
+            var faxAccount = new Account { Fax = new Fax { FaxDocumentChargeList = new FaxDocumentChargeList { FaxDocument = new[] { new FaxDocument { X = "210", Y = "297", DocumentCount = "4", Charge = "0" } } } } };
+            var fax = new ChargeNotifyEventHelper(log, Km.Charge(assetId, "mac", "2", "4", faxAccount)).TranslateToBeaconFaxJob();
+            Assert.Equal(("Letter", false, 4, 4, 4), (fax.PaperSize, fax.Duplex, fax.JobCounts.Pages, fax.JobCounts.Sheets, fax.JobCounts.PagesBW));
+
+            // A notice without the job kind asked for yields an empty job rather than an exception.
+            var none = helper.TranslateToBeaconFaxJob();
+            Assert.Equal((0, 0), (none.JobCounts.Pages, none.JobCounts.Sheets));
+        }
+
+        [Fact]
+        public void A_charge_notice_is_transacted_once_for_the_user_of_its_auth_parameter_and_a_repeat_is_ignored()
+        {
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var sessions = Km.Sessions(log, Guid.NewGuid(), assetId);
+            var jobs = new KmJobsRecorder();
+            var users = new KmUsers();
+            var authParam = users.AccessTokenToAuthParam(new AccessToken { AccessToken = "token-of-alice" });
+            var processor = new JobProcessor(log, jobs, sessions, new KmNoCustomerContext(), users);
+
+            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "41", "1", CopyAccount(Document("260", "1", "2")), authParam.ToString(), "2", "3")));
+            Assert.True(SpinWait.SpinUntil(() => jobs.Transactions.Count == 1, 10000));
+            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "41", "1", CopyAccount(Document("260", "1", "2")), authParam.ToString(), "2", "3")));
+            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "42", "1", CopyAccount(Document("260", "1", "5")), authParam.ToString(), "2", "3")));
+            Assert.True(SpinWait.SpinUntil(() => jobs.Transactions.Count == 2, 10000));
+            Thread.Sleep(300);
+
+            Assert.Equal(2, jobs.Transactions.Count);
+            Assert.All(jobs.Transactions, t => Assert.Equal("token-of-alice", t.Token.AccessToken));
+            Assert.All(jobs.Transactions, t => Assert.Equal(assetId, ((CopyTransaction)t.Transaction).AssetId));
+            Assert.Equal(new[] { 2, 5 }, jobs.Transactions.Select(t => t.Transaction.Counts.Pages).OrderBy(p => p));
+
+            // A notice whose node is not an asset id is not queued.
+            Assert.False(processor.QueueJob(Km.Charge("not-an-asset", "mac", "43", "1", CopyAccount())));
+        }
+
+        [Fact]
+        public void The_module_registers_the_openapi_child_service_and_its_listeners()
+        {
+            var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = "KMCertificate.p12" };
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
+            builder.RegisterInstance(new KmLog()).As<ILogProvider>();
+            builder.RegisterInstance(environment).As<IKmEnvironment>();
+            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
+            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
+            builder.RegisterInstance(Km.Sessions(new KmLog(), Guid.NewGuid(), Guid.NewGuid())).As<ISessionService>();
+            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
+            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
+            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
+            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
+            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
+
+            using (var container = builder.Build())
+            {
+                var child = Assert.Single(container.Resolve<IEnumerable<IChildService>>());
+                Assert.IsType<OpenApiServiceManager>(child);
+                Assert.Same(child, container.Resolve<IOpenApiServiceManager>());
+
+                var authBrowser = container.Resolve<IAuthenticationBrowserService>();
+                Assert.Same(authBrowser, container.Resolve<IAuthenticationBrowserService>());
+                Assert.Equal(environment.AuthListeningPort, authBrowser.AuthenticationBrowserServer.Port);
+                Assert.Same(container.Resolve<IPullPrintService>(), container.Resolve<IPullPrintService>());
+                Assert.Same(container.Resolve<IUserMapper>(), container.Resolve<IUserMapper>());
+                Assert.NotNull(container.Resolve<IKmDeviceManager>());
+            }
+        }
+    }
+}
