@@ -169,7 +169,7 @@ namespace Mps.Client.Mfp.Service
             // read the same settings.
             builder.RegisterType<EnvironmentService>().As<IDeploymentEnvironment>().As<IAccessoriesEnvironment>()
                 .As<IStatisticsEnvironment>().As<IAuthServiceEnvironment>().As<ISecurePullPrintEnvironment>()
-                .As<IWebServiceEnvironment>().As<ICanonEnvironment>().As<IKmEnvironment>().As<IRicohEnvironment>().As<IXeroxEnvironment>()
+                .As<IWebServiceEnvironment>().As<ICanonEnvironment>().As<IKmEnvironment>().As<Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment>().As<IRicohEnvironment>().As<IXeroxEnvironment>()
                 .As<IBackChannelEnvironment>().As<IMetricsEnvironment>().As<Mps.Client.Mfp.Service.Commons.Interfaces.ICacheControlEnvironment>()
                 .As<Mps.Client.Mfp.Service.Commons.Interfaces.ILoggingEnvironment>()
                 .As<Mps.Client.Mfp.Service.Commons.Interfaces.IExecutionEnvironment>().As<IGatewayEnvironment>().As<IThrottlingEnvironment>()

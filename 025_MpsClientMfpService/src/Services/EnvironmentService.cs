@@ -39,6 +39,7 @@ namespace Mps.Client.Mfp.Service.Services
         IAuthServiceEnvironment,
         ICanonEnvironment,
         IKmEnvironment,
+        global::Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment,
         IRicohEnvironment,
         IXeroxEnvironment,
         IWebServiceEnvironment,

@@ -702,6 +702,8 @@ namespace Mps.Client.Mfp.Km.Commons.Interface {
         Mps.Client.Mfp.Km.Commons.Implementation.GenericResult RegisterAuthentication(DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.AuthenticationBrowserApplicationInfo authenticationBrowserApplicationInfo);
         Mps.Client.Mfp.Km.Commons.Implementation.GenericResult RegisterPullPrint(DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PullPrintBrowserApplicationInfo pullPrintApplicationInfo);
         Mps.Client.Mfp.Km.Commons.Implementation.GenericResult DeletePullPrint(DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PullPrintBrowserApplicationInfo pullPrintApplicationInfo);
+        Mps.Client.Mfp.Km.Commons.Implementation.GenericResult RegisterPullPrint(DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.GeneralBrowserApplicationInfo generalApplicationInfo);
+        Mps.Client.Mfp.Km.Commons.Implementation.GenericResult DeletePullPrint(DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.GeneralBrowserApplicationInfo generalApplicationInfo);
         Mps.Client.Mfp.Km.Commons.Implementation.GenericResult SetAuthenticationMode2();
         Mps.Client.Mfp.Km.Commons.Implementation.GenericResult RemoveCertificates();
     }
@@ -788,6 +790,7 @@ namespace Mps.Client.Mfp.Km.Commons.Interface {
         int RemoteDevicePort { get; }
         int AuthListeningPort { get; }
         int PullPrintListeningPort { get; }
+        int GeneralBrowserListeningPort { get; }
         string OpenApiHost { get; }
         int NetAuthDeviceListeningPort { get; }
         bool UseSsl { get; }

@@ -860,6 +860,162 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
         }
 
         /// <summary>
+        /// Registers pull print in the Mfp device as a general browser application: the same steps
+        /// as the pull print browser registration, with the logo icon and, while no other apps are
+        /// installed, the list icon.
+        /// </summary>
+        public GenericResult RegisterPullPrint(GeneralBrowserApplicationInfo generalApplicationInfo)
+        {
+            var options = PullPrintOptionsProvider.PullPrintProvisioningOptions;
+            var deviceConfiguratorResult = new GenericResult();
+
+            try
+            {
+                deviceConfiguratorResult = AdminLogin();
+                if (!deviceConfiguratorResult.Success)
+                {
+                    return ProcessFailure(GlobalResource.ERROR_UNABLE_TO_ADMIN_LOGIN,
+                        "[DeviceConfigurator.RegisterPullPrint] Unable to RegisterPullPrint. " + GlobalResource.ERROR_UNABLE_TO_ADMIN_LOGIN,
+                        false);
+                }
+
+                string solutionKeyContent;
+                deviceConfiguratorResult = GetSolutionKeyContent(out solutionKeyContent);
+                if (!deviceConfiguratorResult.Success)
+                {
+                    return ProcessFailure(GlobalResource.ERROR_UNABLE_TO_GET_SOLUTION_KEY,
+                        "[DeviceConfigurator.RegisterPullPrint] " + GlobalResource.ERROR_UNABLE_TO_GET_SOLUTION_KEY);
+                }
+
+                int appNo;
+                string errorInfo = string.Empty;
+                string remainingContentAreaSize = string.Empty;
+                if (options.AppConfig.SetupFunctionVersionMajor >= 4 &&
+                    options.AppConfig.SetupFunctionVersionMinor >= 8 || options.AppConfig.SetupFunctionVersionMajor >= 5)
+                {
+                    appNo = SetApplication(generalApplicationInfo, solutionKeyContent, true, out errorInfo, out remainingContentAreaSize);
+                }
+                else
+                {
+                    appNo = SetApplication(generalApplicationInfo, solutionKeyContent, true, out errorInfo);
+                }
+
+                if (appNo == 0 || !string.IsNullOrEmpty(errorInfo))
+                {
+                    return ProcessFailure(GlobalResource.ERROR_UNABLE_TO_REGISTER_PULL_PRINT,
+                        "[DeviceConfigurator.RegisterPullPrint] Unable to register pull print. " + errorInfo);
+                }
+
+                var logoFileName = AppDataLocator.GetFile(Vendor.DradeVio, options.IconSettings.ApplicationIcon);
+                var applicationLogoRequest = new SetApplicationLogoIconRequest();
+                applicationLogoRequest.ApplicationID = generalApplicationInfo.ID;
+                applicationLogoRequest.IconType = IconType.LogoIcon;
+                applicationLogoRequest.ApplicationNo = appNo;
+                if (!SetIcon(applicationLogoRequest, logoFileName))
+                {
+                    return ProcessFailure(GlobalResource.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + deviceConfiguratorResult.Message + ". " + errorInfo);
+                }
+
+                // The list icon is only set while no apps other than pull print and authentication
+                // are installed; a failure there is only logged.
+                ApplicationInfoCollection apps;
+                if (!DeviceInfoProvider.GetInstalledApps(true, out apps).Success || apps.Count == 0 ||
+                    apps.All(app => app.Name.Equals("Secure Print") || app.Name.Equals("MpsAuthentication")))
+                {
+                    var listIconRequest = new SetApplicationListIconRequest();
+                    listIconRequest.ApplicationID = generalApplicationInfo.ID;
+                    listIconRequest.IconType = IconType.ListIcon;
+                    listIconRequest.ApplicationNo = appNo;
+                    if (!SetListIcon(listIconRequest, logoFileName))
+                    {
+                        _logger.Deployment.LogVerbose(Vendor.DradeVio, "[DeviceConfigurator.RegisterPullPrint] error occurred during SetApplicationListIconRequest.");
+                    }
+                }
+
+                deviceConfiguratorResult = UploadWebContents(generalApplicationInfo.ID, generalApplicationInfo.Browser.FolderID, options.AppConfig.IndexDotHtmlPathModified);
+                if (!deviceConfiguratorResult.Success)
+                {
+                    return ProcessFailure(GlobalResource.ERROR_INDEX_DOT_HTML_NOT_FOUND,
+                        "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + deviceConfiguratorResult.Message);
+                }
+
+                if (!AdminLogout().Success)
+                {
+                    return ProcessFailure(GlobalResource.ERROR_FAILED_TO_LOGOUT,
+                        "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + deviceConfiguratorResult.Message);
+                }
+
+                deviceConfiguratorResult.Success = true;
+            }
+            catch (Exception ex)
+            {
+                AdminLogout();
+                deviceConfiguratorResult.Success = false;
+                deviceConfiguratorResult.Exception = ex;
+                deviceConfiguratorResult = CheckforSslError(deviceConfiguratorResult, ex);
+                _logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [DeviceConfigurator.RegisterPullPrint] " + _device.IpAddress);
+            }
+            finally
+            {
+                if (deviceConfiguratorResult.Success)
+                {
+                    ApplicationInfoCollection installedApps;
+                    this.DeviceInfoProvider.GetInstalledApps(true, out installedApps);
+                    if (installedApps.Count == 1)
+                    {
+                        _logger.Deployment.Log(Vendor.DradeVio, "[DeviceConfigurator.RegisterPullPrint] Setting Application Button Name to " + generalApplicationInfo.Name);
+                        SetApplicationButtonName(_device.IpAddress, _device.Password, generalApplicationInfo.Name, false, "", "", "");
+                    }
+                }
+            }
+            return deviceConfiguratorResult;
+        }
+
+        /// <summary>
+        /// Deletes the general browser pull print app of this Mfp device (every installed app of
+        /// its name), then names the app button "APP" again.
+        /// </summary>
+        public GenericResult DeletePullPrint(GeneralBrowserApplicationInfo generalApplicationInfo)
+        {
+            var deviceConfiguratorResult = new GenericResult();
+            try
+            {
+                ApplicationInfoCollection installedApps;
+                if (DeviceInfoProvider.GetInstalledApps(true, out installedApps).Success && installedApps.Count > 0)
+                {
+                    foreach (ApplicationInfo appInfo in installedApps)
+                    {
+                        string errorInfo;
+                        if (appInfo.Name.Equals(generalApplicationInfo.Name) && DeleteApplication(appInfo.No, out errorInfo) == null && errorInfo != string.Empty)
+                        {
+                            string failMessage = GlobalResource.ERROR_FAILED_TO_DELETE_PULL_PRINT + PullPrintOptionsProvider.PullPrintProvisioningOptions.AppConfig.Name +
+                                errorInfo;
+                            return ProcessFailure(failMessage, failMessage);
+                        }
+                    }
+                }
+
+                deviceConfiguratorResult.Success = true;
+            }
+            catch (Exception ex)
+            {
+                deviceConfiguratorResult.Success = false;
+                deviceConfiguratorResult.Exception = ex;
+                deviceConfiguratorResult = CheckforSslError(deviceConfiguratorResult, ex);
+                _logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [DeviceConfigurator.DeletePullPrint] " + _device.IpAddress);
+            }
+            finally
+            {
+                if (deviceConfiguratorResult.Success)
+                {
+                    _logger.Deployment.Log(Vendor.DradeVio, "[DeviceConfigurator.DeletePullPrint] Setting Application Button Name to App");
+                    SetApplicationButtonName(_device.IpAddress, _device.Password, "APP", false, "", "", "");
+                }
+            }
+            return deviceConfiguratorResult;
+        }
+
+        /// <summary>
         /// Removes from the device the root certificates that match the ones on disk. The Boolean
         /// from the delete is discarded, so this reports success unless an exception is thrown.
         /// </summary>
@@ -1066,6 +1222,38 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             if (request.HasNackError)
             {
                 LogNackError(request.NackError, _device.IpAddress, "DeviceConfigurator.SetIcon");
+            }
+
+            return val;
+        }
+
+        /// <summary>
+        /// Uploads the app list icon, the same way SetIcon uploads the logo.
+        /// </summary>
+        private bool SetListIcon(SetApplicationListIconRequest request, string filePath)
+        {
+            var options = OptionsProvider.AuthBrowserProvisioningOptions;
+            if (!options.ProvisioningOperations.RegisterIcons)
+            {
+                _logger.Deployment.Log(Vendor.DradeVio, "[DeviceConfigurator].[SetListIcon] Not setting icons because RegisterIcons is off.");
+                return true;
+            }
+
+            if (options.AppConfig.SetupFunctionVersionMajor != 0)
+            {
+                request.ClientProtocol.FunctionVersion.Major = options.AppConfig.SetupFunctionVersionMajor;
+                request.ClientProtocol.FunctionVersion.Minor = options.AppConfig.SetupFunctionVersionMinor;
+            }
+
+            if (!string.IsNullOrEmpty(options.AppConfig.ClientCertificatePath))
+            {
+                request.ClientProtocol.CertificateFile = options.AppConfig.ClientCertificatePath;
+            }
+
+            bool val = request.Send(this.DeviceInfoProvider.Device.IpAddress, this.DeviceInfoProvider.Device.Password, filePath);
+            if (request.HasNackError)
+            {
+                LogNackError(request.NackError, _device.IpAddress, "DeviceConfigurator.SetListIcon");
             }
 
             return val;

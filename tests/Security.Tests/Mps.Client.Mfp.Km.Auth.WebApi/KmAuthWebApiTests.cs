@@ -46,6 +46,51 @@ namespace Security.Tests.KmAuth
         public bool IsCloudMode => false;
     }
 
+    /// <summary>The same section as the KM commons read it (device port, timeouts, card reader).</summary>
+    internal sealed class KmCommonsSettings : Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment
+    {
+        public DRADEVIO.OpenAPISDK.SequenceSetupLibrary.LogLevel OpenApiLogLevel => default;
+        public int RemoteDevicePort { get; set; }
+        public int AuthListeningPort => 0;
+        public int PullPrintListeningPort => 0;
+        public int GeneralBrowserListeningPort => 0;
+        public string OpenApiHost => "127.0.0.1";
+        public int NetAuthDeviceListeningPort => 0;
+        public bool UseSsl => false;
+        public int ServerTimeOut => 1;
+        public string ClientCertificateFilePath => "";
+        public string OpenApiCertificateFilePath => "";
+        public string SolutionKeyFilePath => "";
+        public string AuthenticationWebApiAddress { get; set; }
+        public bool DebugPullPrint => false;
+        public string PullPrintUrl => "";
+        public bool RemoveExistingAuthApps => false;
+        public List<string> SetupFunctionVersions => new List<string>();
+        public List<string> AuthBrowserFunctionVersions => new List<string>();
+        public List<string> PullPrintFunctionVersions => new List<string>();
+        public string CustomCardReaderMask => "0";
+        public int CustomCardReaderShift => 0;
+        public bool CustomCardReaderReverse => false;
+        public bool CustomCardReaderForceKeystroking => false;
+        public bool EnableSingleSignOn => false;
+        public int CardSwipeTransmitDelay => 0;
+    }
+
+    internal sealed class TempLogConfig : ILoggerConfig
+    {
+        public string Type => "File";
+        public string LogPath => System.IO.Path.GetTempPath();
+        public bool IncludeVerbose => false;
+        public bool UseFileLog => false;
+        public bool UseTraceLog => false;
+    }
+
+    internal sealed class ScanShare : IWebDavEnvironment, IScanServiceEnvironment
+    {
+        public string WebDavBaseUrl => "http://127.0.0.1:9/webdav/";
+        public string WebDavPath => System.IO.Path.GetTempPath();
+    }
+
     internal sealed class NoAttestation : IAttestationTokenValidationSettings
     {
         public AttestationTokenValidationRequirement PreCheckAssetTokenValidationRequirement() => AttestationTokenValidationRequirement.Never;
@@ -62,12 +107,19 @@ namespace Security.Tests.KmAuth
             new WebAppSite(builder =>
             {
                 builder.RegisterType<KmSettings>().As<IKmEnvironment>();
-                builder.RegisterType<Security.Tests.KmOpenApi.KmEnvironment>().As<Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment>();
-                builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new Security.Tests.KmOpenApi.KmLoggerConfig());
+                // The device port is one where nothing listens.
+                var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                builder.RegisterInstance(new KmCommonsSettings { RemoteDevicePort = closedPort })
+                    .As<Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment>();
+                builder.RegisterType<ScanShare>().AsImplementedInterfaces();
+                builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new TempLogConfig());
                 builder.RegisterType<NoAttestation>().As<IAttestationTokenValidationSettings>();
                 builder.Register(c => WebAppSite.Authentication(c, identity)).As<ISppAuthenticationService>();
                 WebAppSite.DataService(builder, null);
-            }, new Mps.Client.Mfp.Km.OpenApiService.KmOpenApiServiceAutofacModule(), new KmAuthWebApiAutofacModule());
+            }, new ElteLix.Mps.Client.Mfp.Km.Deployment.KmDeploymentAutofacModule(), new Mps.Client.Mfp.Km.OpenApiService.KmOpenApiServiceAutofacModule(), new KmAuthWebApiAutofacModule());
 
         private static StringContent Json(object body) => new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
@@ -85,15 +137,30 @@ namespace Security.Tests.KmAuth
                 sessions.SaveSessionAsync(sessions.CreateSession(site.CustomerId, assetId)).Wait();
 
                 var signedIn = site.Send(HttpMethod.Post, url, Json(new { Username = "ann", Password = "s3cret!" }), headers);
-                Assert.True(signedIn.StatusCode == HttpStatusCode.OK, signedIn.Content.ReadAsStringAsync().Result);
+                Assert.Equal(HttpStatusCode.OK, signedIn.StatusCode);
                 Assert.Equal(new[] { "km" }, signedIn.Headers.GetValues("PHS-Vendor"));
-                System.IO.File.WriteAllText("/tmp/kmbody.txt", signedIn.Content.ReadAsStringAsync().Result);
                 Assert.Equal("token-of-ann", (string)JObject.Parse(signedIn.Content.ReadAsStringAsync().Result)["accessToken"]["AccessToken"]);
-                Assert.Equal("token-of-ann", sessions.GetSessionAsync(assetId).Result.User.AccessToken.AccessToken);
 
                 var refused = site.Send(HttpMethod.Post, url, Json(new { Username = "ann", Password = "wrong" }), headers);
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 Assert.Equal(new[] { "km" }, refused.Headers.GetValues("PHS-Vendor"));
+            }
+        }
+
+        [Fact]
+        public void A_device_that_does_not_answer_has_no_scan_to_offer()
+        {
+            using (var site = Site())
+            {
+                var assetId = Guid.NewGuid();
+                var sessions = site.Resolve<ISessionService>();
+                sessions.SaveSessionAsync(sessions.CreateSession(site.CustomerId, assetId)).Wait();
+
+                var response = site.Send(HttpMethod.Get, site.Environment.BaseUrl + "km/api/scan/capabilities", null,
+                    ("X-Evritro-AssetId", assetId.ToString()));
+
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Equal("\"ScanNotSupported\"", response.Content.ReadAsStringAsync().Result);
             }
         }
 

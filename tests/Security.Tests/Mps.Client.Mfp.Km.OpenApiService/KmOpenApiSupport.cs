@@ -49,6 +49,7 @@ namespace Security.Tests.KmOpenApi
         public int RemoteDevicePort { get; set; } = 50003;
         public int AuthListeningPort { get; set; }
         public int PullPrintListeningPort { get; set; }
+        public int GeneralBrowserListeningPort { get; set; }
         public string OpenApiHost { get; set; } = "127.0.0.1";
         public int NetAuthDeviceListeningPort { get; set; }
         public bool UseSsl { get; set; }
