@@ -1,21 +1,6 @@
 // Stand-in for DRADEVIO.OpenAPISDK.SequenceAuthLibrary: authentication sequence layer pieces the part lacks (IF data types, converters' helpers, bases).
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
 {
-    public class BoxProcessing
-    {
-        public string Type { get; set; }
-    }
-    public class ColorPrintDetail
-    {
-        public string CopyDetail { get; set; }
-        public string PrintDetail { get; set; }
-        public string PrintSendDetail { get; set; }
-    }
-    public class ColorSendDetail
-    {
-        public string FaxDetail { get; set; }
-        public string ScanDetail { get; set; }
-    }
     public enum ConfirmType { Device, LoginStatus }
     public static class ContentIDCreater
     {
@@ -24,14 +9,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
             // A content ID is a unique local part at the given host, as in a mail Content-ID.
             return global::System.Guid.NewGuid().ToString("N") + "@" + p0;
         }
-    }
-    public class Control
-    {
-        public string ID { get; set; }
-    }
-    public class detail
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
     }
     public class DevReportEventArgs : System.EventArgs
     {
@@ -50,12 +27,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     {
     }
     public enum ErrorCodeType { ApplicationError }
-    public class Fault
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.detail detail { get; set; }
-        public string faultcode { get; set; }
-        public string faultstring { get; set; }
-    }
     public class IAppRequest
     {
     }
@@ -108,18 +79,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
             m_Info = p0.Clone();
         }
     }
-    public class NotifyJobInfo
-    {
-        public string ContinueStatus { get; set; }
-        public string ErrorStatus { get; set; }
-        public string JobID { get; set; }
-        public string Type { get; set; }
-    }
-    public class OpenAPIAuthentication
-    {
-        public string Password { get; set; }
-        public string UserName { get; set; }
-    }
     public class OpenAPIAuthenticationSetting
     {
         public string LoginName { get; set; }
@@ -139,20 +98,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
         public bool UseDeviceDescription { get; set; }
     }
-    public class OpenAPIVersion
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ImplementVersion ImplementVersion { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProtocolVersion ProtocolVersion { get; set; }
-    }
     public class OpenAPIVersionSetting
     {
         public int Major { get; set; }
         public int Minor { get; set; }
-    }
-    public class OptionalMessageInfo
-    {
-        public string ID { get; set; }
-        public string Type { get; set; }
     }
     public static class PanelConvert
     {
@@ -162,7 +111,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
             global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo info = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.EventInfo();
             info.Screen = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Screen();
             info.Screen.ID = p0.ScreenID;
-            info.Source = new Source();
+            info.Source = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Source();
             info.Source.ID = p0.ControlID;
             return info;
         }
@@ -315,13 +264,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     public class PaperTypeCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.PaperType>
     {
     }
-    public class PrintMap
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccountList DocumentAccountList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS.FinishUpAccount FinishUpAccount { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccountList GeneralDocumentAccountList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccountList SpecialAddressAccountList { get; set; }
-    }
     public class ProxySetting
     {
     }
@@ -330,56 +272,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public string ServerName { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AuthenticationServerType ServerType { get; set; }
     }
-    public class Remain
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
-    }
-    public class Rental
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
-    }
-    public class ScanDocumentAccount
-    {
-        public string ID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScanColorTypeAccountNS.ScanColorTypeAccount ScanColorTypeAccount { get; set; }
-    }
-    public class ScanDocumentAccountList
-    {
-        public string ArraySize { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
-        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccount p0) { ScanDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentAccount, p0); }
-    }
-    public class ScanMap
-    {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanDocumentAccountList ScanDocumentAccountList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccountList SpecialAddressAccountList { get; set; }
-    }
-    public class Screen
-    {
-        public string ID { get; set; }
-        public string Type { get; set; }
-    }
     public class SelectionCollection : System.Collections.ObjectModel.Collection<global::DRADEVIO.OpenAPISDK.SequencePanelLibrary.IF.Controls.Input.Selection>
     {
     }
-    public class Source
-    {
-        public string ID { get; set; }
-    }
-    public class Texts
-    {
-    }
-    public class TotalAccount
-    {
-        public string AccountLimit { get; set; }
-    }
     public class UserCardInfo
     {
-        public UserCardInfo(object p0, object p1, object p2, object p3, object p4, object p5) { }
+        public UserCardInfo(string employeeId, string userName, string divisionName, string companyName, string mailAddress, string phoneNumber) { EmployeeId = employeeId; UserName = userName; DivisionName = divisionName; CompanyName = companyName; MailAddress = mailAddress; PhoneNumber = phoneNumber; }
         public UserCardInfo() { }
         public string CompanyName { get; set; }
         public string DivisionName { get; set; }
@@ -400,11 +298,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.UserAuthorityType UserAuthorityType { get; set; }
         public string UserID { get; set; }
         public string UserName { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.WelcomeNote WelcomeNote { get; set; }
+        // The responses read WelcomeNote.Visible and its three texts unconditionally, so a user starts with an empty note.
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.WelcomeNote WelcomeNote { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.WelcomeNote();
     }
     public class WelcomeNote
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts[] Texts { get; set; }
+        public string[] Texts { get; set; } = new string[3];
         public bool Visible { get; set; }
     }
 }

@@ -9,9 +9,17 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.AddressInfoNS
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.AppReqExtChangeAuthenticationSettingNS
 {
+    public class AuthenticationInformation
+    {
+        public string AuthSetting { get; set; }
+        public string BoxAdmin { get; set; }
+        public string PublicInfo { get; set; }
+        public string PublicSetting { get; set; }
+    }
     public class AppReqExtChangeAuthenticationSetting
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.AppReqExtChangeAuthenticationSettingNS.AuthenticationInformation AuthenticationInformation { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth3_7Library.IF.DevReqExtNotifyCounterNS

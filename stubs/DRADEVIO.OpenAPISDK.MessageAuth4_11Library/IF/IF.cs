@@ -9,26 +9,114 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AddressInfoNS
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class AuthenticationState
+    {
+        public string RegistPanelMessage { get; set; }
+        public string SimpleRegistType { get; set; }
+        public string State { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.TouchAndPrint TouchAndPrint { get; set; }
+    }
+    public class AuthenticationDevice
+    {
+        public string CardType { get; set; }
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtNotifyAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS.AuthenticationDevice AuthenticationDevice { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS.AuthenticationState AuthenticationState { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtNotifyAuthenticateNS.User User { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.MessageNS.Message Message { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
+        public string ConfirmConnectType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtUserLogoutNS
 {
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtUserLogout
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.AppReqExtUserLogoutNS.ApplicationRegistration ApplicationRegistration { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.CommonLibrarySettingNS
 {
+    public class LogInfo
+    {
+        public int MaxSize { get; set; }
+        public string OutputFolder { get; set; }
+        public int OutputType { get; set; }
+    }
+    public class CheckDataInfo
+    {
+    }
     public class CommonLibrarySetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.CommonLibrarySettingNS.CheckDataInfo CheckDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.CommonLibrarySettingNS.LogInfo LogInfo { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS
 {
+    public class ProxySetting
+    {
+        public global::System.Net.NetworkCredential Credentials { get; set; }
+        public bool Enable { get; set; }
+        public string ProxyAddress { get; set; }
+    }
+    public class ProtocolVersion
+    {
+        public string Major { get; set; }
+        public string Minor { get; set; }
+    }
+    public class OpenAPIVersion
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.ImplementVersion ImplementVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.ProtocolVersion ProtocolVersion { get; set; }
+    }
+    public class OpenAPIAuthentication
+    {
+        public string Password { get; set; }
+        public string UserName { get; set; }
+    }
+    public class ImplementVersion
+    {
+        public string Core { get; set; }
+        public string DeviceCustomize { get; set; }
+    }
     public class DeviceCommunicationSetting
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.FunctionVersionSetting FunctionVersionSetting { get; set; }
@@ -59,13 +147,46 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSetti
     public class SendSetting
     {
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
+        public bool Ssl { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.OpenAPIVersion OpenAPIVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
+        public int Port { get; set; }
+        public int Timeout { get; set; }
+        public string CertificateFile { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetUserConfiguration
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigurationNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -77,15 +198,135 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtGetUserConfigur
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class SpecialScanAddressChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
+    }
+    public class ScanDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
+    }
+    public class Scan
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.DestinationList DestinationList { get; set; }
+        public string DocumentCount { get; set; }
+        public string FileSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.ScanDocumentChargeList ScanDocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressChargeList SpecialScanAddressChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ScanColorTypeAccountNS.ScanColorTypeAccount ScanColorTypeAccount { get; set; }
+    }
+    public class Print
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.SpecialPrintAddressCharge SpecialPrintAddressCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class NotifyJobInfo
+    {
+        public string ContinueStatus { get; set; }
+        public string ErrorStatus { get; set; }
+        public string JobID { get; set; }
+        public string Type { get; set; }
+    }
+    public class LargeUser
+    {
+        public string ID { get; set; }
+    }
+    public class FaxDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
+    }
+    public class Fax
+    {
+        public string CommunicationCharge { get; set; }
+        public string ConnectCharge { get; set; }
+        public string DocumentCount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.FaxDocumentChargeList FaxDocumentChargeList { get; set; }
+        public string PhoneNumber { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+    }
+    public class ExecutionUser
+    {
+        public string ID { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class DestinationList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
+    }
+    public class Copy
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
+    public class Account
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Copy Copy { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Fax Fax { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Print Print { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Scan Scan { get; set; }
+    }
     public class Destination
     {
+        public string Address { get; set; }
     }
     public class DevReqExtNotifyCounter
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.CounterNS.Counter Counter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ValueListListNS.ValueListList CacheCustomAuthSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Account Account { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.ExecutionUser ExecutionUser { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.LargeUser LargeUser { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.NotifyJobInfo NotifyJobInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS.User User { get; set; }
+        public string CounterFullFlag { get; set; }
+        public string FileName { get; set; }
+        public string NotifyCounterID { get; set; }
+        public string ServerDownFlag { get; set; }
+        public string UnitSize { get; set; }
+        public string UserName { get; set; }
     }
     public class FaxDocument
     {
+        public string Charge { get; set; }
+        public string DocumentCount { get; set; }
+        public string Resolution { get; set; }
+        public string X { get; set; }
+        public string Y { get; set; }
     }
     public class FunctionVersion
     {
@@ -96,19 +337,50 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyCounterNS
     }
     public class ScanDocumentCharge
     {
+        public string Charge { get; set; }
+        public string Code { get; set; }
+        public string DocumentCount { get; set; }
+        public string NetWorkFAX { get; set; }
+        public string PullScan { get; set; }
+        public string PushScan { get; set; }
+        public string ScanColorType { get; set; }
     }
     public class SpecialPrintAddressCharge
     {
+        public string Charge { get; set; }
+        public string ID { get; set; }
     }
     public class SpecialScanAddressCharge
     {
+        public string Charge { get; set; }
+        public string ID { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtNotifyLogout
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -120,9 +392,29 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyLogoutNS
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDataNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtNotifyScreenData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDataNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ValueListListNS.ValueListList ControlValueList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDataNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDataNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDataNS.Screen Screen { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -134,9 +426,53 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtNotifyScreenDat
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class Rental
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
+    }
+    public class Remain
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class CounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.CacheCounter CacheCounter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.Rental Rental { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.Remain Remain { get; set; }
+    }
+    public class CacheCounter
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtReturnCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.CounterTicket CounterTicket { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTicketNS.User User { get; set; }
+        public string NotifyCounterID { get; set; }
     }
     public class FunctionVersion
     {
@@ -148,9 +484,35 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtReturnCounterTi
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtSetDefaultApplication
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultApplicationNS.User User { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -162,9 +524,29 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetDefaultAppli
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetMyPanelInfoNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+        public string Node { get; set; }
+    }
     public class DevReqExtSetMyPanelInfo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetMyPanelInfoNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.MyPanelInfoNS.MyPanelInfo MyPanelInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetMyPanelInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetMyPanelInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevReqExtSetMyPanelInfoNS.User User { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -247,14 +629,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtGetUserConfigur
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.MyPanelInfoNS.MyPanelInfo MyPanelInfo { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyCounterNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
     public class DevResExtNotifyCounter
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyCounterNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyLogoutNS
@@ -275,10 +664,15 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtNotifyScreenDat
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtReturnCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
     public class DevResExtReturnCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtReturnCounterTicketNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetDefaultApplicationNS
@@ -287,6 +681,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetDefaultAppli
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.MessageNS.Message Message { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetMyPanelInfoNS
@@ -299,9 +694,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevResExtSetMyPanelInfoN
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtLogoutNotification
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificationNS.User User { get; set; }
+        public string LogoutMethod { get; set; }
     }
     public class FunctionVersion
     {
@@ -313,9 +727,50 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtLogoutNotificat
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Source
+    {
+        public string ID { get; set; }
+    }
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class EventInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.Source Source { get; set; }
+        public string Type { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class CloseInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.EventInfo EventInfo { get; set; }
+        public string Reason { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtNotifyCloseScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.CloseInfo CloseInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScreenNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -327,9 +782,34 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifyCloseScre
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
+    public class HomeDirectories
+    {
+        public string AccessID { get; set; }
+        public string Password { get; set; }
+        public string Scan { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtNotifySMBFBInfo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS.HomeDirectories HomeDirectories { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.DevRptExtNotifySMBFBInfoNS.User User { get; set; }
     }
     public class FunctionVersion
     {

@@ -20,5 +20,8 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.Common.ResultNS
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.Common.ResultNS.ErrorInfo ErrorInfo { get; set; }
         public string ResultInfo { get; set; }
+        public string ErrorDescription { get; set; }
+        public string ErrorDetails { get; set; }
+        public string FaultRequest { get; set; }
     }
 }

@@ -32,9 +32,15 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtClearUse
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtCloseCostCenterResetScreenNS
 {
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtCloseCostCenterResetScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtCloseCostCenterResetScreenNS.ApplicationRegistration ApplicationRegistration { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtConfirmNS
@@ -79,23 +85,93 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtLogoutNS
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class CostCenter
+    {
+        public string CostCenterID { get; set; }
+        public string CostCenterName { get; set; }
+        public string CostCenterReconfigureSetting { get; set; }
+    }
+    public class AuthenticationState
+    {
+        public string RegistPanelMessage { get; set; }
+        public string SimpleRegistType { get; set; }
+        public string State { get; set; }
+        public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.TouchAndPrint TouchAndPrint { get; set; }
+    }
+    public class AuthenticationDevice
+    {
+        public string CardType { get; set; }
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtNotifyAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.AuthenticationDevice AuthenticationDevice { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.AuthenticationState AuthenticationState { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.CostCenter CostCenter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtNotifyAuthenticateNS.User User { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.MessageNS.Message Message { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
+        public string ConfirmConnectType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtResetCostCenterNS
 {
+    public class CostCenter
+    {
+        public string CostCenterID { get; set; }
+        public string CostCenterName { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtResetCostCenter
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtResetCostCenterNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtResetCostCenterNS.CostCenter CostCenter { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtUserLogoutNS
 {
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class AppReqExtUserLogout
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppReqExtUserLogoutNS.ApplicationRegistration ApplicationRegistration { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtChangeAuthenticationSettingNS
@@ -144,6 +220,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtGetDevic
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.AuthenticationDeviceList AuthenticationDeviceList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.AuthenticationInformation AuthenticationInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.Capability Capability { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.HDD HDD { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.InputStringLimitation InputStringLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.JobLogInformation JobLogInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.NetworkInformation NetworkInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.OpenAPIInformation OpenAPIInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.PanelInformation PanelInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.PrintFunctionInformation PrintFunctionInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.ScanFunctionInformation ScanFunctionInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.ScannerInformation ScannerInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.SupportFunction SupportFunction { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS.UserContact UserContact { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtLoginNS
@@ -193,12 +284,49 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.AppResExtUserLogo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.CommonLibrarySettingNS
 {
+    public class LogInfo
+    {
+        public int MaxSize { get; set; }
+        public string OutputFolder { get; set; }
+        public int OutputType { get; set; }
+    }
+    public class CheckDataInfo
+    {
+    }
     public class CommonLibrarySetting
     {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.CommonLibrarySettingNS.CheckDataInfo CheckDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.CommonLibrarySettingNS.LogInfo LogInfo { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS
 {
+    public class ProxySetting
+    {
+        public global::System.Net.NetworkCredential Credentials { get; set; }
+        public bool Enable { get; set; }
+        public string ProxyAddress { get; set; }
+    }
+    public class ProtocolVersion
+    {
+        public string Major { get; set; }
+        public string Minor { get; set; }
+    }
+    public class OpenAPIVersion
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.ImplementVersion ImplementVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.ProtocolVersion ProtocolVersion { get; set; }
+    }
+    public class OpenAPIAuthentication
+    {
+        public string Password { get; set; }
+        public string UserName { get; set; }
+    }
+    public class ImplementVersion
+    {
+        public string Core { get; set; }
+        public string DeviceCustomize { get; set; }
+    }
     public class DeviceCommunicationSetting
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.FunctionVersionSetting FunctionVersionSetting { get; set; }
@@ -229,14 +357,62 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicati
     public class SendSetting
     {
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SslProtocolType SslProtocolType { get; set; }
+        public bool Ssl { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.OpenAPIVersion OpenAPIVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
+        public int Port { get; set; }
+        public int Timeout { get; set; }
+        public string CertificateFile { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS
 {
+    public class ExtUserAttributeInfo
+    {
+        public string CompanyName { get; set; }
+        public string DivisionName { get; set; }
+        public string EmployeeId { get; set; }
+        public string MailAddress { get; set; }
+        public string PhoneNumber { get; set; }
+        public string UserName { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class AuthenticationDevice
+    {
+        public string BioDataType { get; set; }
+        public string CardType { get; set; }
+        public string FwVersion { get; set; }
+        public string Manufacturer { get; set; }
+        public string Product { get; set; }
+        public string SerialNum { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtAuthenticate
     {
         public global::System.IO.Stream FileStream { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.CustomValueNS.CustomValue CustomValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS.AuthenticationDevice AuthenticationDevice { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenticateNS.ExtUserAttributeInfo ExtUserAttributeInfo { get; set; }
+        public string FileName { get; set; }
+        public string Langcode { get; set; }
+        public string Session { get; set; }
+        public string SimpleAuthenticationRequest { get; set; }
+        public string theSignedForm { get; set; }
     }
     public class FunctionVersion
     {
@@ -248,9 +424,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtAuthenti
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtConfirmConnectNS
 {
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtConfirmConnect
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtConfirmConnectNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtConfirmConnectNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtConfirmConnectNS.DeviceInformation DeviceInformation { get; set; }
     }
     public class FunctionVersion
     {
@@ -262,9 +450,32 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtConfirmC
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccountMapNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetAccountMap
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccountMapNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccountMapNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccountMapNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccountMapNS.User User { get; set; }
+        public string CostCenterID { get; set; }
+        public string FaxMapRequest { get; set; }
     }
     public class FunctionVersion
     {
@@ -276,9 +487,40 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetAccou
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class ObtainCondition
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.Control Control { get; set; }
+        public string Keyword { get; set; }
+        public string Length { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.Screen Screen { get; set; }
+        public string Start { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class Control
+    {
+        public string ID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetControlData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetControlDataNS.ObtainCondition ObtainCondition { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -290,9 +532,29 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetContr
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostCenterResetScreenNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetCostCenterResetScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostCenterResetScreenNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostCenterResetScreenNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostCenterResetScreenNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostCenterResetScreenNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -304,9 +566,59 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCostC
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class TotalAccount
+    {
+        public string AccountLimit { get; set; }
+    }
+    public class Total
+    {
+        public string Limit { get; set; }
+    }
+    public class RequestAccountInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.TotalAccount TotalAccount { get; set; }
+    }
+    public class ReqestCounterInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.Color Color { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.Monochrome Monochrome { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.Total Total { get; set; }
+        public string Type { get; set; }
+    }
+    public class Monochrome
+    {
+        public string Limit { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class Color
+    {
+        public string Limit { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.ReqestCounterInfo ReqestCounterInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.RequestAccountInfo RequestAccountInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCounterTicketNS.User User { get; set; }
+        public string CostCenterID { get; set; }
     }
     public class FunctionVersion
     {
@@ -318,9 +630,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetCount
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataNS.Screen Screen { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -332,9 +663,27 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetDataN
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunctionLimitationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetFunctionLimitation
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunctionLimitationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunctionLimitationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunctionLimitationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunctionLimitationNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -346,9 +695,23 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetFunct
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetScreenNS
 {
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetScreenNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.EventInfoNS.EventInfo EventInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetScreenNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetScreenNS.DeviceInformation DeviceInformation { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -360,9 +723,35 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetScree
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtGetUserConfiguration
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserConfigurationNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -374,15 +763,141 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtGetUserC
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class SpecialScanAddressChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
+    }
+    public class SpecialPrintAddressCharge
+    {
+        public string Charge { get; set; }
+        public string ID { get; set; }
+    }
+    public class ScanDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
+    }
+    public class Scan
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.DestinationList DestinationList { get; set; }
+        public string DocumentCount { get; set; }
+        public string FileSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.ScanDocumentChargeList ScanDocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressChargeList SpecialScanAddressChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public string ID { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ScanColorTypeAccountNS.ScanColorTypeAccount ScanColorTypeAccount { get; set; }
+    }
+    public class Print
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.SpecialPrintAddressCharge SpecialPrintAddressCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class NotifyJobInfo
+    {
+        public string ContinueStatus { get; set; }
+        public string ErrorStatus { get; set; }
+        public string JobID { get; set; }
+        public string Type { get; set; }
+    }
+    public class LargeUser
+    {
+        public string ID { get; set; }
+    }
+    public class FaxDocumentChargeList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
+    }
+    public class Fax
+    {
+        public string CommunicationCharge { get; set; }
+        public string ConnectCharge { get; set; }
+        public string DocumentCount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.FaxDocumentChargeList FaxDocumentChargeList { get; set; }
+        public string PhoneNumber { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+    }
+    public class ExecutionUser
+    {
+        public string ID { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class DestinationList
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
+    }
+    public class Copy
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.DocumentChargeListNS.DocumentChargeList DocumentChargeList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FoldChargeNS.FoldCharge FoldCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ChargeInfoNS.ChargeInfo PunchCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.SpecialUserChargeNS.SpecialUserCharge SpecialUserCharge { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.StapleChargeNS.StapleCharge StapleCharge { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
+    public class Account
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Copy Copy { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Fax Fax { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Print Print { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Scan Scan { get; set; }
+    }
     public class Destination
     {
+        public string Address { get; set; }
     }
     public class DevReqExtNotifyCounter
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.CounterNS.Counter Counter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ValueListListNS.ValueListList CacheCustomAuthSetting { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Account Account { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.ExecutionUser ExecutionUser { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.LargeUser LargeUser { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.NotifyJobInfo NotifyJobInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCounterNS.User User { get; set; }
+        public string CostCenterID { get; set; }
+        public string CounterFullFlag { get; set; }
+        public string FileName { get; set; }
+        public string NotifyCounterID { get; set; }
+        public string ServerDownFlag { get; set; }
+        public string UnitSize { get; set; }
+        public string UserName { get; set; }
     }
     public class FaxDocument
     {
+        public string Charge { get; set; }
+        public string DocumentCount { get; set; }
+        public string Resolution { get; set; }
+        public string X { get; set; }
+        public string Y { get; set; }
     }
     public class FunctionVersion
     {
@@ -393,16 +908,45 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyCo
     }
     public class ScanDocumentCharge
     {
+        public string Charge { get; set; }
+        public string Code { get; set; }
+        public string DocumentCount { get; set; }
+        public string NetWorkFAX { get; set; }
+        public string PullScan { get; set; }
+        public string PushScan { get; set; }
+        public string ScanColorType { get; set; }
     }
     public class SpecialScanAddressCharge
     {
+        public string Charge { get; set; }
+        public string ID { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLogoutNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtNotifyLogout
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLogoutNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLogoutNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLogoutNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLogoutNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -414,9 +958,54 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtNotifyLo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class Rental
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
+    }
+    public class Remain
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class CounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.CacheCounter CacheCounter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.Rental Rental { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.Remain Remain { get; set; }
+    }
+    public class CacheCounter
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtReturnCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.CounterTicket CounterTicket { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCounterTicketNS.User User { get; set; }
+        public string CostCenterID { get; set; }
+        public string NotifyCounterID { get; set; }
     }
     public class FunctionVersion
     {
@@ -428,9 +1017,35 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtReturnCo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevReqExtSetDefaultApplication
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefaultApplicationNS.User User { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -442,9 +1057,29 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetDefau
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPanelInfoNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string ID { get; set; }
+        public string No { get; set; }
+        public string Node { get; set; }
+    }
     public class DevReqExtSetMyPanelInfo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPanelInfoNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.MyPanelInfoNS.MyPanelInfo MyPanelInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPanelInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPanelInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPanelInfoNS.User User { get; set; }
+        public string Langcode { get; set; }
     }
     public class FunctionVersion
     {
@@ -456,10 +1091,55 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevReqExtSetMyPan
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Track
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class TouchAndPrint
+    {
+        public string LoginType { get; set; }
+    }
+    public class Screen
+    {
+        public string ID { get; set; }
+    }
+    public class CostCenter
+    {
+        public string CostCenterID { get; set; }
+        public string CostCenterName { get; set; }
+        public string CostCenterReconfigureSetting { get; set; }
+    }
+    public class AuthenticationState
+    {
+        public string State { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.TouchAndPrint TouchAndPrint { get; set; }
+        public string RegistrationScreen { get; set; }
+        public string SimpleRegistType { get; set; }
+        public string RegistPanelMessage { get; set; }
+        public string URL { get; set; }
+    }
     public class DevResExtAuthenticate
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AnyParameterListNS.AnyParameterList AnyParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AuthParameterListNS.AuthParameterList AuthParameterList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserDataInfoNS.UserDataInfo UserDataInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.UserInformationNS.UserInformation UserInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.AuthenticationState AuthenticationState { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.CostCenter CostCenter { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.Track Track { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtAuthenticateNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtConfirmConnectNS
@@ -476,14 +1156,23 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetAccou
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountMapNS.AccountMap AccountMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountMapTypeNS.AccountMapType AccountMapType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetControlDataNS
 {
+    public class SelectionData
+    {
+        public string EndFlag { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.SelectionDataNS.SelectionList SelectionList { get; set; }
+        public string TotalItem { get; set; }
+    }
     public class DevResExtGetControlData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetControlDataNS.SelectionData SelectionData { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCostCenterResetScreenNS
@@ -492,33 +1181,79 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCostC
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public string CostCenterResetScreenURL { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class Rental
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class Remain
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class CounterTicket
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCounterTicketNS.Remain Remain { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCounterTicketNS.Rental Rental { get; set; }
+    }
     public class DevResExtGetCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCounterTicketNS.CounterTicket CounterTicket { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetCounterTicketNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetDataNS
 {
+    public class OptionalMessageList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
+    }
+    public class OptionalMessageData
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.IconNS.Icon Icon { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetDataNS.OptionalMessageList OptionalMessageList { get; set; }
+        public string Value { get; set; }
+    }
     public class DevResExtGetData
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetDataNS.OptionalMessageData OptionalMessageData { get; set; }
+        public string Type { get; set; }
     }
     public class MessageButton
     {
+        public string ID { get; set; }
+        public string Name { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetFunctionLimitationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
     public class DevResExtGetFunctionLimitation
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionLimitationNS.FunctionLimitation FunctionLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetFunctionLimitationNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetScreenNS
@@ -527,6 +1262,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetScree
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ScreenNS.Screen Screen { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetUserConfigurationNS
@@ -535,14 +1271,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtGetUserC
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.DefaultApplicationInfoNS.DefaultApplicationInfo DefaultApplicationInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.MyPanelInfoNS.MyPanelInfo MyPanelInfo { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyCounterNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
     public class DevResExtNotifyCounter
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyCounterNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyLogoutNS
@@ -555,10 +1298,15 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtNotifyLo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtReturnCounterTicketNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
     public class DevResExtReturnCounterTicket
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtReturnCounterTicketNS.User User { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetDefaultApplicationNS
@@ -567,6 +1315,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetDefau
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.FunctionVersionNS.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.MessageNS.Message Message { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetMyPanelInfoNS
@@ -579,9 +1328,24 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevResExtSetMyPan
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtAuthenticationStatusNS
 {
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+    }
     public class DevRptExtAuthenticationStatus
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtAuthenticationStatusNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.ResultNS.Result Result { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtAuthenticationStatusNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtAuthenticationStatusNS.DeviceInformation DeviceInformation { get; set; }
+        public string CardType { get; set; }
+        public string FileName { get; set; }
+        public string NotifyTypeResult { get; set; }
+        public string theSignedForm { get; set; }
     }
     public class FunctionVersion
     {
@@ -593,9 +1357,28 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtAuthenti
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNotificationNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtLogoutNotification
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNotificationNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNotificationNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNotificationNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNotificationNS.User User { get; set; }
+        public string LogoutMethod { get; set; }
     }
     public class FunctionVersion
     {
@@ -607,9 +1390,50 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtLogoutNo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class Source
+    {
+        public string ID { get; set; }
+    }
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class EventInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.Source Source { get; set; }
+        public string Type { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class CloseInfo
+    {
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.EventInfo EventInfo { get; set; }
+        public string Reason { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtNotifyCloseScreen
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.CloseInfo CloseInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCloseScreenNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -621,9 +1445,31 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCl
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCostCenterResettingResultNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public string AuthenticationServerType { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtNotifyCostCenterResettingResult
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCostCenterResettingResultNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCostCenterResettingResultNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCostCenterResettingResultNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCostCenterResettingResultNS.User User { get; set; }
+        public string CostCenterID { get; set; }
+        public string NotifyResetResult { get; set; }
     }
     public class FunctionVersion
     {
@@ -635,9 +1481,34 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifyCo
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS
 {
+    public class User
+    {
+        public string ID { get; set; }
+    }
+    public class HomeDirectories
+    {
+        public string AccessID { get; set; }
+        public string Password { get; set; }
+        public string Scan { get; set; }
+    }
+    public class DeviceInformation
+    {
+        public string DeviceID { get; set; }
+    }
+    public class ApplicationRegistration
+    {
+        public string Node { get; set; }
+        public string ID { get; set; }
+        public string No { get; set; }
+    }
     public class DevRptExtNotifySMBFBInfo
     {
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS.FunctionVersion FunctionVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Common.CustomValueNS.CustomValue CustomAuthValue { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS.ApplicationRegistration ApplicationRegistration { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS.HomeDirectories HomeDirectories { get; set; }
+        public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DevRptExtNotifySMBFBInfoNS.User User { get; set; }
     }
     public class FunctionVersion
     {
@@ -663,3 +1534,52 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.StatusInfoNS
     }
 }
 namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.Values { }
+
+namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_11Library.IF.DeviceInfoNS
+{
+    public class UserContact
+    {
+    }
+    public class SupportFunction
+    {
+    }
+    public class ScannerInformation
+    {
+    }
+    public class ScanFunctionInformation
+    {
+    }
+    public class PrintFunctionInformation
+    {
+    }
+    public class PanelInformation
+    {
+    }
+    public class OpenAPIInformation
+    {
+    }
+    public class NetworkInformation
+    {
+    }
+    public class JobLogInformation
+    {
+    }
+    public class InputStringLimitation
+    {
+    }
+    public class HDD
+    {
+    }
+    public class DeviceInformation
+    {
+    }
+    public class Capability
+    {
+    }
+    public class AuthenticationInformation
+    {
+    }
+    public class AuthenticationDeviceList
+    {
+    }
+}

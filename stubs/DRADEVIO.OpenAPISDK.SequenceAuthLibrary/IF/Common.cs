@@ -9,12 +9,30 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
 {
+    public class PrintMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccountList DocumentAccountList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FinishUpAccountNS.FinishUpAccount FinishUpAccount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccountList GeneralDocumentAccountList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccountList SpecialAddressAccountList { get; set; }
+    }
+    public class ScanMap
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanDocumentAccountList ScanDocumentAccountList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccountList SpecialAddressAccountList { get; set; }
+    }
+    public class ScanDocumentAccountList
+    {
+        public string ArraySize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
+        public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanDocumentAccount p0) { ScanDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentAccount, p0); }
+    }
     public class AccountMap
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.CopyMap CopyMap { get; set; }
         public FaxMapList FaxMapList { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.PrintMap PrintMap { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ScanMap ScanMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.PrintMap PrintMap { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanMap ScanMap { get; set; }
     }
     public class CopyMap
     {
@@ -271,11 +289,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS
 {
+    public class Source
+    {
+        public string ID { get; set; }
+    }
     public class EventInfo
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Screen Screen { get; set; }
         public string Type { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Source Source { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.EventInfoNS.Source Source { get; set; }
     }
     public class Screen
     {
@@ -312,6 +334,17 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FoldChargeNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS
 {
+    public class ColorPrintDetail
+    {
+        public string CopyDetail { get; set; }
+        public string PrintDetail { get; set; }
+        public string PrintSendDetail { get; set; }
+    }
+    public class ColorSendDetail
+    {
+        public string FaxDetail { get; set; }
+        public string ScanDetail { get; set; }
+    }
     public class FunctionLimitation
     {
         public string AddressManualInput { get; set; }
@@ -335,9 +368,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS
     public class OutputLimitation
     {
         public string ColorPrint { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorPrintDetail ColorPrintDetail { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS.ColorPrintDetail ColorPrintDetail { get; set; }
         public string ColorSend { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ColorSendDetail ColorSendDetail { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionLimitationNS.ColorSendDetail ColorSendDetail { get; set; }
         public string MonochromePrint { get; set; }
     }
     public class PrivilegeSetting
@@ -410,6 +443,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS
     public class MediaInfo
     {
         public string Type { get; set; }
+        public string Color { get; set; }
+        public string Index { get; set; }
+        public string Other { get; set; }
+        public string Weight { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MessageNS
@@ -592,9 +629,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserDataInfoNS
 {
     public class UserDataInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData1 { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData2 { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Texts UserData3 { get; set; }
+        public string UserData1 { get; set; }
+        public string UserData2 { get; set; }
+        public string UserData3 { get; set; }
         public UserDataInfo Clone() { var o = (UserDataInfo)MemberwiseClone(); return o; }
     }
 }

@@ -10,10 +10,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.AddressInfoNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS
 {
+    public class CheckDataInfo
+    {
+    }
     public class CommonLibrarySetting
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.LogInfo LogInfo { get; set; }
         public CommonLibrarySetting Clone() { var o = (CommonLibrarySetting)MemberwiseClone(); return o; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS.CheckDataInfo CheckDataInfo { get; set; }
     }
     public class LogInfo
     {
@@ -24,6 +28,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.CommonLibrarySettingNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS
 {
+    public class OpenAPIAuthentication
+    {
+        public string Password { get; set; }
+        public string UserName { get; set; }
+    }
+    public class OpenAPIVersion
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ImplementVersion ImplementVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProtocolVersion ProtocolVersion { get; set; }
+    }
     public class DeviceCommunicationSetting
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DeviceLoginSettingNS.DeviceLoginSetting DeviceLoginSetting { get; set; }
@@ -68,8 +82,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingN
     public class SendSetting
     {
         public string CertificateFile { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIVersion OpenAPIVersion { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.OpenAPIAuthentication OpenAPIAuthentication { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.OpenAPIVersion OpenAPIVersion { get; set; }
         public int Port { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceCommunicationSettingNS.ProxySetting ProxySetting { get; set; }
         public bool Ssl { get; set; }
@@ -88,13 +102,78 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS
 {
+    public class JobLogInformation
+    {
+    }
+    public class InputStringLimitation
+    {
+    }
+    public class PrintFunctionInformation
+    {
+    }
+    public class Capability
+    {
+    }
+    public class AuthenticationDeviceList
+    {
+    }
+    public class HDD
+    {
+    }
+    public class SupportFunction
+    {
+    }
+    public class UserContact
+    {
+    }
+    public class ScanFunctionInformation
+    {
+    }
+    public class NetworkInformation
+    {
+    }
+    public class PanelInformation
+    {
+    }
+    public class AuthenticationInformation
+    {
+    }
+    public class OpenAPIInformation
+    {
+    }
+    public class ScannerInformation
+    {
+    }
+    public class DeviceInformation
+    {
+    }
     public class DeviceInfo
     {
         public DeviceInfo Clone() { return (DeviceInfo)MemberwiseClone(); }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.DeviceInformation DeviceInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.ScannerInformation ScannerInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.OpenAPIInformation OpenAPIInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.AuthenticationInformation AuthenticationInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.PanelInformation PanelInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.NetworkInformation NetworkInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.ScanFunctionInformation ScanFunctionInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.UserContact UserContact { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.SupportFunction SupportFunction { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.HDD HDD { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.AuthenticationDeviceList AuthenticationDeviceList { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.Capability Capability { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.PrintFunctionInformation PrintFunctionInformation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.InputStringLimitation InputStringLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.DeviceInfoNS.JobLogInformation JobLogInformation { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -137,11 +216,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS
         [global::System.Xml.Serialization.XmlIgnore]
         public global::System.IO.Stream FileStream { get; set; }
         public string Langcode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.Screen Screen { get; set; }
         public string SimpleAuthenticationRequest { get; set; }
         public User User { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserAuthorityNS.UserAuthority UserAuthority { get; set; }
         public new string XmlSerialize() { return base.XmlSerialize(); }
+        public string FileName { get; set; }
+        public string Session { get; set; }
+        public string theSignedForm { get; set; }
     }
     public class User
     {
@@ -167,6 +249,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeAuthenticationSett
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class OptionalMessageInfo
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string ID { get; set; }
@@ -176,19 +268,23 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS
     public class ReqChangeScreen
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.Screen Screen { get; set; }
         public string URL { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OptionalMessageInfo OptionalMessageInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqChangeScreenNS.OptionalMessageInfo OptionalMessageInfo { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS
 {
+    public class BoxProcessing
+    {
+        public string Type { get; set; }
+    }
     public class ReqClearUserProperties
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.User User { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.UserList UserList { get; set; }
         public string ClearAllProperties { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.BoxProcessing BoxProcessing { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.BoxProcessing BoxProcessing { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.CacheProcessing CacheProcessing { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ProcessResultNotifyInformation ProcessResultNotifyInformation { get; set; }
     }
@@ -253,6 +349,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
         public DeviceInformation DeviceInformation { get; set; }
         public User User { get; set; }
         public new string XmlSerialize() { return base.XmlSerialize(); }
+        public string FaxMapRequest { get; set; }
     }
     public class User
     {
@@ -264,6 +361,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetAccountMapNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class Control
+    {
+        public string ID { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -276,10 +382,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS
     }
     public class ObtainCondition
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Control Control { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS.Control Control { get; set; }
         public string Keyword { get; set; }
         public string Length { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetControlDataNS.Screen Screen { get; set; }
         public string Start { get; set; }
     }
     public class ReqGetControlData : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
@@ -320,6 +426,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCostCenterResetScreen
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
 {
+    public class TotalAccount
+    {
+        public string AccountLimit { get; set; }
+    }
     public class ReqestCounterInfo
     {
         public Color Color { get; set; }
@@ -361,7 +471,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
     }
     public class RequestAccountInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.TotalAccount TotalAccount { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS.TotalAccount TotalAccount { get; set; }
     }
     public class User
     {
@@ -373,6 +483,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetCounterTicketNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
 {
+    public class ObtainCondition
+    {
+    }
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -397,8 +515,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS
         public ControlValueList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
         public string Langcode { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.Screen Screen { get; set; }
         public new string XmlSerialize() { return base.XmlSerialize(); }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.ObtainCondition ObtainCondition { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetFunctionLimitationNS
@@ -535,6 +654,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyAuthenticateNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
 {
+    public class NotifyJobInfo
+    {
+        public string ContinueStatus { get; set; }
+        public string ErrorStatus { get; set; }
+        public string JobID { get; set; }
+        public string Type { get; set; }
+    }
     public class Account
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Copy Copy { get; set; }
@@ -622,7 +748,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
         public string FileName { get; set; }
         public LargeUser LargeUser { get; set; }
         public string NotifyCounterID { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.NotifyJobInfo NotifyJobInfo { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.NotifyJobInfo NotifyJobInfo { get; set; }
         public string ServerDownFlag { get; set; }
         public Track Track { get; set; }
         public string UnitSize { get; set; }
@@ -713,6 +839,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyLogoutNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -728,12 +859,18 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS
         public ApplicationRegistration ApplicationRegistration { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueListList ControlValueList { get; set; }
         public DeviceInformation DeviceInformation { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyScreenDataNS.Screen Screen { get; set; }
         public new string XmlSerialize() { return base.XmlSerialize(); }
+        public string Langcode { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
 {
+    public class Remain
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -750,7 +887,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.CacheCounter CacheCounter { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.Rental Rental { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.Remain Remain { get; set; }
     }
     public class DeviceInformation
     {
@@ -771,6 +908,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.DeviceInformation DeviceInformation { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqReturnCounterTicketNS.User User { get; set; }
         public new string XmlSerialize() { return base.XmlSerialize(); }
+        public string NotifyCounterID { get; set; }
     }
     public class User
     {
@@ -850,10 +988,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCostCenterResetScreen
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS
 {
+    public class Remain
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
+    public class Rental
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountLimitationNS.AccountLimitation AccountLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation BoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.LimitationNS.Limitation GroupBoxLimitation { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.PrintLimitationNS.PrintLimitation PrintLimitation { get; set; }
+    }
     public class CounterTicket
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Remain Remain { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Rental Rental { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.Remain Remain { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetCounterTicketNS.Rental Rental { get; set; }
     }
     public class ResGetCounterTicket : global::DRADEVIO.OpenAPISDK.CommonLibrary.IF.DataModelsBase
     {
@@ -945,12 +1095,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.EachAttributeAcquisitionDetail EachAttributeAcquisitionDetail { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS.EachUserAcquisitionDetail EachUserAcquisitionDetail { get; set; }
         public string GetDetailType { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResResetCostCenterNS
 {
     public class ResResetCostCenter
     {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptAuthenticationStatusNS
@@ -963,6 +1115,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptAuthenticationStatusNS
         public string FileName { get; set; }
         public string NotifyTypeResult { get; set; }
         public string theSignedForm { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS
@@ -1033,6 +1186,15 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptLogoutNotificationNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS
 {
+    public class Screen
+    {
+        public string ID { get; set; }
+        public string Type { get; set; }
+    }
+    public class Source
+    {
+        public string ID { get; set; }
+    }
     public class ApplicationRegistration
     {
         public string Node { get; set; }
@@ -1046,8 +1208,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS
     }
     public class EventInfo
     {
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen Screen { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Source Source { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS.Screen Screen { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenNS.Source Source { get; set; }
         public string Type { get; set; }
     }
     public class DeviceInformation
@@ -1132,6 +1294,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifySMBFBInfoNS
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
 {
+    public class Fault
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.detail detail { get; set; }
+        public string faultcode { get; set; }
+        public string faultstring { get; set; }
+    }
+    public class detail
+    {
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
+    }
     public class ErrorInfoList
     {
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
@@ -1140,7 +1312,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
     public class StatusErrorInfo
     {
         public StatusErrorInfo Clone() { var o = (StatusErrorInfo)MemberwiseClone(); return o; }
-        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Fault Fault { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.Fault Fault { get; set; }
         public string ProcessName { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS.Result Result { get; set; }
         public string StatusID { get; set; }
@@ -1177,3 +1349,4 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Configuration { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.comnCommon { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.MessageAuth.V4_10 { }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptNotifyCloseScreenResNS { }
+

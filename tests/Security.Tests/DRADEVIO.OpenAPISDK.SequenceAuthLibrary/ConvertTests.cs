@@ -101,7 +101,7 @@ namespace Security.Tests.KmSequenceAuth
             ReqGetData source = new ReqGetData();
             source.DeviceInformation = new DeviceInformation { DeviceID = "00:11:22:33:44:55" };
             source.ApplicationRegistration = new ApplicationRegistration { Node = "12" };
-            source.Screen = new DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.Screen { ID = "login", Type = "1" };
+            source.Screen = new DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS.Screen { ID = "login", Type = "1" };
             source.ControlValueList = new ControlValueList { ID = "user", ValueListList = new ValueListList() };
             source.ControlValueList.ValueListList.Add(Values("name", "alice"));
             source.ControlValueList.ValueListList.Add(Values("groups", "sales", "print"));
@@ -174,7 +174,7 @@ namespace Security.Tests.KmSequenceAuth
             Assert.IsType<PanelDialog>(parsed.PanelDialog);
             Assert.Equal("confirm", parsed.PanelDialog.ID);
 
-            message.Screen = new Screen { ID = "jobs", Type = ((int)PanelScreenType.JobStatus).ToString() };
+            message.Screen = new DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS.Screen { ID = "jobs", Type = ((int)PanelScreenType.JobStatus).ToString() };
             parsed.Parse(message);
             Assert.Null(parsed.PanelDialog);
         }

@@ -26,7 +26,7 @@ using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Profiling;
 using Mps.Client.Mfp.Service.Commons.Profiling.Interfaces;
 using ChargeNotifyEventArgs = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ChargeNotifyEventArgs;
-using NotifyJobInfo = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.NotifyJobInfo;
+using NotifyJobInfo = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.NotifyJobInfo;
 
 namespace Security.Tests.KmOpenApi
 {
