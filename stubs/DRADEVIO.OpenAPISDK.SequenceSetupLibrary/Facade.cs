@@ -120,8 +120,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class CertificateType
     {
-        public static string ApplicationCertificate { get; set; }
-        public static string ServerAndCa { get; set; }
+        public static string ApplicationCertificate { get; set; } = "ApplicationCertificate";
+        public static string ServerAndCa { get; set; } = "ServerAndCa";
     }
     public class ChargeLimitInfo
     {
@@ -132,6 +132,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     {
         public string CertificateFile { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; set; } = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion();
+        // The device's port, SSL and timeout start from the process-wide client defaults.
+        public int Port { get; set; } = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.Client.Port;
+        public bool Ssl { get; set; } = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.Client.Ssl;
+        public int RequestTimeout { get; set; } = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.Client.RequestTimeout;
     }
     public enum CookieType { CookieInformationRequestEnabled, None, ALL, Deletable }
     public class CounterLimit
@@ -164,7 +168,18 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public string Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public string Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtDeleteApplication response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtDeleteApplication { ApplicationRegistration = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.ApplicationRegistration { No = ApplicationNo } }, out response);
+            HasNackError = NackError != null;
+            if (HasNackError)
+            {
+                return null;
+            }
+            // The device names the application it removed; an answer without it still confirms the number sent.
+            return response.ApplicationRegistration != null && !string.IsNullOrEmpty(response.ApplicationRegistration.ID) ? response.ApplicationRegistration.ID : ApplicationNo.ToString();
+        }
     }
     public class DeleteBrowserCertificateRequest
     {
@@ -172,7 +187,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public void Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; }
+        public void Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtDeleteBrowserCertificate response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtDeleteBrowserCertificate { CertificateID = CertificateID }, out response);
+            HasNackError = NackError != null;
+        }
     }
     public class DeleteIconRequest
     {
@@ -182,7 +202,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(object p0, object p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(object p0, object p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtDeleteIcon response;
+            NackError = SetupConnection.SendAsAdmin(System.Convert.ToString(p0), System.Convert.ToString(p1), ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtDeleteIcon { ApplicationRegistration = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.ApplicationRegistration { ID = ApplicationID, No = ApplicationNo }, IconType = IconType }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class DisplayBalance
     {
@@ -239,7 +265,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificateCollection Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificateCollection Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtGetBrowserCertificateInfos response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtGetBrowserCertificateInfos { CertificateType = CertificateType }, out response);
+            HasNackError = NackError != null;
+            if (HasNackError)
+            {
+                return null;
+            }
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificateCollection certificates = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificateCollection();
+            foreach (global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.CertificateInfo info in response.CertificateInfoList ?? new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.CertificateInfo[0])
+            {
+                certificates.Add(new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.BrowserCertificate { CertificateID = info.CertificateID, SubjectDN = info.SubjectDN ?? new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.SubjectDN() });
+            }
+            return certificates;
+        }
     }
     public class HttpResultInfo
     {
@@ -248,8 +289,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
     }
     public class IconType
     {
-        public static string ListIcon { get; set; }
-        public static string LogoIcon { get; set; }
+        public static string ListIcon { get; set; } = "ListIcon";
+        public static string LogoIcon { get; set; } = "LogoIcon";
     }
     public class InputControls
     {
@@ -268,14 +309,24 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(object p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(object p0, string p1)
+        {
+            NackError = SetupConnection.LoginAdmin(System.Convert.ToString(p0), ClientProtocol, p1);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class LogoutAdminRequest
     {
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(object p0) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(object p0)
+        {
+            NackError = SetupConnection.LogoutAdmin(System.Convert.ToString(p0), ClientProtocol);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class MyPanel
     {
@@ -301,7 +352,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplicationButtonName response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetApplicationButtonName { ButtonName = ButtonName }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetApplicationListIconRequest
     {
@@ -311,7 +368,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(object p0, object p1, string p2) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(object p0, object p1, string p2)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplicationIcon response;
+            NackError = SetupConnection.SendAsAdmin(System.Convert.ToString(p0), System.Convert.ToString(p1), ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetApplicationIcon { ApplicationRegistration = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.ApplicationRegistration { ID = ApplicationID, No = ApplicationNo }, IconType = IconType ?? global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.IconType.ListIcon, Icon = SetupConnection.Content(p2) }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetApplicationLogoIconRequest
     {
@@ -321,7 +384,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public string IconType { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(string p0, string p1, string p2) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1, string p2)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplicationIcon response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetApplicationIcon { ApplicationRegistration = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.ApplicationRegistration { ID = ApplicationID, No = ApplicationNo }, IconType = IconType ?? global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.IconType.LogoIcon, Icon = SetupConnection.Content(p2) }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetApplicationRequest
     {
@@ -330,8 +399,27 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public int Send(string p0, string p1, string p2, ref string p3) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
-        public int Send(string p0, string p1, string p2) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public int Send(string p0, string p1, string p2, ref string p3)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplication response;
+            int no = Send(p0, p1, p2, out response);
+            if (response != null && !HasNackError)
+            {
+                p3 = response.RemainingContentAreaSize;
+            }
+            return no;
+        }
+        public int Send(string p0, string p1, string p2)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplication response;
+            return Send(p0, p1, p2, out response);
+        }
+        private int Send(string p0, string p1, string p2, out global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetApplication response)
+        {
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetApplication { Application = SetupConnection.Element(Application), AutoNumbering = AutoNumbering, SolutionKey = p2 }, out response);
+            HasNackError = NackError != null;
+            return HasNackError || response.ApplicationRegistration == null ? 0 : response.ApplicationRegistration.No;
+        }
     }
     public class SetBrowserCertificateRequest
     {
@@ -340,7 +428,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public string Password { get; set; }
-        public int Send(string p0, string p1, object p2) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public int Send(string p0, string p1, object p2)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetBrowserCertificate response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetBrowserCertificate { CertificateType = CertificateType, Password = Password, Certificate = SetupConnection.Content(p2) }, out response);
+            HasNackError = NackError != null;
+            return HasNackError ? 0 : (int)response.CertificateID;
+        }
     }
     public class SetCacheFunctionSettingRequest
     {
@@ -348,16 +442,28 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetCacheFunctionSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetCacheFunctionSetting { CacheFunctionSetting = CacheFunctionSetting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetChargeConfigurationSettingRequest
     {
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        private object m_Setting;
+        private global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration m_Setting;
         public void Parse(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration p0) { m_Setting = p0; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetChargeConfigurationSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetChargeConfigurationSetting { AccountMapConfiguration = m_Setting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetFunctionLimitationSettingRequest
     {
@@ -365,7 +471,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionLimitationSetting FunctionLimitationSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.FunctionLimitationSetting();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetFunctionLimitationSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetFunctionLimitationSetting { FunctionLimitationSetting = FunctionLimitationSetting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetLogoutSettingRequest
     {
@@ -373,7 +485,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LogoutSetting LogoutSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.LogoutSetting();
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetLogoutSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetLogoutSetting { LogoutSetting = LogoutSetting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetPrintWithoutAuthSettingRequest
     {
@@ -381,7 +499,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PrintWithoutAuthSetting PrintWithoutAuthSetting { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.PrintWithoutAuthSetting();
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetPrintWithoutAuthSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetPrintWithoutAuthSetting { PrintWithoutAuthSetting = PrintWithoutAuthSetting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetServerDownCounterLimitSettingRequest
     {
@@ -389,16 +513,28 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo ServerDownCounterLimitationSettingInfo { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo();
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetServerDownCounterLimitSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetServerDownCounterLimitSetting { ServerDownCounterLimitationSettingInfo = ServerDownCounterLimitationSettingInfo }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SetSpecialUserChargeSettingRequest
     {
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol ClientProtocol { get; set; } = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ClientProtocol();
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
-        private object m_Setting;
-        public void Parse(object p0) { m_Setting = p0; }
-        public bool Send(string p0, string p1) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        private global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration m_Setting;
+        public void Parse(object p0) { m_Setting = (global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration)p0; }
+        public bool Send(string p0, string p1)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtSetSpecialUserChargeSetting response;
+            NackError = SetupConnection.SendAsAdmin(p0, p1, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtSetSpecialUserChargeSetting { AccountMapConfiguration = m_Setting }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
     public class SubjectDN
     {

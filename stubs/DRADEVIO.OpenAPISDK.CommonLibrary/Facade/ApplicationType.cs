@@ -10,7 +10,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
         Authentication = UserAuth,
         AuthSWApl = UserAuth,
         AuthenticationSequence = UserAuth,
-        ExtAuthenticationSequence = UserAuth,
+        ExtAuthenticationSequence = UserAuthBrowser,
         FWED40 = UserAuth,
         AuthBrowser = UserAuthBrowser,
         AuthBrowserApl = UserAuthBrowser,

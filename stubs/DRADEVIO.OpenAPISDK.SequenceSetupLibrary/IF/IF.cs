@@ -21,6 +21,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.AccountMapSettingNS
             global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration request = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ReqSetAccountMapConfiguration();
             request.ApplicationRegistration = (global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ApplicationRegistration)CopyValueBase.Copy(this, typeof(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS.ApplicationRegistration));
             request.Configuration = (global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.AccountMapConfigurationNS.AccountMapConfiguration)CopyValueBase.Copy(this, typeof(global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.AccountMapConfigurationNS.AccountMapConfiguration));
+            request.SpecialUserType = SpecialUserType;
             return request;
         }
     }
@@ -123,7 +124,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS
         public bool HasNackError { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError NackError { get; set; }
         public string SessionID { get; set; }
-        public bool Send(string p0) { HasNackError = true; NackError = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.NackError { ErrorCode = "NotConnected", Description = "Not connected to the device." }; return default; }
+        public bool Send(string p0)
+        {
+            global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppResExtCloseBrowserApplication response;
+            NackError = global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.SetupConnection.Send(p0, ClientProtocol, new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.AppReqExtCloseBrowserApplication { ApplicationRegistration = new global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS.ApplicationRegistration { ID = ApplicationID, No = ApplicationNo }, SessionID = SessionID }, out response);
+            HasNackError = NackError != null;
+            return !HasNackError;
+        }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurationNS
@@ -144,6 +151,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetAccountMapConfigurat
         public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.Common.DocumentSizeListNS.DocumentSizeList DocumentSizeList { get; set; }
         public string ScanAccountForm { get; set; }
         public string UnitSize { get; set; }
+        public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.SpecialUserType SpecialUserType { get; set; }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ReqSetLanguageDataNS
