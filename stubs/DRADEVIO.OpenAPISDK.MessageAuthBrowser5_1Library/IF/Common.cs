@@ -234,6 +234,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AnyParamete
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -243,6 +244,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AuthParamet
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }
