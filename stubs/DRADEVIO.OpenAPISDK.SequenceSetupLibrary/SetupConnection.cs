@@ -59,9 +59,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
 
         internal static NackError Login(string ipAddress, ClientProtocol protocol, string password, out string authKey)
         {
+            return Login(ipAddress, protocol, "Admin", password, out authKey);
+        }
+
+        internal static NackError Login(string ipAddress, ClientProtocol protocol, string userName, string password, out string authKey)
+        {
             authKey = null;
             AppResExtLogin response;
-            NackError nack = Send(ipAddress, protocol, new AppReqExtLogin { DeviceLock = "1", OperatorInfo = new OperatorInfo { UserName = "Admin", UserPassword = password } }, out response);
+            NackError nack = Send(ipAddress, protocol, new AppReqExtLogin { DeviceLock = "1", OperatorInfo = new OperatorInfo { UserName = userName, UserPassword = password } }, out response);
             if (nack == null)
             {
                 authKey = response.OperatorInfo == null ? null : response.OperatorInfo.AuthKey;
@@ -113,6 +118,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
         /// </summary>
         internal static NackError SendAsAdmin<TResponse>(string ipAddress, string password, ClientProtocol protocol, AppReqExtSetup request, out TResponse response) where TResponse : AppResExtSetup
         {
+            return SendAsAdmin(ipAddress, "Admin", password, protocol, request, out response);
+        }
+
+        internal static NackError SendAsAdmin<TResponse>(string ipAddress, string userName, string password, ClientProtocol protocol, AppReqExtSetup request, out TResponse response) where TResponse : AppResExtSetup
+        {
             response = null;
             string authKey;
             bool held;
@@ -122,7 +132,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade
             }
             if (!held)
             {
-                NackError login = Login(ipAddress, protocol, password, out authKey);
+                NackError login = Login(ipAddress, protocol, userName, password, out authKey);
                 if (login != null)
                 {
                     return login;
@@ -271,6 +281,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.SetupMessageNS
     public class AppResExtSetPrintWithoutAuthSetting : AppResExtSetup { }
     public class AppReqExtSetServerDownCounterLimitSetting : AppReqExtSetup { public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.Facade.ServerDownCounterLimitationSettingInfo ServerDownCounterLimitationSettingInfo { get; set; } }
     public class AppResExtSetServerDownCounterLimitSetting : AppResExtSetup { }
+    public class AppReqExtGetDeviceInfo : AppReqExtSetup { }
+    public class AppResExtGetDeviceInfo : AppResExtSetup { public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.DeviceInfo DeviceInfo { get; set; } }
+    public class AppReqExtGetApplicationList : AppReqExtSetup { }
+    public class AppResExtGetApplicationList : AppResExtSetup { [System.Xml.Serialization.XmlArrayItem("ApplicationInfo")] public global::DRADEVIO.OpenAPISDK.SequenceSetupLibrary.IF.ApplicationInfoNS.ApplicationInfo[] ApplicationList { get; set; } }
     public class AppReqExtCloseBrowserApplication : AppReqExtSetup
     {
         public ApplicationRegistration ApplicationRegistration { get; set; }
