@@ -3,6 +3,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS
 {
     public class SupportVersionList
     {
+        [global::System.Xml.Serialization.XmlElement("SupportVersion")]
         public global::DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS.SupportVersion[] SupportVersion { get; set; }
     }
     public class SupportVersion
@@ -52,6 +53,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS
     public class FunctionInfoList
     {
         public string ArraySize { get; set; }
+        [global::System.Xml.Serialization.XmlElement("FunctionInfo")]
         public global::DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.DeviceDescriptionNS.FunctionInfo[] FunctionInfo { get; set; }
     }
     public class OpenApiConfiguration
@@ -82,5 +84,6 @@ namespace DRADEVIO.OpenAPISDK.SequenceCommonLibrary.IF.ResultStatusNS
     public class ResultStatus
     {
         public string ResultStatusInfo { get; set; }
+        public global::System.Exception Exception { get; set; }
     }
 }
