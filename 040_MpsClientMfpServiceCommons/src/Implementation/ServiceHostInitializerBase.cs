@@ -141,21 +141,16 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
 
             public object GetInstance(InstanceContext instanceContext, Message message)
             {
-                var scope = _lifetimeScope.BeginLifetimeScope();
+                // An unregistered service is registered in the call's own scope, which lives as long as
+                // the call, so the factories the service holds can still resolve from it.
+                var registered = _lifetimeScope.IsRegistered(typeof(TService));
+                var scope = _lifetimeScope.BeginLifetimeScope(b => { if (!registered) b.RegisterType(typeof(TService)); });
                 instanceContext.Closed += (sender, args) => scope.Dispose();
-                return scope.IsRegistered(typeof(TService)) ? scope.Resolve(typeof(TService)) : CreateUnregistered(scope);
+                return scope.Resolve(typeof(TService));
             }
 
             public void ReleaseInstance(InstanceContext instanceContext, object instance)
             {
-            }
-
-            private static object CreateUnregistered(ILifetimeScope scope)
-            {
-                using (var inner = scope.BeginLifetimeScope(b => b.RegisterType(typeof(TService))))
-                {
-                    return inner.Resolve(typeof(TService));
-                }
             }
         }
     }
