@@ -395,6 +395,14 @@ namespace Mps.Client.Mfp.Service.Commons
                         Guid.Empty);
                 };
             }).SingleInstance();
+            // The device web UI's network folder routes build their handler for the customer and
+            // asset of the request.
+            builder.Register<Func<Guid, Guid, IScanToNetworkHandler>>(ctx =>
+            {
+                var scope = ctx.Resolve<IComponentContext>();
+                return (customerId, assetId) => new ScanToNetworkHandler(scope.Resolve<ILogProvider>(),
+                    scope.Resolve<IClientStateSettingsResolver>(), scope.Resolve<INotificationEmailHandler>(), customerId, assetId);
+            }).SingleInstance();
             builder.RegisterType<ScanToOneDriveHandler>().As<IScanToOneDriveHandler>().InstancePerDependency();
             builder.RegisterType<ScanToFaxService>().As<IScanToFaxService>().InstancePerDependency();
             builder.RegisterType<ScanToO365Handler>().As<IScanToO365Handler>().InstancePerDependency();

@@ -7,7 +7,7 @@ namespace Mps.Client.Mfp.Solvimex.Deployment.Interface
     /// <summary>
     /// The Solvimex device setup handler the provider hands out.
     /// </summary>
-    public interface ISolvimexDeviceSetupHandler : IDeviceSetupHandler
+    public interface ISolvimexDeviceSetupHandler : IDeviceSetupHandler, IDeviceSetupChecker
     {
     }
 

@@ -1,11 +1,14 @@
 namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Controllers
 {
     using System;
+    using System.Net;
     using System.Net.Http;
+    using System.Threading.Tasks;
     using System.Web.Http;
 
     using Mps.Client.Mfp.Service.Commons.Web.Interfaces;
     using Mps.Client.Mfp.Solvimex.Auth.WebApi.Interfaces;
+    using ElteLix.Mps.Client.Mfp.Constants;
 
     public class SolvimexAuthSessionController : ApiController
     {
@@ -29,6 +32,20 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Controllers
             _awaRedirecter = awaRedirecter;
             _solvimexAuthService = solvimexAuthService;
             _awaRedirectData = awaRedirectData;
+        }
+
+        [HttpGet]
+        [Route("api/authSession")]
+        public async Task<HttpResponseMessage> Get([FromUri] string token = "", [FromUri] string deviceId = null, [FromUri] string workflow = "", [FromUri] bool isEwb = false, [FromUri] string cardId = "")
+        {
+            var assetId = await _solvimexAuthService.GetAuthsessionAsync(token, deviceId, workflow, isEwb, cardId);
+            if (assetId == Guid.Empty)
+            {
+                _logger.Runtime.LogError(Vendor.Solvimex, $"[{nameof(SolvimexAuthSessionController)}.{nameof(Get)}] {AssetIdErrorMessage}");
+                return Request.CreateResponse(HttpStatusCode.BadRequest, AssetIdErrorMessage);
+            }
+
+            return _awaRedirecter.GenerateRedirect(Request.CreateResponse(), CreateAwaRedirectData(assetId));
         }
 
         private IAwaRedirectData CreateAwaRedirectData(Guid assetId)

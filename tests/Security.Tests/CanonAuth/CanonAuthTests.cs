@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using Autofac;
+using Microsoft.IdentityModel.Tokens;
 using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Mps.Client.Mfp.Canon.Auth.WebApi;
@@ -20,7 +21,7 @@ namespace Security.Tests.CanonAuth
 {
     /// <summary>
     /// The Canon auth API (CanonAuthWebApiApp on {BaseUrl}canon/ with its own module and startup):
-    /// password sign-in against the identity token endpoint and the job tracking upload.
+    /// the device landing, password sign-in against the identity token endpoint and the job tracking upload.
     /// </summary>
     public class CanonAuthTests
     {
@@ -57,6 +58,23 @@ namespace Security.Tests.CanonAuth
                 var answer = JObject.Parse(refused.Content.ReadAsStringAsync().Result);
                 Assert.Equal(JTokenType.Null, Field(answer, "accessToken").Type);
                 Assert.Equal("errorInvalidUserPass", (string)Field(answer, "errorMessage"));
+            }
+        }
+
+        [Fact]
+        public void A_device_landing_on_the_auth_session_gets_its_session_and_is_sent_to_the_web_app()
+        {
+            using (var site = Site())
+            {
+                var assetId = Guid.NewGuid();
+                var landing = site.Send(HttpMethod.Get, $"{site.Environment.BaseUrl}canon/api/authSession?token={Base64UrlEncoder.Encode(assetId.ToString())}");
+                var badToken = site.Send(HttpMethod.Get, $"{site.Environment.BaseUrl}canon/api/authSession?token={Base64UrlEncoder.Encode("not-an-asset")}");
+
+                Assert.Equal(HttpStatusCode.Found, landing.StatusCode);
+                Assert.Contains("token=" + assetId, landing.Headers.Location.ToString());
+                Assert.Contains("vendor=canon", landing.Headers.Location.ToString());
+                Assert.Equal(site.CustomerId, site.Resolve<ISessionService>().GetSessionAsync(assetId).Result.CustomerId);
+                Assert.Equal(HttpStatusCode.BadRequest, badToken.StatusCode);
             }
         }
 

@@ -101,7 +101,7 @@ namespace Security.Tests.MessageQueue
         }
 
         [Fact]
-        public async Task ReaderAttached_IsInitialisedOnTheDevice_AndTheDevicesReplyThroughTheHubCompletesIt()
+        public async Task ReaderAttached_IsInitialisedOnTheDevice_AndTheDevicesReplyThroughTheHubCompletesItOnce()
         {
             using (var site = new QueueSite())
             using (var device = site.Device())
@@ -111,25 +111,19 @@ namespace Security.Tests.MessageQueue
 
                 site.Container.Resolve<ICardEventQueueWriter>().Write(Event("CardReaderAttached", asset, customer));
 
-                var until = DateTime.UtcNow.AddSeconds(10);
-                while (!site.CardReaders.Calls.Any(c => c.Item1 == "InitializeCardReader") && DateTime.UtcNow < until)
-                {
-                    await Task.Delay(50);
-                }
-                var initialize = site.CardReaders.Calls.Single(c => c.Item1 == "InitializeCardReader");
-                string messageId = (string)initialize.Item2[0];
-                Assert.Equal(asset, ((CardReaderEvent)initialize.Item2[1]).AssetId);
-
-                var answer = await device.InvokeAsync("CardReaderInitialized", messageId, customer, asset);
+                var initialize = (await device.WaitForAsync("InitializeCardReader")).Single();
+                var answer = await device.InvokeAsync("CardReaderInitialized", (string)initialize["A"][0], customer, asset);
                 Assert.Null(answer["E"]);
 
-                until = DateTime.UtcNow.AddSeconds(10);
-                while (!site.CardReaders.Calls.Any(c => c.Item1 == "HandleInitializedCardReader") && DateTime.UtcNow < until)
+                // The reply completes the pending initialization, whose callback reaches the queue once more and stops there.
+                int Completions() => site.Log.Lines.Count(l => l.Contains("Processing Completed CardReaderAttached for asset " + asset));
+                var until = DateTime.UtcNow.AddSeconds(10);
+                while (Completions() < 2 && DateTime.UtcNow < until)
                 {
                     await Task.Delay(50);
                 }
-                var handled = site.CardReaders.Calls.Single(c => c.Item1 == "HandleInitializedCardReader");
-                Assert.Equal(new object[] { messageId, customer, asset }, handled.Item2);
+                await Task.Delay(500);
+                Assert.Equal(2, Completions());
             }
         }
     }

@@ -5,7 +5,6 @@ using System.Linq;
 using Autofac;
 using Autofac.Core;
 using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
-using ElteLix.Mps.Client.Mfp.Hp.Commons.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using ElteLix.Mps.Client.Mfp.Types;
 using Evritro.Core.CustomerContext.Implementation;
@@ -23,9 +22,9 @@ using Security.Tests.SignalRHost;
 namespace Security.Tests.MessageQueue
 {
     /// <summary>
-    /// The on-site service as ServiceBootstrapper builds it (modules of 040, 088, 009, the customer
-    /// context, the child-service scan), with doubles for the cloud services and the HP card reader;
-    /// the SignalR host is started so device clients get the pushes.
+    /// The on-site service as ServiceBootstrapper builds it (modules of 040, 088, 009, 081, the
+    /// customer context, the child-service scan), with doubles for the cloud services; the SignalR
+    /// host is started so device clients get the pushes.
     /// </summary>
     internal sealed class QueueSite : IDisposable
     {
@@ -41,7 +40,6 @@ namespace Security.Tests.MessageQueue
             Auth.On("GetAccessTokenForCardAsync", a => (string)a[0] == KnownCard ? new AccessToken { AccessToken = "token-" + a[0] } : null)
                 .On("GetCredentialsFromAccessTokenAsync", a => new SppCredentials { Username = "alice", EmailAddress = "alice@example.test" });
             Jobs.On("ReleaseAllJobsAsync", a => new JobRelease { Jobs = new List<JobReleaseEntry> { new JobReleaseEntry() } });
-            CardReaders.On("RegisterCardReaderInitializedHandlerCallback", a => { InitializedCallback = (Action<string, Guid, Guid>)a[0]; return null; });
 
             var builder = new ContainerBuilder();
             builder.RegisterModule<CommonsAutofacModule>();
@@ -65,7 +63,7 @@ namespace Security.Tests.MessageQueue
             builder.RegisterInstance(new Fake<IAssetTokenValidator>().Object).As<IAssetTokenValidator>();
             builder.RegisterInstance(new Fake<IScanServiceEnvironment>().Object).As<IScanServiceEnvironment>();
             builder.RegisterInstance(new Fake<ISessionTtlEnvironment>().Object).As<ISessionTtlEnvironment>();
-            builder.RegisterInstance(CardReaders.Object).As<ICardReaderInitializationHandler>();
+            builder.RegisterModule<Mps.Client.Mfp.Hp.AccessoriesService.AccessoriesServiceAutofacModule>();
             _container = builder.Build();
 
             // Only the SignalR web app is started (the WebDAV app of 040 is not under test).
@@ -99,8 +97,6 @@ namespace Security.Tests.MessageQueue
         public Fake<ISppAuthenticationService> Auth { get; } = new Fake<ISppAuthenticationService>();
         public Fake<ISppJobsService> Jobs { get; } = new Fake<ISppJobsService>();
         public Fake<ISppSettingsService> Settings { get; } = new Fake<ISppSettingsService>();
-        public Fake<ICardReaderInitializationHandler> CardReaders { get; } = new Fake<ICardReaderInitializationHandler>();
-        public Action<string, Guid, Guid> InitializedCallback { get; private set; }
         public ILifetimeScope Container => _container;
         public IReadOnlyList<IChildService> Children => _children;
 

@@ -21,6 +21,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Security.Tests.RicohAuth;
 using Security.Tests.RicohDeployment;
+using Security.Tests.SignalRHost;
 using Xunit;
 
 namespace Security.Tests.SolvimexAuth
@@ -59,7 +60,8 @@ namespace Security.Tests.SolvimexAuth
 
     /// <summary>
     /// The Solvimex auth API (SolvimexAuthWebApiApp on {BaseUrl}solvimex/ with its own module and
-    /// startup): panel sign-in, unlock and logout, and the scan capabilities of an unreachable device.
+    /// startup): the device landing, panel sign-in, unlock and logout, and the scan capabilities of an
+    /// unreachable device.
     /// </summary>
     public class SolvimexAuthTests
     {
@@ -73,6 +75,7 @@ namespace Security.Tests.SolvimexAuth
                 builder.RegisterType<ProgressRecorder>().As<IGlobalSettingsClient>();
                 builder.RegisterType<ScanDelivery>().As<IScannedDataService>();
                 builder.RegisterType<NoNotifications>().As<INotificationEmailHandler>();
+                builder.RegisterInstance(new Fake<IScanServiceEnvironment>().Object).As<IScanServiceEnvironment>();
             }, new SolvimexAuthWebApiAutoFacModule());
 
         private static StringContent Json(object body) => new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
@@ -108,6 +111,26 @@ namespace Security.Tests.SolvimexAuth
                 Assert.Equal(HttpStatusCode.OK, logout.StatusCode);
                 Assert.Equal("\"Successfully cleared the user session\"", logout.Content.ReadAsStringAsync().Result);
                 Assert.Null(sessions.GetSessionAsync(assetId).Result.User.AccessToken);
+            }
+        }
+
+        [Fact]
+        public void A_device_landing_on_the_auth_session_gets_its_session_and_is_sent_to_the_web_app()
+        {
+            using (var site = Site(null))
+            {
+                var assetId = Guid.NewGuid();
+                var landing = site.Send(HttpMethod.Get, $"{site.Environment.BaseUrl}solvimex/api/authSession?token=device-token&deviceId={assetId}&workflow=c_u&isEwb=false&cardId=");
+                var session = site.Resolve<ISessionService>().GetSessionAsync(assetId).Result;
+                var noAsset = site.Send(HttpMethod.Get, $"{site.Environment.BaseUrl}solvimex/api/authSession?token=device-token&workflow=c");
+
+                Assert.True(landing.StatusCode == HttpStatusCode.Found, landing.Content.ReadAsStringAsync().Result);
+                Assert.Contains("token=" + assetId, landing.Headers.Location.ToString());
+                Assert.Contains("vendor=solvimex", landing.Headers.Location.ToString());
+                Assert.Equal("device-token", session.Device.AttestationToken);
+                Assert.True(session.Device.AuthWorkflows.IsProximityCardEnabled && session.Device.AuthWorkflows.IsUserPasswordEnabled);
+                Assert.Equal(HttpStatusCode.BadRequest, noAsset.StatusCode);
+                Assert.Equal("\"Asset id is null or empty.\"", noAsset.Content.ReadAsStringAsync().Result);
             }
         }
 

@@ -47,7 +47,7 @@ namespace Security.Tests.WebHost
             typeof(IMetricsEnvironment), typeof(ICacheControlEnvironment), typeof(ILoggingEnvironment), typeof(IExecutionEnvironment),
             typeof(IGatewayEnvironment), typeof(IThrottlingEnvironment), typeof(ITouchlessEnvironment), typeof(IDebuggingEnvironment),
             typeof(IHpHomeDeviceAuthEnvironment), typeof(ISessionTtlEnvironment), typeof(ITelemetryEnvironment),
-            typeof(IFeatureFlaggingEnvironment), typeof(ISmtpConfigurationEnvironment)
+            typeof(IFeatureFlaggingEnvironment), typeof(ISmtpConfigurationEnvironment), typeof(ElteLix.Mps.Client.Mfp.Hp.Commons.Interfaces.IAuthServiceEnvironment)
         };
 
         private readonly ConcurrentDictionary<string, object> _values = new ConcurrentDictionary<string, object>();

@@ -150,4 +150,21 @@ namespace Security.Tests.WebHost
             }
         }
     }
+
+    public class NetworkFolderTests
+    {
+        [Fact]
+        public void The_folder_routes_open_the_network_share_set_for_the_requests_device()
+        {
+            using (var site = new WebHostSite())
+            {
+                site.Cloud.Settings["scanToNetworkFolderSettings"] = new JObject { ["networkPath"] = @"\\files\scans", ["userName"] = "alice", ["password"] = "pw" };
+
+                site.Send(HttpMethod.Get, "api/network/folder/get-elements?folderPath=x");
+
+                // No SMB server answers on this machine, so the share the handler opens is unreachable.
+                Assert.Contains(site.Log.Errors, e => e.Contains(@"Error in connecting to SMB server. Exception: SMB server unreachable: \\files\scans"));
+            }
+        }
+    }
 }
