@@ -56,7 +56,7 @@ namespace Security.Tests.CanonAuth
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 var answer = JObject.Parse(refused.Content.ReadAsStringAsync().Result);
                 Assert.Equal(JTokenType.Null, Field(answer, "accessToken").Type);
-                Assert.Equal("errorInvalidUserPass", (string)Field(answer, "errorMessage"));
+                Assert.Equal("Please check the value and try again.", (string)Field(answer, "errorMessage"));
             }
         }
 

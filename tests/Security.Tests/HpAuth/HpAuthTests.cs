@@ -43,7 +43,7 @@ namespace Security.Tests.HpAuth
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 var answer = JObject.Parse(refused.Content.ReadAsStringAsync().Result);
                 Assert.Equal(JTokenType.Null, Field(answer, "accessToken").Type);
-                Assert.Equal("errorInvalidUserPass", (string)Field(answer, "errorMessage"));
+                Assert.Equal("Please check the value and try again.", (string)Field(answer, "errorMessage"));
 
                 // Without the device headers no session can be found or made.
                 var anonymous = site.Send(HttpMethod.Post, "hp/api/auth", Credentials(new { Username = "ann", Password = "s3cret!" }));

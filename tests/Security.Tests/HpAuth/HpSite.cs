@@ -88,12 +88,6 @@ namespace Security.Tests.HpAuth
         public Guid GetAssetIdFromDictionary(IDictionary<string, IEnumerable<string>> headers) => throw new NotSupportedException();
     }
 
-    internal sealed class HpLocalizer : IStringLocalizer
-    {
-        public string GetString(string stringName, string cultureString, string brand = "") => stringName;
-        public string GetAuthenticationErrorString(Exception exception, string cultureString, Vendor vendor) => exception.Message;
-    }
-
     internal sealed class HpNoAttestation : IAttestationTokenValidationSettings
     {
         public AttestationTokenValidationRequirement PreCheckAssetTokenValidationRequirement() => AttestationTokenValidationRequirement.Never;
@@ -198,7 +192,7 @@ namespace Security.Tests.HpAuth
             builder.RegisterInstance(Environment).AsImplementedInterfaces();
             builder.RegisterInstance(Spp).As<ISecurePullPrintEnvironment>();
             builder.RegisterType<HpHeaderParser>().As<IDeviceRequestHeaderParser>();
-            builder.RegisterType<HpLocalizer>().As<IStringLocalizer>();
+            builder.Register(_ => new CynoLor.ResourceResolver("en-US", new Dictionary<string, string>())).As<CynoLor.IResourceResolver>();
             builder.RegisterType<HpNoAttestation>().As<IAttestationTokenValidationSettings>();
             builder.RegisterInstance(new OnSiteCustomerIdResolver(new FixedCustomerIdProvider(CustomerId))).As<ICustomerIdResolver>();
             builder.RegisterType<CustomerContextAccessor>().As<ICustomerContextAccessor>().SingleInstance();

@@ -71,12 +71,6 @@ namespace Security.Tests.ServiceCommons
         public string HostName => "127.0.0.1";
     }
 
-    internal sealed class KeyLocalizer : IStringLocalizer
-    {
-        public string GetString(string stringName, string cultureString, string brand = "") => stringName;
-        public string GetAuthenticationErrorString(Exception exception, string cultureString, Vendor vendor) => exception.Message;
-    }
-
     /// <summary>
     /// Settings resolver that only answers the scan-to-email settings a test sets.
     /// </summary>

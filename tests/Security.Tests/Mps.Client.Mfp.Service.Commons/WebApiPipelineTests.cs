@@ -133,13 +133,14 @@ namespace Security.Tests.ServiceCommons
         public void The_version_handler_checks_the_client_application_version_header()
         {
             var logs = new SilentLogProvider();
-            var handler = new WebApiVersionHandler(logs, new AppVersionResolver(logs, new ExecutionEnvironment()), new KeyLocalizer());
+            var handler = new WebApiVersionHandler(logs, new AppVersionResolver(logs, new ExecutionEnvironment()),
+                new Mps.Client.Mfp.Service.Commons.Localization.StringLocalizer(new CynoLor.ResourceResolver("en-US", new Dictionary<string, string>())));
             const string header = "X-Evritro-ClientApplicationVersion";
             using (var host = new Host(handler))
             {
                 var missing = host.Get("api/auth/probe");
                 Assert.Equal(HttpStatusCode.Conflict, missing.StatusCode);
-                Assert.Contains("client_reset_needed", missing.Content.ReadAsStringAsync().Result);
+                Assert.Contains("This device must be reset before it can be used.", missing.Content.ReadAsStringAsync().Result);
                 Assert.Equal(HttpStatusCode.OK, host.Get("api/auth/probe", (header, "4.2.0.0")).StatusCode);
                 // Versions up to the last one that needs a user reset get a reset; later ones a reload.
                 Assert.Equal(HttpStatusCode.Conflict, host.Get("api/auth/probe", (header, "3.29.6.0")).StatusCode);

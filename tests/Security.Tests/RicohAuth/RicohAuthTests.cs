@@ -76,7 +76,7 @@ namespace Security.Tests.RicohAuth
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 answer = JObject.Parse(refused.Content.ReadAsStringAsync().Result);
                 Assert.Equal(JTokenType.Null, answer["accessToken"].Type);
-                Assert.Equal("errorInvalidUserPass", (string)answer["errorMessage"]);
+                Assert.Equal("Please check the value and try again.", (string)answer["errorMessage"]);
             }
         }
 

@@ -71,12 +71,6 @@ namespace Security.Tests.RicohAuth
         public ILogger Timing => _log.Timing;
     }
 
-    internal sealed class MessageLocalizer : IStringLocalizer
-    {
-        public string GetString(string stringName, string cultureString, string brand = "") => stringName;
-        public string GetAuthenticationErrorString(Exception exception, string cultureString, Vendor vendor) => exception.Message;
-    }
-
     internal sealed class SiteClientCredentials : IAuthenticationClientCredentialsProvider
     {
         public Task<AuthenticationClientCredentials> GetAuthenticationClientCredentialsAsync() =>
@@ -206,7 +200,8 @@ namespace Security.Tests.RicohAuth
             builder.RegisterInstance(environment).AsImplementedInterfaces();
             builder.RegisterInstance(spp).As<ISecurePullPrintEnvironment>();
             builder.RegisterType<HeaderParser>().As<IDeviceRequestHeaderParser>();
-            builder.RegisterType<MessageLocalizer>().As<IStringLocalizer>();
+            // The messages come from 040's string table through the resource resolver the web host module registers.
+            builder.Register(_ => new CynoLor.ResourceResolver("en-US", new Dictionary<string, string>())).As<CynoLor.IResourceResolver>();
             builder.RegisterInstance(new OnSiteCustomerIdResolver(new FixedCustomerIdProvider(customerId))).As<ICustomerIdResolver>();
             builder.RegisterType<CustomerContextAccessor>().As<ICustomerContextAccessor>().SingleInstance();
             builder.RegisterType<CustomerContextFactory>().As<ICustomerContextFactory>().SingleInstance();

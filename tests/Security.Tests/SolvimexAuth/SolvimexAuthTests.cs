@@ -97,7 +97,7 @@ namespace Security.Tests.SolvimexAuth
 
                 var refused = site.Send(HttpMethod.Post, url, Json(new { Username = "ann", Password = "wrong" }), headers);
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
-                Assert.Equal("errorInvalidUserPass", (string)JObject.Parse(refused.Content.ReadAsStringAsync().Result)["Message"]);
+                Assert.Equal("Please check the value and try again.", (string)JObject.Parse(refused.Content.ReadAsStringAsync().Result)["Message"]);
 
                 // A device that does not answer stays locked.
                 var unlock = site.Send(HttpMethod.Post, url + "/unlock", Json("token-of-ann"), headers);
