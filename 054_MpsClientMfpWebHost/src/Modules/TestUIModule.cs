@@ -142,9 +142,10 @@ namespace Mps.Client.Mfp.WebHost.Modules
                 return new GenericFileResponse("testUI/kanit-v3-latin-regular.ttf", "application/x-font-truetype");
             };
 
-            Get["/TestUI/kanit-v3-latin-regular.svg#Kanit"] = parameters =>
+            // A browser sends no "#Kanit" fragment: the font's URL names the file, the fragment its font id.
+            Get["/TestUI/kanit-v3-latin-regular.svg"] = parameters =>
             {                
-                return new GenericFileResponse("testUI/kanit-v3-latin-regular.svg#Kanit", "image/svg+xml");
+                return new GenericFileResponse("testUI/kanit-v3-latin-regular.svg", "image/svg+xml");
             };
             #endregion
 
