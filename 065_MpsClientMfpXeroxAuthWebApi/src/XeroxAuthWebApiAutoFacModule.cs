@@ -86,7 +86,7 @@ namespace Mps.Client.Mfp.Xerox.Auth.WebApi
 
                 // The folder is created before the watcher is built because FileSystemWatcher
                 // throws when its path does not exist.
-                string directoryPath = webDavEnvironment.WebDavPath + @"\ScannedFiles";
+                string directoryPath = Path.Combine(webDavEnvironment.WebDavPath, "ScannedFiles");
                 if (!Directory.Exists(directoryPath))
                 {
                     Directory.CreateDirectory(directoryPath);

@@ -209,11 +209,11 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
             {
                 // Files that do not exist are skipped, so the list can be shorter than the input
                 // and no error is raised.
-                if (File.Exists(directoryPath + '\\' + filePath))
+                if (File.Exists(Path.Combine(directoryPath, filePath)))
                 {
                     // Each whole file is read into memory and held again as base64, about four
                     // thirds of the raw size, which is why this path can run out of memory.
-                    string bytes = Convert.ToBase64String(File.ReadAllBytes(directoryPath + '\\'+ filePath));
+                    string bytes = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(directoryPath, filePath)));
                     fileStreamList.Add(bytes);
                 }
             }

@@ -343,7 +343,7 @@ namespace Mps.Client.Mfp.Xerox.Auth.WebApi.Implementation
                 // For a file in a subfolder, the first segment of the relative name is the
                 // subfolder. For example "job1\X.XST" keeps "job1", so the directory is that
                 // subfolder.
-                var fileNamePrefix = fileName.Split('\\')[0];
+                var fileNamePrefix = fileName.Split(Path.DirectorySeparatorChar)[0];
                 directoryPath = fullPath.Replace(fileName, fileNamePrefix);
             }
             else

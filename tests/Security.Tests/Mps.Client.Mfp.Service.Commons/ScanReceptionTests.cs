@@ -16,6 +16,7 @@ using Mps.Client.Mfp.Service.Commons;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.EncryptedDiskStore;
+using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation;
 using Mps.Client.Mfp.Service.Commons.WebDav.Implementation;
 using NWebDav.Server;
 using Xunit;
@@ -114,7 +115,7 @@ namespace Security.Tests.ServiceCommons
         }
 
         [Fact]
-        public async Task The_encrypted_store_encrypts_scans_keeps_metadata_plain_and_lists_original_names()
+        public async Task The_encrypted_store_encrypts_scans_for_the_temporary_file_storage_keeps_metadata_plain_and_lists_original_names()
         {
             using (var folders = new ScanFolders())
             {
@@ -134,6 +135,12 @@ namespace Security.Tests.ServiceCommons
                 Assert.Equal(metadata, File.ReadAllBytes(Path.Combine(scanned, "job.XST")));
                 Assert.False(File.Exists(Path.Combine(scanned, "page.tif")));
                 Assert.NotEqual(Scan, File.ReadAllBytes(Path.Combine(scanned, "page.tif.enc")));
+                using (var read = await new TemporaryFileStorageService(new SilentLogProvider()).ReadFileAsync(Path.Combine(scanned, "page.tif.enc")))
+                {
+                    var plain = new MemoryStream();
+                    read.CopyTo(plain);
+                    Assert.Equal(Scan, plain.ToArray());
+                }
 
                 var item = await store.GetItemAsync(new Uri("http://127.0.0.1/ScannedFiles/page.tif"), null);
                 Assert.Equal("page.tif", item.Name);

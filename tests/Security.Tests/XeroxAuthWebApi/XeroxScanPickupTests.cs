@@ -3,28 +3,36 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
 using System.Runtime.Caching;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
+using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces;
+using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
+using Mps.Client.Mfp.SecureJobIndexerProxy;
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
+using Mps.Client.Mfp.Service.Commons;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
-using Mps.Client.Mfp.Service.Commons.ScanToEmail.Interfaces;
-using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
+using Mps.Client.Mfp.Service.Commons.WebDav.Implementation;
 using Mps.Client.Mfp.Xerox.Auth.WebApi;
 using Mps.Client.Mfp.Xerox.Utils;
 using Mps.Client.Mfp.Xerox.Utils.Interface;
+using Security.Tests.SecureJobIndexerProxy;
+using Security.Tests.ServiceCommons;
 using Security.Tests.XeroxDeployment;
 using Xunit;
 
 namespace Security.Tests.XeroxAuthWebApi
 {
     /// <summary>
-    /// The Xerox web app built by its own module: it listens on {BaseUrl}xerox/ and its scanned-file
-    /// watcher hands a scan dropped into the WebDAV folder on for delivery (F2).
+    /// A Xerox scan job as the on-site service joins it: the device PUTs the document and its
+    /// descriptor to the WebDAV share (040), the Xerox web app's watcher (065) sees the descriptor
+    /// and its helper (043) hands the encrypted document to the scan delivery (005, 040) (F1-F3).
     /// </summary>
     public class XeroxScanPickupTests
     {
@@ -38,76 +46,82 @@ namespace Security.Tests.XeroxAuthWebApi
         }
 
         [Fact]
-        public void A_scan_dropped_in_the_webdav_folder_is_delivered_with_its_metadata_and_then_removed()
+        public void A_scan_put_to_the_share_is_mailed_as_uploaded_and_then_removed()
         {
-            var webDav = Path.Combine(Path.GetTempPath(), "xerox-webdav-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(webDav);
+            var scan = Enumerable.Range(0, 50000).Select(i => (byte)(i * 31)).ToArray();
             var baseUrl = "http://127.0.0.1:" + FreePort() + "/";
-            var asset = Guid.NewGuid();
-            var delivered = new TaskCompletionSource<object[]>();
-
-            var builder = new ContainerBuilder();
-            builder.RegisterModule<XeroxAuthWebApiAutoFacModule>();
-            builder.RegisterModule<XeroxUtilsAutofacModule>();
-            builder.RegisterInstance(Fake<ILogProvider>.Create((m, a) => Fake<ILogger>.Create()));
-            builder.RegisterInstance(Fake<IWebServiceEnvironment>.Create((m, a) => m.Name == "get_BaseUrl" ? baseUrl : null));
-            builder.RegisterInstance(Fake<ISecurePullPrintEnvironment>.Create());
-            builder.RegisterInstance(Fake<IThrottlingEnvironment>.Create());
-            builder.RegisterInstance(Fake<IXeroxEnvironment>.Create());
-            builder.RegisterInstance(Fake<IWebDavEnvironment>.Create((m, a) => m.Name == "get_WebDavPath" ? webDav : null));
-            builder.RegisterInstance(Fake<ITemporaryFileStorageEnvironment>.Create((m, a) => m.Name == "get_UseTemporaryFileStorage" ? (bool?)true : null));
-            builder.RegisterInstance(Fake<ITemporaryFileStorageService>.Create());
-            builder.RegisterInstance(Fake<IScanProcessingMetrics>.Create());
-            builder.RegisterInstance(Fake<ICustomerIdResolver>.Create((m, a) => Task.FromResult(Guid.NewGuid())));
-            builder.RegisterInstance(Fake<INotificationEmailHandler>.Create((m, a) => Task.FromResult("user@example.test")));
-            builder.RegisterInstance(Fake<IScannedDataService>.Create((m, a) =>
+            var identity = new SiteIdentity();
+            using (var folders = new ScanFolders { WebDavBaseUrl = baseUrl + "ScannedFiles/" })
+            using (var smtp = new LoopbackSmtpServer())
             {
-                if (m.Name == "ProcessScannedDataWithFiles")
-                    delivered.TrySetResult(a);
-                return Task.CompletedTask;
-            }));
+                var settings = new ScanToEmailSettings { Office365EmailEnabled = false, SmtpServer = "127.0.0.1", SmtpPort = smtp.Port, EnableSslTls = false, MaximumFileSize = 1024 * 1024 };
+                var builder = new ContainerBuilder();
+                builder.RegisterModule<CommonsAutofacModule>();
+                builder.RegisterModule<SecureJobIndexerProxyAutofacModule>();
+                builder.RegisterModule<XeroxAuthWebApiAutoFacModule>();
+                builder.RegisterModule<XeroxUtilsAutofacModule>();
+                builder.RegisterInstance(new SilentLogProvider()).As<ILogProvider>();
+                builder.RegisterInstance(folders).As<IWebDavEnvironment>().As<ITemporaryFileStorageEnvironment>().ExternallyOwned();
+                builder.RegisterInstance(identity).As<IClientIdentity>();
+                builder.RegisterType<SingleTokenValidator>().As<IAssetTokenValidator>();
+                builder.RegisterInstance(new FixedCustomerIdProvider(identity.CustomerId)).As<ICustomerIdProvider>();
+                builder.RegisterInstance(Fake<IWebServiceEnvironment>.Create((m, a) => m.Name == "get_BaseUrl" ? baseUrl : null));
+                builder.RegisterInstance(new TestSppEnvironment { ImfpDataServiceUri = "http://127.0.0.1:9/", IdentityServiceUri = "http://127.0.0.1:9/" }).As<ISecurePullPrintEnvironment>();
+                builder.RegisterInstance(Fake<IThrottlingEnvironment>.Create());
+                builder.RegisterInstance(Fake<IXeroxEnvironment>.Create());
+                builder.RegisterInstance(Fake<IScanServiceEnvironment>.Create());
+                builder.RegisterInstance(Fake<ILogProviderStandIn>.Create((m, a) => new SilentLogger()));
+                builder.RegisterInstance(Fake<ICacheControlEnvironment>.Create());
+                builder.RegisterInstance(Fake<ISppSettingsService>.Create((m, a) => m.Name == "GetScanToEmailSettingsAsync" ? Task.FromResult(settings) : null));
+                builder.RegisterInstance(Fake<IScanTelemetryHelper>.Create((m, a) => Task.CompletedTask));
 
-            using (var container = builder.Build())
-            {
-                var app = container.Resolve<IEnumerable<ISelfHostedWebApp>>().Single();
-                app.SetDependencyResolver(container);
-                app.Start();
-                try
+                using (var container = builder.Build())
                 {
-                    var request = (HttpWebRequest)WebRequest.Create(baseUrl + "xerox/api/none");
-                    var status = 0;
-                    try { using (var response = (HttpWebResponse)request.GetResponse()) status = (int)response.StatusCode; }
-                    catch (WebException ex) when (ex.Response is HttpWebResponse error) { status = (int)error.StatusCode; }
-                    Assert.Equal(404, status);
-
-                    var folder = webDav + @"\ScannedFiles";
-                    var json = "{\"FileName\":\"scan\",\"AccessToken\":{\"IdentityToken\":\"" + asset + "\",\"AccessToken\":\"token-1\"},\"Credentials\":{\"EmailAddress\":\"user@example.test\"}}";
-                    File.WriteAllBytes(Path.Combine(folder, "XeroxScannedFileJob1.pdf"), Encoding.ASCII.GetBytes("%PDF-1.4 test"));
-                    File.WriteAllText(Path.Combine(folder, "XeroxScannedFileJob1.XST"),
-                        "DocumentFormat = PDF;\r\nMetaDataValue = \"" + Convert.ToBase64String(Encoding.ASCII.GetBytes(json)) + "\";\r\n");
-
-                    // The watcher waits until the cache entry of the file expires (10 s); reading an
-                    // expired entry makes the cache remove it at once.
-                    var deadline = DateTime.UtcNow.AddSeconds(40);
-                    while (!delivered.Task.IsCompleted && DateTime.UtcNow < deadline)
+                    var apps = container.Resolve<IEnumerable<ISelfHostedWebApp>>().ToList();
+                    var share = apps.OfType<WebDavService>().Single();
+                    var xerox = apps.OfType<XeroxAuthWebApiApp>().Single();
+                    share.Start();
+                    xerox.SetDependencyResolver(container);
+                    xerox.Start();
+                    try
                     {
-                        MemoryCache.Default.Get("XeroxScannedFileJob1.XST");
-                        Thread.Sleep(250);
-                    }
+                        var job = "{\"FileName\":\"scan\",\"AccessToken\":{\"IdentityToken\":\"" + Guid.NewGuid() + "\",\"AccessToken\":\"token-1\"},"
+                            + "\"Credentials\":{\"EmailAddress\":\"user@example.test\"},\"DestinationType\":\"Email\","
+                            + "\"EmailAttributes\":{\"fromAddress\":\"scanner@example.test\",\"toAddress\":\"user@example.test\",\"subject\":\"Your scan\",\"mailBody\":\"Scanned\"}}";
+                        var descriptor = "DocumentFormat = PDF;\r\nMetaDataValue = \"" + Convert.ToBase64String(Encoding.ASCII.GetBytes(job)) + "\";\r\n";
+                        using (var client = new HttpClient())
+                        {
+                            foreach (var (name, content) in new[] { ("XeroxScannedFileJob1.pdf", scan), ("XeroxScannedFileJob1.XST", Encoding.ASCII.GetBytes(descriptor)) })
+                            {
+                                var request = new HttpRequestMessage(HttpMethod.Put, folders.WebDavBaseUrl + name) { Content = new ByteArrayContent(content) };
+                                request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(identity.CustomerId + ":" + SingleTokenValidator.ValidToken)));
+                                Assert.Equal(HttpStatusCode.Created, client.SendAsync(request).GetAwaiter().GetResult().StatusCode);
+                            }
+                        }
 
-                    Assert.True(delivered.Task.IsCompleted, "the scan was not handed on");
-                    var args = delivered.Task.Result;
-                    Assert.Equal(asset, (Guid)args[1]);
-                    Assert.Equal(new[] { Path.Combine(folder, "XeroxScannedFileJob1.pdf") }, ((List<string>)args[2]).Select(Path.GetFullPath));
-                    Assert.Equal("token-1", args[3]);
-                    Assert.Equal("user@example.test", args[4]);
-                    SpinWait.SpinUntil(() => !File.Exists(Path.Combine(folder, "XeroxScannedFileJob1.pdf")), TimeSpan.FromSeconds(5));
-                    Assert.False(File.Exists(Path.Combine(folder, "XeroxScannedFileJob1.pdf")));
-                }
-                finally
-                {
-                    app.Stop();
-                    Directory.Delete(webDav, true);
+                        // The watcher waits until the cache entry of the descriptor expires (10 s);
+                        // reading an expired entry makes the cache remove it at once.
+                        var deadline = DateTime.UtcNow.AddSeconds(40);
+                        while (!smtp.Received.IsCompleted && DateTime.UtcNow < deadline)
+                        {
+                            MemoryCache.Default.Get("XeroxScannedFileJob1.XST");
+                            Thread.Sleep(250);
+                        }
+
+                        Assert.True(smtp.Received.Wait(TimeSpan.FromSeconds(10)), "no mail reached the SMTP server");
+                        var message = smtp.Received.Result;
+                        Assert.Contains("RCPT TO:<user@example.test>", message);
+                        Assert.Contains("Subject: Your scan", message);
+                        Assert.Contains(Convert.ToBase64String(scan), message.Replace("\n", string.Empty).Replace("\r", string.Empty));
+                        var scanned = Path.Combine(folders.WebDavPath, "ScannedFiles");
+                        SpinWait.SpinUntil(() => Directory.GetFiles(scanned).Length == 0, TimeSpan.FromSeconds(5));
+                        Assert.Empty(Directory.GetFiles(scanned));
+                    }
+                    finally
+                    {
+                        xerox.Stop();
+                        share.Stop();
+                    }
                 }
             }
         }

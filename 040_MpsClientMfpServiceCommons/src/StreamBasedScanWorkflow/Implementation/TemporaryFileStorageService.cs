@@ -27,8 +27,8 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation
         private const int AesKeyLength = 32;
         private const int AesNonceLength = 16;
 
-        // AES-CTR encryption key, generated once per process
-        private static readonly byte[] ProcessEncryptionKey = CreateEncryptionKey();
+        // AES-CTR encryption key, generated once per process (the WebDAV EncryptedDiskStore writes with it too)
+        internal static readonly byte[] ProcessEncryptionKey = CreateEncryptionKey();
 
         // Buffer size for stream operations
         private const int BufferSize = 81920; // 80KB
@@ -389,9 +389,9 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation
         /// <summary>
         /// Derive the AES-CTR nonce for a specific file from its full path
         /// </summary>
-        private byte[] GetFileNonce(string filePath)
+        internal static byte[] GetFileNonce(string filePath)
         {
-            using (var hmac = new HMACSHA256(_encryptionKey))
+            using (var hmac = new HMACSHA256(ProcessEncryptionKey))
             {
                 var nonceBytes = Encoding.UTF8.GetBytes(NonceDerivationPrefix + Path.GetFullPath(filePath));
                 return hmac.ComputeHash(nonceBytes).Take(AesNonceLength).ToArray();

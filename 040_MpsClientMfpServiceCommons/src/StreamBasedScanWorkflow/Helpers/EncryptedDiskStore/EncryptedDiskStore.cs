@@ -9,6 +9,7 @@ using NWebDav.Server.Http;
 using NWebDav.Server.Stores;
 using ElteLix.Mps.Client.Mfp;
 using ElteLix.Mps.Client.Mfp.Interfaces;
+using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation;
 using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
 
 namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.EncryptedDiskStore
@@ -33,22 +34,16 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.Encrypt
         // File extension constants for file detection
         private const string EncryptedFileExtension = ".enc";
 
-        // Key/Nonce derivation constants
-        private const string KeyDerivationSalt = "KEY_DERIVATION_SALT_PLACEHOLDER";
-        private const string NonceDerivationPrefix = "CTR_Nonce_";
-
         // AES-256-CTR constants
-        private const int AesNonceLength = 16; // 128 bits for AES block size
         private const int BufferSize = 81920;
 
         private readonly string _basePath;
         private readonly ILogProvider _logger;
         private readonly ITemporaryFileStorageEnvironment _tempFileEnvironment;
-        private readonly byte[] _encryptionKey;
-        private readonly byte[] _nonce;
 
         /// <summary>
-        /// Initializes a new instance of the EncryptedDiskStore. Sha256 hashed machine name used to derive key. 
+        /// Initializes a new instance of the EncryptedDiskStore. Files are encrypted with the key and per-file nonce of
+        /// <see cref="TemporaryFileStorageService"/>, which reads them back.
         /// </summary>
         /// <param name="basePath">The root disk path for mapped storage</param>
         /// <param name="logger">The logger</param>
@@ -58,17 +53,7 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.Encrypt
             _basePath = basePath ?? throw new ArgumentNullException(nameof(basePath));
             _logger = logger ?? throw new ArgumentNullException(nameof(logger));
             _tempFileEnvironment = tempFileEnvironment;
-            using (var sha256 = SHA256.Create())
-            {
-                var keyBytes = Encoding.UTF8.GetBytes(Environment.MachineName + KeyDerivationSalt);
-                _encryptionKey = sha256.ComputeHash(keyBytes);
 
-                // Derive nonce from constant material + machine name using SHA256
-                var nonceInput = Encoding.UTF8.GetBytes(NonceDerivationPrefix + Environment.MachineName);
-                var nonceHash = sha256.ComputeHash(nonceInput);
-                _nonce = nonceHash.Take(AesNonceLength).ToArray(); // AES-128 block size (16 bytes)
-            }
-            
             _logger.Runtime.LogVerbose(Constants.Vendor.Unknown, $"[{nameof(EncryptedDiskStore)}] Initialized with base path: {_basePath}");
         }
 
@@ -221,8 +206,8 @@ namespace Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Helpers.Encrypt
                 BufferSize,
                 useAsync: true);
 
-            // Wrap with AES-256-CTR encryption (for scan file data only)
-            return new AesCtrStream(rawStream, _encryptionKey, _nonce, leaveOpen: false);
+            // Wrap with AES-256-CTR encryption (for scan file data only), keyed as TemporaryFileStorageService reads it
+            return new AesCtrStream(rawStream, TemporaryFileStorageService.ProcessEncryptionKey, TemporaryFileStorageService.GetFileNonce(encryptedPath), leaveOpen: false);
         }
 
         /// <summary>
