@@ -425,7 +425,7 @@ namespace Mps.Client.Mfp.WebHost.Modules
 
                 // We fall back to the default js file if no vendor specific file exists.
                 string scriptAddress = defaultScriptAddress;
-                string vendorScriptPath = Path.Combine(webRootPath, vendorScriptAddress.Replace('/', '\\'));
+                string vendorScriptPath = Path.Combine(webRootPath, vendorScriptAddress.Replace('/', Path.DirectorySeparatorChar));
                 if (File.Exists(vendorScriptPath))
                 {
                     scriptAddress = vendorScriptAddress;

@@ -54,8 +54,9 @@ namespace Security.Tests.MfpCommon
         {
             var root = AppDataLocator.GetPath(Vendor.Default);
 
-            Assert.StartsWith(Path.GetDirectoryName(typeof(AppDataLocator).Assembly.Location), root);
-            Assert.Contains("App_Data", root);
+            // A folder named App_Data beside the assembly, with the platform's separator.
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(AppDataLocator).Assembly.Location), "App_Data", "KM", "KMCertificate.p12"),
+                AppDataLocator.GetFile(Vendor.KM, "KMCertificate.p12"));
             Assert.Equal(Path.Combine(root, "Canon"), AppDataLocator.GetPath(Vendor.Canon));
             Assert.Equal(Path.Combine(root, "Canon", "CanonSettings.xml"), AppDataLocator.GetFile(Vendor.Canon, "CanonSettings.xml"));
             Assert.Equal(Path.Combine(root, "JobAttributes.xml"), AppDataLocator.GetFile(Vendor.Default, "JobAttributes.xml"));
