@@ -270,7 +270,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy
             {
                 // This client is built through Kiota's default handler chain using the configured
                 // proxy. It does not use the HttpClientHandler registration above.
-                HttpClient httpClient = new HttpClient(KiotaClientFactory.ChainHandlersCollectionAndGetFirstLink(KiotaClientFactory.GetDefaultHttpMessageHandler(ctx.Resolve<ISecurePullPrintEnvironment>().WebProxy), KiotaClientFactory.CreateDefaultHandlers().ToArray()));
+                HttpClient httpClient = new HttpClient(KiotaClientFactory.ChainHandlersCollectionAndGetFirstLink(KiotaHandler(ctx.Resolve<ISecurePullPrintEnvironment>().WebProxy), KiotaClientFactory.CreateDefaultHandlers().ToArray()));
                 var adapter = new HttpClientRequestAdapter(new AnonymousAuthenticationProvider(), httpClient: httpClient);
                 ILogProvider log = ctx.Resolve<ILogProvider>();
                 log.Runtime.Log(Vendor.Evritro, "Telemetry service url: " + ctx.Resolve<ITelemetryEnvironment>().TelemetryServiceUrl);
@@ -285,7 +285,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy
 
             builder.Register(ctx =>
             {
-                HttpClient httpClient = new HttpClient(KiotaClientFactory.ChainHandlersCollectionAndGetFirstLink(KiotaClientFactory.GetDefaultHttpMessageHandler(ctx.Resolve<ISecurePullPrintEnvironment>().WebProxy), KiotaClientFactory.CreateDefaultHandlers().ToArray()));
+                HttpClient httpClient = new HttpClient(KiotaClientFactory.ChainHandlersCollectionAndGetFirstLink(KiotaHandler(ctx.Resolve<ISecurePullPrintEnvironment>().WebProxy), KiotaClientFactory.CreateDefaultHandlers().ToArray()));
                 var adapter = new HttpClientRequestAdapter(new AnonymousAuthenticationProvider(), httpClient: httpClient);
                 ctx.Resolve<ILogProvider>().Runtime.Log(Vendor.Evritro, "Feature-flag service service url: " + ctx.Resolve<IFeatureFlaggingEnvironment>().FeatureFlaggingServiceUrl);
                 // Unlike the telemetry client, there is no null guard here. A null flag URL throws
@@ -308,5 +308,12 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy
             builder.RegisterType<FeatureClient>().As<IFeatureClient>().SingleInstance();
             builder.RegisterType<FeatureFlaggingHelper>().As<IFeatureFlaggingHelper>().SingleInstance();
         }
+
+        // Kiota's default handler on net48 is WinHttpHandler, which needs Windows' winhttp.dll; elsewhere (Mono)
+        // the one Kiota makes on other frameworks: an HttpClientHandler with the proxy, redirects left to Kiota.
+        private static HttpMessageHandler KiotaHandler(System.Net.IWebProxy proxy) =>
+            Environment.OSVersion.Platform == PlatformID.Win32NT
+                ? KiotaClientFactory.GetDefaultHttpMessageHandler(proxy)
+                : new HttpClientHandler { Proxy = proxy, AllowAutoRedirect = false };
     }
 }
