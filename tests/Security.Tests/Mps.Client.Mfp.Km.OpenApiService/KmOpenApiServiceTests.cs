@@ -124,7 +124,8 @@ namespace Security.Tests.KmOpenApi
             var assetId = Guid.NewGuid();
             var sessions = Km.Sessions(log, Guid.NewGuid(), assetId);
             var jobs = new KmJobsRecorder();
-            var users = new KmUsers();
+            // The program's own mapper: the token comes back from the protected map by its auth parameter.
+            var users = new Mps.Client.Mfp.Km.OpenApiService.Implementation.UserMapper.InMemoryUserMapper();
             var authParam = users.AccessTokenToAuthParam(new AccessToken { AccessToken = "token-of-alice" });
             var processor = new JobProcessor(log, jobs, sessions, new KmNoCustomerContext(), users);
 

@@ -132,14 +132,6 @@ namespace Security.Tests.KmOpenApi
         public void BulkRecordCheckpoints(string deviceId, IBulkProfilingData data) { }
     }
 
-    /// <summary>Hands out auth parameters for tokens, as the device keeps them between sign-in and charge notice.</summary>
-    internal sealed class KmUsers : Mps.Client.Mfp.Km.OpenApiService.Interface.IUserMapper
-    {
-        private readonly ConcurrentDictionary<int, AccessToken> _tokens = new ConcurrentDictionary<int, AccessToken>();
-        public int AccessTokenToAuthParam(AccessToken token) { var id = _tokens.Count + 100; _tokens[id] = token; return id; }
-        public AccessToken AuthParamToAccessToken(int authParam) => _tokens.TryGetValue(authParam, out var token) ? token : null;
-    }
-
     internal sealed class KmCardEvents : ICardEventQueueWriter
     {
         public ConcurrentQueue<CardReaderEvent> Written { get; } = new ConcurrentQueue<CardReaderEvent>();

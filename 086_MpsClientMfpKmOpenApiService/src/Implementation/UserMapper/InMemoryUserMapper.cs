@@ -101,7 +101,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation.UserMapper
             padded[0] = (byte) padding;
             bytes.CopyTo(padded, 1);
 
-            ProtectedMemory.Protect(padded, MemoryProtectionScope.SameProcess);
+            Protect(padded, true);
 
             return padded;
         }
@@ -115,7 +115,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation.UserMapper
         {
             // clone, because we will zero out decrypted memory and the original buffer must stay intact
             var shadow = padded.Clone() as byte[];
-            ProtectedMemory.Unprotect(shadow, MemoryProtectionScope.SameProcess);
+            Protect(shadow, false);
 
             // This reverses the padding. A 32-byte buffer with padding 1 gives 32 - 1 - 1 = 30
             // payload bytes starting at index 1.
@@ -127,6 +127,36 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation.UserMapper
             Array.Clear(shadow, 0, shadow.Length);
 
             return token;
+        }
+
+        // Where the platform has no ProtectedMemory (Mono on Linux), a key made for this process
+        // protects the block in place, as SameProcess does.
+        private static readonly Aes ProcessKey = CreateProcessKey();
+
+        private static Aes CreateProcessKey()
+        {
+            var aes = Aes.Create();
+            aes.Padding = PaddingMode.None;
+            return aes;
+        }
+
+        private static void Protect(byte[] data, bool protect)
+        {
+            try
+            {
+                if (protect) ProtectedMemory.Protect(data, MemoryProtectionScope.SameProcess);
+                else ProtectedMemory.Unprotect(data, MemoryProtectionScope.SameProcess);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                lock (ProcessKey)
+                {
+                    using (var transform = protect ? ProcessKey.CreateEncryptor() : ProcessKey.CreateDecryptor())
+                    {
+                        transform.TransformBlock(data, 0, data.Length, data, 0);
+                    }
+                }
+            }
         }
     }
 }
