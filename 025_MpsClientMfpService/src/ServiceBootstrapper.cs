@@ -113,8 +113,17 @@ namespace Mps.Client.Mfp.Service
                         .SetResourceBuilder(ResourceBuilder.CreateDefault().AddService(serviceName: "MfpSiteService", serviceVersion: assemblyVersion.ToString(3)))
                        .AddPrometheusHttpListener((options) =>
                            {
-                               options.Host = webEnvUri.Host;
                                options.Port = webEnvUri.Port;
+                               // Any host, at metricEndpoint (the exporter's Host takes no wildcard). Mono's
+                               // HttpListener holds a wildcard port on every address, so the web apps and hosts
+                               // could not listen on the base host beside it: there the base host and loopback names.
+                               options.ConfigureHttpListener = (o, listener) =>
+                               {
+                                   listener.Prefixes.Clear();
+                                   var hosts = Type.GetType("Mono.Runtime") == null ? new HashSet<string> { "*" } : new HashSet<string> { webEnvUri.Host, "localhost", "127.0.0.1" };
+                                   foreach (var host in hosts)
+                                       listener.Prefixes.Add($"{webEnvUri.Scheme}://{host}:{webEnvUri.Port}{o.ScrapeEndpointPath}/");
+                               };
                            }).Build();
                 }
             ).AutoActivate().SingleInstance();

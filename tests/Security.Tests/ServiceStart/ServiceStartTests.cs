@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -34,6 +35,11 @@ namespace Security.Tests.ServiceStart
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             };
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            info.EnvironmentVariables["MPSCLIENTMFP_GENERALSETTINGS_BASEPORT"] = port.ToString();
             StringBuilder output = new StringBuilder();
             ManualResetEventSlim refused = new ManualResetEventSlim();
             using (Process service = Process.Start(info))
@@ -46,6 +52,12 @@ namespace Security.Tests.ServiceStart
                 service.BeginOutputReadLine();
                 service.BeginErrorReadLine();
                 bool stopped = refused.Wait(TimeSpan.FromSeconds(90));
+                // The metrics listener answers on both loopback names of this machine.
+                string[] metrics = new[] { "127.0.0.1", "localhost" }.Select(host =>
+                {
+                    try { using (var client = new System.Net.WebClient()) return client.DownloadString($"http://{host}:{port}/metrics") != null ? "ok" : "empty"; }
+                    catch (Exception ex) { return host + ": " + ex.Message; }
+                }).ToArray();
                 service.StandardInput.WriteLine();
                 Assert.True(service.WaitForExit(30000), "the service did not stop on Enter");
                 string log;
@@ -54,6 +66,7 @@ namespace Security.Tests.ServiceStart
                 Assert.Contains("Initialization completed successfully", log);
                 Assert.DoesNotContain("initialization failed", log);
                 Assert.Contains("Unable to load keyfile", log);
+                Assert.Equal(new[] { "ok", "ok" }, metrics);
             }
         }
     }
