@@ -61,8 +61,9 @@ namespace DRADEVIO.OpenAPISDK.SequencePullLibrary.Facade
     public class PullPrintBrowserServer
     {
         private const string AnyDevice = "_@_ANY_DEVICE_@_";
-        // Pull-print browser protocol versions the device may speak (one message library each).
-        private static readonly string[][] s_Versions = { new[] { "1", "0" }, new[] { "4", "5" }, new[] { "4", "10" }, new[] { "4", "13" } };
+        // Pull-print browser protocol versions the device may speak: one message library each, and 4.1, the
+        // version the site installs its pull-print app with by default.
+        private static readonly string[][] s_Versions = { new[] { "1", "0" }, new[] { "4", "1" }, new[] { "4", "5" }, new[] { "4", "10" }, new[] { "4", "13" } };
         private static readonly string[] s_Requests = { "Authenticate", "Connect", "Disconnect", "SetPrintLimitation" };
 
         private readonly List<MessageChannel> m_Channels = new List<MessageChannel>();
@@ -104,7 +105,8 @@ namespace DRADEVIO.OpenAPISDK.SequencePullLibrary.Facade
                             ApplicationType = ((int)ApplicationType.PullPrintBrowser).ToString(),
                             Major = version[0],
                             Minor = version[1],
-                            Special = "0"
+                            // As the auth servers register theirs: a function version's Special is empty.
+                            Special = ""
                         };
                         MessageChannel channel = new MessageChannel(Handler, s_Requests, new string[0]);
                         channel.Start(AnyDevice, null, setting);

@@ -741,15 +741,15 @@ namespace Mps.Client.Mfp.Service.Services
         /// Populates function versions from config file.
         /// </summary>
         /// <param name="functionVersionString">Function version string containing comma separated version numbers e.g. 5.1,4.1.</param>
-        /// <param name="defaultVersion">Default version number to add to the list if none exist in the setting.</param>
+        /// <param name="defaultVersion">Default version numbers, comma separated like the setting, used if none exist in the setting.</param>
         /// <returns>List of version numbers.</returns>
         private List<string> PopulateFunctionVersions(string functionVersionString, string defaultVersion)
         {
-            // Only a null or empty setting gets the default. Items are not trimmed, so "5.1, 4.1"
-            // yields "5.1" and " 4.1".
+            // Only a null or empty setting gets the default, split like the setting. Items are not
+            // trimmed, so "5.1, 4.1" yields "5.1" and " 4.1".
             if (string.IsNullOrEmpty(functionVersionString))
             {
-                return new List<string> { defaultVersion };
+                functionVersionString = defaultVersion;
             }
 
             var versions = functionVersionString.Split(',').ToList();

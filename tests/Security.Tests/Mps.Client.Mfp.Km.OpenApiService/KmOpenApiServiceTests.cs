@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Autofac;
+using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS;
 using ElteLix.Mps.Client.Mfp.Interfaces;
@@ -142,6 +143,52 @@ namespace Security.Tests.KmOpenApi
 
             // A notice whose node is not an asset id is not queued.
             Assert.False(processor.QueueJob(Km.Charge("not-an-asset", "mac", "43", "1", CopyAccount())));
+        }
+
+        [Fact]
+        public void One_device_s_counter_notice_and_pull_print_session_at_the_site_s_function_versions_are_answered_by_the_started_listeners()
+        {
+            var settings = Km.SiteSettings();
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var certificate = Path.GetTempFileName();
+            var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = certificate };
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
+            builder.RegisterInstance(log).As<ILogProvider>();
+            builder.RegisterInstance(environment).As<IKmEnvironment>();
+            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
+            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
+            builder.RegisterInstance(Km.Sessions(log, Guid.NewGuid(), assetId)).As<ISessionService>();
+            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
+            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
+            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
+            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
+            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
+
+            using (var container = builder.Build())
+            {
+                var listeners = container.Resolve<IOpenApiServiceManager>();
+                listeners.Start();
+                try
+                {
+                    var device = "<ApplicationRegistration><Node>" + assetId + "</Node></ApplicationRegistration><DeviceInformation><DeviceID>00:11:22:33:44:55</DeviceID></DeviceInformation>";
+                    // A counter notice without charges carries every counter of the device; 086's handler acknowledges it.
+                    var counters = string.Concat(typeof(DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CounterNS.Counter).GetProperties().Select(c => "<" + c.Name + ">3</" + c.Name + ">"));
+                    var counted = Km.Post(environment.AuthListeningPort, "DevReqExtNotifyCounter", device + "<User><ID>1234</ID></User><Counter>" + counters + "</Counter>",
+                        "7", settings.AuthBrowserFunctionVersions[0]);
+                    Assert.Contains("<ResultInfo>" + OAPConvert.ONOFF(true) + "</ResultInfo>", counted);
+
+                    var begun = Km.Post(environment.PullPrintListeningPort, "DevReqExtConnect", "<SessionID>ENGINE-1</SessionID><BaseObject>" + device + "</BaseObject>",
+                        "22", settings.PullPrintFunctionVersions[0]);
+                    Assert.Contains("<Result>true</Result>", begun);
+                }
+                finally
+                {
+                    listeners.Stop();
+                    File.Delete(certificate);
+                }
+            }
         }
 
         [Fact]

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.IO.Abstractions;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Claims;
@@ -25,6 +28,8 @@ using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Profiling;
 using Mps.Client.Mfp.Service.Commons.Profiling.Interfaces;
+using Mps.Client.Mfp.Service.Services;
+using Security.Tests.CloudConnector;
 using ChargeNotifyEventArgs = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ChargeNotifyEventArgs;
 using NotifyJobInfo = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.NotifyJobInfo;
 
@@ -166,12 +171,14 @@ namespace Security.Tests.KmOpenApi
             return sessions;
         }
 
-        /// <summary>A device's pull-print browser request as it arrives over the wire.</summary>
-        public static string Post(int port, string message, string body)
+        /// <summary>A device's browser request as it arrives over the wire (by default a pull-print browser 4.13 one).</summary>
+        public static string Post(int port, string message, string body, string applicationType = "22", string version = "4.13")
         {
             const string ns = "http://www.dradevio.com/service/ExtOpenAPI";
+            var numbers = version.Split('.');
             var envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SOAP-ENV:Envelope xmlns:SOAP-ENV=\"http://schemas.xmlsoap.org/soap/envelope/\"><SOAP-ENV:Body>"
-                + "<m:" + message + " xmlns:m=\"" + ns + "\" xmlns=\"" + ns + "\"><FunctionVersion><ApplicationType>22</ApplicationType><Major>4</Major><Minor>13</Minor><Special>0</Special></FunctionVersion>"
+                + "<m:" + message + " xmlns:m=\"" + ns + "\" xmlns=\"" + ns + "\"><FunctionVersion><ApplicationType>" + applicationType + "</ApplicationType><Major>" + numbers[0]
+                + "</Major><Minor>" + numbers[1] + "</Minor><Special></Special></FunctionVersion>"
                 + body + "</m:" + message + "></SOAP-ENV:Body></SOAP-ENV:Envelope>";
             using (var client = new WebClient())
             {
@@ -188,6 +195,26 @@ namespace Security.Tests.KmOpenApi
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The service's own settings (its EnvironmentService) with these Konica-Minolta settings; the other
+        /// settings' files are the ones the service ships.
+        /// </summary>
+        public static EnvironmentService SiteSettings(params (string Key, string Value)[] km) =>
+            new EnvironmentService(new SiteConfiguration(km), new TestBeaconSettings("http://127.0.0.1:9/"), new FileSystem(), new KmLog(), new ProcessVersion());
+
+        private sealed class SiteConfiguration : IConfigurationReader
+        {
+            private readonly (string Key, string Value)[] _km;
+            public SiteConfiguration((string Key, string Value)[] km) => _km = km;
+            public string GetSetting(string section, string key) => section == "Konica-MinoltaSettings" ? _km.FirstOrDefault(s => s.Key == key).Value
+                : key == "appdataLocation" || key == "installLocation" || key == "configPath" ? AppDomain.CurrentDomain.BaseDirectory : null;
+        }
+
+        private sealed class ProcessVersion : IAssemblyOperations
+        {
+            public FileVersionInfo GetProcessVersion() => FileVersionInfo.GetVersionInfo(typeof(ProcessVersion).Assembly.Location);
         }
 
         /// <summary>A charge notice for one finished job, as the device reports it.</summary>
