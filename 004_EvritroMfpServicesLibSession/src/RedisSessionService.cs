@@ -1,6 +1,8 @@
 using System;
 using System.Threading.Tasks;
+using Evritro.Core.CustomerContext.Interfaces;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
+using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using StackExchange.Redis;
 
@@ -19,6 +21,7 @@ namespace Evritro.Mfp.Services.Lib.Session
         private readonly Func<Guid, IDeviceInformation> _deviceInfoFactory;
         private readonly Func<IUserInformation> _userInfoFactory;
         private readonly ISessionSerializer _sessionSerializer;
+        private readonly Func<IAssetTokenValidator> _assetTokenValidatorFactory;
 
         private IDatabase database;
 
@@ -28,7 +31,8 @@ namespace Evritro.Mfp.Services.Lib.Session
                                     Func<IDeviceInformation, IUserInformation, Guid, ISession> sessionFactory,
                                     Func<Guid, IDeviceInformation> deviceInfoFactory,
                                     Func<IUserInformation> userInfoFactory,
-                                    ISessionSerializer sessionSerializer)
+                                    ISessionSerializer sessionSerializer,
+                                    Func<IAssetTokenValidator> assetTokenValidatorFactory)
         {
             _logger = logger;
 
@@ -36,6 +40,8 @@ namespace Evritro.Mfp.Services.Lib.Session
             _deviceInfoFactory = deviceInfoFactory;
             _userInfoFactory = userInfoFactory;
             _sessionSerializer = sessionSerializer;
+            // Resolved only when a client is authenticated, so stores without one need no token check.
+            _assetTokenValidatorFactory = assetTokenValidatorFactory;
 
             // Connects from inside the constructor, so building the service blocks until the
             // connection attempt finishes, and any connection error is thrown from here.
@@ -118,6 +124,47 @@ namespace Evritro.Mfp.Services.Lib.Session
             session.User.Reset();
 
             return await SaveSessionAsync(session);
+        }
+
+        public async Task<bool> AuthenticateClient(ISession session, AuthFunctionVersion authFunctionVersion, ICustomerContext customerContext)
+        {
+            var assetId = session.Device.AssetId;
+            try
+            {
+                _assetTokenValidatorFactory().ValidateToken(KmSession.Convert(session).Token);
+            }
+            catch (Exception ex)
+            {
+                _logger.Runtime.LogError(0, ex, $"[{nameof(RedisSessionService)}.{nameof(AuthenticateClient)}] Token of asset {assetId} (auth function version {authFunctionVersion}) refused.");
+                var stored = await GetSessionAsync(assetId);
+                if (stored != null)
+                {
+                    await RemoveUserDataAndSaveSessionAsync(stored);
+                }
+                return false;
+            }
+
+            // A context without a parsable customer id leaves the session's customer empty, which
+            // CreateSession logs.
+            Guid.TryParse(customerContext?.Customer?.Id, out var customerId);
+            var authenticated = CreateSession(customerId, assetId);
+            authenticated.Device.Vendor = session.Device.Vendor;
+            foreach (var info in session.AdditionalInfo)
+            {
+                authenticated.AdditionalInfo[info.Key] = info.Value;
+            }
+            await SaveSessionAsync(authenticated);
+            return true;
+        }
+
+        public Task UpgradeTokenAsync(ISession session, AuthFunctionVersion authFunctionVersion)
+        {
+            var kmSession = KmSession.Convert(session);
+            session.Device.AttestationToken = kmSession.Token;
+            session.AdditionalInfo.Remove(nameof(KmSession.Token));
+            // "5.1" for V5_1, as the device and the landing name it.
+            kmSession.AuthFunctionVersion = $"{(short)authFunctionVersion / 10}.{(short)authFunctionVersion % 10}";
+            return Task.CompletedTask;
         }
 
         private void Connect(ISessionEnvironment sessionEnvironment)

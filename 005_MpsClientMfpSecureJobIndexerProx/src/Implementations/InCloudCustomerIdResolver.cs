@@ -24,5 +24,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             // made here.
             return session.CustomerId;
         }
+
+        public Guid IdToGuid(string customerId) => Guid.Parse(customerId);
     }
 }

@@ -22,6 +22,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             return _customerIdTask;
         }
 
+        public Guid IdToGuid(string customerId) => Guid.Parse(customerId);
+
         private readonly ICustomerIdProvider _customerIdProvider;
         private Task<Guid> _customerIdTask;
     }

@@ -97,14 +97,14 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
             }
 
             ISession session;
-            bool authSuccess = await _sessionService.AuthenticateClient(kmSession, (AuthFunctionVersion) Convert.ToInt16(authFunctionVersion), customerContext);
+            bool authSuccess = await _sessionService.AuthenticateClient(kmSession, (AuthFunctionVersion) Convert.ToInt16(authFunctionVersion.Replace(".", "")), customerContext);
             if (authSuccess)
             {
                 // Upgrade the temporary token to the real one asynchronously
                 _logger.Runtime.Log (Vendor.KM, "[KmAuthSessionController.Get] 2/2 Success! Now starting an asynchornous process to upgrade the token...", new object [0]);
                 session = await _sessionService.GetSessionAsync (kmSession.Device.AssetId);
-                await _sessionService.UpgradeTokenAsync (session, (AuthFunctionVersion) Convert.ToInt16(authFunctionVersion));
-                await session.SaveAsync ();
+                await _sessionService.UpgradeTokenAsync (session, (AuthFunctionVersion) Convert.ToInt16(authFunctionVersion.Replace(".", "")));
+                await _sessionService.SaveSessionAsync (session);
             }
 
 

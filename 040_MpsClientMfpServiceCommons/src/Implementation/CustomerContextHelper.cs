@@ -64,5 +64,20 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         {
             return this._customerContextFactory.Create(this._customerFactory2(customerId, assetId, userId));
         }
+
+        /// <inheritdoc />
+        public ICustomerContext LoadFromCustomerOrFallback(Guid customerId, Guid assetId)
+        {
+            // The factory gives the configured default customer for a null entity.
+            return this._customerContextFactory.Create(customerId == Guid.Empty ? null : this._customerFactory2(customerId, assetId.ToString(), null));
+        }
+
+        /// <summary>
+        /// Writes the context's customer as JSON to the verbose runtime log.
+        /// </summary>
+        public static void SerializeDebug(ICustomerContext customerContext, ILogProvider logger)
+        {
+            logger.Runtime.LogVerbose(Vendor.Mps, "[CustomerContextHelper.SerializeDebug] " + Newtonsoft.Json.JsonConvert.SerializeObject(customerContext?.Customer));
+        }
     }
 }

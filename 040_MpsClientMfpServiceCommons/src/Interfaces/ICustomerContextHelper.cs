@@ -20,5 +20,11 @@ namespace Mps.Client.Mfp.Service.Commons.Interfaces
         /// </summary>
         ICustomerContext? BeginCustomerContext(Guid customerId, string assetId, string? userId = null);
         ICustomerContext? BeginCustomerContext(string customerId, string assetId, string userId);
+        /// <summary>
+        /// The customer's context tagged with the asset; an empty customer id falls back to the
+        /// configured default customer. Throws CustomerContextRetrievalException when a validator
+        /// refuses the customer.
+        /// </summary>
+        ICustomerContext LoadFromCustomerOrFallback(Guid customerId, Guid assetId);
     }
 }

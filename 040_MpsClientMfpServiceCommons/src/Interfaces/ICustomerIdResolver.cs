@@ -9,5 +9,10 @@ namespace Mps.Client.Mfp.Service.Commons.Interfaces
         /// Looks up the customer that owns a device asset.
         /// </summary>
         Task<Guid> CustomerIdFromAssetIdAsync(Guid assetId);
+
+        /// <summary>
+        /// The customer id a device names (e.g. in its landing URL) as a Guid; throws when it is none.
+        /// </summary>
+        Guid IdToGuid(string customerId);
     }
 }

@@ -26,5 +26,6 @@ namespace Mps.Client.Mfp.Service.Commons.Profiling
         public static readonly Category AuthTokenProcessing = new Category("Auth Token Processing");
         public static readonly Category SessionManagement = new Category("Session Management");
         public static readonly Category BrowserResponse = new Category("Browser Response");
+        public static readonly Category BrowserRedirect = new Category("Browser Redirect");
     }
 }

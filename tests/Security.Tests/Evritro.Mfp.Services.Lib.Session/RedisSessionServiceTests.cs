@@ -72,7 +72,7 @@ namespace Security.Tests.Sessions
         {
             _redis = redis;
             _service = new RedisSessionService(new Environment { Port = redis.Port }, SessionFactories.Log,
-                SessionFactories.Session, SessionFactories.Device, () => new UserInformation(true), SessionFactories.Serializer());
+                SessionFactories.Session, SessionFactories.Device, () => new UserInformation(true), SessionFactories.Serializer(), null);
         }
 
         private IDatabase Raw() => ConnectionMultiplexer.Connect($"127.0.0.1:{_redis.Port}").GetDatabase(2);

@@ -17,7 +17,8 @@ namespace Security.Tests.Sessions
             () => new ConcurrentDictionary<Guid, ISession>(),
             SessionFactories.Session,
             SessionFactories.Device,
-            () => new UserInformation(true));
+            () => new UserInformation(true),
+            null);
 
         [Fact]
         public async Task A_created_session_is_found_only_after_saving_and_is_kept_by_reference()

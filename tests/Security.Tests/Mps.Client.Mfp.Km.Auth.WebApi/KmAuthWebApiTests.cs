@@ -5,13 +5,18 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.IdentityModel.Tokens.Jwt;
+using System.Security.Claims;
+using System.Security.Cryptography;
 using System.Web;
 using Autofac;
 using ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Interface;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Mps.Client.Mfp.Km.Auth.WebApi;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
+using Security.Tests.IdentityModel;
 using Security.Tests.RicohAuth;
+using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ElteLix.Mps.Client.Mfp.Interfaces;
@@ -95,7 +100,7 @@ namespace Security.Tests.KmAuth
     {
         public AttestationTokenValidationRequirement PreCheckAssetTokenValidationRequirement() => AttestationTokenValidationRequirement.Never;
         public Task<bool> CheckIsAssetTokenValidationRequiredAsync() => Task.FromResult(false);
-        public string IdentityServiceUri => "http://127.0.0.1:9/";
+        public string IdentityServiceUri { get; set; } = "http://127.0.0.1:9/";
     }
 
     /// <summary>
@@ -103,7 +108,7 @@ namespace Security.Tests.KmAuth
     /// </summary>
     public class KmAuthWebApiTests
     {
-        private static WebAppSite Site(IdentityService identity = null) =>
+        private static WebAppSite Site(IdentityService identity = null, string identityAuthority = null) =>
             new WebAppSite(builder =>
             {
                 builder.RegisterType<KmSettings>().As<IKmEnvironment>();
@@ -116,10 +121,34 @@ namespace Security.Tests.KmAuth
                     .As<Mps.Client.Mfp.Km.Commons.Interface.IKmEnvironment>();
                 builder.RegisterType<ScanShare>().AsImplementedInterfaces();
                 builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new TempLogConfig());
-                builder.RegisterType<NoAttestation>().As<IAttestationTokenValidationSettings>();
+                builder.RegisterInstance(new NoAttestation { IdentityServiceUri = identityAuthority ?? "http://127.0.0.1:9/" }).As<IAttestationTokenValidationSettings>();
+                // The handler the device token check uses (005's module makes it the same way, without a proxy).
+                builder.Register(c => new HttpClientHandler());
                 builder.Register(c => WebAppSite.Authentication(c, identity)).As<ISppAuthenticationService>();
                 WebAppSite.DataService(builder, null);
             }, new ElteLix.Mps.Client.Mfp.Km.Deployment.KmDeploymentAutofacModule(), new Mps.Client.Mfp.Km.OpenApiService.KmOpenApiServiceAutofacModule(), new KmAuthWebApiAutofacModule());
+
+        // Key generation is slow under Mono: one identity key and one foreign key serve both landings.
+        private static readonly RSA IdentityKey = new RSACryptoServiceProvider(2048);
+        private static readonly RSA ForeignKey = new RSACryptoServiceProvider(2048);
+
+        private static LoopbackIdentityServer Identity()
+        {
+            var p = IdentityKey.ExportParameters(false);
+            var server = new LoopbackIdentityServer(r => (404, "{}"));
+            server.KeySetJson = "{\"keys\":[{\"kty\":\"RSA\",\"use\":\"sig\",\"alg\":\"RS256\",\"kid\":\"k1\"," +
+                $"\"n\":\"{Base64UrlEncoder.Encode(p.Modulus)}\",\"e\":\"{Base64UrlEncoder.Encode(p.Exponent)}\"}}]}}";
+            return server;
+        }
+
+        private static string DeviceToken(string issuer, RSA key, Guid assetId) => new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(issuer, "secure-asset",
+            new[] { new Claim("sub", assetId.ToString()), new Claim("urn:mps:claim:secure-asset-id", assetId.ToString()) },
+            DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddHours(1), new SigningCredentials(new RsaSecurityKey(key) { KeyId = "k1" }, SecurityAlgorithms.RsaSha256)));
+
+        /// <summary>The landing the KM provisioner writes into the device's start page.</summary>
+        private static string Landing(WebAppSite site, Guid assetId, string token) =>
+            $"{site.Environment.BaseUrl}km/api/AuthSession?device=00&key=&beaconDeviceId={assetId}&workflow=c_u&unlocked=False" +
+            $"&token={HttpUtility.UrlEncode(token)}&authFunctionVersion=5.1&customerId={site.CustomerId}";
 
         private static StringContent Json(object body) => new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
@@ -189,6 +218,51 @@ namespace Security.Tests.KmAuth
 
                 var badDevice = site.Send(HttpMethod.Get, $"{site.Environment.BaseUrl}km/api/secureprint/mac/not-a-device/{securePrintUrl}");
                 Assert.Equal(HttpStatusCode.BadRequest, badDevice.StatusCode);
+            }
+        }
+
+        [Fact]
+        public void A_device_landing_with_its_token_opens_its_session_for_the_panel_and_the_web_ui()
+        {
+            using (var identity = Identity())
+            using (var site = Site(identityAuthority: identity.Authority))
+            {
+                var assetId = Guid.NewGuid();
+                var token = DeviceToken(identity.Authority, IdentityKey, assetId);
+
+                var landing = site.Send(HttpMethod.Get, Landing(site, assetId, token));
+
+                Assert.Equal(HttpStatusCode.Found, landing.StatusCode);
+                var query = HttpUtility.ParseQueryString(landing.Headers.Location.Query);
+                Assert.Equal(assetId.ToString(), query["token"]);
+                Assert.Equal("km", query["vendor"]);
+                var session = site.Resolve<ISessionService>().GetSessionAsync(assetId).Result;
+                Assert.Equal(site.CustomerId, session.CustomerId);
+                Assert.Equal(token, session.Device.AttestationToken);
+                var version = site.Send(HttpMethod.Get, site.Environment.BaseUrl + "km/api/auth/supported-auth-function-version", null, ("X-Evritro-AssetId", assetId.ToString()));
+                Assert.Equal("\"5.1\"", version.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
+        public void A_landing_with_a_token_the_identity_service_refuses_leaves_no_signed_in_user()
+        {
+            using (var identity = Identity())
+            using (var site = Site(identityAuthority: identity.Authority))
+            {
+                var assetId = Guid.NewGuid();
+                var sessions = site.Resolve<ISessionService>();
+                var earlier = sessions.CreateSession(site.CustomerId, assetId);
+                earlier.User.AccessToken = new Evritro.Rest.AccessToken { AccessToken = "token-of-ann" };
+                sessions.SaveSessionAsync(earlier).Wait();
+
+                var landing = site.Send(HttpMethod.Get, Landing(site, assetId, DeviceToken(identity.Authority, ForeignKey, assetId)));
+
+                Assert.Equal(HttpStatusCode.Found, landing.StatusCode);
+                Assert.Equal(assetId.ToString(), HttpUtility.ParseQueryString(landing.Headers.Location.Query)["token"]);
+                var session = sessions.GetSessionAsync(assetId).Result;
+                Assert.Null(session.User.AccessToken);
+                Assert.Null(session.Device.AttestationToken);
             }
         }
     }

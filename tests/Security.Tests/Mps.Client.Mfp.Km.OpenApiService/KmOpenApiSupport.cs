@@ -119,6 +119,7 @@ namespace Security.Tests.KmOpenApi
         public ICustomerContext BeginCustomerContext(string customerId) => null;
         public ICustomerContext BeginCustomerContext(Guid customerId, string assetId, string userId = null) => null;
         public ICustomerContext BeginCustomerContext(string customerId, string assetId, string userId) => null;
+        public ICustomerContext LoadFromCustomerOrFallback(Guid customerId, Guid assetId) => null;
     }
 
     internal sealed class KmNoProfiling : IProfilingService
@@ -161,7 +162,7 @@ namespace Security.Tests.KmOpenApi
         public static SessionService Sessions(ILogProvider log, Guid customerId, Guid assetId)
         {
             var sessions = new SessionService(log, () => new ConcurrentDictionary<Guid, ISession>(),
-                (device, user, customer) => new Session(log, device, user, customer), asset => new Evritro.Mfp.Services.Lib.Session.DeviceInformation(asset), () => new UserInformation());
+                (device, user, customer) => new Session(log, device, user, customer), asset => new Evritro.Mfp.Services.Lib.Session.DeviceInformation(asset), () => new UserInformation(), null);
             sessions.SaveSessionAsync(sessions.CreateSession(customerId, assetId)).Wait();
             return sessions;
         }

@@ -115,7 +115,7 @@ namespace Security.Tests.SecureJobIndexerProxy
                     null, null, new TestSppEnvironment(), null, null, null, flags, null, null);
 
                 var sessions = new SessionService(log, () => new ConcurrentDictionary<Guid, ISession>(),
-                    (device, user, customer) => new Session(log, device, user, customer), asset => new DeviceInformation(asset), () => new UserInformation());
+                    (device, user, customer) => new Session(log, device, user, customer), asset => new DeviceInformation(asset), () => new UserInformation(), null);
                 var session = sessions.CreateSession(customerId, assetId);
                 session.User.EmailAddress = "user@example.test";
                 session.Device.Vendor = Vendor.Hp;

@@ -65,5 +65,7 @@ namespace Mps.Client.Mfp.Service.Commons.Web.Implementation
         public bool? Profile { get; set; }
 
         public List<string> Other { get; set; }
+
+        public string FullRedirectPath => $"{BaseUri}?token={SessionId}&vendorApi={EncodedVendorApi}";
     }
 }

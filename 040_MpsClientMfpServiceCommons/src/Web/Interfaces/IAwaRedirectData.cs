@@ -19,5 +19,10 @@ namespace Mps.Client.Mfp.Service.Commons.Web.Interfaces
         bool? Profile { get; set; }
 
         List<string> Other { get; set; }
+
+        /// <summary>
+        /// The base URI with the token and vendor API query the redirect carries (for logs).
+        /// </summary>
+        string FullRedirectPath { get; }
     }
 }
