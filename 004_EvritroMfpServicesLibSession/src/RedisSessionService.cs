@@ -40,7 +40,7 @@ namespace Evritro.Mfp.Services.Lib.Session
             _deviceInfoFactory = deviceInfoFactory;
             _userInfoFactory = userInfoFactory;
             _sessionSerializer = sessionSerializer;
-            // Resolved only when a client is authenticated, so stores without one need no token check.
+            // Resolved at the first client authentication, so containers that authenticate no client need no token check.
             _assetTokenValidatorFactory = assetTokenValidatorFactory;
 
             // Connects from inside the constructor, so building the service blocks until the
