@@ -499,6 +499,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -513,6 +514,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_0Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData

@@ -4,6 +4,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS
     public class FaxDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
     }
     public class ScanMap
@@ -14,6 +15,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS
     public class ScanDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
     }
     public class PrintMap
@@ -26,6 +28,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS
     public class FaxMapList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AccountMapNS.FaxMap[] FaxMap { get; set; }
     }
     public class CopyMap
@@ -88,6 +91,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.DocumentAccountLi
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
     }
     public class DocumentAccount
@@ -101,6 +105,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.DocumentChargeLis
 {
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
     }
     public class DocumentCharge
@@ -118,6 +123,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.GeneralDocumentAc
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
     }
     public class GeneralDocumentAccount
@@ -182,6 +188,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.SelectionDataNS
     public class SelectionList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
     }
     public class Selection
@@ -201,6 +208,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.SpecialAddressAcc
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
     }
     public class SpecialAddressAccount
@@ -213,11 +221,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ValueListListNS
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -244,6 +254,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AnyParameterListN
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -253,6 +264,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.AuthParameterList
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }
@@ -594,6 +606,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.MediaInfoListNS
     public class MediaInfoList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
     }
 }

@@ -623,10 +623,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -662,6 +664,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -683,6 +686,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1088,6 +1092,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1102,6 +1107,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_10Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData

@@ -42,6 +42,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DocumentChargeLis
 {
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
     }
     public class DocumentCharge
@@ -133,11 +134,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ValueListListNS
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -154,6 +157,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AnyParameterListN
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -163,6 +167,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library.IF.Common.AuthParameterList
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }

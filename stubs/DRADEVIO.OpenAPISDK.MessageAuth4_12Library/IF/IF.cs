@@ -625,10 +625,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -664,6 +666,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -685,6 +688,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1090,6 +1094,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1104,6 +1109,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_12Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData

@@ -4,6 +4,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS
     public class FaxDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
     }
     public class ScanMap
@@ -14,6 +15,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS
     public class ScanDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
     }
     public class PrintMap
@@ -26,6 +28,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS
     public class FaxMapList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AccountMapNS.FaxMap[] FaxMap { get; set; }
     }
     public class CopyMap
@@ -88,6 +91,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.DocumentAccountLis
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
     }
     public class DocumentAccount
@@ -108,6 +112,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.GeneralDocumentAcc
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
     }
     public class GeneralDocumentAccount
@@ -156,6 +161,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.SelectionDataNS
     public class SelectionList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
     }
     public class Selection
@@ -175,6 +181,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.SpecialAddressAcco
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
     }
     public class SpecialAddressAccount
@@ -187,11 +194,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.ValueListListNS
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -218,6 +227,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AnyParameterListNS
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -227,6 +237,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.AuthParameterListN
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }
@@ -424,6 +435,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.MediaInfoListNS
     public class MediaInfoList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_1Library.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
     }
 }

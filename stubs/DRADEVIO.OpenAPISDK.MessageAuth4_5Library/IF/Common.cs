@@ -4,6 +4,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS
     public class FaxDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
     }
     public class ScanMap
@@ -14,6 +15,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS
     public class ScanDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
     }
     public class PrintMap
@@ -26,6 +28,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS
     public class FaxMapList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AccountMapNS.FaxMap[] FaxMap { get; set; }
     }
     public class CopyMap
@@ -88,6 +91,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.DocumentAccountLis
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
     }
     public class DocumentAccount
@@ -101,6 +105,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.DocumentChargeList
 {
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
     }
     public class DocumentCharge
@@ -118,6 +123,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.GeneralDocumentAcc
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
     }
     public class GeneralDocumentAccount
@@ -166,6 +172,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.SelectionDataNS
     public class SelectionList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
     }
     public class Selection
@@ -185,6 +192,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.SpecialAddressAcco
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
     }
     public class SpecialAddressAccount
@@ -197,11 +205,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.ValueListListNS
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -228,6 +238,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AnyParameterListNS
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -237,6 +248,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.AuthParameterListN
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }
@@ -571,6 +583,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.MediaInfoListNS
     public class MediaInfoList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_5Library.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
     }
 }

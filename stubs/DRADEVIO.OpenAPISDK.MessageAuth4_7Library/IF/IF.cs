@@ -550,10 +550,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -585,6 +587,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -602,6 +605,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -962,6 +966,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -976,6 +981,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_7Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData

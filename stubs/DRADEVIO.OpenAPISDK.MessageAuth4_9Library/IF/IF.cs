@@ -554,10 +554,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -593,6 +595,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -614,6 +617,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -977,6 +981,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -991,6 +996,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth4_9Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData

@@ -18,6 +18,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppReqExtGetUserPropertie
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppReqExtGetUserPropertiesNS.User[] User { get; set; }
     }
     public class EachUserAcquisitionDetail
@@ -178,6 +179,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppResExtGetUserPropertie
 {
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppResExtGetUserPropertiesNS.AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -187,10 +189,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.AppResExtGetUserPropertie
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class AppResExtGetUserProperties
@@ -693,10 +697,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -732,6 +738,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -753,6 +760,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1158,6 +1166,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1172,6 +1181,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData
@@ -1338,6 +1348,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevRptExtClearUserPropert
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_0Library.IF.DevRptExtClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
     }
     public class DeviceInformation

@@ -60,6 +60,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtGetUserPropertie
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppReqExtGetUserPropertiesNS.User[] User { get; set; }
     }
     public class EachUserAcquisitionDetail
@@ -238,6 +239,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtGetUserPropertie
 {
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtGetUserPropertiesNS.AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -247,10 +249,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.AppResExtGetUserPropertie
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class AppResExtGetUserProperties
@@ -727,10 +731,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -766,6 +772,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -787,6 +794,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1153,6 +1161,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1167,6 +1176,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevResExtGetDataNS
     }
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.Common.ControlNS.Control[] Control { get; set; }
     }
     public class DevResExtGetData
@@ -1326,6 +1336,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtClearUserPropert
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.DevRptExtClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
     }
     public class DeviceInformation
@@ -1454,6 +1465,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.StatusInfoNS
 {
     public class ErrorInfoList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuth5_1Library.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
     }
     public class StatusErrorInfo

@@ -51,6 +51,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtClearUse
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtClearUserPropertiesNS.User[] User { get; set; }
     }
     public class ProcessResultNotifyInformation
@@ -143,6 +144,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtGetUserP
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtGetUserPropertiesNS.User[] User { get; set; }
     }
     public class EachUserAcquisitionDetail
@@ -401,6 +403,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtGetUserP
 {
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtGetUserPropertiesNS.AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -410,10 +413,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtGetUserP
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class AppResExtGetUserProperties
@@ -971,6 +976,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCo
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -980,6 +986,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCo
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -1015,6 +1022,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCo
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -1036,6 +1044,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCo
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1415,6 +1424,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetDataN
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1570,6 +1580,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevRptExtClearUse
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.DevRptExtClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
     }
     public class DeviceInformation
@@ -1762,6 +1773,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.StatusInfoNS
 {
     public class ErrorInfoList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_13Library.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
     }
     public class StatusErrorInfo

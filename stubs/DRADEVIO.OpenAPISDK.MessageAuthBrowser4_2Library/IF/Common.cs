@@ -33,6 +33,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.DocumentCha
 {
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
     }
     public class DocumentCharge
@@ -108,11 +109,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.ValueListLi
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -129,6 +132,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.AnyParamete
 {
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
     }
@@ -138,6 +142,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.Common.AuthParamet
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
     }
 }

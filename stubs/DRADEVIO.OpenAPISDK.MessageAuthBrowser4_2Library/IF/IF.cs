@@ -164,6 +164,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCou
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -173,6 +174,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCou
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -204,6 +206,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCou
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -221,6 +224,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCou
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy

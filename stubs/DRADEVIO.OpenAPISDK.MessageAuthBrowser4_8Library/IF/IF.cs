@@ -164,6 +164,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCou
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -173,6 +174,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCou
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -208,6 +210,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCou
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -225,6 +228,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCou
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy

@@ -535,6 +535,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCou
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -544,6 +545,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCou
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -579,6 +581,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCou
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -600,6 +603,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCou
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -926,6 +930,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData

@@ -67,6 +67,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPr
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppReqExtGetUserPropertiesNS.User[] User { get; set; }
     }
     public class EachUserAcquisitionDetail
@@ -324,6 +325,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetUserPr
 {
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetUserPropertiesNS.AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -333,10 +335,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.AppResExtGetUserPr
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class AppResExtGetUserProperties
@@ -854,6 +858,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCou
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -863,6 +868,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCou
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -898,6 +904,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCou
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -919,6 +926,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCou
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1278,6 +1286,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1429,6 +1438,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUser
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.DevRptExtClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
     }
     public class DeviceInformation
@@ -1601,6 +1611,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.StatusInfoNS
 {
     public class ErrorInfoList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
     }
     public class StatusErrorInfo

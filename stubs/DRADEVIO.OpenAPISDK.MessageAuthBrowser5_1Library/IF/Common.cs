@@ -4,6 +4,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapN
     public class FaxDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
     }
     public class ScanMap
@@ -14,6 +15,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapN
     public class ScanDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
     }
     public class PrintMap
@@ -26,6 +28,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapN
     public class FaxMapList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.AccountMapNS.FaxMap[] FaxMap { get; set; }
     }
     public class CopyMap
@@ -78,6 +81,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.DocumentAcc
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
     }
     public class DocumentAccount
@@ -91,6 +95,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.DocumentCha
 {
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
     }
     public class DocumentCharge
@@ -108,6 +113,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.GeneralDocu
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
     }
     public class GeneralDocumentAccount
@@ -172,6 +178,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.SelectionDa
     public class SelectionList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
     }
     public class Selection
@@ -191,6 +198,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.SpecialAddr
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.SpecialAddressAccountListNS.SpecialAddressAccount[] SpecialAddressAccount { get; set; }
     }
     public class SpecialAddressAccount
@@ -203,11 +211,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ValueListLi
 {
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
     }
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
     }
 }
@@ -586,6 +596,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.MediaInfoLi
     public class MediaInfoList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
     }
 }

@@ -60,6 +60,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtClearUser
     }
     public class AppReqExtClearUserProperties
     {
+        [System.Xml.Serialization.XmlElement]
         public User[] User { get; set; }
         public string UserList { get; set; }
         public string ClearAllProperties { get; set; }
@@ -118,6 +119,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtGetUserPr
     public class UserList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppReqExtGetUserPropertiesNS.User[] User { get; set; }
     }
     public class EachUserAcquisitionDetail
@@ -376,6 +378,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtGetUserPr
 {
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtGetUserPropertiesNS.AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -385,10 +388,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.AppResExtGetUserPr
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class AppResExtGetUserProperties
@@ -883,6 +888,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCou
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCounterNS.SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
     }
     public class SpecialPrintAddressCharge
@@ -892,6 +898,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCou
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
     }
     public class Scan
@@ -927,6 +934,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCou
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
     }
     public class Fax
@@ -948,6 +956,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCou
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtNotifyCounterNS.Destination[] Destination { get; set; }
     }
     public class Copy
@@ -1292,6 +1301,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetDataNS.MessageButton[] MessageButton { get; set; }
     }
     public class OptionalMessageData
@@ -1440,6 +1450,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtClearUser
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevRptExtClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
     }
     public class DeviceInformation
@@ -1611,6 +1622,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.StatusInfoNS
 {
     public class ErrorInfoList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
     }
     public class StatusErrorInfo

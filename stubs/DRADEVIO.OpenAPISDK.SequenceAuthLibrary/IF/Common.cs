@@ -24,6 +24,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     public class ScanDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanDocumentAccount[] ScanDocumentAccount { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.ScanDocumentAccount p0) { ScanDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentAccount, p0); }
     }
@@ -51,6 +52,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     public class FaxDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount[] FaxDocumentAccount { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS.FaxDocumentAccount p0) { FaxDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxDocumentAccount, p0); }
     }
@@ -63,6 +65,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AccountMapNS
     public class FaxMapList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public FaxMap[] FaxMap { get; set; }
         public void Add(FaxMap p0) { FaxMap = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxMap, p0); }
     }
@@ -89,6 +92,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AnyParameterListNS
     }
     public class AnyParameterList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] AnyParameter { get; set; }
         public string ArraySize { get; set; }
         public AnyParameterList Clone() { var o = (AnyParameterList)MemberwiseClone(); return o; }
@@ -119,6 +123,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.AuthParameterListNS
     public class AuthParameterList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] AuthParameter { get; set; }
         public AuthParameterList Clone() { var o = (AuthParameterList)MemberwiseClone(); return o; }
         public void Add(string p0) { AuthParameter = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(AuthParameter, p0); }
@@ -266,6 +271,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListN
     public class DocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentAccountListNS.DocumentAccount[] DocumentAccount { get; set; }
         public void Add(DocumentAccount p0) { DocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(DocumentAccount, p0); }
     }
@@ -283,6 +289,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS
     }
     public class DocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge[] DocumentCharge { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.DocumentChargeListNS.DocumentCharge p0) { DocumentCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(DocumentCharge, p0); }
     }
@@ -404,6 +411,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccou
     public class GeneralDocumentAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.GeneralDocumentAccountListNS.GeneralDocumentAccount[] GeneralDocumentAccount { get; set; }
         public void Add(GeneralDocumentAccount p0) { GeneralDocumentAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(GeneralDocumentAccount, p0); }
     }
@@ -434,6 +442,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoListNS
     public class MediaInfoList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo[] MediaInfo { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.MediaInfoNS.MediaInfo p0) { MediaInfo = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(MediaInfo, p0); }
     }
@@ -569,6 +578,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS
     public class SelectionList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection[] Selection { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SelectionDataNS.Selection p0) { Selection = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Selection, p0); }
     }
@@ -589,6 +599,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.SpecialAddressAccoun
     public class SpecialAddressAccountList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public SpecialAddressAccount[] SpecialAddressAccount { get; set; }
         public void Add(SpecialAddressAccount p0) { SpecialAddressAccount = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(SpecialAddressAccount, p0); }
     }
@@ -661,11 +672,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS
     public class ValueList
     {
         public string ID { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public string[] Value { get; set; }
         public void Add(string p0) { Value = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Value, p0); }
     }
     public class ValueListList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS.ValueList[] ValueList { get; set; }
         public void Add(ValueList p0) { ValueList = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ValueList, p0); }
     }

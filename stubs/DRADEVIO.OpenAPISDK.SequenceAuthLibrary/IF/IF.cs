@@ -688,6 +688,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class DestinationList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination[] Destination { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination p0) { Destination = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Destination, p0); }
     }
@@ -718,6 +719,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class FaxDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument[] FaxDocument { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.FaxDocument p0) { FaxDocument = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(FaxDocument, p0); }
     }
@@ -779,6 +781,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class ScanDocumentChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge[] ScanDocumentCharge { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.ScanDocumentCharge p0) { ScanDocumentCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(ScanDocumentCharge, p0); }
     }
@@ -794,6 +797,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS
     }
     public class SpecialScanAddressChargeList
     {
+        [System.Xml.Serialization.XmlElement]
         public SpecialScanAddressCharge[] SpecialScanAddressCharge { get; set; }
         public void Add(SpecialScanAddressCharge p0) { SpecialScanAddressCharge = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(SpecialScanAddressCharge, p0); }
     }
@@ -1022,6 +1026,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
 {
     public class ControlList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control[] Control { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ControlNS.Control p0) { Control = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(Control, p0); }
     }
@@ -1043,6 +1048,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS
     public class OptionalMessageList
     {
         public string ArraySize { get; set; }
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton[] MessageButton { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetDataNS.MessageButton p0) { MessageButton = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(MessageButton, p0); }
     }
@@ -1072,10 +1078,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
     }
     public class BoxUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class CacheUserList
     {
+        [System.Xml.Serialization.XmlElement]
         public string[] ID { get; set; }
     }
     public class EachAttributeAcquisitionDetail
@@ -1085,6 +1093,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetUserPropertiesNS
     }
     public class EachUserAcquisitionDetail
     {
+        [System.Xml.Serialization.XmlElement]
         public AttributeInfoExistenceResult[] AttributeInfoExistenceResult { get; set; }
     }
     public class ID
@@ -1143,6 +1152,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResul
     }
     public class ProcessResultInfo
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation[] UserInformation { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.RptClearUserPropertiesResultNS.UserInformation p0) { UserInformation = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(UserInformation, p0); }
     }
@@ -1306,6 +1316,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS
     }
     public class ErrorInfoList
     {
+        [System.Xml.Serialization.XmlElement]
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo[] StatusErrorInfo { get; set; }
         public void Add(global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.StatusInfoNS.StatusErrorInfo p0) { StatusErrorInfo = global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.StandInArray.Append(StatusErrorInfo, p0); }
     }
