@@ -173,8 +173,9 @@ namespace Mps.Client.Mfp.Solvimex.Notification
         {
             const string methodName = nameof(EventReceiver) + "." + nameof(GetAssetIdFromRequest);
 
+            // The address the request was sent to; Mono's Via has no query.
             var query = HttpUtility.ParseQueryString(
-                OperationContext.Current.IncomingMessageProperties.Via.Query);
+                OperationContext.Current.IncomingMessageHeaders.To.Query);
 
             var assetIdString = query.Get(AssetIdKey);
 

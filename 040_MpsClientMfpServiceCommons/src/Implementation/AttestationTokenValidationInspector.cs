@@ -44,12 +44,39 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             catch (Exception ex)
             {
                 this._logger.Runtime.LogError(Vendor.Spp, ex, "Invalid Device attestation token. error: " + ex.Message + ", path: " + OperationContext.Current?.EndpointDispatcher?.EndpointAddress?.Uri?.ToString() + ", from ip address: " + this._wcfRequestDataResolver.GetIpAddress());
-                throw new WebFaultException(HttpStatusCode.Unauthorized);
+                throw Unauthorized();
             }
 
             // returning null allows the request to continue
             return null;
         }
+
+        /// <summary>
+        /// The refusal: WebFaultException(Unauthorized). Mono's System.ServiceModel.Web has no WebFaultException,
+        /// and Mono's dispatcher sends no fault for an exception thrown before the operation (it only asks the
+        /// error handlers to handle it), so there the fault the endpoint's error handlers provide for the refusal
+        /// is sent as the reply before the refusal is thrown.
+        /// </summary>
+        internal static Exception Unauthorized()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return WebFault();
+            }
+
+            var refusal = new FaultException(new FaultReason(nameof(HttpStatusCode.Unauthorized)), FaultCode.CreateSenderFaultCode(nameof(HttpStatusCode.Unauthorized), "http://schemas.microsoft.com/2009/WebFault"));
+            var context = OperationContext.Current;
+            Message fault = null;
+            foreach (var handler in context.EndpointDispatcher.ChannelDispatcher.ErrorHandlers)
+            {
+                handler.ProvideFault(refusal, context.IncomingMessageVersion, ref fault);
+            }
+            context.RequestContext.Reply(fault ?? Message.CreateMessage(context.IncomingMessageVersion, refusal.CreateMessageFault(), refusal.Action));
+            return refusal;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Exception WebFault() => new WebFaultException(HttpStatusCode.Unauthorized);
 
         /// <inheritdoc />
         public void BeforeSendReply(ref Message reply, object correlationState)

@@ -56,7 +56,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                 this._logger.Runtime.LogError(Vendor.Spp, ex, "Invalid Device attestation token. error: " + ex.Message + ", path: " + OperationContext.Current?.EndpointDispatcher?.EndpointAddress?.Uri?.ToString() + ", from ip address: " + this._wcfRequestDataResolver.GetIpAddress());
                 if (validationRequired)
                 {
-                    throw new WebFaultException(HttpStatusCode.Unauthorized);
+                    throw AttestationTokenValidationInspector.Unauthorized();
                 }
             }
 

@@ -35,7 +35,8 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
             // provide a fault to the client when at a critical point to cause an exception to be thrown by the proxy
-            FaultException faultException = new FaultException("Something went wrong internally.");
+            // with FaultException's default code (Sender) given: Mono can't write the fault with the code it leaves unnamed
+            FaultException faultException = new FaultException("Something went wrong internally.", new FaultCode("Sender"));
             MessageFault messageBody = faultException.CreateMessageFault();
             fault = Message.CreateMessage(version, messageBody, faultException.Action);
         }

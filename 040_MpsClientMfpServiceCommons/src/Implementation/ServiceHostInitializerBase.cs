@@ -37,6 +37,13 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             _serviceHost.Description.Behaviors.Add(new AutofacInstanceBehavior(_lifetimeScope));
             foreach (var endpoint in _serviceHost.Description.Endpoints)
             {
+                // Mono binds a listener to the address its host name resolves to (any address for WCF's default
+                // wildcard), one socket per address and port, and routes a request to prefixes naming its host before
+                // wildcard ones: the endpoint names its host, as the web apps and the metrics listener on its port do.
+                if (Type.GetType("Mono.Runtime") != null && endpoint.Binding is BasicHttpBinding binding)
+                {
+                    binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
+                }
                 AddEndpointBehaviors(endpoint);
             }
 
@@ -74,12 +81,15 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             _serviceHost = null;
         }
 
-        // Kept out of Initialize: Mono's WCF has no AddDefaultEndpoints, and a host that adds its own
-        // endpoints must still open there.
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        // The endpoint AddDefaultEndpoints adds on Windows (Mono's WCF has no such method): the contract over
+        // HTTP at each base address, with transport security for https.
         private static void AddDefaultEndpoints(ServiceHost serviceHost)
         {
-            serviceHost.AddDefaultEndpoints();
+            foreach (var address in serviceHost.BaseAddresses)
+            {
+                var security = address.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
+                serviceHost.AddServiceEndpoint(typeof(TContract), new BasicHttpBinding(security), address);
+            }
         }
 
         protected abstract ServiceHost CreateServiceHost();
@@ -143,19 +153,18 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
             {
                 var scope = _lifetimeScope.BeginLifetimeScope();
                 instanceContext.Closed += (sender, args) => scope.Dispose();
-                return scope.IsRegistered(typeof(TService)) ? scope.Resolve(typeof(TService)) : CreateUnregistered(scope);
+                return scope.IsRegistered(typeof(TService)) ? scope.Resolve(typeof(TService)) : CreateUnregistered(scope, instanceContext);
             }
 
             public void ReleaseInstance(InstanceContext instanceContext, object instance)
             {
             }
 
-            private static object CreateUnregistered(ILifetimeScope scope)
+            private static object CreateUnregistered(ILifetimeScope scope, InstanceContext instanceContext)
             {
-                using (var inner = scope.BeginLifetimeScope(b => b.RegisterType(typeof(TService))))
-                {
-                    return inner.Resolve(typeof(TService));
-                }
+                var inner = scope.BeginLifetimeScope(b => b.RegisterType(typeof(TService)));
+                instanceContext.Closed += (sender, args) => inner.Dispose();
+                return inner.Resolve(typeof(TService));
             }
         }
     }

@@ -119,10 +119,7 @@ namespace Security.Tests.Deployment
         {
             address = $"http://127.0.0.1:{FreePort()}/Mps.Client.Mfp/MfpDeployment/MfpDeployment.svc";
             var builder = new ContainerBuilder();
-            builder.RegisterAssemblyTypes(typeof(MfpDeploymentServiceHostInitializer).Assembly)
-                .Where(type => type.IsAssignableTo<IServiceHostInitializer>())
-                .As<IServiceHostInitializer>()
-                .SingleInstance();
+            RegisterServiceHosts(builder, typeof(MfpDeploymentServiceHostInitializer).Assembly);
             builder.RegisterType<GlobalErrorHandlerBehavior>().As<IGlobalErrorHandlerBehavior>();
             builder.RegisterType<GlobalErrorHandler>().As<IGlobalErrorHandler>();
             builder.RegisterGeneric(typeof(NullLogger<>)).As(typeof(ILogger<>));
@@ -133,6 +130,15 @@ namespace Security.Tests.Deployment
                 builder.RegisterInstance(provider).As<IVendorSpecificSetupProvider>();
             }
             return builder;
+        }
+
+        /// <summary>The start's scan for service host initializers, over one assembly.</summary>
+        public static void RegisterServiceHosts(ContainerBuilder builder, System.Reflection.Assembly assembly)
+        {
+            builder.RegisterAssemblyTypes(assembly)
+                .Where(type => type.IsAssignableTo<IServiceHostInitializer>())
+                .As<IServiceHostInitializer>()
+                .SingleInstance();
         }
 
         public static void StartServiceHosts(IContainer container)

@@ -57,10 +57,10 @@ namespace Security.Tests.HpAuthentication
     /// </summary>
     public class HpAuthenticationTests
     {
-        private static string ContextId(HpSite site, Guid assetId) =>
+        internal static string ContextId(HpSite site, Guid assetId) =>
             site.Resolve<IServerContextIdSerializer>().Serialize(new ServerContextId { AssetId = assetId, UiType = "ui", DevicePassword = "", DeviceAddress = "", CustomerId = site.CustomerId });
 
-        private static ISession SignedInSession(HpSite site, Guid assetId, Action<ISession> change = null)
+        internal static ISession SignedInSession(HpSite site, Guid assetId, Action<ISession> change = null)
         {
             var sessions = site.Resolve<ISessionService>();
             var session = sessions.GetSessionAsync(assetId).Result ?? sessions.CreateSession(site.CustomerId, assetId);

@@ -33,23 +33,6 @@ namespace Security.Tests.HpStatistics
         private static readonly Guid AssetId = Guid.NewGuid();
         private static readonly Guid CustomerId = Guid.NewGuid();
 
-        /// <summary>The host with the endpoint the service's configuration would declare (Mono's WCF adds no default endpoints).</summary>
-        private sealed class ConfiguredStatisticsHost : StatisticsServiceHostInitializer
-        {
-            public ConfiguredStatisticsHost(ILifetimeScope scope, IStatisticsEnvironment environment, IAttestationTokenValidationSettings settings,
-                IAttestationTokenValidationBehavior attestation, IGlobalErrorHandlerBehavior errorHandler)
-                : base(scope, environment, settings, attestation, errorHandler)
-            {
-            }
-
-            protected override ServiceHost CreateServiceHost()
-            {
-                var host = base.CreateServiceHost();
-                host.AddServiceEndpoint(typeof(IStatisticsAgentService), new BasicHttpBinding(), string.Empty);
-                return host;
-            }
-        }
-
         private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -110,7 +93,7 @@ namespace Security.Tests.HpStatistics
                 builder.RegisterInstance(Fake<IAttestationTokenValidationSettings>.Create((m, a) => AttestationTokenValidationRequirement.Never));
                 builder.RegisterInstance(Fake<IAttestationTokenValidationBehavior>.Create());
                 builder.RegisterInstance(new GlobalErrorHandlerBehavior(Fake<IGlobalErrorHandler>.Create())).As<IGlobalErrorHandlerBehavior>();
-                builder.RegisterType<ConfiguredStatisticsHost>().As<IServiceHostInitializer>();
+                Security.Tests.Deployment.DeploymentHost.RegisterServiceHosts(builder, typeof(StatisticsServiceHostInitializer).Assembly);
 
                 using (var container = builder.Build())
                 {

@@ -3,9 +3,6 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.ServiceModel.Description;
-using System.ServiceModel.Dispatcher;
 using System.Threading;
 using Autofac;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
@@ -25,48 +22,6 @@ using Xunit;
 
 namespace Security.Tests.SolvimexNotification
 {
-    /// <summary>
-    /// Mono's HTTP channel gives Via without the query string; .NET gives the full request URI,
-    /// which the receiver reads the asset id from. The addressed URI (To) is the same.
-    /// </summary>
-    internal sealed class FullRequestUriVia : IEndpointBehavior, IDispatchMessageInspector
-    {
-        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
-        {
-            if (string.IsNullOrEmpty(request.Properties.Via?.Query) && request.Headers.To != null)
-            {
-                request.Properties.Via = request.Headers.To;
-            }
-            return null;
-        }
-
-        public void BeforeSendReply(ref Message reply, object correlationState) { }
-        public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
-        public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) { }
-        public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) => endpointDispatcher.DispatchRuntime.MessageInspectors.Add(this);
-        public void Validate(ServiceEndpoint endpoint) { }
-    }
-
-    /// <summary>
-    /// The event receiver host with the endpoint the service's configuration would declare (Mono's
-    /// WCF adds no default endpoints).
-    /// </summary>
-    internal sealed class ConfiguredEventReceiverHost : EventReceiverHostInitializer
-    {
-        public ConfiguredEventReceiverHost(ILifetimeScope lifetimeScope, ISolvimexEnvironment environment, IGlobalErrorHandlerBehavior errorHandler,
-            Func<Type, Uri, ServiceHost> serviceHost, Func<string, Uri> uri)
-            : base(lifetimeScope, environment, errorHandler, serviceHost, uri)
-        {
-        }
-
-        protected override ServiceHost CreateServiceHost()
-        {
-            var host = base.CreateServiceHost();
-            host.AddServiceEndpoint(typeof(EventServicePortTypeCallback), new BasicHttpBinding(), string.Empty).EndpointBehaviors.Add(new FullRequestUriVia());
-            return host;
-        }
-    }
-
     /// <summary>
     /// Device job-log events sent to {BaseUrl}solvimex/EventReceiver?assetId=... become job
     /// accounting transactions for the signed-in user (D7).
@@ -99,7 +54,7 @@ namespace Security.Tests.SolvimexNotification
                 WebAppSite.DataService(builder, imfp.BaseAddress);
                 builder.RegisterType<SolvimexEnvironment>().As<ISolvimexEnvironment>();
                 builder.RegisterType<SolvimexSdkService>().As<ISolvimexSdkService>();
-                builder.RegisterType<ConfiguredEventReceiverHost>().As<IServiceHostInitializer>();
+                Security.Tests.Deployment.DeploymentHost.RegisterServiceHosts(builder, typeof(EventReceiverHostInitializer).Assembly);
 
                 using (var container = builder.Build())
                 using (var initializer = container.Resolve<IServiceHostInitializer>())

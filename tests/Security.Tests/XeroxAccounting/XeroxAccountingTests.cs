@@ -29,25 +29,6 @@ namespace Security.Tests.XeroxAccounting
             "jba-completed-reasons = completed-successfully\r\nXRX_ACCTID = 6f1c1f0e-9a57-4a55-a3c3-6f47b8d0c6a1\r\n" +
             "jba-total-duplex-sheets = 1\r\njba-media-block-1 = plain,x,210x297,2,0,3,1\r\n";
 
-        /// <summary>
-        /// The host with the endpoint the service's configuration would declare (Mono's WCF adds no
-        /// default endpoints).
-        /// </summary>
-        private sealed class ConfiguredAccountingHost : AccountingServiceHostInitializer
-        {
-            public ConfiguredAccountingHost(ILifetimeScope lifetimeScope, IXeroxSetting setting, IGlobalErrorHandlerBehavior errorHandler)
-                : base(lifetimeScope, setting, errorHandler)
-            {
-            }
-
-            protected override ServiceHost CreateServiceHost()
-            {
-                var host = base.CreateServiceHost();
-                host.AddServiceEndpoint(typeof(JobLimitsDeviceClientPort), new BasicHttpBinding(), string.Empty);
-                return host;
-            }
-        }
-
         private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -78,7 +59,7 @@ namespace Security.Tests.XeroxAccounting
                     m.Name == "get_AccountingServiceAddress" ? address :
                     m.Name == "get_XeroxExtraData" ? new XeroxExtraData { HttpsPort = device.Port } : (object)null));
                 builder.RegisterInstance(new GlobalErrorHandlerBehavior(Fake<IGlobalErrorHandler>.Create())).As<IGlobalErrorHandlerBehavior>();
-                builder.RegisterType<ConfiguredAccountingHost>().As<IServiceHostInitializer>();
+                Security.Tests.Deployment.DeploymentHost.RegisterServiceHosts(builder, typeof(AccountingServiceHostInitializer).Assembly);
 
                 using (var container = builder.Build())
                 {
