@@ -90,8 +90,6 @@ namespace Mps.Client.Mfp.Service
 
         private IContainer BuildContainer()
         {
-            // Before the metrics listener, the first of the listeners that share the base port.
-            HttpPortSharing.Enable();
             var nameTag = NameTagResolver.GetNameTagFromEnvironment();
             var builder = new ContainerBuilder();
             var assemblies = AppDomain.CurrentDomain.GetAssemblies();
