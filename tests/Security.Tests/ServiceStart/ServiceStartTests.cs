@@ -60,6 +60,7 @@ namespace Security.Tests.ServiceStart
                 }).ToArray();
                 service.StandardInput.WriteLine();
                 Assert.True(service.WaitForExit(30000), "the service did not stop on Enter");
+                service.WaitForExit(); // lets the output readers reach their end before the process is closed
                 string log;
                 lock (output) { log = output.ToString(); }
                 Assert.True(stopped, log);
