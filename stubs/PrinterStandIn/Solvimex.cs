@@ -1,0 +1,394 @@
+// Stand-in for a Solvimex printer: its output-management SOAP service (admin login, certificates, URL and home-button registration, MDS mode and panel login, event subscriptions) and WS-Scan scanner service over TLS, and, when a person asks, the events it posts to the subscribed receivers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Xml.Linq;
+
+namespace PrinterStandIn
+{
+    public sealed class SolvimexPrinter
+    {
+        private static readonly XNamespace Om = "http://www.dalmevo.co.jp/OutputManagementService";
+        private static readonly XNamespace Events = "http://www.dalmevo.co.jp/e-STUDIO/EventService";
+        private static readonly XNamespace Scan = "http://schemas.microsoft.com/windows/2006/08/wdp/scan";
+        private static readonly XNamespace Wse = "http://schemas.xmlsoap.org/ws/2004/08/eventing";
+        private static readonly XNamespace Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
+        private const string Serial = "SVX-STANDIN-0001";
+        private readonly string _user;
+        private readonly string _password;
+        private readonly object _gate = new object();
+
+        // What the site set up on the device.
+        private readonly HashSet<string> _tokens = new HashSet<string>();
+        private readonly Dictionary<string, byte[]> _caCertificates = new Dictionary<string, byte[]>();
+        private readonly List<XElement> _urls = new List<XElement>();
+        private readonly Dictionary<string, List<XElement>> _buttons = new Dictionary<string, List<XElement>>();
+        private readonly List<Tuple<int, string>> _icons = new List<Tuple<int, string>>();
+        private readonly Dictionary<string, HashSet<string>> _userEvents = new Dictionary<string, HashSet<string>>();
+        private readonly Dictionary<string, HashSet<string>> _logEvents = new Dictionary<string, HashSet<string>>();
+        private readonly List<string> _scanSubscriptions = new List<string>();
+        private string _bootUpUrl;
+        private string _ewbUrl;
+        private bool _mds;
+        private string _panelUser;
+        private string _screen = "Home";
+        private int _nextIcon = 1;
+        private int _nextJob = 1;
+        private int _nextLog = 1;
+
+        public SolvimexPrinter(string user, string password, int port, int scannerPort, X509Certificate2 certificate)
+        {
+            _user = user;
+            _password = password;
+            // The panel's own buttons.
+            _buttons["Home"] = new List<XElement> { Button(1, 0, "Copy", "", "local://copy"), Button(2, 0, "Scan", "", "local://scan") };
+            OutputManagement = new HttpServer("solvimex", port, certificate, ServeOutputManagement);
+            Scanner = new HttpServer("solvimex", scannerPort, certificate, ServeScanner);
+        }
+
+        public HttpServer OutputManagement { get; }
+        public HttpServer Scanner { get; }
+
+        private static XElement Button(int id, int icon, string name1, string name2, string url) =>
+            new XElement("abstractHomeButtonType", new XAttribute(Soap.Xsi + "type", "uRLHomeButtonType"), new XElement("ButtonID", id), new XElement("IconID", icon),
+                new XElement("Name1", name1), new XElement("Name2", name2), new XElement("URL", url), new XElement("EWBWarning", "false"));
+
+        private HttpResponse ServeOutputManagement(HttpRequest request)
+        {
+            if (request.Method != "POST")
+            {
+                return null;
+            }
+            var soap = Soap.EnvelopeNamespace(request);
+            var operation = Soap.Operation(request);
+            var name = operation.Name.LocalName;
+            var token = Soap.Header(request, "SessionToken")?.Value;
+            XElement answer;
+            lock (_gate)
+            {
+                if (name == "login")
+                {
+                    if (Soap.Value(operation, "LoginName") != _user || Soap.Value(operation, "Password") != _password)
+                    {
+                        Log.Line("solvimex", "login refused: wrong administrator name or password");
+                        return Soap.Fault("Authentication failed: the user name or password is incorrect.", soap);
+                    }
+                    var session = Guid.NewGuid().ToString("N");
+                    _tokens.Add(session);
+                    Log.Line("solvimex", "login");
+                    return Soap.Answer(new XElement(Om + "loginResponse", new XElement(Om + "Token", new XElement(Om + "Token", session))), soap);
+                }
+                if (name == "logoutMDS")
+                {
+                    _panelUser = null;
+                    Log.Line("solvimex", "logoutMDS (panel user logged out)");
+                    return Soap.Answer(Result("logoutMDS", true), soap);
+                }
+                if (token == null || !_tokens.Contains(token))
+                {
+                    Log.Line("solvimex", name + " refused: no administrator session");
+                    return Soap.Fault("Invalid session token.", soap);
+                }
+                try
+                {
+                    answer = Run(name, operation, token);
+                }
+                catch (DeviceRefusal refusal)
+                {
+                    Log.Line("solvimex", name + " refused: " + refusal.Message);
+                    return Soap.Fault(refusal.Message, soap);
+                }
+            }
+            Log.Line("solvimex", name);
+            return Soap.Answer(Soap.InNamespace(answer, Om), soap);
+        }
+
+        private sealed class DeviceRefusal : Exception
+        {
+            public DeviceRefusal(string message) : base(message) { }
+        }
+
+        private static XElement Result(string operation, bool success) =>
+            new XElement(Om + (operation + "Response"), new XElement(Om + "Result", success ? "OperationSucceeded" : "OperationFailed"));
+
+        private static IEnumerable<string> Values(XElement element, string name) =>
+            element.Descendants().Where(e => e.Name.LocalName == name).Select(e => e.Value);
+
+        private XElement Run(string name, XElement operation, string token)
+        {
+            var response = new XElement(name + "Response");
+            switch (name)
+            {
+                case "logout":
+                    _tokens.Remove(token);
+                    return Result(name, true);
+                case "getBasicDeviceInfo":
+                    response.Add(new XElement("BasicInfo", new XElement("MFPSerialNumber", Serial)));
+                    return response;
+                case "getCertificateSetting":
+                    response.Add(new XElement("CertificateSetting", new XElement("CACertList", _caCertificates.Keys.Select(k => new XElement("FileName", k)))));
+                    return response;
+                case "importCertificate":
+                    var data = Convert.FromBase64String(Soap.Value(operation, "Data") ?? "");
+                    try { new X509Certificate2(data); }
+                    catch (Exception) { throw new DeviceRefusal("The certificate could not be read."); }
+                    _caCertificates[Soap.Value(operation, "FileName") ?? ""] = data;
+                    return Result(name, true);
+                case "deleteCertificate":
+                    return Result(name, _caCertificates.Remove(Soap.Value(operation, "FileName") ?? ""));
+                case "getApplicationEnvironmentSetting":
+                    response.Add(new XElement("ApplicationEnvironmentSetting", new XAttribute(Soap.Xsi + "type", "eWBEnvironmentSettingType"),
+                        _urls.Count == 0 ? null : new XElement("URLList", _urls.Select(u => new XElement(u))),
+                        _bootUpUrl == null ? null : new XElement("MDS", new XElement("BootUpURL", _bootUpUrl))));
+                    return response;
+                case "setApplicationEnvironmentSetting":
+                    var setting = operation.Descendants().First(e => e.Name.LocalName == "ApplicationEnvironmentSetting");
+                    var list = setting.Elements().FirstOrDefault(e => e.Name.LocalName == "URLList");
+                    if (list != null)
+                    {
+                        _urls.Clear();
+                        _urls.AddRange(list.Elements().Select(u => new XElement("uRLSettingType", Soap.Plain(u).Nodes())));
+                    }
+                    var mds = setting.Elements().FirstOrDefault(e => e.Name.LocalName == "MDS");
+                    if (mds != null)
+                    {
+                        _bootUpUrl = Soap.Value(mds, "BootUpURL");
+                    }
+                    return Result(name, true);
+                case "getHomeButton":
+                    response.Add(new XElement("HomeButtonList", Buttons(Soap.Value(operation, "Target")).Select(b => new XElement(b))));
+                    return response;
+                case "setHomeButton":
+                    var buttons = Buttons(Soap.Value(operation, "Target"));
+                    foreach (var button in operation.Descendants().Where(e => e.Name.LocalName == "abstractHomeButtonType"))
+                    {
+                        var plain = Soap.Plain(button);
+                        buttons.RemoveAll(b => (string)b.Element("ButtonID") == (string)plain.Element("ButtonID"));
+                        buttons.Add(new XElement("abstractHomeButtonType", new XAttribute(Soap.Xsi + "type", "uRLHomeButtonType"), plain.Elements()));
+                    }
+                    return Result(name, true);
+                case "getHomeScreenFileList":
+                    response.Add(new XElement("FileList", _icons.Select(i => new XElement("imageFileType", new XElement("ImageID", i.Item1), new XElement("FileName", i.Item2)))));
+                    return response;
+                case "importHomeScreenFile":
+                    _icons.Add(Tuple.Create(_nextIcon++, Soap.Value(operation, "FileName")));
+                    return Result(name, true);
+                case "deleteHomeScreenFile":
+                    return Result(name, _icons.RemoveAll(i => i.Item1.ToString() == Soap.Value(operation, "ImageID")) > 0);
+                case "setMDSSetting":
+                    _mds = Soap.Value(operation, "Enable") == "true";
+                    return Result(name, true);
+                case "getMDSSetting":
+                    response.Add(new XElement("MDSSetting", new XElement("Enable", _mds ? "true" : "false")));
+                    return response;
+                case "loginMDSToken":
+                    if (!_mds)
+                    {
+                        throw new DeviceRefusal("MDS mode is disabled.");
+                    }
+                    _panelUser = Soap.Value(operation, "Name");
+                    response.Add(new XElement("Response", new XElement("Result", "OperationSucceeded")));
+                    return response;
+                case "selectScreen":
+                    _screen = Soap.Value(operation, "ScreenType");
+                    return Result(name, true);
+                case "changeEWBURL":
+                    _ewbUrl = Soap.Value(operation, "URL");
+                    return Result(name, true);
+                case "requestPowerControl":
+                    return Result(name, true);
+                case "subscribeUserEvent":
+                case "subscribeLogEvent":
+                    var subscriptions = name == "subscribeUserEvent" ? _userEvents : _logEvents;
+                    foreach (var address in Values(operation, "Address"))
+                    {
+                        if (!subscriptions.TryGetValue(address, out var events)) subscriptions[address] = events = new HashSet<string>();
+                        events.UnionWith(Values(operation, "EventName"));
+                    }
+                    return Result(name, true);
+                case "unsubscribeUserEvent":
+                case "unsubscribeLogEvent":
+                    var removing = name == "unsubscribeUserEvent" ? _userEvents : _logEvents;
+                    // An address that was not subscribed gets no events either: done.
+                    foreach (var address in Values(operation, "Address")) removing.Remove(address);
+                    return Result(name, true);
+                case "getAllUserEventSubscriptionInfo":
+                case "getAllLogEventSubscriptionInfo":
+                    var all = name == "getAllUserEventSubscriptionInfo" ? _userEvents : _logEvents;
+                    response.Add(all.Keys.Select(a => new XElement("Item", new XElement("SubscriptionInfo", new XElement("AddressList", new XElement("Address", a))))));
+                    return response;
+                case "getNetworkSetting":
+                    return response;
+                case "setNetworkSetting":
+                    return Result(name, true);
+            }
+            throw new DeviceRefusal("Operation not supported: " + name);
+        }
+
+        private List<XElement> Buttons(string target)
+        {
+            target = target ?? "Home";
+            if (!_buttons.TryGetValue(target, out var list)) _buttons[target] = list = new List<XElement> { Button(1, 0, "Copy", "", "local://copy") };
+            return list;
+        }
+
+        // WS-Scan (SOAP 1.2, WS-Addressing 2004/08; plain or MTOM-packaged requests, MTOM answers).
+        private HttpResponse ServeScanner(HttpRequest request)
+        {
+            if (request.Method != "POST")
+            {
+                return null;
+            }
+            var text = request.Text;
+            var start = text.IndexOf("<", text.IndexOf("Envelope", StringComparison.Ordinal) - 20 < 0 ? 0 : text.IndexOf("Envelope", StringComparison.Ordinal) - 20, StringComparison.Ordinal);
+            var end = text.LastIndexOf("Envelope>", StringComparison.Ordinal) + "Envelope>".Length;
+            var envelope = XDocument.Parse(text.Substring(start, end - start));
+            var soap = envelope.Root.Name.Namespace;
+            var body = envelope.Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
+            var messageId = envelope.Root.Elements().FirstOrDefault(e => e.Name.LocalName == "Header")?.Elements().FirstOrDefault(e => e.Name.LocalName == "MessageID")?.Value;
+            XElement answer;
+            string action;
+            lock (_gate)
+            {
+                switch (body.Name.LocalName)
+                {
+                    case "GetScannerElementsRequest":
+                        action = Scan.NamespaceName + "/GetScannerElementsResponse";
+                        answer = new XElement(Scan + "GetScannerElementsResponse", new XElement(Scan + "ScannerElements",
+                            Values(body, "Name").Select(n => new XElement(Scan + "ElementData", new XAttribute("Name", n), new XAttribute("Valid", "true"), ScannerElement(n)))));
+                        break;
+                    case "ValidateScanTicketRequest":
+                        action = Scan.NamespaceName + "/ValidateScanTicketResponse";
+                        answer = new XElement(Scan + "ValidateScanTicketResponse", new XElement(Scan + "ValidationInfo", new XElement(Scan + "ValidTicket", "true")));
+                        break;
+                    case "CreateScanJobRequest":
+                        action = Scan.NamespaceName + "/CreateScanJobResponse";
+                        var job = _nextJob++;
+                        answer = new XElement(Scan + "CreateScanJobResponse", new XElement(Scan + "JobId", job), new XElement(Scan + "JobToken", "job-" + job),
+                            new XElement(Scan + "ImageInformation", new XElement(Scan + "MediaFrontImageInfo", new XElement(Scan + "PixelsPerLine", 2480), new XElement(Scan + "NumberOfLines", 3508), new XElement(Scan + "BytesPerLine", 7440))),
+                            new XElement(Scan + "DocumentFinalParameters", body.Descendants().FirstOrDefault(e => e.Name.LocalName == "DocumentParameters")?.Nodes()));
+                        break;
+                    case "Subscribe":
+                        action = Wse.NamespaceName + "/SubscribeResponse";
+                        var notifyTo = body.Descendants().FirstOrDefault(e => e.Name.LocalName == "NotifyTo")?.Elements().FirstOrDefault(e => e.Name.LocalName == "Address")?.Value;
+                        if (notifyTo != null) _scanSubscriptions.Add(notifyTo);
+                        answer = new XElement(Wse + "SubscribeResponse", new XElement(Wse + "SubscriptionManager", new XElement(Wsa + "Address", Scanner.Url() + "/ScannerService/"),
+                            new XElement(Wsa + "ReferenceProperties", new XElement(Wse + "Identifier", new XAttribute(XNamespace.Xmlns + "wse", Wse), "uuid:" + Guid.NewGuid()))), new XElement(Wse + "Expires", "PT1H"));
+                        break;
+                    case "Unsubscribe":
+                        action = Wse.NamespaceName + "/UnsubscribeResponse";
+                        answer = new XElement(Wse + "UnsubscribeResponse");
+                        break;
+                    default:
+                        Log.Line("solvimex", "scanner: " + body.Name.LocalName + " not supported");
+                        return Soap.Fault("Operation not supported: " + body.Name.LocalName, soap);
+                }
+            }
+            Log.Line("solvimex", "scanner: " + body.Name.LocalName);
+            var headers = new List<XElement> { new XElement(Wsa + "Action", action) };
+            if (messageId != null) headers.Add(new XElement(Wsa + "RelatesTo", messageId));
+            var reply = Soap.Answer(answer, soap, headers.ToArray());
+            var contentType = request.Header("Content-Type") ?? "";
+            if (contentType.IndexOf("multipart/related", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                // The request came MTOM-packaged: the answer goes back the same way.
+                const string boundary = "uuid:standin-mime-boundary";
+                var xml = Encoding.UTF8.GetString(reply.Body);
+                var mime = "--" + boundary + "\r\nContent-ID: <root.message@standin>\r\nContent-Transfer-Encoding: 8bit\r\nContent-Type: application/xop+xml;charset=utf-8;type=\"application/soap+xml\"\r\n\r\n"
+                    + xml + "\r\n--" + boundary + "--\r\n";
+                reply.Body = Encoding.UTF8.GetBytes(mime);
+                reply.ContentType = "multipart/related; type=\"application/xop+xml\"; start=\"<root.message@standin>\"; boundary=\"" + boundary + "\"; start-info=\"application/soap+xml\"";
+            }
+            return reply;
+        }
+
+        private static XElement ScannerElement(string name)
+        {
+            if (name.EndsWith("DefaultScanTicket", StringComparison.Ordinal))
+            {
+                return new XElement(Scan + "DefaultScanTicket", new XElement(Scan + "DocumentParameters",
+                    new XElement(Scan + "Format", "pdf-a"), new XElement(Scan + "InputSource", "ADF"),
+                    new XElement(Scan + "InputSize", new XElement(Scan + "InputMediaSize", new XElement(Scan + "Width", 8268), new XElement(Scan + "Height", 11693))),
+                    new XElement(Scan + "ContentType", "Auto"), new XElement(Scan + "Rotation", "0"),
+                    new XElement(Scan + "MediaSides", new XElement(Scan + "MediaFront", new XElement(Scan + "ColorProcessing", "RGB24"),
+                        new XElement(Scan + "Resolution", new XElement(Scan + "Width", 300), new XElement(Scan + "Height", 300))))));
+            }
+            if (name.EndsWith("ScannerConfiguration", StringComparison.Ordinal))
+            {
+                XElement Source(string source) => new XElement(Scan + source, new XElement(Scan + (source + "OptionalResolutions") , "300"),
+                    new XElement(Scan + (source + "ColorEntry"), new XElement(Scan + (source + "ColorProcessing"), "RGB24"), new XElement(Scan + (source + "ColorProcessing"), "Grayscale8"), new XElement(Scan + (source + "ColorProcessing"), "BlackAndWhite1")));
+                return new XElement(Scan + "ScannerConfiguration", new XElement(Scan + "DeviceSettings", new XElement(Scan + "FormatsSupported", new XElement(Scan + "FormatValue", "pdf-a"), new XElement(Scan + "FormatValue", "jfif"), new XElement(Scan + "FormatValue", "tiff-single-uncompressed"))),
+                    Source("Platen"), new XElement(Scan + "ADF", Source("ADFFront"), Source("ADFBack")));
+            }
+            return new XElement(Scan + "ScannerDescription", new XElement(Scan + "ScannerName", "Solvimex stand-in"));
+        }
+
+        /// <summary>What the device does when a person asks it.</summary>
+        public string Ask(string[] words)
+        {
+            switch (words.FirstOrDefault())
+            {
+                case "card":
+                    return Notify("userEventNotification", "UserEvent", "CardReading", "CardReading",
+                        new XElement(Events + "CardInformation", words.Length > 1 ? words[1] : "04A1B2C3"), _userEvents);
+                case "logout":
+                    return Notify("userEventNotification", "UserEvent", "LogOut", "LogOut", null, _userEvents);
+                case "scanned":
+                case "copied":
+                    var pages = words.Length > 1 ? int.Parse(words[1]) : 1;
+                    var scan = words[0] == "scanned";
+                    var entry = scan
+                        ? new XElement(Events + "ScanLogEntry", new XElement(Events + "Id", _nextLog++), new XElement(Events + "RegisteredTime", DateTime.UtcNow.ToString("o")),
+                            new XElement(Events + "OriginalPages", pages), new XElement(Events + "ColorMode", "FullColor"), new XElement(Events + "DuplexMode", "Simplex"), new XElement(Events + "OriginalSize", "A4"))
+                        : new XElement(Events + "CopyLogEntry", new XElement(Events + "Id", _nextLog++), new XElement(Events + "RegisteredTime", DateTime.UtcNow.ToString("o")),
+                            new XElement(Events + "OriginalPages", pages), new XElement(Events + "PrintedPages", pages), new XElement(Events + "Sets", 1), new XElement(Events + "TotalPapers", pages),
+                            new XElement(Events + "ColorMode", "Black"), new XElement(Events + "DuplexMode", "Simplex"), new XElement(Events + "PaperType", "Plain"), new XElement(Events + "PaperSize", "A4"), new XElement(Events + "CatchTray", "Tray1"));
+                    var log = new XElement(Events + "Log", new XElement(Events + "OperationLog", new XElement(Events + "JobLog",
+                        new XElement(Events + (scan ? "ScanLog" : "CopyLog"), entry))));
+                    return Notify("logEventNotification", "LogEvent", scan ? "Scan" : "Print", scan ? "Scan" : "Print", log, _logEvents);
+                case "state":
+                    lock (_gate)
+                    {
+                        return "urls=" + string.Join(",", _urls.Select(u => (string)u.Element("Name") + "=" + (string)u.Element("Address"))) + " bootUp=" + _bootUpUrl
+                            + " buttons=" + string.Join(",", _buttons.SelectMany(b => b.Value.Select(x => b.Key + ":" + (string)x.Element("Name1")))) + " icons=" + _icons.Count
+                            + " certificates=" + string.Join(",", _caCertificates.Keys) + " mds=" + _mds + " panelUser=" + _panelUser + " screen=" + _screen
+                            + " userEvents=" + string.Join(",", _userEvents.Keys) + " logEvents=" + string.Join(",", _logEvents.Keys);
+                    }
+                default:
+                    return "solvimex: card <card number> | logout | scanned <pages> | copied <pages> | state";
+            }
+        }
+
+        /// <summary>A one-way event notification to every receiver subscribed to it.</summary>
+        private string Notify(string operation, string eventElement, string eventName, string subscribedName, XElement content, Dictionary<string, HashSet<string>> subscriptions)
+        {
+            List<string> receivers;
+            lock (_gate)
+            {
+                receivers = subscriptions.Where(s => s.Value.Contains(subscribedName)).Select(s => s.Key).ToList();
+            }
+            if (receivers.Count == 0)
+            {
+                return "solvimex: nobody subscribed to " + subscribedName;
+            }
+            var body = new XElement(Events + operation, new XElement(Events + eventElement, new XElement(Events + "Name", eventName), content));
+            var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
+            var results = receivers.Select(url =>
+            {
+                try
+                {
+                    var answer = Client.Post(url, "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting),
+                        new Dictionary<string, string> { ["SOAPAction"] = "\"" + Events.NamespaceName + "/" + operation + "\"" });
+                    return url + " answered " + answer.Item1 + (answer.Item1 < 300 ? "" : " " + HpPrinter.Short(answer.Item2));
+                }
+                catch (Exception e)
+                {
+                    return url + " unreachable: " + e.Message;
+                }
+            });
+            return "solvimex " + operation + " " + eventName + ": " + string.Join("; ", results);
+        }
+    }
+}
