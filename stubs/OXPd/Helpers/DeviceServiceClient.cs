@@ -104,12 +104,10 @@ namespace OXPd.Helpers
                 return new XElement(name, new XAttribute(XName.Get("nil", XmlSchema.InstanceNamespace), "true"));
             }
             var serializer = new XmlSerializer(value.GetType(), new XmlRootAttribute(name));
-            var document = new XDocument();
-            using (var writer = document.CreateWriter())
-            {
-                serializer.Serialize(writer, value);
-            }
-            return document.Root;
+            // Written as text: the XLinq writer has no base64 (byte[] members such as icons and certificates).
+            var text = new StringWriter();
+            serializer.Serialize(text, value);
+            return XDocument.Parse(text.ToString()).Root;
         }
 
         internal static object FromElement(Type type, XElement element)
@@ -119,7 +117,8 @@ namespace OXPd.Helpers
                 return element;
             }
             var serializer = new XmlSerializer(type, new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName });
-            using (var reader = element.CreateReader())
+            // Read from text: the XLinq reader has no base64 either.
+            using (var reader = XmlReader.Create(new StringReader(element.ToString(SaveOptions.DisableFormatting))))
             {
                 return serializer.Deserialize(reader);
             }

@@ -2,6 +2,8 @@
 using System.ServiceModel;
 using OXPd.Common;
 
+// The XML serializer format is named on each operation too: Mono's WCF honours it only there (on the
+// contract alone it falls back to the data contract serializer).
 namespace OXPd.Service.StatisticsAgent
 {
     public enum Ack
@@ -14,13 +16,13 @@ namespace OXPd.Service.StatisticsAgent
     [XmlSerializerFormat]
     public interface IStatisticsAgentService
     {
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         Ack EndJobNotification(string deviceId, string jobId, uint ordinal, XMLElementContainer payload, string serverContextId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void PrintedSheetDeliveredNotification(string deviceId, string jobId, XMLElementContainer payload, string serverContextId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void ScannedSheetDeliveredNotification(string deviceId, string jobId, XMLElementContainer payload, string serverContextId);
     }
 }
@@ -80,13 +82,13 @@ namespace OXPd.Service.Accessories
     [XmlSerializerFormat]
     public interface IAccessoriesServiceCallback
     {
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void HidReportEvent(HidReportEventData hidReportEventData);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void OwnedAccessoryEvent(OwnedAccessoryEventData ownedAccessoryEventData);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void RemoteHidReportEvent(string encryptedDataContainer);
     }
 }
@@ -124,10 +126,10 @@ namespace OXPd.Service.AuthorizationAgent
     [XmlSerializerFormat]
     public interface IAuthorizationAgentService
     {
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         UserAuthorizationResult AuthorizeUser(UserAuthorizationData userAuthorizationData, string serverContextId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void ChangeNotification(ChangeNotificationEventData changeNotificationEventData, string serverContextId);
     }
 }
@@ -171,13 +173,13 @@ namespace OXPd.Service.AuthenticationAgent
     [XmlSerializerFormat]
     public interface IAuthenticationAgentService
     {
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         PrePromptResult GetPrePromptResult(string authenticationContextId, string languageCode, string serverContextId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         PostPromptResult GetPostPromptResult(string authenticationContextId, string languageCode, string serverContextId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void SignOutNotification(string authenticationContextId, string serverContextId);
     }
 }

@@ -1,22 +1,24 @@
 using System;
 using System.ServiceModel;
 
+// The XML serializer format is named on each operation too: Mono's WCF honours it only there (on the
+// contract alone it falls back to the data contract serializer).
 namespace Evritro.MpsClientMfpHpOxpdLib.OXPd.Service.CallbackOperation
 {
     [ServiceContract(Namespace = "urn:oxpd:service:CallbackOperation")]
     [XmlSerializerFormat]
     public interface ICallbackOperationService
     {
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         GetCallbackAgentsResponse GetCallbackAgents(GetCallbackAgentsRequest request);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void RegisterCallbackAgent(CallbackAgentConfiguration callbackAgentConfiguration);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void UnregisterCallbackAgent(string agentId);
 
-        [OperationContract]
+        [OperationContract, XmlSerializerFormat]
         void TriggerCallback(string agentId, string runtimeAuthorizationToken);
     }
 
