@@ -86,6 +86,29 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     }
     public class OpenAPIClientProtocol
     {
+        /// <summary>Starts from the SDK-wide client settings (device port, SSL, timeout, OpenAPI login and
+        /// version), so a request's caller sets only its function version.</summary>
+        public OpenAPIClientProtocol()
+        {
+            var client = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.Client;
+            Port = client.Port;
+            Ssl = client.Ssl;
+            RequestTimeout = client.RequestTimeout;
+            CertificateFile = client.CertificateFile;
+            SslProtocolType = client.SslProtocolType;
+            FunctionVersion = new global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion();
+            OpenAPIAuthentication = new OpenAPIAuthenticationSetting
+            {
+                LoginName = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.OpenAPIAuthentication.LoginName,
+                Password = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.OpenAPIAuthentication.Password
+            };
+            OpenAPIVersion = new OpenAPIVersionSetting
+            {
+                Major = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.OpenAPIVersion.Major,
+                Minor = global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.SDKServicePointManager.OpenAPIVersion.Minor
+            };
+        }
+
         public string CertificateFile { get; set; }
         public global::DRADEVIO.OpenAPISDK.CommonLibrary.Facade.FunctionVersion FunctionVersion { get; set; }
         public global::DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.OpenAPIAuthenticationSetting OpenAPIAuthentication { get; set; }

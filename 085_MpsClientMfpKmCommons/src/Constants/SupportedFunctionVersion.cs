@@ -68,6 +68,11 @@ namespace Mps.Client.Mfp.Km.Commons.Constants
         // Setup V4.9
         public static readonly FunctionVersion SetupV49 = new FunctionVersion(FunctionVersionType.Setup, 4, 9);
 
+        // Setup V5.0 - V5.2 (the default setup function versions name 5.1 first, as 061 knows them)
+        public static readonly FunctionVersion SetupV50 = new FunctionVersion(FunctionVersionType.Setup, 5, 0);
+        public static readonly FunctionVersion SetupV51 = new FunctionVersion(FunctionVersionType.Setup, 5, 1);
+        public static readonly FunctionVersion SetupV52 = new FunctionVersion(FunctionVersionType.Setup, 5, 2);
+
         // Authentication with Browser V1.0
         public static readonly FunctionVersion AuthBrowser10 = new FunctionVersion(FunctionVersionType.AuthenticationWithBrowser, 1, 0);
 

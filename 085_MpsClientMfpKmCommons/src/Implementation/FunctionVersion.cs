@@ -153,7 +153,19 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             // Each branch is an exact match through Equals, with Type included. A version whose
             // numbers match but whose Type differs falls through every branch, and any new
             // SetupVnn constant needs its own branch here to be recognised.
-            if (this.Equals(Constants.SupportedFunctionVersion.SetupV49))
+            if (this.Equals(Constants.SupportedFunctionVersion.SetupV52))
+            {
+                setupFunctionVersionType = SetupFunctionVersionType.SetupV52;
+            }
+            else if (this.Equals(Constants.SupportedFunctionVersion.SetupV51))
+            {
+                setupFunctionVersionType = SetupFunctionVersionType.SetupV51;
+            }
+            else if (this.Equals(Constants.SupportedFunctionVersion.SetupV50))
+            {
+                setupFunctionVersionType = SetupFunctionVersionType.SetupV50;
+            }
+            else if (this.Equals(Constants.SupportedFunctionVersion.SetupV49))
             {
                 setupFunctionVersionType = SetupFunctionVersionType.Setup49;
             }

@@ -18,11 +18,14 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Facade
         MFP = 0,
         AppRemoteAccess = 60,
         SetupApplication = 10,
-        AuthenticationBrowser = 20,
+        // The authentication browser application under all the names its callers give it (061 registers
+        // and looks it up as AUTHENTICATION / AuthRelayApplicationBrowser, 086 sends as AuthenticationBrowser,
+        // 126 accepts ExtAuthenticationSequence / AuthBrowserApl).
+        AuthenticationBrowser = UserAuthBrowser,
         GeneralBrowser = 21,
         PullPrintBrowser = 22,
-        AuthRelayApplicationSequence = 30,
-        AuthRelayApplicationBrowser = 31,
+        AuthRelayApplicationSequence = UserAuth,
+        AuthRelayApplicationBrowser = UserAuthBrowser,
         AccessManager2 = 40,
         JScript21 = 41,
         WebServer = 50,
