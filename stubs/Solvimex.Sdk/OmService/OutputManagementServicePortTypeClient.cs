@@ -15,6 +15,7 @@ namespace Solvimex.Sdk.OmService
         Message Send(Message request);
     }
 
+    /// <remarks>A list the device answers with no entries comes back empty, not null.</remarks>
     public class OutputManagementServicePortTypeClient : ClientBase<OutputManagementServicePortType>
     {
         public const string Namespace = "http://www.dalmevo.co.jp/OutputManagementService";
@@ -29,14 +30,14 @@ namespace Solvimex.Sdk.OmService
 
         public loginResponse login(login login) => Call<login, loginResponse>(null, nameof(login), login);
         public logoutResponse logout(sessionTokenType SessionToken, logout logout) => Call<logout, logoutResponse>(SessionToken, nameof(logout), logout);
-        public abstractNetworkSettingType[] getNetworkSetting(sessionTokenType SessionToken, getNetworkSetting getNetworkSetting) => Call<getNetworkSetting, ListBody<abstractNetworkSettingType>>(SessionToken, nameof(getNetworkSetting), getNetworkSetting).Item;
+        public abstractNetworkSettingType[] getNetworkSetting(sessionTokenType SessionToken, getNetworkSetting getNetworkSetting) => Call<getNetworkSetting, ListBody<abstractNetworkSettingType>>(SessionToken, nameof(getNetworkSetting), getNetworkSetting).Item ?? new abstractNetworkSettingType[0];
         public setNetworkSettingResponse setNetworkSetting(sessionTokenType SessionToken, abstractNetworkSettingType[] setNetworkSetting) => Call<ListBody<abstractNetworkSettingType>, setNetworkSettingResponse>(SessionToken, nameof(setNetworkSetting), new ListBody<abstractNetworkSettingType> { Item = setNetworkSetting });
         public subscribeUserEventResponse subscribeUserEvent(sessionTokenType SessionToken, subscribeUserEvent subscribeUserEvent) => Call<subscribeUserEvent, subscribeUserEventResponse>(SessionToken, nameof(subscribeUserEvent), subscribeUserEvent);
         public unsubscribeUserEventResponse unsubscribeUserEvent(sessionTokenType SessionToken, unsubscribeUserEvent unsubscribeUserEvent) => Call<unsubscribeUserEvent, unsubscribeUserEventResponse>(SessionToken, nameof(unsubscribeUserEvent), unsubscribeUserEvent);
         public subscribeLogEventResponse subscribeLogEvent(sessionTokenType SessionToken, subscribeLogEvent subscribeLogEvent) => Call<subscribeLogEvent, subscribeLogEventResponse>(SessionToken, nameof(subscribeLogEvent), subscribeLogEvent);
         public unsubscribeLogEventResponse unsubscribeLogEvent(sessionTokenType SessionToken, unsubscribeLogEvent unsubscribeLogEvent) => Call<unsubscribeLogEvent, unsubscribeLogEventResponse>(SessionToken, nameof(unsubscribeLogEvent), unsubscribeLogEvent);
-        public userEventSubscriptionInfoType[] getAllUserEventSubscriptionInfo(sessionTokenType SessionToken, getAllUserEventSubscriptionInfo getAllUserEventSubscriptionInfo) => Call<getAllUserEventSubscriptionInfo, ListBody<userEventSubscriptionInfoType>>(SessionToken, nameof(getAllUserEventSubscriptionInfo), getAllUserEventSubscriptionInfo).Item;
-        public logEventSubscriptionInfoType[] getAllLogEventSubscriptionInfo(sessionTokenType SessionToken, getAllLogEventSubscriptionInfo getAllLogEventSubscriptionInfo) => Call<getAllLogEventSubscriptionInfo, ListBody<logEventSubscriptionInfoType>>(SessionToken, nameof(getAllLogEventSubscriptionInfo), getAllLogEventSubscriptionInfo).Item;
+        public userEventSubscriptionInfoType[] getAllUserEventSubscriptionInfo(sessionTokenType SessionToken, getAllUserEventSubscriptionInfo getAllUserEventSubscriptionInfo) => Call<getAllUserEventSubscriptionInfo, ListBody<userEventSubscriptionInfoType>>(SessionToken, nameof(getAllUserEventSubscriptionInfo), getAllUserEventSubscriptionInfo).Item ?? new userEventSubscriptionInfoType[0];
+        public logEventSubscriptionInfoType[] getAllLogEventSubscriptionInfo(sessionTokenType SessionToken, getAllLogEventSubscriptionInfo getAllLogEventSubscriptionInfo) => Call<getAllLogEventSubscriptionInfo, ListBody<logEventSubscriptionInfoType>>(SessionToken, nameof(getAllLogEventSubscriptionInfo), getAllLogEventSubscriptionInfo).Item ?? new logEventSubscriptionInfoType[0];
         public importCertificateResponse importCertificate(sessionTokenType SessionToken, importCertificate importCertificate) => Call<importCertificate, importCertificateResponse>(SessionToken, nameof(importCertificate), importCertificate);
         public deleteCertificateResponse deleteCertificate(sessionTokenType SessionToken, deleteCertificate deleteCertificate) => Call<deleteCertificate, deleteCertificateResponse>(SessionToken, nameof(deleteCertificate), deleteCertificate);
         public getCertificateSettingResponse getCertificateSetting(sessionTokenType SessionToken, getCertificateSetting getCertificateSetting) => Call<getCertificateSetting, getCertificateSettingResponse>(SessionToken, nameof(getCertificateSetting), getCertificateSetting);
