@@ -68,6 +68,8 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
             kmSession.Device.AssetId = Guid.Parse (beaconDeviceId);
             _logger.Runtime.Log (Vendor.KM, "[KmAuthSessionController.Get] beaconDeviceId = '" + kmSession.Device.AssetId + "' authFunctionVersion = '" + authFunctionVersion + "'", new object [0]);
             kmSession.Token = token;
+            // The start page gives the device's admin password encrypted as the key; the panel's device calls sign in with it.
+            kmSession.DevicePassword = string.IsNullOrEmpty(key) ? null : SimpleAesEncryptor.FipsDecrypt(key);
 
             _logger.Runtime.Log (Vendor.KM, "[KmAuthSessionController.Get] 1/2 Authenticating with api authentication service...", new object [0]);
 

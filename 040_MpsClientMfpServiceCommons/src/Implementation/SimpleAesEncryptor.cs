@@ -13,5 +13,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         public static bool Decrypt(string text, string salt, out string decryptedText) => LibCommonsEncryptor.Decrypt(text, salt, out decryptedText);
 
         public static bool FipsEncrypt(string text, out string encrypted) => LibCommonsEncryptor.FipsEncrypt(text, out encrypted);
+
+        public static string FipsDecrypt(string encrypted) => LibCommonsEncryptor.FipsDecrypt(encrypted);
     }
 }

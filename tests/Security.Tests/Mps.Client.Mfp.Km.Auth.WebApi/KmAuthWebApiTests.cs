@@ -146,8 +146,8 @@ namespace Security.Tests.KmAuth
             DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddHours(1), new SigningCredentials(new RsaSecurityKey(key) { KeyId = "k1" }, SecurityAlgorithms.RsaSha256)));
 
         /// <summary>The landing the KM provisioner writes into the device's start page.</summary>
-        private static string Landing(WebAppSite site, Guid assetId, string token) =>
-            $"{site.Environment.BaseUrl}km/api/AuthSession?device=00&key=&beaconDeviceId={assetId}&workflow=c_u&unlocked=False" +
+        private static string Landing(WebAppSite site, Guid assetId, string token, string key = "") =>
+            $"{site.Environment.BaseUrl}km/api/AuthSession?device=00&key={HttpUtility.UrlEncode(key)}&beaconDeviceId={assetId}&workflow=c_u&unlocked=False" +
             $"&token={HttpUtility.UrlEncode(token)}&authFunctionVersion=5.1&customerId={site.CustomerId}";
 
         private static StringContent Json(object body) => new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
@@ -230,7 +230,9 @@ namespace Security.Tests.KmAuth
                 var assetId = Guid.NewGuid();
                 var token = DeviceToken(identity.Authority, IdentityKey, assetId);
 
-                var landing = site.Send(HttpMethod.Get, Landing(site, assetId, token));
+                // The start page's key: the device's admin password as the KM provisioner encrypts it.
+                Evritro.MpsClientMfpLibCommons.Commons.Implementation.SimpleAesEncryptor.FipsEncrypt("12345678", out var key);
+                var landing = site.Send(HttpMethod.Get, Landing(site, assetId, token, key));
 
                 Assert.Equal(HttpStatusCode.Found, landing.StatusCode);
                 var query = HttpUtility.ParseQueryString(landing.Headers.Location.Query);
@@ -239,6 +241,7 @@ namespace Security.Tests.KmAuth
                 var session = site.Resolve<ISessionService>().GetSessionAsync(assetId).Result;
                 Assert.Equal(site.CustomerId, session.CustomerId);
                 Assert.Equal(token, session.Device.AttestationToken);
+                Assert.Equal("12345678", Evritro.Mfp.Services.Lib.Session.KmSession.Convert(session).DevicePassword);
                 var version = site.Send(HttpMethod.Get, site.Environment.BaseUrl + "km/api/auth/supported-auth-function-version", null, ("X-Evritro-AssetId", assetId.ToString()));
                 Assert.Equal("\"5.1\"", version.Content.ReadAsStringAsync().Result);
             }

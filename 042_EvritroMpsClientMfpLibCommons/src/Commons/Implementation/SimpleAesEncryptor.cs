@@ -160,13 +160,26 @@ namespace Evritro.MpsClientMfpLibCommons.Commons.Implementation
                             swEncrypt.Write(text);
                         }
 
-                        encrypted = System.Text.Encoding.UTF8.GetString(msEncrypt.ToArray());
+                        encrypted = Convert.ToBase64String(msEncrypt.ToArray());
                         retVal = true;
                     }
                 }
             }
 
             return retVal;
+        }
+
+        /// <summary>
+        /// Reverses FipsEncrypt: the device's start page carries the device's password in that form.
+        /// </summary>
+        public static string FipsDecrypt(string encrypted)
+        {
+            using (Aes aesAlg = Aes.Create())
+            using (var decryptor = aesAlg.CreateDecryptor(Encoding.UTF8.GetBytes(PASSPHRASE), Encoding.UTF8.GetBytes(INIT_VECTOR)))
+            using (var reader = new StreamReader(new CryptoStream(new MemoryStream(Convert.FromBase64String(encrypted)), decryptor, CryptoStreamMode.Read)))
+            {
+                return reader.ReadToEnd();
+            }
         }
     }
 }
