@@ -1,4 +1,4 @@
-// Stand-in for a Konica Minolta printer: its OpenAPI (device description, the AppReqExt setup and panel messages with the administrator login, content uploads) and, when a person asks, the auth-browser and pull-browser messages it sends to the applications the site registered.
+// Stand-in for a Konica Minolta printer: its OpenAPI (device description, the AppReqExt setup and panel messages with the administrator login, content uploads) and, when a person asks, the auth-browser and pull-browser messages (card, browser session, the signed-in user's counters and copy charges) it sends to the applications the site registered or it already holds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +36,10 @@ namespace PrinterStandIn
         private readonly HashSet<string> _engineSessions = new HashSet<string>();
         private string _authSetting = "0";
         private string _panelUser;
+        // The signed-in user's ID and the parameters the authenticating application gave with it: the device returns both with the user's counters.
+        private string _panelUserId;
+        private string[] _panelParameters = new string[0];
+        private int _copiesBlack, _copiesColor, _originals, _jobs;
         private uint _nextCertificate = 1;
         private int _nextSession;
 
@@ -227,19 +231,29 @@ namespace PrinterStandIn
                     {
                         return "State error: authentication by the application is off";
                     }
-                    _panelUser = Soap.Value(Soap.Child(message, "User"), "UserName") ?? Soap.Value(message, "UserID");
+                    var user = Soap.Child(message, "User");
+                    _panelUserId = Soap.Value(user, "ID");
+                    _panelUser = Soap.Value(user, "Name") ?? _panelUserId;
+                    _panelParameters = Soap.Child(message, "AnyParameterList")?.Elements().Where(e => e.Name.LocalName == "AnyParameter").Select(e => e.Value).ToArray() ?? new string[0];
+                    // Once the user is in, the device asks the application for the user's counter ticket (after answering this message).
+                    var ticket = "<ApplicationRegistration><Node>" + Soap.Child(app.Setting, "MfpNode")?.Value + "</Node></ApplicationRegistration>"
+                        + "<DeviceInformation><DeviceID>" + Mac + "</DeviceID></DeviceInformation><User><ID>" + _panelUserId + "</ID></User>";
+                    System.Threading.Tasks.Task.Delay(200).ContinueWith(_ => Log.Line("km", "counter ticket of user " + _panelUserId + ": " + Send(app, "DevReqExtGetCounterTicket", ticket, null)));
                     return null;
                 case "UserLogout":
                     if (_panelUser == null)
                     {
                         return "State error: no user logged in";
                     }
-                    _panelUser = null;
+                    _panelUser = _panelUserId = null;
+                    _panelParameters = new string[0];
                     return null;
                 default:
                     return _engineSessions.Remove(Soap.Value(message, "SessionID") ?? "") ? null : "Parameter error: no browser session";
             }
         }
+
+        private static readonly int[] AuthVersion = { 5, 1 }, PullVersion = { 4, 1 };
 
         private XElement Description()
         {
@@ -247,7 +261,7 @@ namespace PrinterStandIn
                 new XElement("FunctionVersion", new XElement("Major", major), new XElement("Minor", minor)), new XElement("Type", "Standard"));
             var functions = new[]
             {
-                Function("Setup", 5, 1), Function("Authentication with Browser", 5, 1), Function("PullPrint with Browser", 4, 1),
+                Function("Setup", 5, 1), Function("Authentication with Browser", AuthVersion[0], AuthVersion[1]), Function("PullPrint with Browser", PullVersion[0], PullVersion[1]),
                 Function("BrowserGeneral", 4, 1), Function("Scan to Application with Browser", 4, 1)
             };
             return new XElement("DeviceDescription",
@@ -268,6 +282,13 @@ namespace PrinterStandIn
                     return Card(words.Length > 1 ? words[1] : "04A1B2C3");
                 case "pull":
                     return PullSession();
+                case "app":
+                    return words.Length >= 5 ? HoldApplication(string.Join(" ", words.Skip(1).Take(words.Length - 4)), words[words.Length - 3], words[words.Length - 2], words[words.Length - 1])
+                        : "km app <name> auth|pull <node> <server host:port>";
+                case "counter":
+                    return Counter(null);
+                case "copy":
+                    return Counter(new[] { words.Length > 1 ? int.Parse(words[1]) : 1, words.Length > 2 ? int.Parse(words[2]) : 0 });
                 case "state":
                     lock (_gate)
                     {
@@ -275,7 +296,7 @@ namespace PrinterStandIn
                             + " contents=" + _contents.Count + " settings=" + string.Join(",", _settings.Keys) + " user=" + _panelUser + " sessions=" + string.Join(",", _engineSessions);
                     }
                 default:
-                    return "km: card <card number> | pull | state";
+                    return "km: card <card number> | pull | app <name> auth|pull <node> <server host:port> | counter | copy <black sheets> [<colour sheets>] | state";
             }
         }
 
@@ -295,6 +316,82 @@ namespace PrinterStandIn
                 + "<DeviceInformation><DeviceID>" + Mac + "</DeviceID></DeviceInformation>"
                 + "<AuthenticationDevice><Product>Keyboard Emulation Card Reader</Product><CardType>2</CardType></AuthenticationDevice>";
             return "km card " + card + ": " + Send(app, "DevReqExtAuthenticate", body, Encoding.ASCII.GetBytes(card));
+        }
+
+        /// <summary>An application the device already holds (installed earlier with the vendor's solution key, which the site here
+        /// has none of): the authentication browser or the pull-print browser, at the device's own function versions, sending to the server given.</summary>
+        private string HoldApplication(string name, string kind, string node, string server)
+        {
+            var version = kind == "auth" ? AuthVersion : PullVersion;
+            var address = server.Split(':');
+            var setting = new XElement(kind == "auth" ? "AuthenticationBrowserSetting" : "BrowserSetting", new XElement("ID", name), new XElement("Name", name), new XElement("MfpNode", node),
+                new XElement("FunctionVersion", new XElement("Major", version[0]), new XElement("Minor", version[1])),
+                new XElement("PrimaryServer", new XElement("Address", address[0]), new XElement("PortNo", address[1]), new XElement("Ssl", _ssl ? "true" : "false")));
+            lock (_gate)
+            {
+                var app = new App { Id = name, Name = name, Setting = setting, Kind = Kind(setting.Name.LocalName) };
+                _apps.RemoveAll(a => a.Name == name);
+                app.No = Enumerable.Range(1, 100).First(i => _apps.All(a => a.No != i));
+                _apps.Add(app);
+                if (kind == "auth") _authSetting = "4";
+                return "km app " + app.No + ": " + name + " (type " + app.Kind + " " + version[0] + "." + version[1] + ") for node " + node + " at " + server;
+            }
+        }
+
+        /// <summary>The signed-in user's counters to the authentication application; with a copy job (black and colour sheets
+        /// on A4, one side) its charges first, one document charge per colour kind.</summary>
+        private string Counter(int[] copy)
+        {
+            App app;
+            string body;
+            lock (_gate)
+            {
+                app = _apps.FirstOrDefault(a => a.Kind == "7");
+                if (app == null)
+                {
+                    return "km: no authentication application is registered";
+                }
+                string account = "", job = "";
+                if (copy != null)
+                {
+                    _copiesBlack += copy[0];
+                    _copiesColor += copy[1];
+                    _originals += copy[0] + copy[1];
+                    string Document(int sheets, int colorType) => sheets == 0 ? "" : "<DocumentCharge><Code>260</Code><ColorType>" + colorType + "</ColorType><PrintSide>1</PrintSide><DocumentCount>" + sheets + "</DocumentCount><Charge>0</Charge></DocumentCharge>";
+                    account = "<Account><Copy><DocumentChargeList>" + Document(copy[0], 2) + Document(copy[1], 1) + "</DocumentChargeList></Copy></Account>";
+                    job = "<NotifyJobInfo><JobID>" + ++_jobs + "</JobID><Type>1</Type></NotifyJobInfo>";
+                }
+                var copies = _copiesBlack + _copiesColor;
+                body = "<ApplicationRegistration><Node>" + Soap.Child(app.Setting, "MfpNode")?.Value + "</Node></ApplicationRegistration>"
+                    + "<DeviceInformation><DeviceID>" + Mac + "</DeviceID></DeviceInformation>"
+                    + "<User><ID>" + _panelUserId + "</ID><Name>" + _panelUser + "</Name></User>"
+                    + (_panelParameters.Length == 0 ? "" : "<AnyParameterList>" + string.Concat(_panelParameters.Select(p => "<AnyParameter>" + p + "</AnyParameter>")) + "<ArraySize>" + _panelParameters.Length + "</ArraySize></AnyParameterList>")
+                    + "<Counter>" + string.Concat(CounterNames.Split(' ').Select(n => "<" + n + ">" + CounterValue(n, copies) + "</" + n + ">")) + "</Counter>"
+                    + account + job;
+            }
+            return "km " + (copy == null ? "counter" : "copy job " + _jobs) + " of user " + _panelUserId + ": " + Send(app, "DevReqExtNotifyCounter", body, null);
+        }
+
+        // The device's counters, all of them in each notification: copies (A4, one side) as counted, no prints, scans or faxes yet.
+        private const string CounterNames = "ColorTotal Copy2Color Copy2ColorLarge CopyBlack CopyBlackLarge CopyFullColor CopyFullColorLarge CopyNumberOfPrints CopyNumberOfPrintsBlack "
+            + "CopyNumberOfPrintsFullColor CopyNumberOfPrintsSingle2Color CopySingleColor CopySingleColorLarge CopyTotal CopyTotalLarge DuplexTotal FaxRx FaxTx MonochromeTotal Nin1Prints "
+            + "Nin1Prints2in1 Nin1Prints4in1 Nin1PrintsOther NumberOfOriginals NumberOfPrints NumberOfPrintsA3Size NumberOfPrintsA4Size NumberOfPrintsB4Size NumberOfPrintsB5Size "
+            + "NumberOfPrintsBlack NumberOfPrintsFullColor NumberOfPrintsLedgerSize NumberOfPrintsLegalSize NumberOfPrintsLetterSize NumberOfPrintsLongSize NumberOfPrintsOtherSize "
+            + "NumberOfPrintssingle2Color NumberOfPrintsStatementSize Print2Color Print2ColorLarge PrintBlack PrintBlackLarge PrintFullColor PrintFullColorLarge PrintNumberOfPrints "
+            + "PrintNumberOfPrintsBlack PrintNumberOfPrintsFullColor PrintNumberOfPrintsSingle2Color PrintTotal PrintTotalLarge ScanFaxNumberOfPrints ScanFaxNumberOfPrintsBlack "
+            + "ScanFaxNumberOfPrintsColor ScanFaxPrint ScanFaxPrintBlack ScanFaxPrintBlackLarge ScanFaxPrintFullColor ScanFaxPrintFullColorLarge ScanFaxPrintLarge ScanFaxScans "
+            + "ScanFaxScansLarge SheetsOfPrints Total";
+
+        private int CounterValue(string name, int copies)
+        {
+            switch (name)
+            {
+                case "CopyTotal": case "CopyNumberOfPrints": case "NumberOfPrints": case "NumberOfPrintsA4Size": case "SheetsOfPrints": case "Total": return copies;
+                case "CopyBlack": case "CopyNumberOfPrintsBlack": case "NumberOfPrintsBlack": case "MonochromeTotal": return _copiesBlack;
+                case "CopyFullColor": case "CopyNumberOfPrintsFullColor": case "NumberOfPrintsFullColor": case "ColorTotal": return _copiesColor;
+                case "NumberOfOriginals": return _originals;
+                default: return 0;
+            }
         }
 
         /// <summary>A person opens the pull-print application: the device begins a browser session with it.</summary>
