@@ -12,9 +12,6 @@ namespace ElteLix.Mps.Client.Mfp.Common.Implementation
 			if (vendor != Vendor.Default)
 			{
 				path = Path.Combine(path, vendor.ToString());
-				// Made where missing: the vendor's options files are written into it (on a case-sensitive
-				// file system App_Data/Km is not the App_Data/KM folder the certificate is in).
-				Directory.CreateDirectory(path);
 			}
 
 			return path;

@@ -60,8 +60,6 @@ namespace Security.Tests.MfpCommon
             Assert.Equal(Path.Combine(root, "Canon"), AppDataLocator.GetPath(Vendor.Canon));
             Assert.Equal(Path.Combine(root, "Canon", "CanonSettings.xml"), AppDataLocator.GetFile(Vendor.Canon, "CanonSettings.xml"));
             Assert.Equal(Path.Combine(root, "JobAttributes.xml"), AppDataLocator.GetFile(Vendor.Default, "JobAttributes.xml"));
-            // The vendor's folder is there for the options files written into it (App_Data/KM is not App_Data/Km here).
-            Assert.True(Directory.Exists(AppDataLocator.GetPath(Vendor.KyoceraDradeVio)));
         }
 
         [Fact]
