@@ -738,8 +738,8 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
         /// </summary>
         private byte[] ReadCertificateFile(string fileName)
         {
-            X509Certificate2 certificate = new X509Certificate2();
-            certificate.Import(fileName);
+            // Loaded by the constructor: Mono's certificates are immutable (Import throws there).
+            X509Certificate2 certificate = new X509Certificate2(fileName);
             var pem = ExportToPEM(certificate);
             return Encoding.ASCII.GetBytes(pem);
         }

@@ -599,7 +599,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
 
         public bool getDateTime(out DateTime dateTime)
         {
-            string deviceDateTimeOID = "1.3.6.1.2.1.25.1.2"; // HrSystemDate OID in Host Resources MIB
+            string deviceDateTimeOID = "1.3.6.1.2.1.25.1.2.0"; // HrSystemDate.0 in Host Resources MIB
 
             if (!_snmpHelper.GetConfigValueOctets(deviceDateTimeOID, out var octets))
             {

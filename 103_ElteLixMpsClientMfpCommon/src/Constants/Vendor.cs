@@ -1,7 +1,7 @@
 namespace ElteLix.Mps.Client.Mfp.Constants
 {
 	/// <summary>
-	/// Source tag written with every log entry. Default (0) has no App_Data sub folder.
+	/// Source tag written with every log entry. Default (0), None and All have no App_Data sub folder.
 	/// </summary>
 	public enum Vendor
 	{

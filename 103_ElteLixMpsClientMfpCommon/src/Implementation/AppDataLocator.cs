@@ -9,7 +9,8 @@ namespace ElteLix.Mps.Client.Mfp.Common.Implementation
 		{
 			var path = Path.Combine(Path.GetDirectoryName(typeof(AppDataLocator).Assembly.Location), "App_Data" + Path.DirectorySeparatorChar);
 
-			if (vendor != Vendor.Default)
+			// Default, None and All name no vendor: their files (the certificates the configurator saves) sit in App_Data itself.
+			if (vendor != Vendor.Default && vendor != Vendor.None && vendor != Vendor.All)
 			{
 				path = Path.Combine(path, vendor.ToString());
 			}

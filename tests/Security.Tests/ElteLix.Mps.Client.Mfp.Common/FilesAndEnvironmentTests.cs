@@ -50,7 +50,7 @@ namespace Security.Tests.MfpCommon
         }
 
         [Fact]
-        public void AppDataLocator_AddsVendorFolderExceptForDefault()
+        public void AppDataLocator_AddsVendorFolderExceptForDefaultNoneAndAll()
         {
             var root = AppDataLocator.GetPath(Vendor.Default);
 
@@ -60,6 +60,9 @@ namespace Security.Tests.MfpCommon
             Assert.Equal(Path.Combine(root, "Canon"), AppDataLocator.GetPath(Vendor.Canon));
             Assert.Equal(Path.Combine(root, "Canon", "CanonSettings.xml"), AppDataLocator.GetFile(Vendor.Canon, "CanonSettings.xml"));
             Assert.Equal(Path.Combine(root, "JobAttributes.xml"), AppDataLocator.GetFile(Vendor.Default, "JobAttributes.xml"));
+            // The Xerox and Solvimex setups read the configurator's App_Data/Certificates under these two.
+            Assert.Equal(Path.Combine(root, "Certificates"), AppDataLocator.GetFile(Vendor.None, "Certificates"));
+            Assert.Equal(Path.Combine(root, "Certificates"), AppDataLocator.GetFile(Vendor.All, "Certificates"));
         }
 
         [Fact]

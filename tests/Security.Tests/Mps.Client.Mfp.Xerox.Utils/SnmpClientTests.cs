@@ -87,6 +87,30 @@ namespace Security.Tests.XeroxUtils
         }
 
         [Fact]
+        public void The_device_clock_is_read_from_the_host_resources_system_date_instance()
+        {
+            agent.Values["1.3.6.1.2.1.25.1.2.0"] = new OctetString(new byte[] { 0x07, 0xE8, 5, 2, 10, 0, 0, 0, (byte)'+', 2, 0 });
+
+            Assert.True(NewClient(new TestLog()).getDateTime(out var time));
+            Assert.Equal(new DateTime(2024, 5, 2, 8, 0, 0, DateTimeKind.Utc), time);
+        }
+
+        [Fact]
+        public void The_shipped_master_config_reads_the_device_language_from_the_printer_mib()
+        {
+            var log = new TestLog();
+            agent.Values["1.3.6.1.2.1.43.5.1.1.2.1"] = new Integer32(1);
+            agent.Values["1.3.6.1.2.1.43.7.1.1.2.1.1"] = new OctetString("en");
+            agent.Values["1.3.6.1.2.1.43.7.1.1.3.1.1"] = new OctetString("US");
+            var shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Xerox", "MasterConfig.xml");
+
+            var client = new SnmpClient(log, "127.0.0.1", "admin-pass", (ip, pass) => new LoopbackSnmpHelper(log, ip, shipped, agent.Port));
+
+            Assert.True(client.getDeviceLanguage(out var language));
+            Assert.Equal("en-US", language);
+        }
+
+        [Fact]
         public void A_device_that_does_not_answer_cannot_get_a_client()
         {
             agent.Values.Remove(LanguageOid);
