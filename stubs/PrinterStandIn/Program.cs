@@ -11,7 +11,7 @@ namespace PrinterStandIn
     {
         private const string Usage =
             "PrinterStandIn.exe password=<admin password> [hp=<https port, 443>] [hp.callback=<port, 7627>] [km=<port, 50003>] [km.ssl=true|false] [km.solutionkey=<file>]\n" +
-            "  [xerox=<https port, 443>] [xerox.http=<http port, 80>] [xerox.user=<admin, admin>] [xerox.masterconfig=<file to write the MIB map to>] [snmp=<udp port, 161>] [snmp.user=<v3 user>] [solvimex=<output management port, 49630>] [solvimex.scan=<scanner port, 50083>] [solvimex.user=<admin, admin>]\n" +
+            "  [xerox=<https port, 443>] [xerox.http=<http port, 80>] [xerox.user=<admin, admin>] [snmp=<udp port, 161>] [snmp.user=<v3 user>] [solvimex=<output management port, 49630>] [solvimex.scan=<scanner port, 50083>] [solvimex.user=<admin, admin>]\n" +
             "  [control=<control port>] [cert=<pfx file> cert.password=<password>]\n" +
             "Asks (stdin line or POST /ask to the control port): hp ..., km ..., xerox ..., solvimex ...; '<device> help' lists them.";
 
@@ -67,11 +67,6 @@ namespace PrinterStandIn
                 var xerox = new XeroxPrinter(options.TryGetValue("xerox.user", out var xeroxUser) ? xeroxUser : "admin", password,
                     Port("xerox", 443), Port("xerox.http", 80), certificate, snmp);
                 xerox.SeedSnmp();
-                if (options.TryGetValue("xerox.masterconfig", out var masterConfig))
-                {
-                    XeroxPrinter.WriteMasterConfig(masterConfig);
-                    Console.WriteLine("Xerox: MIB map written to " + masterConfig);
-                }
                 Devices["xerox"] = xerox.Ask;
                 Console.WriteLine("Xerox: web services at " + xerox.Https.Url() + " (and " + xerox.Http.Url() + "), accounting log at " + xerox.Https.Url() + "/acct/");
             }

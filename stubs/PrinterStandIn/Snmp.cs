@@ -41,6 +41,19 @@ namespace PrinterStandIn
         public void SetOctets(string oid, byte[] value) { lock (_gate) _mib[Trim(oid)] = Tuple.Create(OctetString, value); }
         public void SetOid(string oid, string value) { lock (_gate) _mib[Trim(oid)] = Tuple.Create(Oid, OidBytes(value)); }
 
+        /// <summary>Sets a value in the type the OID holds (an integer stays one).</summary>
+        public void SetValue(string oid, string value)
+        {
+            lock (_gate)
+            {
+                var integer = _mib.TryGetValue(Trim(oid), out var old) && old.Item1 == Integer && long.TryParse(value, out _);
+                _mib[Trim(oid)] = integer ? Tuple.Create(Integer, IntegerBytes(long.Parse(value))) : Tuple.Create(OctetString, Encoding.UTF8.GetBytes(value));
+            }
+        }
+
+        /// <summary>Raised after a SET request with the OIDs it set.</summary>
+        public event Action<List<string>> Changed;
+
         public string Get(string oid)
         {
             lock (_gate)
@@ -131,6 +144,7 @@ namespace PrinterStandIn
             var answers = new List<byte[]>();
             var errorStatus = 0;
             var errorIndex = 0;
+            var changed = new List<string>();
             lock (_gate)
             {
                 for (var i = 0; i < bindings.Count; i++)
@@ -142,6 +156,7 @@ namespace PrinterStandIn
                         case SetRequest:
                             _mib[oid] = Tuple.Create(bindings[i][1].Item1, bindings[i][1].Item2);
                             Log.Line("snmp", "set " + oid + " = " + Show(_mib[oid]));
+                            changed.Add(oid);
                             answers.Add(Binding(oid, _mib[oid]));
                             break;
                         case GetNext:
@@ -179,6 +194,10 @@ namespace PrinterStandIn
                             break;
                     }
                 }
+            }
+            if (changed.Count > 0)
+            {
+                Changed?.Invoke(changed);
             }
             return Tlv(Response, Tlv(Integer, fields[0].Item2), Tlv(Integer, IntegerBytes(errorStatus)), Tlv(Integer, IntegerBytes(errorIndex)), Tlv(Sequence, answers.ToArray()));
         }

@@ -1,4 +1,4 @@
-// Stand-in for a Xerox printer: its HTTPS web services (WS-Security admin login; device information, EIP registration, pathways, accounting and access configuration, SSL and root certificates, proxy), the job-based accounting log (/acct/get_acct, /acct/purge) and its SNMP values, and, when a person asks, the accounting notice and convenience authentication it sends to the site.
+// Stand-in for a Xerox printer: its HTTPS web services (WS-Security admin login; device information, EIP registration, pathways, accounting and access configuration, SSL and root certificates, proxy), the job-based accounting log (/acct/get_acct, /acct/purge, /acct/set_config) and its SNMP values under the names and OIDs of the site's shipped SNMP map (043 App_Data/Xerox/MasterConfig.xml), and, when a person asks, the job approval, accounting notice and convenience-auth call it sends to the site.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +21,7 @@ namespace PrinterStandIn
 
         // What the site configured on the device.
         private readonly Dictionary<string, XElement> _registrations = new Dictionary<string, XElement>();
-        private readonly Dictionary<string, string> _pathways = new Dictionary<string, string> { ["Services Home"] = "Copy", ["Home"] = "Copy", ["ServicesHome"] = "Copy" };
+        private readonly Dictionary<string, string> _pathways = new Dictionary<string, string> { ["Services"] = "Copy" };
         private readonly Dictionary<string, byte[]> _rootCertificates = new Dictionary<string, byte[]>();
         private readonly Dictionary<string, XElement> _settings = new Dictionary<string, XElement>();
         private readonly List<string> _unread = new List<string>();
@@ -31,12 +31,14 @@ namespace PrinterStandIn
         private bool _ssl = true;
         private int _checksum = 4711;
         private int _jobs;
+        private string _jbaConfiguration = "";
 
         public XeroxPrinter(string user, string password, int httpsPort, int httpPort, X509Certificate2 certificate, SnmpAgent snmp)
         {
             _user = user;
             _password = password;
             _snmp = snmp;
+            _snmp.Changed += ServicesSet;
             Https = new HttpServer("xerox", httpsPort, certificate, Serve);
             Http = new HttpServer("xerox", httpPort, null, Serve);
         }
@@ -44,12 +46,12 @@ namespace PrinterStandIn
         public HttpServer Https { get; }
         public HttpServer Http { get; }
 
-        /// <summary>The device's own SNMP MIB (under the documentation enterprise arc 32473): tab/item names, as the
-        /// site's MIB map (MasterConfig.xml) names them, with the value each has until the site sets it.</summary>
+        /// <summary>The device's SNMP values by the tab/item names of the site's SNMP map (MasterConfig.xml, shipped
+        /// with 043), with the value each has until the site sets it.</summary>
         private static readonly string[][] Mib =
         {
             new[] { "Settings", "DeviceLanguageIndex", "i", "1" }, new[] { "Settings", "WebUIPort", "i", "http" }, new[] { "Settings", "SSLPort", "i", "https" },
-            new[] { "Settings", "SSLEnabled", "i", "1" }, new[] { "Misc", "Reset", "i", "0" }, new[] { "Info", "Description", "s", "Xerox WorkCentre stand-in" },
+            new[] { "Settings", "SSLEnabled", "i", "1" }, new[] { "Misc", "Reset", "i", "3" }, new[] { "Info", "Description", "s", "Xerox WorkCentre stand-in" },
             new[] { "ConvenienceAuth", "Enabled", "s", "none" }, new[] { "ConvenienceAuth", "Hostname", "s", "" }, new[] { "ConvenienceAuth", "IP", "s", "0.0.0.0.0" },
             new[] { "ConvenienceAuth", "ServerPath", "s", "" }, new[] { "ConvenienceAuth", "Title", "s", "" }, new[] { "ConvenienceAuth", "Prompt", "s", "" },
             new[] { "ConvenienceAuth", "LocalLogin", "s", "0" }, new[] { "ConvenienceAuth", "AllowAuthCodeSetting", "s", "0" }, new[] { "ConvenienceAuth", "FeatureAccess", "s", "" },
@@ -66,53 +68,69 @@ namespace PrinterStandIn
             new[] { "EIP", "ServicesPassword", "s", "" }, new[] { "EIP", "ServicesSet", "s", "" }
         };
 
-        private static string Oid(string tab, string item)
-        {
-            var index = Array.FindIndex(Mib, m => m[0] == tab && m[1] == item);
-            return "1.3.6.1.4.1.32473.1." + (index + 1) + ".0";
-        }
+        /// <summary>The site's SNMP map, shipped beside this program: the OID of a tab/item is its first candidate.</summary>
+        private static readonly XElement MasterConfig = XElement.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "Xerox", "MasterConfig.xml"));
+
+        private static string Oid(string tab, string item) =>
+            MasterConfig.Element(tab)?.Descendants(item).FirstOrDefault()?.Elements().FirstOrDefault()?.Value.Trim();
 
         private static readonly string ConvAuthEnabledOid = Oid("ConvenienceAuth", "Enabled");
         private static readonly string ConvAuthServerPathOid = Oid("ConvenienceAuth", "ServerPath");
 
         public void SeedSnmp()
         {
-            foreach (var entry in Mib)
+            foreach (var entry in Mib.Where(m => Oid(m[0], m[1]) != null))
             {
                 var value = entry[3] == "http" ? Http.Port.ToString() : entry[3] == "https" ? Https.Port.ToString() : entry[3];
                 if (entry[2] == "i") _snmp.SetInteger(Oid(entry[0], entry[1]), long.Parse(value));
                 else _snmp.SetString(Oid(entry[0], entry[1]), value);
             }
-            // Host resources: the device table (index, type, description) with its processor, printer, scanner and finisher.
-            var devices = new[] { "1.3.6.1.2.1.25.3.1.3", "1.3.6.1.4.1.253.8.52.2.55", "1.3.6.1.4.1.253.8.52.2.102", "1.3.6.1.4.1.253.8.52.2.106" };
+            // Host resources: the device table (index, type, description) with its printer, processor, scanner and finisher.
+            var devices = new[] { "1.3.6.1.4.1.253.8.52.2.55", "1.3.6.1.2.1.25.3.1.3", "1.3.6.1.4.1.253.8.52.2.102", "1.3.6.1.4.1.253.8.52.2.106" };
             for (var i = 0; i < devices.Length; i++)
             {
                 _snmp.SetInteger("1.3.6.1.2.1.25.3.2.1.1." + (i + 1), i + 1);
                 _snmp.SetOid("1.3.6.1.2.1.25.3.2.1.2." + (i + 1), devices[i]);
                 _snmp.SetString("1.3.6.1.2.1.25.3.2.1.3." + (i + 1), (i + 1).ToString());
             }
+            // Printer MIB: the printer's (hrDeviceIndex 1) localization 1, English (United States).
+            _snmp.SetString("1.3.6.1.2.1.43.7.1.1.2.1.1", "en");
+            _snmp.SetString("1.3.6.1.2.1.43.7.1.1.3.1.1", "US");
             // Host resources: the device's clock (DateAndTime), which the site compares with its own.
             var now = DateTime.UtcNow;
             _snmp.SetOctets("1.3.6.1.2.1.25.1.2.0", new byte[] { (byte)(now.Year >> 8), (byte)(now.Year & 0xFF), (byte)now.Month, (byte)now.Day, (byte)now.Hour, (byte)now.Minute, (byte)now.Second, 0, (byte)'+', 0, 0 });
         }
 
-        /// <summary>The device's MIB in the form of the site's MIB map (MasterConfig.xml, read by 043's SNMP helper).</summary>
-        public static void WriteMasterConfig(string path)
+        /// <summary>The EIP services bundle, set with operation 2225 and the admin password: "OI=&lt;oid&gt;:OV=&lt;value&gt;:"
+        /// sets that OID, "SA=&lt;setting&gt;:VL=true|false:" the named convenience-auth setting.</summary>
+        private void ServicesSet(List<string> oids)
         {
-            var root = new XElement("MasterConfig");
-            foreach (var tab in Mib.GroupBy(m => m[0]))
+            var set = Oid("EIP", "ServicesSet");
+            if (!oids.Contains(set) || _snmp.Get(Oid("EIP", "ServicesOperation")) != "2225" || _snmp.Get(Oid("EIP", "ServicesPassword")) != _password)
             {
-                root.Add(new XElement(tab.Key, tab.Select(m => new XElement(m[1], new XElement("default", Oid(m[0], m[1]))))));
+                return;
             }
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)));
-            root.Save(path);
+            var fields = _snmp.Get(set).Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries).Select(f => f.Split(new[] { '=' }, 2))
+                .Where(f => f.Length == 2).ToDictionary(f => f[0], f => f[1]);
+            fields.TryGetValue("OI", out var target);
+            fields.TryGetValue("OV", out var value);
+            if (fields.TryGetValue("SA", out var setting) && fields.TryGetValue("VL", out var flag))
+            {
+                target = setting == "LocalLogon" ? Oid("ConvenienceAuth", "LocalLogin") : setting == "GetAccountingCodesFromServer" ? Oid("ConvenienceAuth", "AllowAuthCodeSetting") : null;
+                value = flag == "true" ? "1" : "0";
+            }
+            if (target != null && value != null && _snmp.Get(target) != null)
+            {
+                _snmp.SetValue(target, value);
+                Log.Line("xerox", "services set " + target + " = " + value);
+            }
         }
 
         private HttpResponse Serve(HttpRequest request)
         {
             if (request.Path.StartsWith("/acct/", StringComparison.Ordinal))
             {
-                return Accounting(request.Path.Substring("/acct/".Length));
+                return Accounting(request.Path.Substring("/acct/".Length), request);
             }
             if (request.Method != "POST")
             {
@@ -199,25 +217,32 @@ namespace PrinterStandIn
                 case "DeleteRegistration":
                     return _registrations.Remove(Soap.Value(operation, "name") ?? "") ? null : "No registration named " + Soap.Value(operation, "name") + ".";
                 case "GetPathwayDefaultApplication":
-                    var pathway = Soap.Value(operation, "Name") ?? "Services Home";
+                    var pathway = Soap.Value(operation, "Name") ?? "Services";
                     answer.Add(new XElement("Application", new XElement("Name", _pathways.TryGetValue(pathway, out var application) ? application : "Copy")));
                     return null;
                 case "SetPathwayDefaultApplication":
                     var names = operation.Descendants().Where(e => e.Name.LocalName == "Name").Select(e => e.Value).ToList();
                     if (names.Count >= 2) _pathways[names[0]] = names.Last();
-                    else if (names.Count == 1) _pathways["Services Home"] = names[0];
+                    else if (names.Count == 1) _pathways["Services"] = names[0];
                     return null;
                 case "GetAccountingMethodConfiguration":
                     answer.Add(new XElement("AccessConfigSchema_AccountingMethodConfigurationPayload", _accountingConfiguration));
                     return null;
                 case "SetAccountingMethodConfiguration":
-                    _accountingConfiguration = operation.Elements().First().Value;
+                    // The device keeps its read-only description of the method, and answers without an XML declaration.
+                    var accounting = XElement.Parse(operation.Elements().First().Value);
+                    var jba = accounting.Descendants().FirstOrDefault(e => e.Name.LocalName == "JBA");
+                    if (jba != null && !jba.Elements().Any(e => e.Name.LocalName == "AccountingMethodInfoReadOnly"))
+                    {
+                        jba.AddFirst(XElement.Parse(_accountingConfiguration).Descendants().First(e => e.Name.LocalName == "AccountingMethodInfoReadOnly"));
+                    }
+                    _accountingConfiguration = accounting.ToString(SaveOptions.DisableFormatting);
                     return null;
                 case "GetAccessConfiguration":
                     answer.Add(new XElement("AccessConfigSchema_AccessConfigurationPayload", _accessConfiguration));
                     return null;
                 case "SetAccessConfiguration":
-                    _accessConfiguration = operation.Elements().First().Value;
+                    _accessConfiguration = XElement.Parse(operation.Elements().First().Value).ToString(SaveOptions.DisableFormatting);
                     return null;
                 case "GetSSLStatus":
                     answer.Add(new XElement("ResponseData", _ssl ? "true" : "false"));
@@ -251,7 +276,7 @@ namespace PrinterStandIn
         }
 
         /// <summary>The job-based accounting log: get_acct hands out the records not yet read; purge drops those read and tells whether unread ones remain.</summary>
-        private HttpResponse Accounting(string verb)
+        private HttpResponse Accounting(string verb, HttpRequest request)
         {
             lock (_gate)
             {
@@ -268,6 +293,8 @@ namespace PrinterStandIn
                         Log.Line("xerox", "acct/purge (" + _unread.Count + " unread)");
                         return HttpResponse.Of(200, "application/xrx-acct-data", _unread.Count > 0 ? "1" : "0");
                     case "set_config":
+                        _jbaConfiguration = request.Text;
+                        Log.Line("xerox", "acct/set_config (" + _jbaConfiguration.Split('\n').Count(l => l.Contains("=")) + " settings)");
                         return HttpResponse.Of(200, "application/xrx-acct-data", "0");
                 }
             }
@@ -288,7 +315,7 @@ namespace PrinterStandIn
                     {
                         return "registrations=" + string.Join(",", _registrations.Keys) + " pathways=" + string.Join(",", _pathways.Select(p => p.Key + ":" + p.Value))
                             + " rootCertificates=" + string.Join(",", _rootCertificates.Keys) + " jba=" + (_accountingConfiguration.Contains("<AccountingMethodEnabled>true") ? "on" : "off")
-                            + " unreadRecords=" + _unread.Count + " convAuth=" + _snmp.Get(ConvAuthEnabledOid);
+                            + " unreadRecords=" + _unread.Count + " jbaConfig=" + _jbaConfiguration.Split('\n').Count(l => l.Contains("=")) + " settings convAuth=" + _snmp.Get(ConvAuthEnabledOid);
                     }
                 default:
                     return "xerox: copy <pages> [account id] | scan <pages> [account id] | card <card number> | state";
@@ -296,10 +323,28 @@ namespace PrinterStandIn
         }
 
 
-        /// <summary>A finished job: its record goes into the accounting log and the job-limits server is told the log changed.</summary>
+        /// <summary>A job: a copy first asks the job-limits server for approval when the site set copies to
+        /// pre-authorization; when done, its record goes into the accounting log and the server is told the log changed.</summary>
         private string Job(string type, int pages, string account)
         {
-            string server;
+            string configuration;
+            lock (_gate) configuration = _accountingConfiguration;
+            var start = configuration.IndexOf("<ServerURL>", StringComparison.Ordinal);
+            var server = start < 0 ? null : configuration.Substring(start + 11, configuration.IndexOf("</ServerURL>", start, StringComparison.Ordinal) - start - 11);
+            var approval = "";
+            if (type == "copy" && !string.IsNullOrEmpty(server) && configuration.Contains("<CopyJob>PreAuth</CopyJob>"))
+            {
+                var payload = new XElement("JobApprovalRequestPayload", new XElement("JobType", type), new XElement("JobOriginatingUserName", "jdoe"),
+                    new XElement("AcctInfo", new XElement("AcctID", account)));
+                var request = new XElement(JobLimits + "JobApprovalRequest", new XElement(JobLimits + "JobLimitsDeviceClientSchema_JobApprovalRequestPayload", payload.ToString(SaveOptions.DisableFormatting)));
+                approval = "JobApproval -> " + Post(server, "http://xml.namespaces.xerox.com/enterprise/JobLimitsDeviceClient/1/JobApproval", request, out var answer);
+                var proceed = Payload(answer, "JobLimitsDeviceClientSchema_JobApprovalResponsePayload")?.Element("ProceedState")?.Value;
+                approval += " (" + (proceed ?? "no answer") + "); ";
+                if (proceed != "Release")
+                {
+                    return "xerox " + type + " job not released: " + approval;
+                }
+            }
             lock (_gate)
             {
                 var id = ++_jobs;
@@ -310,36 +355,53 @@ namespace PrinterStandIn
                 };
                 fields.Add(type == "copy" ? "jba-media-block-1 = plain,x,210x297," + pages + ",0," + pages + ",0" : "jba-image-block-1 = 210x297," + pages);
                 _unread.Add("\"" + type + ":" + id + "\"\r\n" + string.Join("\r\n", fields) + "\r\n");
-                var configuration = _accountingConfiguration;
-                var start = configuration.IndexOf("<ServerURL>", StringComparison.Ordinal);
-                server = start < 0 ? null : configuration.Substring(start + 11, configuration.IndexOf("</ServerURL>", start, StringComparison.Ordinal) - start - 11);
             }
             if (string.IsNullOrEmpty(server))
             {
                 return "xerox " + type + " job recorded; no job-limits server is configured to tell";
             }
             var body = new XElement(JobLimits + "VoidRequest");
-            return "xerox " + type + " job recorded; AccountingLogChange -> " + Post(server, "http://xml.namespaces.xerox.com/enterprise/JobLimitsDeviceClient/1/AccountingLogChange", body);
+            return "xerox " + type + " job " + approval + "recorded; AccountingLogChange -> " + Post(server, "http://xml.namespaces.xerox.com/enterprise/JobLimitsDeviceClient/1/AccountingLogChange", body, out _);
         }
 
-        /// <summary>A card at the convenience-authentication reader: the device asks the authentication server the site set.</summary>
+        /// <summary>The XML payload a SOAP answer carries as text in the named element.</summary>
+        private static XElement Payload(string answer, string element)
+        {
+            try
+            {
+                var text = XElement.Parse(answer).Descendants().FirstOrDefault(e => e.Name.LocalName == element)?.Value;
+                return string.IsNullOrEmpty(text) ? null : XElement.Parse(text);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>A card at the convenience-authentication reader: the device asks the authentication server the
+        /// site set (its server path) which interface version it serves.</summary>
         private string Card(string card)
         {
             var server = _snmp.Get(ConvAuthServerPathOid);
-            if (string.IsNullOrEmpty(server) || _snmp.Get(ConvAuthEnabledOid) == null)
+            var enabled = _snmp.Get(ConvAuthEnabledOid);
+            if (string.IsNullOrEmpty(server) || string.IsNullOrEmpty(enabled) || enabled == "none" || enabled == "2")
             {
                 return "xerox: convenience authentication is not set up; the card is ignored";
             }
-            var body = new XElement(SmartAuth + "AuthenticateRequest", new XElement(SmartAuth + "CardData", card));
-            return "xerox card " + card + ": " + Post(server, SmartAuth.NamespaceName + "/Authenticate", body);
+            var body = new XElement(SmartAuth + "GetInterfaceVersion", new XElement(SmartAuth + "GetInterfaceVersionRequest"));
+            var result = Post(server, SmartAuth.NamespaceName + "/GetInterfaceVersion", body, out var answer);
+            var version = answer == null ? null : XElement.Parse(answer).Descendants().FirstOrDefault(e => e.Name.LocalName == "MajorVersion")?.Parent;
+            return "xerox card " + card + ": GetInterfaceVersion -> " + result + (version == null ? "" : " (version " + string.Join(".", version.Elements().Select(e => e.Value)) + ")");
         }
 
-        private static string Post(string url, string action, XElement body)
+        private static string Post(string url, string action, XElement body, out string answerBody)
         {
             var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
+            answerBody = null;
             try
             {
                 var answer = Client.Post(url, "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting), new Dictionary<string, string> { ["SOAPAction"] = "\"" + action + "\"" });
+                answerBody = answer.Item1 < 300 ? answer.Item2 : null;
                 return url + " answered " + answer.Item1 + (answer.Item1 < 300 ? "" : " " + HpPrinter.Short(answer.Item2));
             }
             catch (Exception e)
