@@ -197,6 +197,8 @@ namespace CloudServices
         public string DeviceScoutUri { get; set; }
         public string PullPrintAppUri { get; set; }
         public string StatisticsServiceUri { get; set; }
+        /// <summary>A Xerox device's web ports and SNMP v3 account, stored with its administrator credentials.</summary>
+        public Evritro.Mps.SecurePullPrint.iMFP.DataService.Models.XeroxExtraData XeroxData { get; set; }
 
         [JsonIgnore] public string PreferredCredential;
         [JsonIgnore] public string InstallState = "not installed";

@@ -90,7 +90,8 @@ namespace CloudServices
             var credentials = device.AdminPasswords.Select((p, i) => new PrinterCredential
             {
                 Id = $"{device.Id:N}-{i}", Name = $"{device.Make} administrator {i + 1}", Priority = i, Username = device.AdminUsername,
-                Passwords = new List<string> { p }, Manufacturer = device.Make, ValidFrom = DateTime.UtcNow.AddYears(-1), ValidTo = DateTime.UtcNow.AddYears(1)
+                Passwords = new List<string> { p }, Manufacturer = device.Make, ValidFrom = DateTime.UtcNow.AddYears(-1), ValidTo = DateTime.UtcNow.AddYears(1),
+                XeroxData = device.XeroxData
             }).ToList();
             foreach (var c in credentials) c.IsPreferred = device.PreferredCredential == null ? c.Priority == 0 : c.Id == device.PreferredCredential;
 
@@ -104,7 +105,8 @@ namespace CloudServices
                     {
                         Username = device.AdminUsername ?? "",
                         Passwords = credentials.OrderByDescending(c => c.IsPreferred).SelectMany(c => c.Passwords).ToList(),
-                        Manufacturer = device.Make
+                        Manufacturer = device.Make,
+                        XeroxData = device.XeroxData
                     },
                     LastUpdated = DateTime.UtcNow,
                     ReleaseMethodsStatus = new ReleaseMethodsStatus
