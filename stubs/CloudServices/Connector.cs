@@ -112,6 +112,14 @@ namespace CloudServices
             return $"{command} {device.Make} {device.Model} at {device.NetworkAddress} (workflow {workflowId}) via {session}:\n{JsonConvert.SerializeObject(answer, Formatting.Indented)}";
         }
 
+        /// <summary>The device's attestation token as its make's site code reads it: a Xerox device's is packed into its
+        /// conv-auth path as hex (043 ConvAuthQueryParams), so it travels as the hex of the token's bytes.</summary>
+        private string AssetToken(Customer customer, Device device)
+        {
+            var token = Tokens.Asset(_state, Program.IdentityIssuer, customer.Id, device.Id);
+            return device.Make == "Xerox" ? BitConverter.ToString(Encoding.UTF8.GetBytes(token)).Replace("-", "") : token;
+        }
+
         /// <summary>What the cloud sends to install a device: the device (with its attestation token), the
         /// customer's sign-in workflows, the device's administrator credentials and service addresses.</summary>
         private InstallData Install(Customer customer, Device device)
@@ -124,7 +132,7 @@ namespace CloudServices
                 Device = new SecurePrinter
                 {
                     Id = device.Id, Make = device.Make, Model = device.Model, NetworkAddress = device.NetworkAddress, IPv4Address = device.IPv4Address,
-                    AccessToken = new SecureAssetToken { Token = Tokens.Asset(_state, Program.IdentityIssuer, customer.Id, device.Id), TokenType = "Bearer", ExpiresIn = _state.AssetTokenLifetimeSeconds }
+                    AccessToken = new SecureAssetToken { Token = AssetToken(customer, device), TokenType = "Bearer", ExpiresIn = _state.AssetTokenLifetimeSeconds }
                 },
                 Settings = new Settings
                 {
