@@ -2,6 +2,8 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
 using ElteLix.Mps.Client.Mfp.Interfaces;
+using ElteLix.Mps.Client.Mfp.EWSBrowser.Implementation;
+using Mps.Client.Mfp.Canon.Deployment.Implementation;
 using SeleniumExtras.WaitHelpers;
 using ExpectedConditions = SeleniumExtras.WaitHelpers.ExpectedConditions;
 using System;
@@ -26,7 +28,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
         string DeviceId;
 
         string WorkflowId;
-        string FILE_SEPRATOR = @"\";
+        string FILE_SEPRATOR = Path.DirectorySeparatorChar.ToString();
         string LOGIN_APP_NAME = "Evritro Sentry SE50 Login Service";
         string LOGIN_LIC_FILE = "Evritro Sentry SE50 Login Service.lic";
         string PRINT_APP_NAME = "Evritro Sentry SE50 MEAP Applet";
@@ -44,15 +46,18 @@ namespace Mps.Client.Mfp.Canon.Deployment
         private string[] lines;
 
         private IWebServiceEnvironment webServiceEnvironment;
+        private IDeploymentEnvironment deploymentEnvironment;
 
         /// <summary>
         /// TryGetValue leaves a field null when its key is absent. The code that later reads
         /// DeviceAddress, LoginLAN, PrintLAN or DeviceId will then fail or send nothing, so callers
-        /// must supply every key. WorkflowId is the only optional one.
+        /// must supply every key. WorkflowId is the only optional one. The device address comes as
+        /// the device's network address and is browsed as http://{address}/.
         /// </summary>
-        public CanonDeployment(IDictionary<string, string> setupDetails, IWebServiceEnvironment webServiceEnvironment)
+        public CanonDeployment(IDictionary<string, string> setupDetails, IWebServiceEnvironment webServiceEnvironment, IDeploymentEnvironment deploymentEnvironment)
         {
             this.webServiceEnvironment = webServiceEnvironment;
+            this.deploymentEnvironment = deploymentEnvironment;
 
             setupDetails.TryGetValue("DeviceAddress", out DeviceAddress);
             setupDetails.TryGetValue("DeviceUsername", out UserName);
@@ -61,6 +66,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
             setupDetails.TryGetValue("WorkflowId", out WorkflowId);
             setupDetails.TryGetValue("LoginLAN", out LoginLAN);
             setupDetails.TryGetValue("PrintLAN", out PrintLAN);
+            DeviceAddress = CanonConstant.HTTP + DeviceAddress + "/";
         }
 
         public bool StartDeployment()
@@ -72,7 +78,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
             var options = new ChromeOptions();
             options.AddArgument("--headless");
 
-            IWebDriver Driver = new ChromeDriver(options);
+            IWebDriver Driver = EWSBrowser.StartChrome(deploymentEnvironment.ChromeDriverPath, options);
 
             SuccessFlag = false;
             DeviceLogin(Driver);
@@ -108,7 +114,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
             var options = new ChromeOptions();
             options.AddArgument("--headless");
 
-            IWebDriver Driver = new ChromeDriver(options);
+            IWebDriver Driver = EWSBrowser.StartChrome(deploymentEnvironment.ChromeDriverPath, options);
 
             DeviceLogin(Driver);
 
@@ -128,7 +134,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
             var options = new ChromeOptions();
             options.AddArgument("--headless");
 
-            IWebDriver Driver = new ChromeDriver(options);
+            IWebDriver Driver = EWSBrowser.StartChrome(deploymentEnvironment.ChromeDriverPath, options);
             DeviceLogin(Driver);
 
             Driver.FindElement(By.ClassName("App2_1")).Click();
@@ -391,7 +397,7 @@ namespace Mps.Client.Mfp.Canon.Deployment
             Driver.FindElement(By.ClassName("App2_2")).Click();
             // The page source is searched for the name anywhere on the page. The buttons clicked
             // afterwards all target row 1.
-            if (Driver.PageSource.Contains(LOGIN_APP_NAME))
+            if (Driver.PageSource.Contains(PRINT_APP_NAME))
             {
                 Driver.FindElement(By.Id("smsui_id_meapAppMng_appTable_btn_stop_1")).Click();
                 Driver.FindElement(By.Id("smsui_id_meapAppMng_appTable_link_appName_1")).Click();

@@ -1,6 +1,7 @@
 using System;
 using Autofac;
 using ElteLix.Mps.Client.Mfp.EWSBrowser.Interface;
+using ElteLix.Mps.Client.Mfp.Interfaces;
 using OpenQA.Selenium.Chrome;
 
 namespace ElteLix.Mps.Client.Mfp.EWSBrowser
@@ -12,12 +13,16 @@ namespace ElteLix.Mps.Client.Mfp.EWSBrowser
     {
         protected override void Load(ContainerBuilder builder)
         {
-            builder.Register(ctx => new Implementation.EWSBrowser(() =>
+            builder.Register(ctx =>
                 {
-                    var options = new ChromeOptions();
-                    options.AddArguments("headless", "ignore-certificate-errors");
-                    return new ChromeDriver(options);
-                }, TimeSpan.FromSeconds(30)))
+                    var driverPath = ctx.Resolve<IDeploymentEnvironment>().ChromeDriverPath;
+                    return new Implementation.EWSBrowser(() =>
+                    {
+                        var options = new ChromeOptions();
+                        options.AddArguments("headless", "ignore-certificate-errors");
+                        return Implementation.EWSBrowser.StartChrome(driverPath, options);
+                    }, TimeSpan.FromSeconds(30));
+                })
                 .As<IEWSBrowser>()
                 .InstancePerLifetimeScope();
         }

@@ -114,6 +114,8 @@ namespace Mps.Client.Mfp.Service.Services
 
         public string DeploymentServiceAddress { get; }
 
+        public string ChromeDriverPath { get; }
+
         public string AccessoriesServiceAddress { get; }
 
         public string StatisticsServiceAddress { get; }
@@ -378,6 +380,7 @@ namespace Mps.Client.Mfp.Service.Services
             this.LogProvider.Runtime.LogVerbose(Vendor.BASE, $"EnvironmentService - Telemetry service URL: {this.TelemetryServiceUrl}");
             string deploymentSvcPath = this.ConfigOrDefault<string>(configReader, "generalSettings", "deploymentSvcAddress", TestDeploymentServiceAddress);
             this.DeploymentServiceAddress = this.BaseUrl + deploymentSvcPath;
+            this.ChromeDriverPath = this.ConfigOrDefault<string>(configReader, "generalSettings", "chromeDriverPath", null);
             this.BrandingSkin = this.ConfigOrDefault<string>(configReader, "generalSettings", "customerBranding", TestBranding);
 
             string jobRequestLimit = this.ConfigOrDefault<string>(configReader, "generalSettings", "jobRequestLimit", null);

@@ -157,7 +157,7 @@ namespace Mps.Client.Mfp.Ricoh.Deployment.Implementation
         {
             var startInfo =
                 new ProcessStartInfo(
-                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER + "\\jre\\bin\\java.exe"),
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER, "jre", "bin", "java.exe"),
                     commandOptions)
                 {
                     WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER),
@@ -221,7 +221,7 @@ namespace Mps.Client.Mfp.Ricoh.Deployment.Implementation
             var commandArgs = ConstructSmartSdkInstallerUninstallCommand();
             var startInfo =
                 new ProcessStartInfo(
-                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER + "\\jre\\bin\\java.exe"),
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER, "jre", "bin", "java.exe"),
                     commandArgs)
                 {
                     WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SMARTSDK_INSTALLER),

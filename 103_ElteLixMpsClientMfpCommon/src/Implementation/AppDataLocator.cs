@@ -7,7 +7,7 @@ namespace ElteLix.Mps.Client.Mfp.Common.Implementation
 	{
 		public static string GetPath(Vendor vendor)
 		{
-			var path = Path.Combine(Path.GetDirectoryName(typeof(AppDataLocator).Assembly.Location), @"App_Data\");
+			var path = Path.Combine(Path.GetDirectoryName(typeof(AppDataLocator).Assembly.Location), "App_Data");
 
 			if (vendor != Vendor.Default)
 			{

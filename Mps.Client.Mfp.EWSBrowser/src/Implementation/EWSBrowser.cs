@@ -1,6 +1,7 @@
 using System;
 using ElteLix.Mps.Client.Mfp.EWSBrowser.Interface;
 using OpenQA.Selenium;
+using OpenQA.Selenium.Chrome;
 
 namespace ElteLix.Mps.Client.Mfp.EWSBrowser.Implementation
 {
@@ -40,6 +41,20 @@ namespace ElteLix.Mps.Client.Mfp.EWSBrowser.Implementation
         {
             _driver?.Quit();
             _driver = null;
+        }
+
+        /// <summary>
+        /// Starts Chrome with these options through the chromedriver in driverPath (empty: Selenium's own
+        /// lookup beside the program, then on PATH). Chrome refuses to run as root with its sandbox on, so
+        /// a root process (Linux) starts it without.
+        /// </summary>
+        public static IWebDriver StartChrome(string driverPath, ChromeOptions options)
+        {
+            if (Environment.UserName == "root")
+            {
+                options.AddArgument("no-sandbox");
+            }
+            return string.IsNullOrEmpty(driverPath) ? new ChromeDriver(options) : new ChromeDriver(driverPath, options);
         }
     }
 }

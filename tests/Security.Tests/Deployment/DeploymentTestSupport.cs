@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Autofac;
@@ -106,6 +109,7 @@ namespace Security.Tests.Deployment
     internal sealed class TestDeploymentEnvironment : IDeploymentEnvironment
     {
         public string DeploymentServiceAddress { get; set; }
+        public string ChromeDriverPath { get; set; }
     }
 
     /// <summary>
@@ -150,6 +154,39 @@ namespace Security.Tests.Deployment
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+    }
+
+    /// <summary>
+    /// A deployment that fails leaves the browser it started (Selenium 3 quits only on success): ends
+    /// the chromedriver processes of this test process and what they started, by process id.
+    /// </summary>
+    internal static class Browsers
+    {
+        public static void EndLeftOver()
+        {
+            var parents = new Dictionary<int, int>();
+            foreach (var dir in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    var stat = File.ReadAllText(Path.Combine(dir, "stat"));
+                    parents[int.Parse(Path.GetFileName(dir))] = int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
+                }
+                catch (Exception e) when (e is IOException || e is FormatException || e is UnauthorizedAccessException)
+                {
+                }
+            }
+            var self = Process.GetCurrentProcess().Id;
+            var ends = parents.Where(p => p.Value == self && File.ReadAllText($"/proc/{p.Key}/comm").Trim() == "chromedriver").Select(p => p.Key).ToList();
+            for (var i = 0; i < ends.Count; i++)
+            {
+                ends.AddRange(parents.Where(p => p.Value == ends[i]).Select(p => p.Key));
+            }
+            foreach (var pid in ends)
+            {
+                try { Process.GetProcessById(pid).Kill(); } catch (ArgumentException) { } catch (InvalidOperationException) { }
+            }
         }
     }
 }

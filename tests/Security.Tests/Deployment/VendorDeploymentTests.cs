@@ -1,16 +1,19 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Linq;
+using System.Net;
 using System.ServiceModel;
+using System.Text;
+using System.Threading.Tasks;
 using Autofac;
+using ElteLix.Mps.Client.Mfp.EWSBrowser;
 using ElteLix.Mps.Client.Mfp.Hp.Deployment;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using mps.client.mfp.deployment.common.Implementation;
 using mps.client.mfp.deployment.common.Interface;
 using Mps.Client.Mfp.Canon.Deployment;
 using Mps.Client.Mfp.Deployment;
+using Mps.Client.Mfp.Lexmark.Deployment;
 using Mps.Client.Mfp.Service.Commons;
 using Mps.Client.Mfp.Solvimex.Deployment;
 using Security.Tests.RicohDeployment;
@@ -22,9 +25,9 @@ using Xunit;
 namespace Security.Tests.Deployment
 {
     /// <summary>
-    /// MfpDeployment.svc with the vendors' own deployment modules (HP, Solvimex, Canon) and the
-    /// commons module, opened as the start opens it and called over WCF on 127.0.0.1; no printer
-    /// answers at the devices' addresses.
+    /// MfpDeployment.svc with the vendors' own deployment modules (HP, Solvimex, Canon, Lexmark with
+    /// its EWS browser) and the commons module, opened as the start opens it and called over WCF on
+    /// 127.0.0.1; the Canon and Lexmark printers are pages of the tests' own on 127.0.0.1.
     /// </summary>
     public class VendorDeploymentTests : IDisposable
     {
@@ -39,6 +42,10 @@ namespace Security.Tests.Deployment
             builder.RegisterModule<HpDeploymentAutofacModule>();
             builder.RegisterModule<SolvimexDeploymentAutofacModule>();
             builder.RegisterModule<CanonDeploymentAutofacModule>();
+            builder.RegisterModule<LexmarkDeploymentAutofacModule>();
+            builder.RegisterModule<EWSBrowserAutofacModule>();
+            builder.RegisterInstance(new Fake<Mps.Client.Mfp.Service.Commons.Interfaces.ISppSettingsService>().Object).As<Mps.Client.Mfp.Service.Commons.Interfaces.ISppSettingsService>();
+            builder.RegisterInstance(new Fake<IConfigurationReader>().Object).As<IConfigurationReader>();
             var settings = new SiteSettings();
             settings["DeploymentServiceAddress"] = address;
             settings["BaseUrl"] = "http://127.0.0.1:9/";
@@ -77,27 +84,54 @@ namespace Security.Tests.Deployment
         }
 
         [Fact]
-        public void A_Canon_install_is_handed_to_the_Canon_deployment()
+        public void A_Canon_install_signs_in_at_the_printer_in_Chrome()
         {
+            var requests = new ConcurrentQueue<string>();
+            var port = DeploymentHost.FreePort();
+            var printer = new HttpListener();
+            printer.Prefixes.Add($"http://127.0.0.1:{port}/");
+            printer.Start();
+            Task.Run(() =>
+            {
+                var page = Encoding.UTF8.GetBytes("<html><body><form method=\"post\"><input name=\"userID\"><input name=\"password\" type=\"password\"><input type=\"submit\"></form></body></html>");
+                while (true)
+                {
+                    var context = printer.GetContext();
+                    requests.Enqueue(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                    context.Response.OutputStream.Write(page, 0, page.Length);
+                    context.Response.Close();
+                }
+            });
             try
             {
-                var install = _service.Install(Device("Canon", "http://127.0.0.1:9/"), out InstallResult result);
+                var install = _service.Install(Device("Canon", "127.0.0.1:" + port), out InstallResult result);
 
-                // No browser drives a printer here: the deployment's own browser start fails.
+                // The browser opens the printer at its network address and signs in; this printer has no portal after it.
                 Assert.False(install.Success);
-                Assert.DoesNotContain("No setup provider", result.Error);
-                var log = ((TestLogger)_container.Resolve<ILogProvider>().Deployment).Lines;
-                Assert.Contains("[CanonDeviceSetupHandler.Install] called", log);
-                Assert.Contains(log, l => l.StartsWith("ERROR Exception caught in [CanonDeviceSetupHandler.Install]") && l.EndsWith(result.Error));
+                Assert.Contains("GET /", requests);
+                Assert.Contains(".App2_2", result.Error);
             }
             finally
             {
-                // The deployment leaves the chromedriver it started when the browser can't start: end this process's own.
-                foreach (var driver in Process.GetProcessesByName("chromedriver").Where(p => File.Exists($"/proc/{p.Id}/stat")
-                    && File.ReadAllText($"/proc/{p.Id}/stat").Split(' ')[3] == Process.GetCurrentProcess().Id.ToString()))
-                {
-                    driver.Kill();
-                }
+                printer.Close();
+                Browsers.EndLeftOver();
+            }
+        }
+
+        [Fact]
+        public void A_Lexmark_install_signs_in_at_the_printer_in_Chrome_and_reports_refused_credentials()
+        {
+            string Page(string error) => "<html><body><div id=\"dropdownArea\"><div></div><div></div></div><div id=\"loginclickarea\"><span>Sign in</span></div>" +
+                "<form method=\"post\" action=\"/login\"><div id=\"LoginMethod\"><div><div></div><div><select><option>option</option></select></div></div></div>" +
+                "<div id=\"LoginUsername\"><div><div></div><div><input name=\"user\"></div></div></div><div id=\"LoginPassword\"><div><div></div><div><input name=\"password\"></div></div></div>" +
+                $"<div id=\"LoginSubmit\"><div><button type=\"submit\">Sign in</button></div></div><div id=\"LoginErrorMessage\"><div><div>{error}</div></div></div></form></body></html>";
+            using (var printer = new XeroxDeployment.FakeXeroxDevice(request => request.Path == "/login" ? Page("Wrong password") : Page("")))
+            {
+                var install = _service.Install(Device("Lexmark", "127.0.0.1:" + printer.Port), out InstallResult result);
+
+                Assert.False(install.Success);
+                Assert.Equal("The device administrator credentials are not valid.", result.Error);
+                Assert.Contains(printer.Requests, r => r.Path == "/");
             }
         }
     }

@@ -15,6 +15,7 @@ namespace Security.Tests.KmDeployment
     internal sealed class KmSiteEnvironment : IDeploymentEnvironment, IWebServiceEnvironment
     {
         public string DeploymentServiceAddress => "http://127.0.0.1:9/";
+        public string ChromeDriverPath => null;
         public string BaseUrl => "http://127.0.0.1:9/";
         public string BrandingSkin => "";
     }

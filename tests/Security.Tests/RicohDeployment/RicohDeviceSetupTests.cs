@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using Autofac;
 using ElteLix.Mps.Client.Mfp.Interfaces;
@@ -34,6 +36,7 @@ namespace Security.Tests.RicohDeployment
     internal sealed class DeploymentEnvironment : IDeploymentEnvironment, IWebServiceEnvironment, IRicohEnvironment
     {
         public string DeploymentServiceAddress => "http://127.0.0.1:9/";
+        public string ChromeDriverPath => null;
         public string BaseUrl => "http://127.0.0.1:9/";
         public string BrandingSkin => "";
         public bool DisableNonExistUser => false;
@@ -41,15 +44,14 @@ namespace Security.Tests.RicohDeployment
     }
 
     /// <summary>
-    /// Ricoh provisioning (the deployment assembly's module, 041's handler) when the bundled Java
-    /// installer cannot run or the setup details are malformed.
+    /// Ricoh provisioning (the deployment assembly's module, 041's handler): the bundled Java installer
+    /// it runs for each step, and what it reports when the installer cannot run or the setup details
+    /// are malformed.
     /// </summary>
     public class RicohDeviceSetupTests
     {
-        [Fact]
-        public void Install_and_uninstall_report_an_error_when_the_installer_cannot_run_or_the_details_are_malformed()
+        private static IContainer Site(ProgressRecorder progress)
         {
-            var progress = new ProgressRecorder();
             var builder = new ContainerBuilder();
             builder.RegisterModule<ElteLix.Mps.Client.Mfp.Ricoh.Deployment.RicohDeploymentAutofacModule>();
             builder.RegisterInstance(new TestLogProvider()).As<ILogProvider>();
@@ -57,8 +59,59 @@ namespace Security.Tests.RicohDeployment
             builder.RegisterInstance(progress).As<ISppDeploymentService>();
             builder.RegisterType<SiteKeyProvider>().As<ICustomerKeyProvider>();
             builder.RegisterInstance(new FixedCustomerIdProvider(Guid.NewGuid())).As<ICustomerIdProvider>();
+            return builder.Build();
+        }
 
-            using (var container = builder.Build())
+        [Fact]
+        public void Install_and_uninstall_run_the_bundled_installer_and_read_its_exit_code()
+        {
+            // The installer as the site ships it beside the program (smartsdk-installer/jre/bin/java.exe), here a script
+            // that keeps its arguments and exits with the code the test sets.
+            var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "smartsdk-installer");
+            var java = Path.Combine(folder, "jre", "bin", "java.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(java));
+            Directory.CreateDirectory(ElteLix.Mps.Client.Mfp.Common.Implementation.AppDataLocator.GetFile(ElteLix.Mps.Client.Mfp.Constants.Vendor.Default, "Certificates"));
+            File.WriteAllText(java, "#!/bin/sh\necho \"$@\" >> calls.txt\nexit $(cat exit-code)\n");
+            Process.Start("chmod", "+x \"" + java + "\"").WaitForExit();
+            var progress = new ProgressRecorder();
+            var details = new Dictionary<string, string>
+            {
+                ["DeviceAddress"] = "127.0.0.1", ["DeviceId"] = "d-1", ["WorkflowId"] = "wf-1", ["DeviceUsername"] = "admin", ["DevicePassword"] = "secret",
+                ["WorkflowCard"] = "on", ["PullPrintAppUri"] = "http://127.0.0.1:9"
+            };
+            try
+            {
+                using (var container = Site(progress))
+                {
+                    var provider = container.Resolve<IEnumerable<IVendorSpecificSetupProvider>>().Single();
+                    File.WriteAllText(Path.Combine(folder, "exit-code"), "0");
+                    provider.GetVendorSpecificHandler().Install(details, out InstallResult installed);
+                    File.WriteAllText(Path.Combine(folder, "exit-code"), "2");
+                    provider.GetVendorSpecificHandler().Uninstall(details, out UninstallResult uninstalled);
+
+                    Assert.True(installed.IsInstalled);
+                    Assert.Equal(new[] { "wf-1:RxServletInstallSuccess" }, progress.Progress);
+                    Assert.False(uninstalled.IsUninstalled);
+                    Assert.Equal("Could not unsecure the device because the credentials are invalid.", uninstalled.Error);
+                    Assert.Equal(new[]
+                    {
+                        "-jar smartsdk-installer.jar install-servlet 127.0.0.1 YWRtaW4=:c2VjcmV0:cmljb2g=",
+                        "-jar smartsdk-installer.jar install-apps 127.0.0.1 YWRtaW4=:c2VjcmV0:cmljb2g= CommonClient d-1 http://127.0.0.1:9/ http://127.0.0.1:9/ricoh/ c false",
+                        "-jar smartsdk-installer.jar uninstall 127.0.0.1 YWRtaW4=:c2VjcmV0:cmljb2g= CommonClient"
+                    }, File.ReadAllLines(Path.Combine(folder, "calls.txt")));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void Install_and_uninstall_report_an_error_when_the_installer_cannot_run_or_the_details_are_malformed()
+        {
+            var progress = new ProgressRecorder();
+            using (var container = Site(progress))
             {
                 var provider = container.Resolve<IEnumerable<IVendorSpecificSetupProvider>>().Single();
                 Assert.True(provider.SupportsVendor("RICOH"));

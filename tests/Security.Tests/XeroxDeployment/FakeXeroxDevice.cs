@@ -15,8 +15,8 @@ using System.Xml.Linq;
 namespace Security.Tests.XeroxDeployment
 {
     /// <summary>
-    /// A device on 127.0.0.1 that answers HTTPS requests (SOAP web services and the /acct/ JBA
-    /// endpoints) through the test's handler and records every request.
+    /// A device on 127.0.0.1 that answers HTTPS requests (SOAP web services, the /acct/ JBA
+    /// endpoints, or web pages) through the test's handler and records every request.
     /// </summary>
     internal sealed class FakeXeroxDevice : IDisposable
     {
@@ -147,7 +147,8 @@ namespace Security.Tests.XeroxDeployment
 
                     if (request.Soap == null)
                     {
-                        Reply(ssl, 200, "application/xrx-acct-data", _handler(request) ?? string.Empty);
+                        var reply = _handler(request) ?? string.Empty;
+                        Reply(ssl, 200, reply.StartsWith("<html", StringComparison.Ordinal) ? "text/html" : "application/xrx-acct-data", reply);
                         return;
                     }
                     var soapNs = request.Soap.Root.Name.NamespaceName;

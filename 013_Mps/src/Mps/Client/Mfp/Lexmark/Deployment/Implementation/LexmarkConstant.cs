@@ -54,7 +54,7 @@ namespace Mps.Client.Mfp.Lexmark.Deployment.Implementation
         public static readonly string XFORM_URL_ENCODE = "application/x-www-form-urlencoded";
         public static readonly string MULTIPART_FORM = "multipart/form-data";
         public static readonly string CONTENT_TYPE = "Content-Type";
-        public static readonly string FILE_SEPRATOR = @"\";
+        public static readonly string FILE_SEPRATOR = System.IO.Path.DirectorySeparatorChar.ToString();
         public static readonly string HTTP = "http://";
         public static readonly string HTTPS = "https://";
 
