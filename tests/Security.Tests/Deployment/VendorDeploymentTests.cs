@@ -93,7 +93,7 @@ namespace Security.Tests.Deployment
             printer.Start();
             Task.Run(() =>
             {
-                var page = Encoding.UTF8.GetBytes("<html><body><form method=\"post\"><input name=\"userID\"><input name=\"password\" type=\"password\"><input type=\"submit\"></form></body></html>");
+                var page = Encoding.UTF8.GetBytes("<html><body><form onsubmit=\"return false;\"><input name=\"userID\"><input name=\"password\" type=\"password\"><input type=\"submit\"></form></body></html>");
                 while (true)
                 {
                     var context = printer.GetContext();
@@ -122,7 +122,8 @@ namespace Security.Tests.Deployment
         public void A_Lexmark_install_signs_in_at_the_printer_in_Chrome_and_reports_refused_credentials()
         {
             string Page(string error) => "<html><body><div id=\"dropdownArea\"><div></div><div></div></div><div id=\"loginclickarea\"><span>Sign in</span></div>" +
-                "<form method=\"post\" action=\"/login\"><div id=\"LoginMethod\"><div><div></div><div><select><option>option</option></select></div></div></div>" +
+                "<form onsubmit=\"var r = new XMLHttpRequest(); r.open('POST', '/login', false); r.send(new FormData(this)); document.open(); document.write(r.responseText); document.close(); return false;\">" +
+                "<div id=\"LoginMethod\"><div><div></div><div><select><option>option</option></select></div></div></div>" +
                 "<div id=\"LoginUsername\"><div><div></div><div><input name=\"user\"></div></div></div><div id=\"LoginPassword\"><div><div></div><div><input name=\"password\"></div></div></div>" +
                 $"<div id=\"LoginSubmit\"><div><button type=\"submit\">Sign in</button></div></div><div id=\"LoginErrorMessage\"><div><div>{error}</div></div></div></form></body></html>";
             using (var printer = new XeroxDeployment.FakeXeroxDevice(request => request.Path == "/login" ? Page("Wrong password") : Page("")))
@@ -131,7 +132,7 @@ namespace Security.Tests.Deployment
 
                 Assert.False(install.Success);
                 Assert.Equal("The device administrator credentials are not valid.", result.Error);
-                Assert.Contains(printer.Requests, r => r.Path == "/");
+                Assert.Contains(printer.Requests, r => r.Path == "/login" && r.Body.Contains("secret"));
             }
         }
     }
