@@ -12,6 +12,8 @@ using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Mps.Client.Mfp.Solvimex.Deployment.Implementation;
 using Mps.Client.Mfp.Solvimex.Deployment.Interface;
 using Mps.Client.Mfp.Solvimex.Notification;
+using Mps.Client.Mfp.Solvimex.Notification.Implementation;
+using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
 using Newtonsoft.Json.Linq;
 using Security.Tests.RicohAuth;
 using Security.Tests.SecureJobIndexerProxy;
@@ -28,6 +30,25 @@ namespace Security.Tests.SolvimexNotification
     /// </summary>
     public class EventReceiverTests
     {
+        [Fact]
+        public void A_card_at_the_reader_sends_the_browser_to_the_sign_in_the_install_registered_as_its_start_up_URL()
+        {
+            const string url = "http://site:4321/solvimex/api/authSession?deviceId=d1&workflow=c_u&isEwb=true&cardId=";
+            string startUp = null, changed = null;
+            var device = new Security.Tests.SignalRHost.Fake<ISolvimexSdkService>()
+                .On(nameof(ISolvimexSdkService.SetBootupUrl), a => { startUp = (string)a[2]; return true; })
+                .On(nameof(ISolvimexSdkService.GetEwbUrl), a => startUp)
+                .On(nameof(ISolvimexSdkService.ChangeEwbUrl), a => { changed = (string)a[0]; return null; });
+            var settings = new Security.Tests.SignalRHost.Fake<ISppSettingsService>().On(nameof(ISppSettingsService.GetDeviceSettingsAsync), a =>
+                new SecurePrinterSettingsResponse { AdminCredentials = new SecurePrinterAdminCredentials { Username = "admin", Passwords = new System.Collections.Generic.List<string> { "pw" } } });
+
+            new SolvimexRegistrationService().Register(device.Object, "admin", "pw", url, "Secure Print", "");
+            new UserEventHandler(new TestLogProvider(), new Security.Tests.SignalRHost.Fake<ISessionService>().Object, device.Object, settings.Object, new Security.Tests.SignalRHost.Fake<ICustomerIdResolver>().Object)
+                .HandleCardSwipeEventAsync(Guid.NewGuid(), null, "0099887766", "127.0.0.1").Wait();
+
+            Assert.Equal(url + "0099887766", changed);
+        }
+
         [Fact]
         public void A_scan_job_log_event_is_posted_as_a_scan_transaction_with_the_users_token()
         {
