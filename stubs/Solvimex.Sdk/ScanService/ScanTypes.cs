@@ -191,16 +191,15 @@ namespace Solvimex.Sdk.ScanService
         public ValidationInfoType ValidationInfo { get; set; }
     }
 
+    /// <summary>Read in any order: the device's reply also carries ImageInformation between the token and the final
+    /// parameters, which an ordered read under Mono does not skip.</summary>
     [XmlType(Namespace = ScannerServiceNamespace.Value)]
     public class CreateScanJobResponseType
     {
-        [XmlElement(Order = 0)]
         public IntOneExtType JobId { get; set; }
 
-        [XmlElement(Order = 1)]
         public String255ExtType JobToken { get; set; }
 
-        [XmlElement(Order = 2)]
         public DocumentParametersType DocumentFinalParameters { get; set; }
     }
 
