@@ -26,7 +26,7 @@
 // It makes no registration key: client registration (CK_RSA) is checked against the customer's public key, and
 // refused while none is known; the connector handshake is checked against it when one is known.
 // Seed data (data.json): customer 7f1c2a4e-52a1-4c55-9d1e-3c5b8e0a1d22 (the tries' customer), its settings, themes,
-// cost centres, flags, SharePoint sites, three devices and four users (ann, bob, carl, visitor) with password, PIN,
+// cost centres, flags, SharePoint sites, four devices (HP, KM, Xerox, Solvimex) and four users (ann, bob, carl, visitor) with password, PIN,
 // cards, balance, cost centres, denied functions and print jobs. State changes (releases, charges, cards) stay in memory.
 using System;
 using System.Collections.Generic;

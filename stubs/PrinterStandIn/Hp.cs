@@ -1,4 +1,4 @@
-// Stand-in for an HP printer: its OXPd discovery tree and web services (admin Basic auth), the callback-operation service, and, when a person asks, the card swipes and finished jobs it reports to what the site registered.
+// Stand-in for an HP printer: its OXPd discovery tree and web services (admin Basic auth), the callback-operation service, and, when a person asks, the card swipes, panel sign-ins (authentication and authorization agents) and finished jobs it reports to what the site registered.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +31,9 @@ namespace PrinterStandIn
         private string _defaultApplication = "";
         private long _ordinal;
         private int _jobs;
+        // The user signed in at the panel (through the authentication agent) and the token the agent gave for them.
+        private string _user;
+        private string _userToken;
 
         public HpPrinter(string password, int port, int callbackPort, X509Certificate2 certificate)
         {
@@ -258,16 +261,19 @@ namespace PrinterStandIn
                 case "swipe":
                     return Swipe(words.Length > 1 ? words[1] : "12345678");
                 case "job":
-                    return FinishJob(words.Length > 1 ? int.Parse(words[1]) : 1, words.Length > 2 ? words[2] : null);
+                    return FinishJob(words.Length > 1 ? int.Parse(words[1]) : 1, words.Length > 2 ? words[2] : _userToken);
+                case "signin":
+                    return SignIn();
                 case "state":
                     lock (_gate)
                     {
                         return "buttons=" + string.Join(",", _buttons.Keys) + " default=" + _defaultApplication + " authentication=" + string.Join(",", _authenticationAgents.Keys)
                             + " authorization=" + (string)_authorization?.Element("id") + " statistics=" + string.Join(",", _statisticsAgents.Keys)
-                            + " accessories=" + _accessories.Count + " callbackAgents=" + string.Join(",", _callbackAgents.Keys) + " certificates=" + _certificates.Count;
+                            + " accessories=" + _accessories.Count + " callbackAgents=" + string.Join(",", _callbackAgents.Keys) + " certificates=" + _certificates.Count
+                            + " user=" + _user;
                     }
                 default:
-                    return "hp: swipe <card number> | job <sheets> [user access token] | state";
+                    return "hp: swipe <card number> | signin | job <sheets> [user access token] | state";
             }
         }
 
@@ -308,6 +314,83 @@ namespace PrinterStandIn
 
         private static byte KeyUsage(char c) => c == '\r' ? (byte)0x28 : c == '0' ? (byte)0x27 : c >= '1' && c <= '9' ? (byte)(0x1E + c - '1') : (byte)(0x04 + char.ToLowerInvariant(c) - 'a');
 
+        /// <summary>The panel's sign-in with the registered authentication agent: the pre-prompt result, and when it asks for
+        /// the prompt, the post-prompt result; a success names the user and gives the token the device keeps for its jobs.</summary>
+        private string SignIn()
+        {
+            XElement agent;
+            lock (_gate)
+            {
+                agent = _authenticationAgents.Values.FirstOrDefault();
+            }
+            if (agent == null)
+            {
+                return "hp: no authentication agent is registered; the panel signs in by itself";
+            }
+            XNamespace ns = "urn:oxpd:service:AuthenticationAgent";
+            var context = Guid.NewGuid().ToString();
+            string Ask(string operation)
+            {
+                var body = new XElement(ns + operation, new XElement(ns + "authenticationContextId", context), new XElement(ns + "languageCode", "en"),
+                    new XElement(ns + "serverContextId", (string)agent.Element("serverContextId")));
+                var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
+                var answer = Client.Post((string)agent.Element("authenticationAgent")?.Element("uri"), "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting),
+                    new Dictionary<string, string> { ["SOAPAction"] = "\"" + ns.NamespaceName + "/IAuthenticationAgentService/" + operation + "\"" });
+                var result = answer.Item1 == 200 ? XDocument.Parse(answer.Item2).Descendants().FirstOrDefault(e => e.Name.LocalName == operation + "Result") : null;
+                if (result == null)
+                {
+                    return operation + " answered " + answer.Item1 + " " + Short(answer.Item2);
+                }
+                var code = (string)result.Elements().FirstOrDefault(e => e.Name.LocalName == "resultCode");
+                if (code == "SuccessHideLoginPrompt" || code == "Success")
+                {
+                    lock (_gate)
+                    {
+                        _user = (string)result.Elements().FirstOrDefault(e => e.Name.LocalName == "userName");
+                        _userToken = (string)result.Elements().FirstOrDefault(e => e.Name.LocalName == "opaqueAuthenticationToken");
+                    }
+                }
+                return operation + " " + code;
+            }
+            try
+            {
+                var pre = Ask("GetPrePromptResult");
+                var text = pre.EndsWith("ContinueUnlocked") ? pre + ", " + Ask("GetPostPromptResult") : pre;
+                return "hp signin: " + text + (_userToken == null ? ", nobody signed in" : ", signed in " + _user + Authorize());
+            }
+            catch (Exception e)
+            {
+                return "hp signin: authentication agent unreachable: " + e.Message;
+            }
+        }
+
+        /// <summary>The signed-in user's permissions from the authorization agent the site configured.</summary>
+        private string Authorize()
+        {
+            XElement configuration;
+            lock (_gate)
+            {
+                configuration = _authorization;
+            }
+            var uri = (string)configuration?.Element("authorizationAgent")?.Element("uri");
+            if (string.IsNullOrEmpty(uri))
+            {
+                return "; no authorization agent is configured";
+            }
+            XNamespace ns = "urn:oxpd:service:AuthorizationAgent";
+            var body = new XElement(ns + "AuthorizeUser", new XElement(ns + "userAuthorizationData", new XElement(ns + "opaqueAuthenticationToken", _userToken),
+                new XElement(ns + "userName", _user)), new XElement(ns + "serverContextId", (string)configuration.Element("serverContextId")));
+            var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
+            var answer = Client.Post(uri, "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting),
+                new Dictionary<string, string> { ["SOAPAction"] = "\"" + ns.NamespaceName + "/IAuthorizationAgentService/AuthorizeUser\"" });
+            if (answer.Item1 != 200)
+            {
+                return "; AuthorizeUser answered " + answer.Item1 + " " + Short(answer.Item2);
+            }
+            var permissions = XDocument.Parse(answer.Item2).Descendants().Where(e => e.Name.LocalName == "userPermissionSet").SelectMany(e => e.Elements()).Select(e => e.Value);
+            return "; permissions: " + string.Join(",", permissions);
+        }
+
         /// <summary>The end-of-job notification to every statistics agent.</summary>
         private string FinishJob(int sheets, string userToken)
         {
@@ -323,10 +406,12 @@ namespace PrinterStandIn
             XNamespace ns = "urn:oxpd:service:StatisticsAgent";
             var job = "job-" + System.Threading.Interlocked.Increment(ref _jobs);
             var data = new XElement("jobStatisticsData",
-                new XElement("jobInfo", new XElement("applicationName", "Copy")),
+                new XElement("jobInfo", new XElement("applicationName", "CopyApp")),
                 new XElement("printInfo", new XElement("totalSheets", sheets), new XElement("printedSheetInfo", new XElement("printedSheetSets",
                     new XElement("PrintedSheetSet", new XElement("count", sheets), new XElement("mediaSizeId", "iso_a4_210x297mm"), new XElement("plex", "Simplex"),
                         new XElement("frontImpressionClassification", "BlackAndWhite"), new XElement("backImpressionClassification", "Uninstantiated"))))),
+                new XElement("scanInfo", new XElement("totalSheets", sheets), new XElement("scannedSheetInfo", new XElement("scannedSheetSets",
+                    new XElement("ScannedSheetSet", new XElement("count", sheets), new XElement("mediaSizeId", "iso_a4_210x297mm"), new XElement("plex", "Simplex"))))),
                 userToken == null ? null : new XElement("extendedUserInfo", new XElement("authenticatedUserInfo", new XElement("keyValuePairs",
                     new XElement("KeyValuePair", new XElement("key", "beaconAccessToken.AccessToken"), new XElement("valueString", userToken))))));
             var results = new List<string>();

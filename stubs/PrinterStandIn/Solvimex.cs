@@ -353,7 +353,7 @@ namespace PrinterStandIn
                     {
                         return "urls=" + string.Join(",", _urls.Select(u => (string)u.Element("Name") + "=" + (string)u.Element("Address"))) + " bootUp=" + _bootUpUrl
                             + " buttons=" + string.Join(",", _buttons.SelectMany(b => b.Value.Select(x => b.Key + ":" + (string)x.Element("Name1")))) + " icons=" + _icons.Count
-                            + " certificates=" + string.Join(",", _caCertificates.Keys) + " mds=" + _mds + " panelUser=" + _panelUser + " screen=" + _screen
+                            + " certificates=" + string.Join(",", _caCertificates.Keys) + " mds=" + _mds + " panelUser=" + _panelUser + " screen=" + _screen + " ewb=" + _ewbUrl
                             + " userEvents=" + string.Join(",", _userEvents.Keys) + " logEvents=" + string.Join(",", _logEvents.Keys);
                     }
                 default:
