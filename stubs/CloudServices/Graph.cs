@@ -170,7 +170,8 @@ namespace CloudServices
             Uploads.Remove(id);
             var file = Add(upload.Parent, upload.Name, upload.Behavior, upload.Data.ToArray());
             if (file == null) return Fail(409, "nameAlreadyExists", $"An item named '{upload.Name}' already exists.");
-            Console.WriteLine($"Graph: file '{file.Name}' ({file.Content.Length} bytes) stored in '{upload.Parent.Name}'");
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+                Console.WriteLine($"Graph: file '{file.Name}' ({file.Content.Length} bytes, SHA-256 {BitConverter.ToString(sha.ComputeHash(file.Content)).Replace("-", "")}) stored in '{upload.Parent.Name}'");
             return Resp.Json(ToJson(file), 201);
         }
 
