@@ -150,10 +150,11 @@ namespace Mps.Client.Mfp.Xerox.Auth.WebApi.Implementation
 
             _watcher.Created += OnCreated;
             _watcher.IncludeSubdirectories = true;
-            _watcher.EnableRaisingEvents = true;
             // Only descriptor files count, for example XeroxScannedFileABC.XST in any subfolder;
-            // the image files they describe raise no work.
+            // the image files they describe raise no work. Set before watching starts: Mono keeps
+            // the filter it started with.
             _watcher.Filter = $"{ScannedFilePrefix}*.{XstExtension}";
+            _watcher.EnableRaisingEvents = true;
         }
 
         /// <summary>

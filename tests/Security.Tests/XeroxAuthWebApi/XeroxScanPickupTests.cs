@@ -100,15 +100,19 @@ namespace Security.Tests.XeroxAuthWebApi
                         }
 
                         // The watcher waits until the cache entry of the descriptor expires (10 s);
-                        // reading an expired entry makes the cache remove it at once.
+                        // reading an expired entry makes the cache remove it at once. The document
+                        // itself is no descriptor: the watcher takes no entry for it.
                         var deadline = DateTime.UtcNow.AddSeconds(40);
+                        var documentWatched = false;
                         while (!smtp.Received.IsCompleted && DateTime.UtcNow < deadline)
                         {
+                            documentWatched |= MemoryCache.Default.Contains("XeroxScannedFileJob1.pdf.enc");
                             MemoryCache.Default.Get("XeroxScannedFileJob1.XST");
                             Thread.Sleep(250);
                         }
 
                         Assert.True(smtp.Received.Wait(TimeSpan.FromSeconds(10)), "no mail reached the SMTP server");
+                        Assert.False(documentWatched, "the watcher took the document for a descriptor");
                         var message = smtp.Received.Result;
                         Assert.Contains("RCPT TO:<user@example.test>", message);
                         Assert.Contains("Subject: Your scan", message);
