@@ -117,7 +117,8 @@ namespace Security.Tests.KmDeployment
 
         private static HttpListenerContext Next(HttpListener device)
         {
-            try { return device.GetContext(); } catch (HttpListenerException) { return null; } catch (ObjectDisposedException) { return null; }
+            // A listener stopped between two requests: Mono throws InvalidOperationException.
+            try { return device.GetContext(); } catch (HttpListenerException) { return null; } catch (ObjectDisposedException) { return null; } catch (InvalidOperationException) { return null; }
         }
 
         /// <summary>A device description as the device answers it: setup 5.1, authentication and pull print with browser.</summary>
