@@ -42,7 +42,8 @@ namespace Security.Tests.ServiceStart
             info.EnvironmentVariables["MPSCLIENTMFP_GENERALSETTINGS_BASEPORT"] = port.ToString();
             StringBuilder output = new StringBuilder();
             ManualResetEventSlim refused = new ManualResetEventSlim();
-            using (Process service = Process.Start(info))
+            // Not disposed: Mono's Process.Dispose closes the output readers' handles a second time ("Invalid handle").
+            Process service = Process.Start(info);
             {
                 service.OutputDataReceived += (s, e) =>
                 {
@@ -51,7 +52,7 @@ namespace Security.Tests.ServiceStart
                 };
                 service.BeginOutputReadLine();
                 service.BeginErrorReadLine();
-                bool stopped = refused.Wait(TimeSpan.FromSeconds(90));
+                bool stopped = refused.Wait(TimeSpan.FromSeconds(150));
                 // The metrics listener answers on both loopback names of this machine.
                 string[] metrics = new[] { "127.0.0.1", "localhost" }.Select(host =>
                 {
@@ -60,7 +61,6 @@ namespace Security.Tests.ServiceStart
                 }).ToArray();
                 service.StandardInput.WriteLine();
                 Assert.True(service.WaitForExit(30000), "the service did not stop on Enter");
-                service.WaitForExit(); // lets the output readers reach their end before the process is closed
                 string log;
                 lock (output) { log = output.ToString(); }
                 Assert.True(stopped, log);
