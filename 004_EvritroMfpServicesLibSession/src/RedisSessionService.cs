@@ -126,46 +126,10 @@ namespace Evritro.Mfp.Services.Lib.Session
             return await SaveSessionAsync(session);
         }
 
-        public async Task<bool> AuthenticateClient(ISession session, AuthFunctionVersion authFunctionVersion, ICustomerContext customerContext)
-        {
-            var assetId = session.Device.AssetId;
-            try
-            {
-                _assetTokenValidatorFactory().ValidateToken(KmSession.Convert(session).Token);
-            }
-            catch (Exception ex)
-            {
-                _logger.Runtime.LogError(0, ex, $"[{nameof(RedisSessionService)}.{nameof(AuthenticateClient)}] Token of asset {assetId} (auth function version {authFunctionVersion}) refused.");
-                var stored = await GetSessionAsync(assetId);
-                if (stored != null)
-                {
-                    await RemoveUserDataAndSaveSessionAsync(stored);
-                }
-                return false;
-            }
+        public Task<bool> AuthenticateClient(ISession session, AuthFunctionVersion authFunctionVersion, ICustomerContext customerContext) =>
+            KmLanding.AuthenticateClient(this, _assetTokenValidatorFactory(), _logger, session, authFunctionVersion, customerContext);
 
-            // A context without a parsable customer id leaves the session's customer empty, which
-            // CreateSession logs.
-            Guid.TryParse(customerContext?.Customer?.Id, out var customerId);
-            var authenticated = CreateSession(customerId, assetId);
-            authenticated.Device.Vendor = session.Device.Vendor;
-            foreach (var info in session.AdditionalInfo)
-            {
-                authenticated.AdditionalInfo[info.Key] = info.Value;
-            }
-            await SaveSessionAsync(authenticated);
-            return true;
-        }
-
-        public Task UpgradeTokenAsync(ISession session, AuthFunctionVersion authFunctionVersion)
-        {
-            var kmSession = KmSession.Convert(session);
-            session.Device.AttestationToken = kmSession.Token;
-            session.AdditionalInfo.Remove(nameof(KmSession.Token));
-            // "5.1" for V5_1, as the device and the landing name it.
-            kmSession.AuthFunctionVersion = $"{(short)authFunctionVersion / 10}.{(short)authFunctionVersion % 10}";
-            return Task.CompletedTask;
-        }
+        public Task UpgradeTokenAsync(ISession session, AuthFunctionVersion authFunctionVersion) => KmLanding.UpgradeTokenAsync(session, authFunctionVersion);
 
         private void Connect(ISessionEnvironment sessionEnvironment)
         {
