@@ -27,11 +27,9 @@ namespace Security.Tests.Sessions
 
             _process = Process.Start(new ProcessStartInfo("redis-server", $"--port {Port} --bind 127.0.0.1 --save \"\" --appendonly no --loglevel warning")
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
+                // Not redirected: see SignalRHost's RedisServer.
+                UseShellExecute = false
             });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
             for (var i = 0; i < 100; i++)
             {
                 try

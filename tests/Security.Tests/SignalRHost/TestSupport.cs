@@ -186,14 +186,12 @@ namespace Security.Tests.SignalRHost
         public RedisServer()
         {
             Port = Net.FreePort();
-            _process = Process.Start(new ProcessStartInfo("redis-server", $"--port {Port} --bind 127.0.0.1 --save \"\" --appendonly no")
+            // Not redirected: under Mono, disposing a process whose output is still read asynchronously can close a
+            // descriptor twice, and the second close can hit a socket of another test.
+            _process = Process.Start(new ProcessStartInfo("redis-server", $"--port {Port} --bind 127.0.0.1 --save \"\" --appendonly no --loglevel warning")
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
+                UseShellExecute = false
             });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
             var until = DateTime.UtcNow.AddSeconds(10);
             while (DateTime.UtcNow < until)
             {
