@@ -20,6 +20,9 @@ namespace Security.Tests
         internal static void RaiseThreadPoolFloor()
         {
             ThreadPool.SetMinThreads(200, 200);
+            // The tests start hundreds of loopback servers on free ports, and a port comes round again within one run:
+            // a kept-alive connection to an earlier test's server on it must not be reused for the next one's.
+            System.Net.ServicePointManager.MaxServicePointIdleTime = 100;
         }
     }
 }
