@@ -9,7 +9,8 @@ using Evritro.Rest;
 namespace ElteLix.Mps.Client.Mfp.Web.Commons.Implementation
 {
     /// <summary>
-    /// Reads the device's bearer token ("Authorization: Bearer &lt;assetId[_ip]&gt;") from request headers.
+    /// Reads the bearer token from request headers. A device's bearer starts with its asset id
+    /// ("&lt;assetId&gt;" or "&lt;assetId&gt;_&lt;rest&gt;"); a Ricoh device's rest is the signed-in user's access token.
     /// </summary>
     public class AuthorizationHeaderParser : IAuthorizationHeaderParser
     {
@@ -58,7 +59,8 @@ namespace ElteLix.Mps.Client.Mfp.Web.Commons.Implementation
             {
                 throw new ApplicationException("Authorization header is missing.");
             }
-            return new AccessToken { AccessToken = token, TokenType = BearerScheme };
+            // The access token follows the asset id: "<assetId>_<access token>".
+            return new AccessToken { AccessToken = token.Substring(token.IndexOf('_') + 1), TokenType = BearerScheme };
         }
 
         private static string ParseBearer(string headerValue)

@@ -108,7 +108,7 @@ namespace Security.Tests.RicohAuth
         }
 
         [Fact]
-        public void A_finished_copy_job_is_posted_as_a_copy_transaction_with_the_devices_token()
+        public void A_finished_copy_job_is_posted_as_a_copy_transaction_with_the_access_token_after_the_devices_asset_id()
         {
             var posted = new System.Collections.Concurrent.ConcurrentQueue<(string Path, string Authorization, JObject Body)>();
             using (var imfp = new LoopbackServer((request, body) =>
@@ -130,12 +130,12 @@ namespace Security.Tests.RicohAuth
                 };
                 var response = site.Send(HttpMethod.Post, site.Environment.BaseUrl + "ricoh/api/tracking/jobData",
                     new StringContent(JsonConvert.SerializeObject(job), Encoding.UTF8, "application/json"),
-                    ("Authorization", "Bearer " + assetId + "_device-token"));
+                    ("Authorization", "Bearer " + assetId + "_token-of_ann"));
 
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 var transaction = Assert.Single(posted);
                 Assert.Equal("/copy/transaction", transaction.Path);
-                Assert.Equal("Bearer " + assetId + "_device-token", transaction.Authorization);
+                Assert.Equal("Bearer token-of_ann", transaction.Authorization);
                 Assert.Equal(assetId, Guid.Parse((string)transaction.Body.GetValue("assetId", StringComparison.OrdinalIgnoreCase)));
                 var counts = (JObject)transaction.Body.GetValue("counts", StringComparison.OrdinalIgnoreCase);
                 Assert.Equal(2, (int)counts.GetValue("pages", StringComparison.OrdinalIgnoreCase));
