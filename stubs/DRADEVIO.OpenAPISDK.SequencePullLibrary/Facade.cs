@@ -29,7 +29,8 @@ namespace DRADEVIO.OpenAPISDK.SequencePullLibrary.Facade
     {
         public string IPAddress { get; set; }
         public SessionRequest Request { get; set; } = new SessionRequest();
-        public Response Response { get; set; } = new Response();
+        // A session end the application leaves alone is accepted.
+        public Response Response { get; set; } = new Response { Result = true };
     }
     public class PrintLimitNotifyEventArgs : EventArgs
     {
