@@ -1,13 +1,15 @@
-// Stand-in for the Ricoh smart-SDK installer run by its bundled JRE (smartsdk-installer\jre\bin\java.exe -jar smartsdk-installer.jar ...): records installs per printer address, no printer is contacted.
+// Stand-in for the Ricoh smart-SDK installer run by its bundled JRE (smartsdk-installer\jre\bin\java.exe -jar smartsdk-installer.jar ...): checks the administrator password against the printer's and records installs per printer address; no printer is contacted.
 //
 // Run as the Ricoh setup handler runs it (its working folder is smartsdk-installer beside the service):
 //   mono smartsdk-installer/jre/bin/java.exe -jar smartsdk-installer.jar install-servlet ADDRESS AUTH
 //   ... install-apps ADDRESS AUTH TARGET DEVICE_ID SITE_URL PULL_PRINT_URL WORKFLOW NON_EXIST_USER|SECRET [CERTIFICATE...]
 //   ... uninstall ADDRESS AUTH TARGET
-// AUTH is Base64(user):Base64(password):Base64(remote password). Any address is a printer of this stand-in: what is
-// installed on each is kept in installed.txt in the working folder (address, what, details), one line each.
-// Exit codes as the handler reads them: 0 done, 1 invalid arguments, 6 install failed (no servlet on the printer),
-// 7 uninstall failed (the application is not installed there).
+// AUTH is Base64(user):Base64(password):Base64(remote password). Any address is a printer of this stand-in: its
+// administrator password is the line password=<password> of printer.txt in the working folder, and what is installed
+// on each is kept in installed.txt there (address, what, details), one line each.
+// Exit codes as the handler reads them: 0 done, 1 invalid arguments (or no printer.txt), 2 invalid credentials (the
+// printer refuses the password), 6 install failed (no servlet on the printer), 7 uninstall failed (the application is
+// not installed there).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +21,7 @@ namespace SmartSdkInstaller
     public static class Program
     {
         private const string Records = "installed.txt";
+        private const string Printer = "printer.txt";
         private const string Servlet = "servlet";
 
         public static int Main(string[] args)
@@ -29,17 +32,32 @@ namespace SmartSdkInstaller
                 return 1;
             }
             string action = args[2], address = args[3];
-            string user;
+            string user, password;
             try
             {
                 var auth = args[4].Split(':').Select(part => Encoding.UTF8.GetString(Convert.FromBase64String(part))).ToArray();
                 if (auth.Length != 3) throw new FormatException("three parts expected");
                 user = auth[0];
+                password = auth[1];
             }
             catch (FormatException e)
             {
                 Console.Error.WriteLine("invalid credentials argument: " + e.Message);
                 return 1;
+            }
+
+            var printerPassword = File.Exists(Printer)
+                ? File.ReadAllLines(Printer).Where(l => l.StartsWith("password=")).Select(l => l.Substring("password=".Length)).FirstOrDefault()
+                : null;
+            if (printerPassword == null)
+            {
+                Console.Error.WriteLine($"no printer: {Printer} in the working folder needs the line password=<administrator password>");
+                return 1;
+            }
+            if (password != printerPassword)
+            {
+                Console.Error.WriteLine($"{address} refused the administrator password of {user}");
+                return 2;
             }
 
             var lines = File.Exists(Records) ? File.ReadAllLines(Records).ToList() : new List<string>();
