@@ -15,6 +15,7 @@ namespace PrinterStandIn
         private static readonly XNamespace Scan = "http://schemas.microsoft.com/windows/2006/08/wdp/scan";
         private static readonly XNamespace Wse = "http://schemas.xmlsoap.org/ws/2004/08/eventing";
         private static readonly XNamespace Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
+        private static readonly XNamespace Xop = "http://www.w3.org/2004/08/xop/include";
         private const string Serial = "SVX-STANDIN-0001";
         private readonly string _user;
         private readonly string _password;
@@ -29,6 +30,8 @@ namespace PrinterStandIn
         private readonly Dictionary<string, HashSet<string>> _userEvents = new Dictionary<string, HashSet<string>>();
         private readonly Dictionary<string, HashSet<string>> _logEvents = new Dictionary<string, HashSet<string>>();
         private readonly List<string> _scanSubscriptions = new List<string>();
+        // Scan jobs: token and the images not yet retrieved.
+        private readonly Dictionary<int, Tuple<string, List<byte[]>>> _jobs = new Dictionary<int, Tuple<string, List<byte[]>>>();
         private string _bootUpUrl;
         private string _ewbUrl;
         private bool _mds;
@@ -250,6 +253,8 @@ namespace PrinterStandIn
             var messageId = envelope.Root.Elements().FirstOrDefault(e => e.Name.LocalName == "Header")?.Elements().FirstOrDefault(e => e.Name.LocalName == "MessageID")?.Value;
             XElement answer;
             string action;
+            string fault = null;
+            byte[] image = null;
             lock (_gate)
             {
                 switch (body.Name.LocalName)
@@ -261,14 +266,47 @@ namespace PrinterStandIn
                         break;
                     case "ValidateScanTicketRequest":
                         action = Scan.NamespaceName + "/ValidateScanTicketResponse";
-                        answer = new XElement(Scan + "ValidateScanTicketResponse", new XElement(Scan + "ValidationInfo", new XElement(Scan + "ValidTicket", "true")));
+                        var valid = Valid(body.Descendants().First(e => e.Name.LocalName == "DocumentParameters"), out var validTicket);
+                        answer = new XElement(Scan + "ValidateScanTicketResponse", new XElement(Scan + "ValidationInfo", new XElement(Scan + "ValidTicket", validTicket ? "true" : "false"),
+                            validTicket ? null : new XElement(Scan + "ValidScanTicket", new XElement(Scan + "DocumentParameters", valid.Nodes()))));
                         break;
                     case "CreateScanJobRequest":
                         action = Scan.NamespaceName + "/CreateScanJobResponse";
+                        // The job scans with the settings the device can use (WS-Scan's final parameters): the ticket's, or the nearest it offers.
+                        var final = Valid(body.Descendants().First(e => e.Name.LocalName == "DocumentParameters"), out _);
                         var job = _nextJob++;
+                        var images = ScannedImages(job, final, out var pixels, out var lines, out var bytesPerLine);
+                        _jobs[job] = Tuple.Create("job-" + job, images);
                         answer = new XElement(Scan + "CreateScanJobResponse", new XElement(Scan + "JobId", job), new XElement(Scan + "JobToken", "job-" + job),
-                            new XElement(Scan + "ImageInformation", new XElement(Scan + "MediaFrontImageInfo", new XElement(Scan + "PixelsPerLine", 2480), new XElement(Scan + "NumberOfLines", 3508), new XElement(Scan + "BytesPerLine", 7440))),
-                            new XElement(Scan + "DocumentFinalParameters", body.Descendants().FirstOrDefault(e => e.Name.LocalName == "DocumentParameters")?.Nodes()));
+                            new XElement(Scan + "ImageInformation", new XElement(Scan + "MediaFrontImageInfo", new XElement(Scan + "PixelsPerLine", pixels), new XElement(Scan + "NumberOfLines", lines), new XElement(Scan + "BytesPerLine", bytesPerLine))),
+                            new XElement(Scan + "DocumentFinalParameters", final.Nodes()));
+                        break;
+                    case "RetrieveImageRequest":
+                        // One image per request; when none is left the job ends with the fault that says so.
+                        action = Scan.NamespaceName + "/RetrieveImageResponse";
+                        int.TryParse(Soap.Value(body, "JobId"), out var id);
+                        if (!_jobs.TryGetValue(id, out var scanJob))
+                        {
+                            fault = "ClientErrorJobIdNotFound";
+                            answer = ScanFault(soap, fault, "No scan job " + id + ".");
+                        }
+                        else if (Soap.Value(body, "JobToken") != scanJob.Item1)
+                        {
+                            fault = "ClientErrorInvalidJobToken";
+                            answer = ScanFault(soap, fault, "The job token does not match job " + id + ".");
+                        }
+                        else if (scanJob.Item2.Count == 0)
+                        {
+                            _jobs.Remove(id);
+                            fault = "ClientErrorNoImagesAvailable";
+                            answer = ScanFault(soap, fault, "Job " + id + " has no more images.");
+                        }
+                        else
+                        {
+                            image = scanJob.Item2[0];
+                            scanJob.Item2.RemoveAt(0);
+                            answer = new XElement(Scan + "RetrieveImageResponse", new XElement(Scan + "ScanData", Convert.ToBase64String(image)));
+                        }
                         break;
                     case "Subscribe":
                         action = Wse.NamespaceName + "/SubscribeResponse";
@@ -282,27 +320,52 @@ namespace PrinterStandIn
                         answer = new XElement(Wse + "UnsubscribeResponse");
                         break;
                     default:
-                        Log.Line("solvimex", "scanner: " + body.Name.LocalName + " not supported");
-                        return Soap.Fault("Operation not supported: " + body.Name.LocalName, soap);
+                        action = Wsa.NamespaceName + "/fault";
+                        fault = "ClientErrorOperationNotSupported";
+                        answer = ScanFault(soap, fault, "Operation not supported: " + body.Name.LocalName);
+                        break;
                 }
             }
-            Log.Line("solvimex", "scanner: " + body.Name.LocalName);
-            var headers = new List<XElement> { new XElement(Wsa + "Action", action) };
+            Log.Line("solvimex", "scanner: " + body.Name.LocalName + (fault == null ? "" : " -> " + fault) + (image == null ? "" : " (" + image.Length + " bytes)"));
+            var headers = new List<XElement> { new XElement(Wsa + "Action", fault == null ? action : Wsa.NamespaceName + "/fault") };
             if (messageId != null) headers.Add(new XElement(Wsa + "RelatesTo", messageId));
-            var reply = Soap.Answer(answer, soap, headers.ToArray());
             var contentType = request.Header("Content-Type") ?? "";
-            if (contentType.IndexOf("multipart/related", StringComparison.OrdinalIgnoreCase) >= 0)
+            var mtom = contentType.IndexOf("multipart/related", StringComparison.OrdinalIgnoreCase) >= 0;
+            if (mtom && image != null)
             {
-                // The request came MTOM-packaged: the answer goes back the same way.
+                // The image goes as an attachment the body refers to (XOP).
+                var data = answer.Descendants(Scan + "ScanData").Single();
+                data.RemoveNodes();
+                data.Add(new XElement(Xop + "Include", new XAttribute(XNamespace.Xmlns + "xop", Xop), new XAttribute("href", "cid:image@standin")));
+            }
+            var reply = Soap.Answer(answer, soap, headers.ToArray());
+            if (fault != null) reply.Status = 500;
+            if (mtom)
+            {
+                // The request came MTOM-packaged: the answer (and its fault) goes back the same way.
                 const string boundary = "uuid:standin-mime-boundary";
                 var xml = Encoding.UTF8.GetString(reply.Body);
-                var mime = "--" + boundary + "\r\nContent-ID: <root.message@standin>\r\nContent-Transfer-Encoding: 8bit\r\nContent-Type: application/xop+xml;charset=utf-8;type=\"application/soap+xml\"\r\n\r\n"
-                    + xml + "\r\n--" + boundary + "--\r\n";
-                reply.Body = Encoding.UTF8.GetBytes(mime);
+                var mime = new System.IO.MemoryStream();
+                void Write(string text) { var bytes = Encoding.UTF8.GetBytes(text); mime.Write(bytes, 0, bytes.Length); }
+                Write("--" + boundary + "\r\nContent-ID: <root.message@standin>\r\nContent-Transfer-Encoding: 8bit\r\nContent-Type: application/xop+xml;charset=utf-8;type=\"application/soap+xml\"\r\n\r\n" + xml + "\r\n");
+                if (image != null)
+                {
+                    Write("--" + boundary + "\r\nContent-ID: <image@standin>\r\nContent-Transfer-Encoding: binary\r\nContent-Type: application/octet-stream\r\n\r\n");
+                    mime.Write(image, 0, image.Length);
+                    Write("\r\n");
+                }
+                Write("--" + boundary + "--\r\n");
+                reply.Body = mime.ToArray();
                 reply.ContentType = "multipart/related; type=\"application/xop+xml\"; start=\"<root.message@standin>\"; boundary=\"" + boundary + "\"; start-info=\"application/soap+xml\"";
             }
             return reply;
         }
+
+        /// <summary>A WS-Scan fault: the subcode names what went wrong (the site ends an image loop on ClientErrorNoImagesAvailable).</summary>
+        private static XElement ScanFault(XNamespace soap, string subcode, string reason) =>
+            new XElement(soap + "Fault", new XElement(soap + "Code", new XElement(soap + "Value", "s:Sender"),
+                    new XElement(soap + "Subcode", new XElement(soap + "Value", new XAttribute(XNamespace.Xmlns + "wscn", Scan), "wscn:" + subcode))),
+                new XElement(soap + "Reason", new XElement(soap + "Text", new XAttribute(XNamespace.Xml + "lang", "en"), reason)));
 
         private static XElement ScannerElement(string name)
         {
@@ -317,12 +380,162 @@ namespace PrinterStandIn
             }
             if (name.EndsWith("ScannerConfiguration", StringComparison.Ordinal))
             {
-                XElement Source(string source) => new XElement(Scan + source, new XElement(Scan + (source + "OptionalResolutions") , "300"),
-                    new XElement(Scan + (source + "ColorEntry"), new XElement(Scan + (source + "ColorProcessing"), "RGB24"), new XElement(Scan + (source + "ColorProcessing"), "Grayscale8"), new XElement(Scan + (source + "ColorProcessing"), "BlackAndWhite1")));
-                return new XElement(Scan + "ScannerConfiguration", new XElement(Scan + "DeviceSettings", new XElement(Scan + "FormatsSupported", new XElement(Scan + "FormatValue", "pdf-a"), new XElement(Scan + "FormatValue", "jfif"), new XElement(Scan + "FormatValue", "tiff-single-uncompressed"))),
-                    Source("Platen"), new XElement(Scan + "ADF", Source("ADFFront"), Source("ADFBack")));
+                XElement Resolutions(string element, int[] offered) => new XElement(Scan + element,
+                    new XElement(Scan + "Widths", offered.Select(r => new XElement(Scan + "Width", r))), new XElement(Scan + "Heights", offered.Select(r => new XElement(Scan + "Height", r))));
+                XElement Side(string side) => new XElement(Scan + side, new XElement(Scan + "ADFColor", Colors.Select(c => new XElement(Scan + "ColorEntry", c))), Resolutions("ADFResolutions", FeederResolutions));
+                return new XElement(Scan + "ScannerConfiguration",
+                    new XElement(Scan + "DeviceSettings", new XElement(Scan + "FormatsSupported", Formats.Select(f => new XElement(Scan + "FormatValue", f))),
+                        new XElement(Scan + "ContentTypesSupported", ContentTypes.Select(c => new XElement(Scan + "ContentTypeValue", c))),
+                        new XElement(Scan + "RotationsSupported", Rotations.Select(r => new XElement(Scan + "RotationValue", r)))),
+                    new XElement(Scan + "Platen", new XElement(Scan + "PlatenColor", Colors.Select(c => new XElement(Scan + "ColorEntry", c))), Resolutions("PlatenResolutions", PlatenResolutions)),
+                    new XElement(Scan + "ADF", new XElement(Scan + "ADFSupportsDuplex", "true"), Side("ADFFront"), Side("ADFBack")));
             }
             return new XElement(Scan + "ScannerDescription", new XElement(Scan + "ScannerName", "Solvimex stand-in"));
+        }
+
+        // What the scanner offers (its ScannerConfiguration); tickets are checked against it.
+        private static readonly string[] Formats = { "pdf-a", "jfif", "tiff-single-uncompressed" };
+        private static readonly string[] ContentTypes = { "Auto", "Text", "Photo", "Mixed" };
+        private static readonly string[] Rotations = { "0", "90", "180", "270" };
+        private static readonly string[] InputSources = { "Platen", "ADF", "ADFDuplex" };
+        private static readonly string[] Colors = { "RGB24", "Grayscale8", "BlackAndWhite1" };
+        private static readonly int[] PlatenResolutions = { 150, 200, 300, 600 };
+        private static readonly int[] FeederResolutions = { 150, 200, 300 };
+
+        /// <summary>A ticket's document parameters as the device can scan them: each setting it does not offer replaced by
+        /// the nearest resolution, or else the first value it offers; valid when nothing had to change.</summary>
+        private static XElement Valid(XElement parameters, out bool valid)
+        {
+            var result = Soap.InNamespace(parameters, Scan);
+            var changed = false;
+            void Check(XElement element, string[] offered)
+            {
+                if (element != null && !offered.Contains(element.Value.Trim()))
+                {
+                    element.Value = offered[0];
+                    changed = true;
+                }
+            }
+            Check(result.Element(Scan + "Format"), Formats);
+            Check(result.Element(Scan + "InputSource"), InputSources);
+            Check(result.Element(Scan + "ContentType"), ContentTypes);
+            Check(result.Element(Scan + "Rotation"), Rotations);
+            var resolutions = (string)result.Element(Scan + "InputSource") == "Platen" ? PlatenResolutions : FeederResolutions;
+            foreach (var side in result.Element(Scan + "MediaSides")?.Elements() ?? Enumerable.Empty<XElement>())
+            {
+                Check(side.Element(Scan + "ColorProcessing"), Colors);
+                foreach (var length in side.Element(Scan + "Resolution")?.Elements() ?? Enumerable.Empty<XElement>())
+                {
+                    int.TryParse(length.Value, out var asked);
+                    var nearest = resolutions.OrderBy(r => Math.Abs(r - asked)).First();
+                    if (nearest != asked)
+                    {
+                        length.Value = nearest.ToString();
+                        changed = true;
+                    }
+                }
+            }
+            valid = !changed;
+            return result;
+        }
+
+        /// <summary>The images a job scans from one original (both sides when duplex), blank pages of the ticket's size
+        /// (thousandths of an inch), resolution and colour: one PDF of all pages, or one image file per page.</summary>
+        private static List<byte[]> ScannedImages(int job, XElement parameters, out int pixels, out int lines, out int bytesPerLine)
+        {
+            var size = parameters.Element(Scan + "InputSize")?.Element(Scan + "InputMediaSize");
+            var front = parameters.Element(Scan + "MediaSides").Element(Scan + "MediaFront");
+            var resolution = front.Element(Scan + "Resolution");
+            var color = (string)front.Element(Scan + "ColorProcessing");
+            int Length(string side, string dpi) => Math.Max(1, (int)((long)(int)size.Element(Scan + side) * (int)resolution.Element(Scan + dpi) / 1000));
+            var width = pixels = Length("Width", "Width");
+            var height = lines = Length("Height", "Height");
+            var bits = color == "RGB24" ? 24 : color == "Grayscale8" ? 8 : 1;
+            var perLine = bytesPerLine = (width * bits + 7) / 8;
+            var pages = (string)parameters.Element(Scan + "InputSource") == "ADFDuplex" ? 2 : 1;
+            var format = (string)parameters.Element(Scan + "Format");
+            var text = Enumerable.Range(1, pages).Select(p => $"Solvimex stand-in scan, job {job}, page {p} of {pages}: {width} x {height} pixels, {color}").ToList();
+            if (format == "pdf-a")
+            {
+                return new List<byte[]> { Pdf((int)size.Element(Scan + "Width") * 72 / 1000, (int)size.Element(Scan + "Height") * 72 / 1000, text) };
+            }
+            var dpi = (int)resolution.Element(Scan + "Width");
+            return text.Select(t => format == "jfif" ? Jpeg(width, height, dpi, t) : Tiff(width, height, bits, perLine, dpi)).ToList();
+        }
+
+        private static byte[] Pdf(int width, int height, List<string> pageTexts)
+        {
+            var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", null, "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
+            var kids = new List<string>();
+            foreach (var text in pageTexts)
+            {
+                var content = "BT /F1 10 Tf 36 " + (height - 48) + " Td (" + text.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj ET";
+                objects.Add("<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream");
+                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + width + " " + height + "] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (objects.Count) + " 0 R >>");
+                kids.Add(objects.Count + " 0 R");
+            }
+            objects[1] = "<< /Type /Pages /Kids [" + string.Join(" ", kids) + "] /Count " + kids.Count + " >>";
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (var i = 0; i < objects.Count; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            var xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+            foreach (var offset in offsets) pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+
+        private static byte[] Jpeg(int width, int height, int dpi, string text)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(width, height))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10))
+            using (var file = new System.IO.MemoryStream())
+            {
+                bitmap.SetResolution(dpi, dpi);
+                graphics.Clear(System.Drawing.Color.White);
+                graphics.DrawString(text, font, System.Drawing.Brushes.Black, 10, 10);
+                bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
+                return file.ToArray();
+            }
+        }
+
+        /// <summary>An uncompressed baseline TIFF of a white page: RGB, grey or bilevel by the bits per pixel.</summary>
+        private static byte[] Tiff(int width, int height, int bits, int bytesPerLine, int dpi)
+        {
+            var pixels = new byte[bytesPerLine * height];
+            if (bits > 1) for (var i = 0; i < pixels.Length; i++) pixels[i] = 0xFF; // bilevel is WhiteIsZero
+            var samples = bits == 24 ? 3 : 1;
+            var tags = new List<int[]>
+            {
+                new[] { 256, 4, width }, new[] { 257, 4, height }, new[] { 258, 3, bits == 24 ? 8 : bits }, new[] { 259, 3, 1 },
+                new[] { 262, 3, bits == 24 ? 2 : bits == 8 ? 1 : 0 }, new[] { 273, 4, 0 }, new[] { 277, 3, samples }, new[] { 278, 4, height },
+                new[] { 279, 4, pixels.Length }, new[] { 282, 5, 0 }, new[] { 283, 5, 0 }, new[] { 296, 3, 2 }
+            };
+            var ifd = 8;
+            var extra = ifd + 2 + tags.Count * 12 + 4; // resolutions (two rationals), then the BitsPerSample triple, then the pixels
+            var data = extra + 16 + 6;
+            var tiff = new System.IO.BinaryWriter(new System.IO.MemoryStream());
+            tiff.Write(new byte[] { 0x49, 0x49, 42, 0 });
+            tiff.Write(ifd);
+            tiff.Write((short)tags.Count);
+            foreach (var tag in tags)
+            {
+                tiff.Write((short)tag[0]);
+                tiff.Write((short)tag[1]);
+                tiff.Write(tag[0] == 258 ? samples : 1);
+                var value = tag[0] == 273 ? data : tag[0] == 282 ? extra : tag[0] == 283 ? extra + 8 : tag[0] == 258 && samples == 3 ? extra + 16 : tag[2];
+                if (tag[1] == 3 && !(tag[0] == 258 && samples == 3)) { tiff.Write((short)value); tiff.Write((short)0); } else tiff.Write(value);
+            }
+            tiff.Write(0);
+            tiff.Write(dpi); tiff.Write(1); tiff.Write(dpi); tiff.Write(1);
+            tiff.Write((short)8); tiff.Write((short)8); tiff.Write((short)8);
+            tiff.Write(pixels);
+            return ((System.IO.MemoryStream)tiff.BaseStream).ToArray();
         }
 
         /// <summary>What the device does when a person asks it.</summary>

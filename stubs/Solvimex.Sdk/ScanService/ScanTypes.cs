@@ -1,7 +1,9 @@
 // Stand-in for the printer SDK's WS-Scan data contracts: scan tickets, scanner elements and the job/image request and reply bodies.
 namespace Solvimex.Sdk.ScanService
 {
+    using System.IO;
     using System.Xml;
+    using System.Xml.Schema;
     using System.Xml.Serialization;
 
     public enum ScanOptionValidationStatus
@@ -123,9 +125,53 @@ namespace Solvimex.Sdk.ScanService
     }
 
     [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ResolutionsType
+    {
+        [XmlArrayItem("Width")]
+        public int[] Widths { get; set; }
+
+        [XmlArrayItem("Height")]
+        public int[] Heights { get; set; }
+    }
+
+    /// <summary>The flatbed: the colours and resolutions it scans with.</summary>
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class PlatenType
+    {
+        [XmlArrayItem("ColorEntry")]
+        public string[] PlatenColor { get; set; }
+
+        public ResolutionsType PlatenResolutions { get; set; }
+    }
+
+    /// <summary>One side of the feeder: the colours and resolutions it scans with.</summary>
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ADFSideType
+    {
+        [XmlArrayItem("ColorEntry")]
+        public string[] ADFColor { get; set; }
+
+        public ResolutionsType ADFResolutions { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
+    public class ADFType
+    {
+        public bool ADFSupportsDuplex { get; set; }
+
+        public ADFSideType ADFFront { get; set; }
+
+        public ADFSideType ADFBack { get; set; }
+    }
+
+    [XmlType(Namespace = ScannerServiceNamespace.Value)]
     public class ScannerConfigurationType
     {
         public DeviceSettingsType DeviceSettings { get; set; }
+
+        public PlatenType Platen { get; set; }
+
+        public ADFType ADF { get; set; }
     }
 
     [XmlType(Namespace = ScannerServiceNamespace.Value)]
@@ -222,10 +268,46 @@ namespace Solvimex.Sdk.ScanService
         public DocumentDescriptionType DocumentDescription { get; set; }
     }
 
-    [XmlType(Namespace = ScannerServiceNamespace.Value)]
-    public class ScanDataType
+    /// <summary>
+    /// The image the device sends (an MTOM attachment, or base64 text). It is kept in a file of its own, which FileName
+    /// names. Read in chunks: read as one string, an image over the reader quota of the SDK's encoder (8192 characters)
+    /// would be refused.
+    /// </summary>
+    public class ScanDataType : IXmlSerializable
     {
         public String255ExtType FileName { get; set; }
+
+        public XmlSchema GetSchema() => null;
+
+        public void ReadXml(XmlReader reader)
+        {
+            var path = Path.GetTempFileName();
+            using (var file = File.Create(path))
+            {
+                if (!reader.IsEmptyElement)
+                {
+                    reader.ReadStartElement();
+                    var buffer = new byte[4096];
+                    int read;
+                    while ((read = reader.ReadContentAsBase64(buffer, 0, buffer.Length)) > 0)
+                    {
+                        file.Write(buffer, 0, read);
+                    }
+                    reader.ReadEndElement();
+                }
+                else
+                {
+                    reader.Read();
+                }
+            }
+            FileName = new String255ExtType { Value = path };
+        }
+
+        public void WriteXml(XmlWriter writer)
+        {
+            var image = File.ReadAllBytes(FileName.Value);
+            writer.WriteBase64(image, 0, image.Length);
+        }
     }
 
     [XmlType(Namespace = ScannerServiceNamespace.Value)]

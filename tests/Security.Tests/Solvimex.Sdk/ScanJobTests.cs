@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -131,8 +130,6 @@ namespace Security.Tests.SolvimexSdk
         [Fact]
         public void ScanJob_RetriesOnThePlatenWhenTheFeederFails_AndReadsPagesUntilTheDeviceHasNoMoreImages()
         {
-            var page = Path.GetTempFileName();
-            File.WriteAllBytes(page, new byte[] { 0x25, 0x50, 0x44, 0x46 });
             var creates = 0;
             var retrieves = 0;
             using (var scanner = new SoapEndpoint(body => Answer(body, request =>
@@ -147,34 +144,27 @@ namespace Security.Tests.SolvimexSdk
                             new XElement(Scan + "DocumentFinalParameters", new XElement(Scan + "Format", "pdf")));
                     default:
                         return ++retrieves == 1 ? new XElement(Scan + "RetrieveImageResponse",
-                            new XElement(Scan + "ScanData", new XElement(Scan + "FileName", page))) : null;
+                            new XElement(Scan + "ScanData", Convert.ToBase64String(new byte[] { 0x25, 0x50, 0x44, 0x46 }))) : null;
                 }
             })))
             {
-                try
-                {
-                    var sdk = ConnectedSdk(scanner);
+                var sdk = ConnectedSdk(scanner);
 
-                    var job = sdk.StartScanJob(LandscapeA4Duplex);
-                    scanner.FaultSubcode = "ClientErrorNoImagesAvailable";
-                    var files = sdk.RetrieveScannedFile();
+                var job = sdk.StartScanJob(LandscapeA4Duplex);
+                scanner.FaultSubcode = "ClientErrorNoImagesAvailable";
+                var files = sdk.RetrieveScannedFile();
 
-                    Assert.Equal(42, job.JobId);
-                    Assert.Equal((int)ScanJobStatus.JOB_SUCCESS, job.JobStatus);
-                    var jobRequests = scanner.Requests.Where(r => SoapEndpoint.Body(r).Name.LocalName == "CreateScanJobRequest").ToList();
-                    Assert.Equal(2, jobRequests.Count);
-                    Assert.Equal(new[] { "ADFDuplex", "Platen" }, jobRequests.Select(r => SoapEndpoint.Body(r).Descendants(Scan + "InputSource").Single().Value));
-                    Assert.False(string.IsNullOrEmpty(SoapEndpoint.Header(jobRequests[0], "From")));
-                    var retrieve = scanner.Requests.Select(SoapEndpoint.Body).First(b => b.Name.LocalName == "RetrieveImageRequest");
-                    Assert.Equal("42", retrieve.Element(Scan + "JobId").Value);
-                    Assert.Equal("job-token", retrieve.Element(Scan + "JobToken").Value);
-                    Assert.Equal(new byte[] { 0x25, 0x50, 0x44, 0x46 }, Assert.Single(files));
-                    Assert.Equal(2, retrieves);
-                }
-                finally
-                {
-                    File.Delete(page);
-                }
+                Assert.Equal(42, job.JobId);
+                Assert.Equal((int)ScanJobStatus.JOB_SUCCESS, job.JobStatus);
+                var jobRequests = scanner.Requests.Where(r => SoapEndpoint.Body(r).Name.LocalName == "CreateScanJobRequest").ToList();
+                Assert.Equal(2, jobRequests.Count);
+                Assert.Equal(new[] { "ADFDuplex", "Platen" }, jobRequests.Select(r => SoapEndpoint.Body(r).Descendants(Scan + "InputSource").Single().Value));
+                Assert.False(string.IsNullOrEmpty(SoapEndpoint.Header(jobRequests[0], "From")));
+                var retrieve = scanner.Requests.Select(SoapEndpoint.Body).First(b => b.Name.LocalName == "RetrieveImageRequest");
+                Assert.Equal("42", retrieve.Element(Scan + "JobId").Value);
+                Assert.Equal("job-token", retrieve.Element(Scan + "JobToken").Value);
+                Assert.Equal(new byte[] { 0x25, 0x50, 0x44, 0x46 }, Assert.Single(files));
+                Assert.Equal(2, retrieves);
             }
         }
 
