@@ -151,8 +151,17 @@ namespace PrinterStandIn
                     var list = setting.Elements().FirstOrDefault(e => e.Name.LocalName == "URLList");
                     if (list != null)
                     {
+                        // An application whose address is cleared is removed, and with it the home buttons and the start-up URL that open it.
+                        var given = list.Elements().Select(u => new XElement("uRLSettingType", Soap.Plain(u).Nodes())).ToList();
+                        foreach (var cleared in given.Where(u => string.IsNullOrEmpty((string)u.Element("Address"))))
+                        {
+                            var address = (string)_urls.FirstOrDefault(u => (string)u.Element("Name") == (string)cleared.Element("Name"))?.Element("Address");
+                            if (string.IsNullOrEmpty(address)) continue;
+                            foreach (var target in _buttons.Values) target.RemoveAll(b => (string)b.Element("URL") == address);
+                            if (_bootUpUrl == address) _bootUpUrl = null;
+                        }
                         _urls.Clear();
-                        _urls.AddRange(list.Elements().Select(u => new XElement("uRLSettingType", Soap.Plain(u).Nodes())));
+                        _urls.AddRange(given.Where(u => !string.IsNullOrEmpty((string)u.Element("Address"))));
                     }
                     var mds = setting.Elements().FirstOrDefault(e => e.Name.LocalName == "MDS");
                     if (mds != null)
