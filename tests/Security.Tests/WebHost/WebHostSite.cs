@@ -354,6 +354,8 @@ namespace Security.Tests.WebHost
 
         public ISessionService Sessions => _container.Resolve<ISessionService>();
 
+        public T Resolve<T>() => _container.Resolve<T>();
+
         /// <summary>A device session of the site's printer with a signed-in user.</summary>
         public ISession SignIn(Vendor vendor)
         {

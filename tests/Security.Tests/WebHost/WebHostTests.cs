@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using ElteLix.Mps.Client.Mfp.Constants;
 using Evritro.Mfp.Services.Lib.Session;
+using Mps.Client.Mfp.Service.Commons.ScanToEmail.DTOs;
+using Mps.Client.Mfp.Service.Commons.ScanToEmail.Enums;
+using Mps.Client.Mfp.Service.Commons.ScanToNetwork.Interfaces;
+using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Interfaces;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -154,16 +160,41 @@ namespace Security.Tests.WebHost
     public class NetworkFolderTests
     {
         [Fact]
-        public void The_folder_routes_open_the_network_share_set_for_the_requests_device()
+        public void The_device_ui_lists_and_creates_folders_on_the_share_and_a_scan_routed_there_arrives_unchanged()
         {
+            using (var share = new SambaShare())
             using (var site = new WebHostSite())
+            using (var refused = new WebHostSite())
             {
-                site.Cloud.Settings["scanToNetworkFolderSettings"] = new JObject { ["networkPath"] = @"\\files\scans", ["userName"] = "alice", ["password"] = "pw" };
+                Directory.CreateDirectory(Path.Combine(share.Folder, "Archive"));
+                File.WriteAllText(Path.Combine(share.Folder, "readme.txt"), "hello");
+                site.Cloud.Settings["scanToNetworkFolderSettings"] = new JObject { ["networkPath"] = $@"\\{share.Address}\scans", ["userName"] = @"WORKGROUP\root", ["password"] = share.Password };
+                refused.Cloud.Settings["scanToNetworkFolderSettings"] = new JObject { ["networkPath"] = $"smb://{share.Address}/scans", ["userName"] = "root", ["password"] = "wrong" };
+                site.SignIn(Vendor.Hp);
 
-                site.Send(HttpMethod.Get, "api/network/folder/get-elements?folderPath=x");
+                var listed = JArray.Parse(site.Send(HttpMethod.Get, "api/network/folder/get-elements").Content.ReadAsStringAsync().Result);
+                var created = JObject.Parse(site.Send(HttpMethod.Post, "api/network/folder/create-folder", "{\"folderPath\":\"\",\"folderName\":\"Invoices\"}").Content.ReadAsStringAsync().Result);
+                var scan = Enumerable.Range(0, 200000).Select(i => (byte)(i * 31 % 251)).ToArray();
+                // A scan for the network folder, as the scanned data service hands it on.
+                var temp = site.Resolve<ITemporaryFileStorageService>();
+                var path = temp.SaveStreamAsync(new MemoryStream(scan), "job-1", ".pdf", site.CustomerId, site.AssetId).Result;
+                site.Resolve<Func<Guid, IScanToNetworkHandler>>()(site.CustomerId).UploadNewFileFromStreams(new ScannedResponse
+                {
+                    fileName = "scan.pdf",
+                    destinationType = DestinationType.NetworkFolder,
+                    networkFolderData = new NetworkFolderAttributes { folderPath = (string)created["id"] }
+                }, new List<string> { path }, null, site.CustomerId, site.AssetId, "alice@example.test", temp).Wait();
+                var inside = JArray.Parse(site.Send(HttpMethod.Get, "api/network/folder/get-elements?folderPath=" + Uri.EscapeDataString((string)created["id"])).Content.ReadAsStringAsync().Result);
+                var wrongPassword = refused.Send(HttpMethod.Get, "api/network/folder/get-elements");
 
-                // No SMB server answers on this machine, so the share the handler opens is unreachable.
-                Assert.Contains(site.Log.Errors, e => e.Contains(@"Error in connecting to SMB server. Exception: SMB server unreachable: \\files\scans"));
+                Assert.Equal(new[] { @"\Archive:True:", @"\readme.txt:False:5" }, listed.Select(e => $"{e["id"]}:{e["isFolder"]}:{e["size"]}"));
+                Assert.Equal(@"\Invoices", (string)created["id"]);
+                Assert.True(Directory.Exists(Path.Combine(share.Folder, "Invoices")));
+                Assert.Equal(scan, File.ReadAllBytes(Path.Combine(share.Folder, "Invoices", "scan-001.pdf")));
+                Assert.Equal(new[] { @"\Invoices\scan-001.pdf:200000" }, inside.Select(e => $"{e["id"]}:{e["size"]}"));
+                // The module's 500 passes on to the end of the OWIN pipeline.
+                Assert.Equal(HttpStatusCode.NotFound, wrongPassword.StatusCode);
+                Assert.Contains(refused.Log.Errors, e => e.Contains("Error in connecting to SMB server") && e.Contains("STATUS_LOGON_FAILURE"));
             }
         }
     }
