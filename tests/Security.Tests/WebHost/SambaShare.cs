@@ -57,7 +57,7 @@ read only = no
             if (smbpasswd.ExitCode != 0) throw new InvalidOperationException("smbpasswd could not add the samba user root");
 
             // Not redirected: see SignalRHost's RedisServer.
-            _smbd = Process.Start(new ProcessStartInfo("/usr/sbin/smbd", $"-F -s {config}") { UseShellExecute = false });
+            _smbd = Process.Start(new ProcessStartInfo("/usr/sbin/smbd", $"-F -s {config} -l {_root}/state") { UseShellExecute = false });
             for (var i = 0; i < 200 && !_smbd.HasExited; i++)
             {
                 try
