@@ -295,7 +295,7 @@ namespace PrinterStandIn
             foreach (var accessory in accessories)
             {
                 var reports = (card + "\r").Select(c => new XElement(ns + "HidReport", new XElement(ns + "reportId", 0),
-                    new XElement(ns + "data", Convert.ToBase64String(new byte[] { 0, 0, KeyUsage(c), 0, 0, 0, 0, 0 }))));
+                    new XElement(ns + "data", Convert.ToBase64String(new byte[] { char.IsUpper(c) ? (byte)0x02 : (byte)0, 0, KeyUsage(c), 0, 0, 0, 0, 0 }))));
                 var body = new XElement(ns + "HidReportEvent", new XElement(ns + "hidReportEventData",
                     new XElement(ns + "serverContextId", (string)accessory.Element("serverContextId")),
                     new XElement(ns + "accessoryContextId", "reader-1"),

@@ -8,7 +8,8 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
 {
 	/// <summary>
 	/// MFP24 readers send their ASCII frames in the report data (zero padded, ended by a carriage
-	/// return); other readers are keyboards whose reports carry a key usage code in byte 2.
+	/// return); other readers are keyboards whose reports carry the modifier keys in byte 0 and a
+	/// key usage code in byte 2.
 	/// </summary>
 	public class UsbUnwrapper : IUsbUnwrapper
 	{
@@ -33,7 +34,7 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
 			var sb = new StringBuilder();
 			foreach (var report in rpts.Where(r => r.data != null && r.data.Length > 2))
 			{
-				var key = KeyUsageToChar(report.data[2]);
+				var key = KeyUsageToChar(report.data[0], report.data[2]);
 				if (key.HasValue)
 				{
 					sb.Append(key.Value);
@@ -42,11 +43,12 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
 			return sb.ToString();
 		}
 
-		private static char? KeyUsageToChar(byte usage)
+		private static char? KeyUsageToChar(byte modifiers, byte usage)
 		{
-			if (usage >= 0x04 && usage <= 0x1D) return (char)('a' + usage - 0x04);
-			if (usage >= 0x1E && usage <= 0x26) return (char)('1' + usage - 0x1E);
-			if (usage == 0x27) return '0';
+			// Left (0x02) or right (0x20) Shift.
+			var shift = (modifiers & 0x22) != 0;
+			if (usage >= 0x04 && usage <= 0x1D) return (char)((shift ? 'A' : 'a') + usage - 0x04);
+			if (usage >= 0x1E && usage <= 0x27) return (shift ? "!@#$%^&*()" : "1234567890")[usage - 0x1E];
 			if (usage == 0x28) return '\r';
 			return null;
 		}

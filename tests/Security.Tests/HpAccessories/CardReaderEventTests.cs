@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Autofac;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using Evritro.Mfp.Services.Lib.Hp.ServerContext;
 using Evritro.Mps.MfpHpAccessoriesCallbackService.Interfaces;
@@ -8,6 +9,7 @@ using Mps.Client.Mfp.Hp.AccessoriesService;
 using Mps.Client.Mfp.Hp.AccessoriesService.Implementation;
 using Mps.Client.Mfp.MessageQueue.Interfaces;
 using OXPd.Service.Accessories;
+using Security.Tests.HpAuth;
 using Security.Tests.XeroxDeployment;
 using Xunit;
 
@@ -51,7 +53,9 @@ namespace Security.Tests.HpAccessories
             ordinal = ordinal,
             hidReports = text.Select(c => new HidReport
             {
-                data = new byte[] { 0, 0, c == '\r' ? (byte)0x28 : c == '0' ? (byte)0x27 : (byte)(0x1E + c - '1'), 0, 0, 0, 0, 0 }
+                // A keyboard types a capital with Shift (modifier byte 0, left Shift 0x02).
+                data = new byte[] { char.IsUpper(c) ? (byte)0x02 : (byte)0, 0, c == '\r' ? (byte)0x28 : c == '0' ? (byte)0x27
+                    : char.IsLetter(c) ? (byte)(0x04 + char.ToLowerInvariant(c) - 'a') : (byte)(0x1E + c - '1'), 0, 0, 0, 0, 0 }
             }).ToArray()
         };
 
@@ -69,6 +73,18 @@ namespace Security.Tests.HpAccessories
             Assert.Equal(AssetId, swipe.AssetId);
             Assert.Equal(CustomerId, swipe.CustomerId);
             Assert.Equal("10.1.1.1", swipe.DeviceIpAddress);
+        }
+
+        [Fact]
+        public void A_card_with_capitals_typed_with_shift_is_queued_with_its_capitals()
+        {
+            using (var site = new HpSite(b => b.RegisterInstance(Fake<ICardEventQueueWriter>.Create((m, a) => { _queued.Add((CardReaderEvent)a[0]); return null; })),
+                       modules: new AccessoriesServiceAutofacModule()))
+            {
+                site.Resolve<IAccessoriesServiceCallback>().HidReportEvent(Keys(1, "04A1b2\r"));
+            }
+
+            Assert.Equal("04A1b2", Assert.Single(_queued).CardId);
         }
 
         [Fact]
