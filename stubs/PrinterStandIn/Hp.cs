@@ -15,6 +15,22 @@ namespace PrinterStandIn
         private const string OxpdPath = "/hp/device/webservices/OXPd/";
         private const string CallbackPath = "/hp/device/webservices/OXPd/CallbackOperationService";
         private static readonly string[] Services = { "UIConfiguration", "Authentication", "Authorization", "Statistics", "Quota", "DeviceInfo", "Certificates", "Accessories" };
+        // The permissions a colour MFP that copies, scans, faxes and prints defines (id, name): the device answers these, and
+        // a signed-in user's permissions are those the authorization agent grants of them.
+        private static readonly string[][] Permissions =
+        {
+            new[] { "56ce9217-377d-4d5c-a950-a2ad37c07882", "Administration.DeviceConfiguration" }, new[] { "3c40cf32-1d3d-4051-9ba2-0a7b839b0288", "Administration.Authentication" },
+            new[] { "4068badd-7fa0-4c8f-b875-bf7e04dec26e", "Administration.Support" }, new[] { "ef4dbcd9-34d5-46e2-af53-1bacda9e2a34", "Administration.Digital_Sends" },
+            new[] { "3dfe6950-5cf9-41c2-a3b2-6154868ab45d", "Administration.Copy_and_Print" }, new[] { "fdc59fb8-3a54-426d-9f5a-2d9087233bb0", "Administration.Security" },
+            new[] { "4692a241-8998-4aa8-9d31-1f8ccb43ea14", "CopyCenter" }, new[] { "3c06acc4-f0e9-4248-8933-4aa500cee7b8", "FaxCenter" },
+            new[] { "dceabb35-81d0-4c5f-a2f8-4c9c318b043b", "ScanCenter" }, new[] { "a639160a-7b18-4c02-b4a4-00b9026f00d6", "JobStatus" },
+            new[] { "cedab422-33b3-4638-b6a1-604e54525215", "Copy_button_and_panel" }, new[] { "8a31ba78-dd0d-11d9-83a3-00306e2bb999", "Copy_flow_-_access_button_and_panel" },
+            new[] { "68bccf58-bfd7-422e-9788-29a36dc061cd", "Color_printing" }, new[] { "2565f335-e4ad-4cde-966d-30d9f3f1999f", "Digital_Sends" },
+            new[] { "b8460c9e-43c8-4290-a0f8-8ce450867f09", "Email_destination" }, new[] { "09866970-7133-404f-bb20-440b9148e8e2", "Scan_to_USB_Drive" },
+            new[] { "d6c8dbb4-0cea-4147-b8a7-0cffd9c3ca90", "Scan_To_Job_Storage" }, new[] { "65acca51-619d-4e29-b1d0-6414e52f908b", "Scan_to_Network_Folder" },
+            new[] { "573619b2-7527-48b7-9ef7-ea0dcca519b5", "Remote_Scan_Request" }, new[] { "a3d696df-b7ff-4d3d-9969-5cd7f18c0c92", "Scan_to_SharePoint" },
+            new[] { "965dabb4-8d1a-42df-943a-74c368a4c144", "Quick_fax_service" }, new[] { "44aa632b-cfa3-4c10-8cab-697a9bef610b", "Fax_service" }
+        };
         private readonly string _password;
         private readonly object _gate = new object();
 
@@ -151,8 +167,8 @@ namespace PrinterStandIn
                 case "Authorization.GetConfiguration": return _authorization?.Nodes();
                 case "Authorization.SetConfiguration": _authorization = Record(operation, "configuration", "configuration"); return null;
                 case "Authorization.GetPermissions":
-                    return new[] { "Copy", "Scan", "Print", "Fax" }.Select(p => new XElement("Permission", new XElement("id", p.ToLowerInvariant()), new XElement("name", p),
-                        new XElement("localizedName", new XElement("code", Text(operation, "languageCode") ?? "en-US"), new XElement("value", p)))).ToArray();
+                    return Permissions.Select(p => new XElement("Permission", new XElement("id", p[0]), new XElement("name", p[1]),
+                        new XElement("localizedName", new XElement("code", Text(operation, "languageCode") ?? "en-US"), new XElement("value", p[1].Replace('_', ' '))))).ToArray();
 
                 case "Statistics.GetStatisticsAgentRecords": return _statisticsAgents.Values.ToArray();
                 case "Statistics.RegisterStatisticsAgent":
@@ -335,7 +351,7 @@ namespace PrinterStandIn
                     new XElement(ns + "serverContextId", (string)agent.Element("serverContextId")));
                 var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
                 var answer = Client.Post((string)agent.Element("authenticationAgent")?.Element("uri"), "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting),
-                    new Dictionary<string, string> { ["SOAPAction"] = "\"" + ns.NamespaceName + "/IAuthenticationAgentService/" + operation + "\"" });
+                    SoapHeaders(agent.Element("authenticationAgent"), ns.NamespaceName + "/IAuthenticationAgentService/" + operation));
                 var result = answer.Item1 == 200 ? XDocument.Parse(answer.Item2).Descendants().FirstOrDefault(e => e.Name.LocalName == operation + "Result") : null;
                 if (result == null)
                 {
@@ -382,7 +398,7 @@ namespace PrinterStandIn
                 new XElement(ns + "userName", _user)), new XElement(ns + "serverContextId", (string)configuration.Element("serverContextId")));
             var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
             var answer = Client.Post(uri, "text/xml; charset=utf-8", envelope.ToString(SaveOptions.DisableFormatting),
-                new Dictionary<string, string> { ["SOAPAction"] = "\"" + ns.NamespaceName + "/IAuthorizationAgentService/AuthorizeUser\"" });
+                SoapHeaders(configuration.Element("authorizationAgent"), ns.NamespaceName + "/IAuthorizationAgentService/AuthorizeUser"));
             if (answer.Item1 != 200)
             {
                 return "; AuthorizeUser answered " + answer.Item1 + " " + Short(answer.Item2);
@@ -424,6 +440,18 @@ namespace PrinterStandIn
             return "hp " + job + " (" + sheets + " sheets): " + string.Join("; ", results);
         }
 
+        /// <summary>The headers of a SOAP call to a web resource the site registered: the action and the credentials it gave.</summary>
+        private static Dictionary<string, string> SoapHeaders(XElement webResource, string action)
+        {
+            var headers = new Dictionary<string, string> { ["SOAPAction"] = "\"" + action + "\"" };
+            var credentials = webResource?.Element("networkCredentials");
+            if (credentials != null && !Soap.IsNil(credentials))
+            {
+                headers["Authorization"] = Client.BasicHeader((string)credentials.Element("userName"), (string)credentials.Element("password"));
+            }
+            return headers;
+        }
+
         /// <summary>A SOAP call to a web resource the site registered, with the credentials it gave.</summary>
         private static string CallSoap(XElement webResource, string action, XElement body)
         {
@@ -432,12 +460,7 @@ namespace PrinterStandIn
             {
                 return "no address registered";
             }
-            var headers = new Dictionary<string, string> { ["SOAPAction"] = "\"" + action + "\"" };
-            var credentials = webResource.Element("networkCredentials");
-            if (credentials != null && !Soap.IsNil(credentials))
-            {
-                headers["Authorization"] = Client.BasicHeader((string)credentials.Element("userName"), (string)credentials.Element("password"));
-            }
+            var headers = SoapHeaders(webResource, action);
             var envelope = new XElement(Soap.Soap11 + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap.Soap11), new XElement(Soap.Soap11 + "Body", body));
             try
             {
