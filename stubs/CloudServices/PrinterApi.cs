@@ -212,7 +212,11 @@ namespace CloudServices
             Identifier = j.Id.ToString(), DocumentName = j.Name, JobPdl = j.Pdl, SubmittedTime = j.Submitted, TotalPages = j.Pages, Owner = j.Owner.Username,
             SupportedOptions = new JobSupportedOptions { Retain = true, Finishing = new JobSupportedFinishingOptions { Copies = true, Duplex = true, Mono = j.Color } },
             SubmittedOptions = new JobSubmittedOptions { Finishing = new JobFinishingOptions { Copies = j.Copies, Duplex = j.Duplex, Mono = !j.Color } },
-            AdditionalData = new Dictionary<string, string>()
+            // What releasing it as submitted costs (the release charges the same).
+            AdditionalData = new Dictionary<string, string>
+            {
+                ["Cost"] = (j.Pages * j.Copies * (j.Color ? j.Owner.Customer.ColorCostPerPage : j.Owner.Customer.CostPerPage)).ToString(System.Globalization.CultureInfo.InvariantCulture)
+            }
         };
 
         private static Resp Jobs(Req r, User user)
