@@ -352,7 +352,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                 };
 
                 var vendor = _vendorSpecificUserMetadataProvider
-                    .FirstOrDefault(p => p.SupportsVendor(Constants.Vendor.MPS_UI.ToString()));
+                    .FirstOrDefault(p => p.SupportsVendor(Constants.Vendor.HP.ToString()));
 
                 if (vendor == null)
                 {

@@ -345,10 +345,10 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                         UserInfo = userMetaData
                     };
 
-                    // The first provider that supports the HP OXPd vendor wins. With none
+                    // The first provider that supports the HP vendor wins. With none
                     // registered the metadata is not saved and only an error is logged.
                     var provider = _vendorSpecificUserMetadataProvider.
-                        FirstOrDefault(p => p.SupportsVendor(Vendor.MpsClientMfpHpOxpd.ToString()));
+                        FirstOrDefault(p => p.SupportsVendor(Vendor.HP.ToString()));
 
                     if (provider == null)
                     {

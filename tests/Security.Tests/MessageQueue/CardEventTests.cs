@@ -7,6 +7,7 @@ using Evritro.Mps.MfpHpAccessoriesCallbackService.Interfaces;
 using Mps.Client.Mfp.MessageQueue.Implementation;
 using Mps.Client.Mfp.MessageQueue.Interfaces;
 using Mps.Client.Mfp.Service.Commons.Constants;
+using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Security.Tests.SignalRHost;
 using Xunit;
 
@@ -56,6 +57,9 @@ namespace Security.Tests.MessageQueue
                 Assert.Null((string)signOut["A"][0]["Username"]);
                 Assert.Equal((int)CardReaderStatusCode.AuthenticationFailed, (int)signOut["A"][2]);
                 Assert.Null((await site.Container.Resolve<ISessionService>().GetSessionAsync(asset)).User.AccessToken);
+                // The signed-out user's token and e-mail are kept for the jobs that finish after the sign-out.
+                var hp = site.Container.Resolve<System.Collections.Generic.IEnumerable<IVendorSpecificUserMetadataProvider>>().Single(p => p.SupportsVendor("HP"));
+                Assert.Equal(("token-" + QueueSite.KnownCard, "alice@example.test"), await hp.GetVendorSpecificHandler().GetValidUserSessionDataAsync("alice", asset));
             }
         }
 

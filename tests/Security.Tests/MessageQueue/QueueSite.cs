@@ -63,6 +63,8 @@ namespace Security.Tests.MessageQueue
             builder.RegisterInstance(new Fake<IAssetTokenValidator>().Object).As<IAssetTokenValidator>();
             builder.RegisterInstance(new Fake<IScanServiceEnvironment>().Object).As<IScanServiceEnvironment>();
             builder.RegisterInstance(new Fake<ISessionTtlEnvironment>().Object).As<ISessionTtlEnvironment>();
+            builder.RegisterType<Mps.Client.Mfp.SecureJobIndexerProxy.Implementations.OnSiteCustomerIdResolver>().As<ICustomerIdResolver>();
+            builder.RegisterInstance(new Fake<ICustomerIdProvider>().Object).As<ICustomerIdProvider>();
             builder.RegisterModule<Mps.Client.Mfp.Hp.AccessoriesService.AccessoriesServiceAutofacModule>();
             _container = builder.Build();
 
