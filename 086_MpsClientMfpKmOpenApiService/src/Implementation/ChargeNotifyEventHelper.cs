@@ -121,7 +121,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             var plex = chargeCopy.PrintSide == PrintSideType.Simplex ? 1 : 2;
             // These colour values are the ones the count methods test. A change here must be
             // matched in SetCopyOrPrintJobCounts, SetScanJobCounts and SetFaxJobCounts.
-            var color = chargeCopy.Color == ChargeColorType.Black ? 3 : 4;
+            var color = chargeCopy.Color == ChargeColorType.Black ? 4 : 3;
             for (var i = 0; i < chargeCopy.DocumentCount; i++)
             {
                 var page = new Page
@@ -248,7 +248,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
         /// </summary>
         private void AddScanPage(ScanDocumentCharge chargeScan, ref MpsJob job)
         {
-            var color = chargeScan.Color == ScanChargeColorType.Black ? 3 : 4;
+            var color = chargeScan.Color == ScanChargeColorType.Black ? 4 : 3;
             for (var i = 0; i < chargeScan.DocumentCount; i++)
             {
                 // Scan doesn't provide paper size or duplex info. Defaults: "letter" and 1-sided.

@@ -31,9 +31,9 @@ namespace Security.Tests.KmOpenApi
         private static Account CopyAccount(params DocumentCharge[] documents) =>
             new Account { Copy = new Copy { DocumentChargeList = new DocumentChargeList { DocumentCharge = documents } } };
 
-        // 260 is A4, 1547 Legal; colour type 2 is black; print side 1 simplex, 2 duplex.
-        private static DocumentCharge Document(string size, string sides, string count) =>
-            new DocumentCharge { Code = size, ColorType = "2", PrintSide = sides, DocumentCount = count, Charge = "0" };
+        // 260 is A4, 1547 Legal; colour type 2 is black, 1 full colour; print side 1 simplex, 2 duplex.
+        private static DocumentCharge Document(string size, string sides, string count, string colour = "2") =>
+            new DocumentCharge { Code = size, ColorType = colour, PrintSide = sides, DocumentCount = count, Charge = "0" };
 
         [Fact]
         public void Pull_print_session_begin_from_the_device_records_its_engine_session_on_the_asset_session()
@@ -133,14 +133,15 @@ namespace Security.Tests.KmOpenApi
             Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "41", "1", CopyAccount(Document("260", "1", "2")), authParam.ToString(), "2", "3")));
             Assert.True(SpinWait.SpinUntil(() => jobs.Transactions.Count == 1, 10000));
             Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "41", "1", CopyAccount(Document("260", "1", "2")), authParam.ToString(), "2", "3")));
-            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "42", "1", CopyAccount(Document("260", "1", "5")), authParam.ToString(), "2", "3")));
-            Assert.True(SpinWait.SpinUntil(() => jobs.Transactions.Count == 2, 10000));
+            // Three black sheets and one colour sheet: one transaction per colour kind.
+            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "42", "1", CopyAccount(Document("260", "1", "3"), Document("260", "1", "1", "1")), authParam.ToString(), "2", "3")));
+            Assert.True(SpinWait.SpinUntil(() => jobs.Transactions.Count == 3, 10000));
             Thread.Sleep(300);
 
-            Assert.Equal(2, jobs.Transactions.Count);
+            Assert.Equal(3, jobs.Transactions.Count);
             Assert.All(jobs.Transactions, t => Assert.Equal("token-of-alice", t.Token.AccessToken));
             Assert.All(jobs.Transactions, t => Assert.Equal(assetId, ((CopyTransaction)t.Transaction).AssetId));
-            Assert.Equal(new[] { 2, 5 }, jobs.Transactions.Select(t => t.Transaction.Counts.Pages).OrderBy(p => p));
+            Assert.Equal(new[] { (2, 0), (3, 0), (0, 1) }, jobs.Transactions.Select(t => (t.Transaction.Counts.PagesBW, t.Transaction.Counts.PagesColor)).OrderBy(c => c.PagesColor).ThenBy(c => c.PagesBW));
 
             // A notice whose node is not an asset id is not queued.
             Assert.False(processor.QueueJob(Km.Charge("not-an-asset", "mac", "43", "1", CopyAccount())));
