@@ -19,7 +19,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
     /// </summary>
     public class LocalFeatureFlagProvider : FeatureProvider
     {
-        private const string FeatureFlagFileSubPath = @"Configuration\featureflags.json";
+        private static readonly string FeatureFlagFileSubPath = Path.Combine("Configuration", "featureflags.json");
         private const string GeneralSettingsConfigFile = "generalSettings";
         private const string AppDataLocationKey = "appdataLocation";
 

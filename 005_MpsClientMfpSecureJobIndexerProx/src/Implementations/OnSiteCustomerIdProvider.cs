@@ -17,7 +17,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             // treat Empty as "not registered".
             try
             {
-                string keyFile = Path.Combine(configReader.GetSetting("generalSettings", "appdataLocation"), @"Registration\Key.dat");
+                string keyFile = Path.Combine(configReader.GetSetting("generalSettings", "appdataLocation"), "Registration", "Key.dat");
 
                 // Blocks synchronously because constructors cannot await.
                 var customerKey = customerKeyService.GetCustomerKeyAsync(keyFile).GetAwaiter().GetResult();

@@ -30,7 +30,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
 
         public void LoadRegistration(CancellationToken cancelToken)
         {
-            var filename = Path.Combine(_appDataPath, @"Registration\Key.dat");
+            var filename = Path.Combine(_appDataPath, "Registration", "Key.dat");
             _logger.Runtime.Log(Vendor.MpsCore, $"[{nameof(OnSiteCustomerKeyProvider)}.Load] loading registration from {filename}");
             // The counter advances by 10 per failure with a 10-second wait, giving 6 attempts and
             // about a minute before giving up.

@@ -55,7 +55,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                 // The path is relative, so it resolves against the configuration builder's base
                 // path rather than a fixed location.
                 IConfigurationRoot configuration = new ConfigurationBuilder()
-                    .AddYamlFile(@"App_Data\cardlistener.config.yml")
+                    .AddYamlFile(System.IO.Path.Combine("App_Data", "cardlistener.config.yml"))
                     .Build();
 
                 // Section paths use ':' as the nesting separator, so "Sqs:QueueName" reads

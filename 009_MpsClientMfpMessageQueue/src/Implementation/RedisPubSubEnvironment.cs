@@ -38,7 +38,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
             try
             {
                 var configRoot = new ConfigurationBuilder()
-                    .AddYamlFile(@"App_Data\cardlistener.config.yml")
+                    .AddYamlFile(System.IO.Path.Combine("App_Data", "cardlistener.config.yml"))
                     .Build();
 
                 // channel is read from configuration rather than a class constant.

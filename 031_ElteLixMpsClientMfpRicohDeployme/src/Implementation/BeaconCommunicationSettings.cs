@@ -29,7 +29,7 @@ namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation
             var appdataLocation = _configReader.GetSetting("generalSettings", "appdataLocation");
             // The appdata setting is relative to the application base directory; if it is already
             // absolute, Path.Combine returns it unchanged as the root.
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appdataLocation, @"Configuration\Communication.json");
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, appdataLocation, "Configuration", "Communication.json");
             CommunicationConfig = CommunicationConfiguration.Load(path);
         }
 
