@@ -131,7 +131,7 @@ namespace Security.Tests.Deployment
                 var install = _service.Install(Device("Lexmark", "127.0.0.1:" + printer.Port), out InstallResult result);
 
                 Assert.False(install.Success);
-                Assert.Equal("The device administrator credentials are not valid.", result.Error);
+                Assert.Equal("The device administrator user name or password is incorrect.", result.Error);
                 Assert.Contains(printer.Requests, r => r.Path == "/login" && r.Body.Contains("secret"));
             }
         }

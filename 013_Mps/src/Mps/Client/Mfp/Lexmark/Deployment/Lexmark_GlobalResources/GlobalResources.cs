@@ -9,6 +9,6 @@ namespace Mps.Client.Mfp.Lexmark.Deployment.Lexmark_GlobalResources
         public const string INSTALL_UNSUCCESSFUL = "The solution could not be installed.";
         public const string UNINSTALL_SUCCESS = "The solution was uninstalled successfully.";
         public const string UNINSTALL_UNSUCCESSFUL = "The solution could not be uninstalled.";
-        public const string ERROR_BAD_ADMIN_CREDENTIALS = "The device administrator credentials are not valid.";
+        public const string ERROR_BAD_ADMIN_CREDENTIALS = "The device administrator user name or password is incorrect.";
     }
 }
