@@ -14,8 +14,8 @@ namespace Security.Tests.SecureJobIndexerProxy
         public async Task Flags_come_from_the_local_file_and_unreadable_values_fall_back_to_the_default()
         {
             var appData = Path.Combine(Path.GetTempPath(), "sjip-" + Guid.NewGuid().ToString("N"));
-            // The provider reads "<appdata>\Configuration\featureflags.json" as written in the code.
-            var file = Path.Combine(appData, @"Configuration\featureflags.json");
+            // The provider reads "<appdata>/Configuration/featureflags.json" (the platform's separator).
+            var file = Path.Combine(appData, "Configuration", "featureflags.json");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, "{ \"scan-to-fax\": \"true\", \"retries\": \"7\", \"theme\": \"blue\", \"beta\": \"yes\" }");
             try
