@@ -114,6 +114,19 @@ namespace Security.Tests.CloudConnector
         }
 
         [Fact]
+        public void Installs_sent_together_are_all_answered()
+        {
+            var cloud = Cloud<ISecurePrinterSoftwareProvisioning>();
+            System.Threading.Tasks.Parallel.Invoke(
+                () => cloud.Install(new InstallRequest { WorkflowId = "wf-8", Callback = "install", Data = Printer("acme", CardAndPin()) }),
+                () => cloud.Install(new InstallRequest { WorkflowId = "wf-9", Callback = "install", Data = Printer("acme", CardAndPin()) }));
+
+            Assert.Equal(HttpStatusCode.OK, Posted<InstallResponse>().Response.Result.HttpStatusCode);
+            Assert.Equal(HttpStatusCode.OK, Posted<InstallResponse>().Response.Result.HttpStatusCode);
+            Assert.Equal(2, _handler.Calls.Count);
+        }
+
+        [Fact]
         public void Ping_and_ValidateInstall_answer_at_once_and_post_the_device_checks()
         {
             var cloud = Cloud<ISecurePrinterSoftwareProvisioning>();

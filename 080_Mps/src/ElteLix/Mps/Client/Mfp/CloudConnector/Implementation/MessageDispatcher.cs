@@ -32,7 +32,10 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             _sppDeploymentService = sppDeploymentService;
 
             string mpsAddress = deploymentEnv.DeploymentServiceAddress;
-            // The client is created once per dispatcher and shared by all background dispatches.
+            // The client is created once per dispatcher and shared by all background dispatches, one call at a time:
+            // under Mono a client used by calls side by side races in opening itself and in filling its serializer
+            // caches, and the local service takes one call at a time anyway. A dispatch waiting for its turn has not
+            // started its call, so its timeout does not run out behind the others.
             _deploySvc = new MfpDeploymentClient("MetadataExchangeHttpsBinding_IMfpDeployment", mpsAddress);
         }
 
@@ -201,7 +204,7 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             {
                 _log.Deployment.Log(Vendor.Na, "[MessageDispatcher.DispatchInstall] Sending Install request to deployment service");
                 InstallResult result;
-                _deploySvc.Install(data, out result);
+                lock (_deploySvc) _deploySvc.Install(data, out result);
 
                 if (result.IsInstalled)
                 {
@@ -254,7 +257,7 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             {
                 _log.Deployment.Log(Vendor.Na, "[MessageDispatcher.DispatchUninstall] Sending Uninstall request to deployment service");
                 UninstallResult result;
-                _deploySvc.Uninstall(data, out result);
+                lock (_deploySvc) _deploySvc.Uninstall(data, out result);
 
                 if (result.IsUninstalled)
                 {
@@ -312,7 +315,7 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             {
                 _log.Deployment.Log(Vendor.Na, "[MessageDispatcher.ValidateInstall] Sending ValidateInstall request to deployment service");
                 CheckInstallResult result;
-                _deploySvc.IsInstalled(data, out result);
+                lock (_deploySvc) _deploySvc.IsInstalled(data, out result);
 
                 if (result.IsInstalled)
                 {
@@ -352,7 +355,7 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             {
                 _log.Deployment.Log(Vendor.Na, "[MessageDispatcher.DispatchPing] Sending Ping request to deployment service");
                 CheckPrerequisitesResult checkPrerequiresResult;
-                _deploySvc.PreRequisites(data, out checkPrerequiresResult);
+                lock (_deploySvc) _deploySvc.PreRequisites(data, out checkPrerequiresResult);
 
                 if (checkPrerequiresResult.PrerequisitesMet)
                 {
