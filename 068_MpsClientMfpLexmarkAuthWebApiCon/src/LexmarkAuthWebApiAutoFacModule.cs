@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Reflection;
@@ -22,10 +23,23 @@ namespace Mps.Client.Mfp.Lexmark.Auth.WebApi
             builder.RegisterApiControllers(Assembly.GetAssembly(typeof(LexmarkAuthWebApiApp)));
             builder.RegisterType<LexmarkWebEnvironment>().As<ILexmarkWebEnvironment>().AsSelf();
 
-            builder.Register(ctx => new LexmarkAuthWebApiStartup(new List<DelegatingHandler>
+            builder.Register(ctx =>
                 {
-                    (DelegatingHandler)ctx.Resolve<IWebApiVersionHandler>()
-                }))
+                    var handlers = new List<DelegatingHandler> { (DelegatingHandler)ctx.Resolve<IWebApiVersionHandler>() };
+
+                    // The device's attestation token is checked as the other vendors' APIs check it.
+                    var attestationTokenValidationVerification = ctx.Resolve<IAttestationTokenValidationSettings>().PreCheckAssetTokenValidationRequirement();
+                    if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.Always)
+                    {
+                        handlers.Add((DelegatingHandler)ctx.Resolve<Func<string, IWebApiAttestationTokenHandler>>()("/lexmark/api/authSession/"));
+                    }
+                    else if (attestationTokenValidationVerification == AttestationTokenValidationRequirement.DetermineAtRuntime)
+                    {
+                        handlers.Add((DelegatingHandler)ctx.Resolve<Func<string, IConditionalWebApiAttestationTokenHandler>>()("/lexmark/api/authSession/"));
+                    }
+
+                    return new LexmarkAuthWebApiStartup(handlers);
+                })
                 .AsSelf()
                 .SingleInstance();
 

@@ -5,7 +5,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
 using Autofac;
+using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
 using ElteLix.Mps.Client.Mfp.EWSBrowser.Interface;
 using ElteLix.Mps.Client.Mfp.Interfaces;
 using Evritro.Mps.SecurePullPrint.iMFP;
@@ -20,9 +22,12 @@ using Mps.Client.Mfp.Service.Commons.Implementation;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using mps.client.mfp.deployment.common.Implementation;
 using mps.client.mfp.deployment.common.Interface;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Security.Tests.RicohAuth;
 using Security.Tests.SecureJobIndexerProxy;
+using Security.Tests.ServiceCommons;
+using Security.Tests.SolvimexAuth;
 using Xunit;
 
 namespace Security.Tests.LexmarkAuth
@@ -61,7 +66,7 @@ namespace Security.Tests.LexmarkAuth
     }
 
     /// <summary>
-    /// The Lexmark client-state API (LexmarkAuthWebApiApp on {BaseUrl}lexmark/) and the Lexmark
+    /// The Lexmark client-state and sign-in API (LexmarkAuthWebApiApp on {BaseUrl}lexmark/) and the Lexmark
     /// device setup through the deployment's provider, handler and EWS provisioner.
     /// </summary>
     public class LexmarkAuthTests
@@ -82,6 +87,8 @@ namespace Security.Tests.LexmarkAuth
             using (var site = new WebAppSite(builder =>
             {
                 WebAppSite.DataService(builder, imfp.BaseAddress);
+                builder.RegisterType<NoPinTenant>().As<IAttestationTokenValidationSettings>();
+                builder.RegisterType<RefusingTokenValidator>().As<IAssetTokenValidator>();
                 builder.RegisterType<ScanEnvironment>().As<IScanServiceEnvironment>();
                 builder.Register(c => new SppSettingsService(c.Resolve<ICustomerIdResolver>(), new FixedServiceTokenProvider(), c.Resolve<IiMFPDataServiceClient>(), c.Resolve<ILogProvider>(),
                         new SiteServiceCache(NullLogger<SiteServiceCache>.Instance, new MemoryCache(new MemoryCacheOptions()), new CacheControl()),
@@ -102,6 +109,33 @@ namespace Security.Tests.LexmarkAuth
                 var refused = site.Send(HttpMethod.Get, site.Environment.BaseUrl + "lexmark/api/getClientState?assetIdString=not-a-guid");
                 Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
                 Assert.Contains("not-a-guid", (string)Field(JObject.Parse(refused.Content.ReadAsStringAsync().Result), "errorMessage"));
+            }
+        }
+
+        [Fact]
+        public void A_device_sign_in_is_answered_only_with_its_attestation_token_while_the_customer_requires_tokens()
+        {
+            using (var identity = new IdentityService("ann", "s3cret!"))
+            using (var imfp = new LoopbackServer((request, body) => (200, "{}")))
+            using (var site = new WebAppSite(builder =>
+            {
+                builder.RegisterInstance(new AttestationSettings { Required = true }).As<IAttestationTokenValidationSettings>();
+                builder.RegisterType<SingleTokenValidator>().As<IAssetTokenValidator>();
+                builder.Register(c => WebAppSite.Authentication(c, identity)).As<ISppAuthenticationService>();
+                WebAppSite.DataService(builder, imfp.BaseAddress);
+            }, new LexmarkAuthWebApiAutoFacModule()))
+            {
+                var device = new[] { ("X-Evritro-AssetId", Guid.NewGuid().ToString()), ("X-Evritro-CustomerId", site.CustomerId.ToString()) };
+                HttpResponseMessage SignIn(params (string, string)[] token) => site.Send(HttpMethod.Post, site.Environment.BaseUrl + "lexmark/api/auth",
+                    new StringContent(JsonConvert.SerializeObject(new { Username = "ann", Password = "s3cret!" }), Encoding.UTF8, "application/json"), device.Concat(token).ToArray());
+
+                var refused = SignIn();
+                Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+                Assert.Contains("Invalid Device attestation token", refused.Content.ReadAsStringAsync().Result);
+
+                var signedIn = SignIn(("X-Evritro-AttestationToken", SingleTokenValidator.ValidToken));
+                Assert.True(signedIn.StatusCode == HttpStatusCode.OK, signedIn.Content.ReadAsStringAsync().Result);
+                Assert.Equal("token-of-ann", (string)Field(Field(JObject.Parse(signedIn.Content.ReadAsStringAsync().Result), "accessToken"), "accessToken"));
             }
         }
 
