@@ -172,7 +172,7 @@ namespace Mps.Client.Mfp.Xerox.Utils
 
         public static string HexSecureAssetTokenFromBase64Url(string b64SecureAssetToken)
         {
-            return BitConverter.ToString(Convert.FromBase64String(b64SecureAssetToken.Replace('-', '+').Replace('_', '/') + "="))
+            return BitConverter.ToString(Convert.FromBase64String(b64SecureAssetToken.Replace('-', '+').Replace('_', '/').PadRight((b64SecureAssetToken.Length + 3) / 4 * 4, '=')))
                             .Replace("-", string.Empty)
                             .ToLowerInvariant();
         }

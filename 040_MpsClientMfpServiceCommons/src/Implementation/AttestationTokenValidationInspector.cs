@@ -57,7 +57,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         /// error handlers to handle it), so there the fault the endpoint's error handlers provide for the refusal
         /// is sent as the reply before the refusal is thrown.
         /// </summary>
-        internal static Exception Unauthorized()
+        public static Exception Unauthorized()
         {
             if (Type.GetType("Mono.Runtime") == null)
             {

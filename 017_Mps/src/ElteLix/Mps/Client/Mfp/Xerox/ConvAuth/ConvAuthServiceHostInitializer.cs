@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using Autofac;
 
 using Mps.Client.Mfp.Service.Commons.Implementation;
@@ -40,15 +41,15 @@ namespace ElteLix.Mps.Client.Mfp.Xerox.ConvAuth
              ServiceHost host = new ServiceHost(
                  typeof(ConvAuthService), new Uri(_serviceAddress));
 
-			 // Only endpoints present at this point get the inspector. Endpoints added later,
-			 // including defaults added on opening when none are configured, run without it.
-			 foreach(var item in host.Description.Endpoints)
-			 {
-				item.EndpointBehaviors.Add(_messageInspector);
-			 }
-
              return host;
         }
+
+         // Every endpoint gets the inspector, the default one added when none are configured too.
+         protected override void AddEndpointBehaviors(ServiceEndpoint endpoint)
+         {
+             base.AddEndpointBehaviors(endpoint);
+             endpoint.EndpointBehaviors.Add(_messageInspector);
+         }
 
          protected override void TraceOpen()
         {
