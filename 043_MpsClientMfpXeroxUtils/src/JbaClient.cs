@@ -165,8 +165,8 @@ namespace Mps.Client.Mfp.Xerox.Utils
                 request.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => { return true; };
                 request.ContentType = "application/xrx-acct-data";
                 request.Timeout = 30000; // 30 second timeout to prevent abandoned connections
-                var responseStream = request.GetResponse().GetResponseStream();
-                var inStream = new StreamReader(responseStream);
+                using var response = request.GetResponse();
+                using var inStream = new StreamReader(response.GetResponseStream());
 
                 purgeResult = inStream.ReadToEnd().Trim();
                 isQuerySucceed = true;
@@ -265,8 +265,8 @@ namespace Mps.Client.Mfp.Xerox.Utils
                 request.ContentType = "application/xrx-acct-data";
                 request.Headers.Add("Request-encoding:chunked");
                 request.Timeout = 30000; // 30 second timeout to prevent abandoned connections
-                var responseStream = request.GetResponse().GetResponseStream();
-                var inStream = new StreamReader(responseStream);
+                using var response = request.GetResponse();
+                using var inStream = new StreamReader(response.GetResponseStream());
 
                 jbaData = inStream.ReadToEnd().Trim();
                 isQuerySucceed = true;
@@ -303,8 +303,8 @@ namespace Mps.Client.Mfp.Xerox.Utils
                 var reqStream = request.GetRequestStream();
                 reqStream.Write(bytes, 0, bytes.Length);
 
-                var responseStream = request.GetResponse().GetResponseStream();
-                var inStream = new StreamReader(responseStream);
+                using var response = request.GetResponse();
+                using var inStream = new StreamReader(response.GetResponseStream());
                 inStream.ReadToEnd().Trim();
 
                 isQuerySucceed = true;
@@ -334,8 +334,8 @@ namespace Mps.Client.Mfp.Xerox.Utils
             var reqStream = request.GetRequestStream();
             reqStream.Write(bytes, 0, bytes.Length);
 
-            var responseStream = request.GetResponse().GetResponseStream();
-            var inStream = new StreamReader(responseStream);
+            using var response = request.GetResponse();
+            using var inStream = new StreamReader(response.GetResponseStream());
             return inStream.ReadToEnd().Trim();
         }
         #endregion

@@ -94,9 +94,6 @@ namespace Security.Tests.XeroxDeployment
             _listener = new TcpListener(IPAddress.Loopback, 0);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-            // Some callers never close their responses; under Mono those keep a pooled connection
-            // busy, so the device allows more than the default two.
-            ServicePointManager.FindServicePoint(new Uri("https://127.0.0.1:" + Port + "/")).ConnectionLimit = 50;
             Task.Run(AcceptLoop);
         }
 
