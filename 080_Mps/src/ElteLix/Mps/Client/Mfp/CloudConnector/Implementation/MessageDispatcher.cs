@@ -34,8 +34,9 @@ namespace ElteLix.Mps.Client.Mfp.CloudConnector.Implementation
             string mpsAddress = deploymentEnv.DeploymentServiceAddress;
             // The client is created once per dispatcher and shared by all background dispatches, one call at a time:
             // under Mono a client used by calls side by side races in opening itself and in filling its serializer
-            // caches, and the local service takes one call at a time anyway. A dispatch waiting for its turn has not
-            // started its call, so its timeout does not run out behind the others.
+            // caches, and the local service takes one call at a time anyway. A dispatch waiting for its turn waits with
+            // no limit, as long as the calls before it take (each up to the binding's one-minute timeout); its own
+            // timeout starts with its own call, so it posts its outcome only after those calls have ended.
             _deploySvc = new MfpDeploymentClient("MetadataExchangeHttpsBinding_IMfpDeployment", mpsAddress);
         }
 
