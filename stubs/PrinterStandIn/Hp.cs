@@ -338,6 +338,7 @@ namespace PrinterStandIn
             lock (_gate)
             {
                 agent = _authenticationAgents.Values.FirstOrDefault();
+                _user = _userToken = null;
             }
             if (agent == null)
             {
