@@ -31,6 +31,15 @@ namespace Evritro.Mps.JsonRpc
         int lastNetworkChange = Environment.TickCount;
         List<IJsonRequestHandler> requestHandlers = new List<IJsonRequestHandler>();
 
+        // Under Mono, taking off the last NetworkAddressChanged handler closes the runtime's netlink socket by its number
+        // and leaves that socket's handle to the finalizer, which closes the number again later, when it is by then
+        // another socket or file of the process (a connection, a listener, a file being written). One handler kept for
+        // the process keeps that socket open, so Stop's removal never closes it.
+        static WebSocketExchangeClient()
+        {
+            NetworkChange.NetworkAddressChanged += (sender, e) => { };
+        }
+
         public event EventHandler<ConnectionChangedEventArgs> ConnectionChanged;
 
         public class ConnectionChangedEventArgs : EventArgs

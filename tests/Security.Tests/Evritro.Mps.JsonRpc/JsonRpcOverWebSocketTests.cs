@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -111,6 +112,27 @@ namespace Security.Tests.JsonRpc
             client.Start();
             Assert.True(SpinWait.SpinUntil(() => { lock (log) return log.Exists(m => m.Contains("reason: Forbidden")); }, 10000));
             Assert.False(server.ContainsSession(Key + "#3"));
+        }
+
+        [Fact]
+        public void A_stopped_connector_leaves_the_sockets_and_files_of_the_process_open()
+        {
+            // A file opened after each stop takes the lowest free descriptor numbers; a collection then runs the
+            // finalizers, and the file must still be open to be written and closed.
+            var path = Path.GetTempFileName();
+            for (var channel = 10; channel < 20; channel++)
+            {
+                var calc = new JsonRpcClientChannel<ICalculator>(server, Connect("sig:", channel), RouteSelection.Exact).GetChannel();
+                Assert.Equal("aa", calc.Repeat("a", 2));
+                clients[clients.Count - 1].Stop();
+                using (var file = new FileStream(path, FileMode.Create))
+                {
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    file.WriteByte(1);
+                }
+            }
+            File.Delete(path);
         }
 
         private string Connect(string signaturePrefix, int channel)
