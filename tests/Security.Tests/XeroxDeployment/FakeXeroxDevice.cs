@@ -73,6 +73,7 @@ namespace Security.Tests.XeroxDeployment
         private readonly TcpListener _listener;
         private readonly X509Certificate2 _certificate;
         private readonly Func<Request, string> _handler;
+        private readonly ServicePoint _servicePoint;
         public readonly List<Request> Requests = new List<Request>();
 
         /// <param name="handler">Gets the request; returns the SOAP body content (or the plain reply for /acct/), or throws <see cref="Fault"/>.</param>
@@ -94,6 +95,11 @@ namespace Security.Tests.XeroxDeployment
             _listener = new TcpListener(IPAddress.Loopback, 0);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+            // Mono frees a service point idle for its MaxIdleTime (100 ms in these tests, TestRun), and a request that
+            // took it just then waits out its timeout unsent: the device's never idles out while it runs (no
+            // connection stays open: each answer closes it).
+            _servicePoint = ServicePointManager.FindServicePoint(new Uri("https://127.0.0.1:" + Port + "/"));
+            _servicePoint.MaxIdleTime = Timeout.Infinite;
             Task.Run(AcceptLoop);
         }
 
@@ -201,6 +207,7 @@ namespace Security.Tests.XeroxDeployment
         public void Dispose()
         {
             _listener.Stop();
+            _servicePoint.MaxIdleTime = ServicePointManager.MaxServicePointIdleTime;
         }
     }
 }
