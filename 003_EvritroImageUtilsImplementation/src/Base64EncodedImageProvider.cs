@@ -409,17 +409,19 @@ namespace Evritro.Image.Utils.Implementation
                 }
 
                 //Get the image from the file path and convert it to a byte array
-                System.Drawing.Image img = System.Drawing.Image.FromFile(filePath);
-                MemoryStream ms = new MemoryStream();
-                img.Save(ms, System.Drawing.Imaging.ImageFormat.Gif);
-                // ms.Length is cast to Int32, which limits the read to images under 2 GB once
-                // encoded.
-                byte[] imageData = new byte[ms.Length];
-                ms.Position = 0;
-                ms.Read(imageData, 0, (Int32)ms.Length);
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(filePath))
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    img.Save(ms, System.Drawing.Imaging.ImageFormat.Gif);
+                    // ms.Length is cast to Int32, which limits the read to images under 2 GB once
+                    // encoded.
+                    byte[] imageData = new byte[ms.Length];
+                    ms.Position = 0;
+                    ms.Read(imageData, 0, (Int32)ms.Length);
 
-                //Assign the byte array icon image to the out parameter for returning the result
-                imageAsByteArray = imageData;
+                    //Assign the byte array icon image to the out parameter for returning the result
+                    imageAsByteArray = imageData;
+                }
 
                 result.Success = true;
             }
