@@ -71,9 +71,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             {
                 LogDashboardError(methodName, ex);
 
-                // An unreachable dashboard is reported healthy; only an explicit unhealthy
-                // response returns false.
-                return true;
+                // An unreachable dashboard is reported unhealthy.
+                return false;
             }
         }
 
