@@ -235,7 +235,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
                     }
 
                     // Search for page type patterns in current window
-                    var searchText = Encoding.Default.GetString(searchWindow.ToArray());
+                    // Single-byte decoding keeps one character per byte, so offsets match the window.
+                    var searchText = Encoding.GetEncoding("iso-8859-1").GetString(searchWindow.ToArray());
                     var matches = Regex.Matches(searchText, PdfPageTypePattern);
 
                     foreach (Match match in matches)
