@@ -85,7 +85,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
                 if (scanJobData.destinationType.Equals(DestinationType.SCAN_TO_EMAIL))
                 {
                     _logger.Runtime.Log(Constant.Vendor.DradeVio, "[ScannedDataHandler.ScannedDataService] share scanned doc on e-mail");
-                    _scanToEmailService.SendEmailAsync(customerId, scanJobData);
+                    await _scanToEmailService.SendEmailAsync(customerId, scanJobData);
                     return;
                 }
                 if (scanJobData.destinationType.Equals(DestinationType.SCAN_TO_SHAREPOINT))
@@ -105,8 +105,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
             }
             catch (Exception exception)
             {
-                _logger.Runtime.Log(Constant.Vendor.DradeVio, $"[{nameof(ScannedDataHandler)}.{nameof(ScannedDataService)}] exception in ScannedDataHandler {exception}");
-                throw;
+                _logger.Runtime.LogError(Constant.Vendor.DradeVio, $"[{nameof(ScannedDataHandler)}.{nameof(ScannedDataService)}] exception in ScannedDataHandler {exception}");
             }
         }
 
