@@ -40,8 +40,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
 
         /// <summary>
         /// async void: Start returns at the first await and loops forever. Stop and Dispose do
-        /// nothing, so the loop is never ended. Any exception thrown inside the loop escapes with
-        /// no caller to observe it.
+        /// nothing, so the loop is never ended. Any exception thrown by a check is logged and
+        /// polling continues.
         /// </summary>
         public async void Start()
         {
@@ -49,6 +49,8 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
 
             while (true)
             {
+                try
+                {
                 await Task.Run(async () =>
                 {
                     var environmentSecurePrintFailover = _securePullPrintEnvironment.SecurePrintFailoverForced;
@@ -68,6 +70,11 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
                         _sppSettingsService.NotifySettingsChangedAll();
                     }
                 });
+                }
+                catch (Exception ex)
+                {
+                    _logger.Runtime.Log(Vendor.UNSPECIFIED, $"Checking environment setting UseSecurePrintFailover failed: {ex}");
+                }
 
                 // The delay begins after a check finishes, so the period is the check time plus
                 // the delay.
