@@ -53,7 +53,7 @@ namespace Mps.Client.Mfp.SecureJobIndexerProxy.Implementations
 
         public void SendRequest(string invocationId, HttpRequestMessage request)
         {
-            var requestString = request?.AsFormattedString();
+            var requestString = request == null ? null : $"{request.Method} {request.RequestUri}";
             _logger.Deployment.LogVerbose(Vendor.UNSPECIFIED, "...SendRequest " + invocationId + " : " + requestString);
         }
 
