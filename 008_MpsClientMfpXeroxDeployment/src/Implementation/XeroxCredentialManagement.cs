@@ -10,6 +10,7 @@ using Mps.Client.Mfp.Xerox.Utils.Implementation;
 using Mps.Client.Mfp.Xerox.Utils.Implementation.XeroxSetting;
 using Mps.Client.Mfp.Xerox.Utils.Interface;
 using System;
+using System.Linq;
 using Mps.Client.Mfp.Xerox.Deployment.ServiceClient;
 using mps.client.mfp.deployment.common.Implementation;
 
@@ -107,6 +108,10 @@ namespace Mps.Client.Mfp.Xerox.Deployment.Implementation
                         // is checked with its own XeroxData rather than the data fetched above.
                         foreach (PrinterCredential printerCredential in creds.PrinterCredentials)
                         {
+                            if (printerCredential.XeroxData == null || printerCredential.Passwords == null || !printerCredential.Passwords.Any())
+                            {
+                                continue;
+                            }
                             if (ValidateAdminCredential(
                                 credentialDetails.DeviceAddress,
                                 printerCredential.Username,
