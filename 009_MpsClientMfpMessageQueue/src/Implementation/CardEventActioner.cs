@@ -169,7 +169,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
 
                         // When a CardReaderAttached event is received, this indicates that the reader has been reset
                         // (e.g., device restart or reader reset), so clear the stale AccessoryContextId from the session.
-                        ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
+                        await ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
 
                         var result = _prepareInitializationParametersCallback != null
                             ? _prepareInitializationParametersCallback(message)
