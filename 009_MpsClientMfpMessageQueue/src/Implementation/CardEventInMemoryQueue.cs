@@ -77,7 +77,16 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
 
                         CardReaderEvent cardReaderEvent = cardEventInMemoryQueueEntry.CardReaderEvent;
 
-                        bool processed = _cardEventProcessor.ProcessCardEvent(cardReaderEvent, messageId);
+                        bool processed;
+                        try
+                        {
+                            processed = _cardEventProcessor.ProcessCardEvent(cardReaderEvent, messageId);
+                        }
+                        catch (Exception ex)
+                        {
+                            _logger.Runtime.LogError(Vendor.Hp, ex, $"[{source}] Error processing message: {messageId}");
+                            processed = false;
+                        }
 
                         _logger.Runtime.LogVerbose(Vendor.Hp, $"[{source}] Message {messageId} Processing Complete.");
 
@@ -127,7 +136,16 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
             string source = "CardEventInMemoryQueue.HandleEventWrite";
             _logger.Runtime.LogVerbose(Vendor.Hp, $"[{source}] processing message: {messageId}");
 
-            bool processed = _cardEventProcessor.ProcessCardEvent(cardReaderEvent, messageId);
+            bool processed;
+            try
+            {
+                processed = _cardEventProcessor.ProcessCardEvent(cardReaderEvent, messageId);
+            }
+            catch (Exception ex)
+            {
+                _logger.Runtime.LogError(Vendor.Hp, ex, $"[{source}] Error processing message: {messageId}");
+                processed = false;
+            }
 
             _logger.Runtime.LogVerbose(Vendor.Hp, $"[{source}] Message {messageId} Processing Complete.");
 
