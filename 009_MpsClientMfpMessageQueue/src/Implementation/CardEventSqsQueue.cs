@@ -78,7 +78,17 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                     {
                         _logger.Runtime.LogVerbose(Vendor.Evritro, $"[{callingMethod}] Received message: {message.MessageId}");
 
-                        var cardReaderEvent = JsonConvert.DeserializeObject<CardReaderEvent>(message.Body);
+                        CardReaderEvent cardReaderEvent;
+                        try
+                        {
+                            cardReaderEvent = JsonConvert.DeserializeObject<CardReaderEvent>(message.Body);
+                        }
+                        catch (JsonException ex)
+                        {
+                            _logger.Runtime.LogError(Vendor.Evritro, ex, $"[{callingMethod}] Message {message.MessageId} has an unreadable body and is removed from the queue.");
+                            DeleteMessage(message.ReceiptHandle);
+                            continue;
+                        }
                         // The receipt handle is passed as the message id; the processor can hand
                         // it back later through CardReaderInitialized to delete the message.
                         bool processingComplete = _cardEventProcessor.ProcessCardEvent(cardReaderEvent, message.ReceiptHandle);
@@ -95,8 +105,8 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                 }
                 catch (Exception ex)
                 {
-                    // A bad message body throws here and abandons the rest of the batch; those
-                    // messages reappear later. The one-second wait ends early on cancellation.
+                    // An unexpected error abandons the rest of the batch; those messages
+                    // reappear later. The one-second wait ends early on cancellation.
                     _logger.Runtime.LogError(Vendor.Evritro, ex, $"[{callingMethod}] Unexpected error in card listener. Retrying...");
                     token.WaitHandle.WaitOne(TimeSpan.FromSeconds(1));
                 }
@@ -197,9 +207,9 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                     QueueUrl = _cardDataQueue.QueueUrl
                 };
 
-                // Not awaited: send failures are not caught here, and the log below only means the
-                // send was started.
-                _sqsClient.SendMessageAsync(sendMessageRequest, CancellationToken.None);
+                // Sent synchronously, so send failures are caught below and the log only follows
+                // a completed send.
+                _sqsClient.SendMessage(sendMessageRequest);
 
                 _logger.Runtime.LogVerbose(
                     Vendor.Evritro,
