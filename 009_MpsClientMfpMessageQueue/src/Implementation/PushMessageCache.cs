@@ -24,6 +24,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
         private readonly ConcurrentDictionary<Guid, ConcurrentDictionary<string, byte>> _messageIdsByAssetId = new ConcurrentDictionary<Guid, ConcurrentDictionary<string, byte>>();
 
         private readonly IAssetLockManager _lockManager = new AssetLockManager();
+        private readonly object _indexLock = new object();
 
         public PushMessageCache(ILogProvider logger)
         {
@@ -175,9 +176,12 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
 
         private void AddToIndex(Guid assetId, string id)
         {
-            _messageIdsByAssetId.AddOrUpdate(assetId,
-                _ => new ConcurrentDictionary<string, byte> { [id] = 0 },
-                (_, dict) => { dict[id] = 0; return dict; });
+            lock (_indexLock)
+            {
+                _messageIdsByAssetId.AddOrUpdate(assetId,
+                    _ => new ConcurrentDictionary<string, byte> { [id] = 0 },
+                    (_, dict) => { dict[id] = 0; return dict; });
+            }
         }
 
         /// <summary>
@@ -185,11 +189,14 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
         /// </summary>
         private void RemoveFromIndex(Guid assetId, string id)
         {
-            if (_messageIdsByAssetId.TryGetValue(assetId, out var idSet))
+            lock (_indexLock)
             {
-                idSet.TryRemove(id, out _);
-                if (idSet.IsEmpty)
-                    _messageIdsByAssetId.TryRemove(assetId, out _);
+                if (_messageIdsByAssetId.TryGetValue(assetId, out var idSet))
+                {
+                    idSet.TryRemove(id, out _);
+                    if (idSet.IsEmpty)
+                        _messageIdsByAssetId.TryRemove(assetId, out _);
+                }
             }
         }
     }
