@@ -61,8 +61,7 @@ namespace Mps.Client.Mfp.Lexmark.Deployment.Implementation
             // of being logged.
             VendorName = SetVendorName(deviceDetails.DeviceMake);
             _logger.Deployment.LogVerbose(VendorName, "in [LexmarkConfiguration.Save]");
-            // Every failure below is logged and swallowed, so the caller gets no signal that
-            // configuration failed.
+            // Every failure below is logged and then rethrown to the caller.
             try
             {
                 // This issues a separate HEAD request to the device before the POST.
@@ -91,11 +90,16 @@ namespace Mps.Client.Mfp.Lexmark.Deployment.Implementation
                 string workFlowSetting = GetWorkflowSetting(deviceDetails);
                 request.AddParameter(LexmarkConstant.WORKFLOW, workFlowSetting);
                 IRestResponse response = client.Execute(request);
+                if (!response.IsSuccessful)
+                {
+                    throw new InvalidOperationException("Server configuration failed with status " + response.StatusCode + ": " + response.ErrorMessage, response.ErrorException);
+                }
                 _logger.Deployment.Log(VendorName, "server setting executed successfully. Response is: " + response.Content.ToString());
             }
             catch (Exception e)
             {
                 _logger.Deployment.LogError(VendorName, e, LexmarkConstant.Exception_Message + "[LexmarkDeployment.AddServerConfiguration]" + e.Message.ToString());
+                throw;
             }
         }
 
