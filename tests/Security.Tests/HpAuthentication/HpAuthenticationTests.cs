@@ -177,7 +177,7 @@ namespace Security.Tests.HpAuthentication
                 site.Environment.UsePermissionsStore = true;
                 var fromStore = agent.AuthorizeUser(user, contextId).userPermissionSet;
                 Assert.Contains("third-party-app", fromStore);
-                Assert.Contains("b8460c9e-43c8-4290-a0f8-8ce450867f09", fromStore);
+                Assert.DoesNotContain("b8460c9e-43c8-4290-a0f8-8ce450867f09", fromStore);
 
                 agent.ChangeNotification(new ChangeNotificationEventData { changeNotificationEventCode = "PermissionsChanged" }, contextId);
                 var saved = Assert.Single(stored);

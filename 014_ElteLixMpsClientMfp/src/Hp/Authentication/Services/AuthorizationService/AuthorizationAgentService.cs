@@ -38,7 +38,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.AuthorizationService
     {
         /// <summary>
         /// Fallback permission ids, used when the device returns no list and when the permissions
-        /// store returns an empty one. GetAllowedPermissions removes a denied id with List.Remove,
+        /// store returns an empty one. GetAllowedPermissions removes a policy-mapped id with List.Remove,
         /// which is case sensitive and removes only the first match, so an entry listed twice or in
         /// other casing stays granted.
         /// </summary>
@@ -405,7 +405,12 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.AuthorizationService
         /// </summary>
         private string[] GetAllowedPermissions(string[] denyPermissions)
         {
-            var tempPermissionSet = new List<string>(_permissionSet);
+            return GetAllowedPermissions(_permissionSet, denyPermissions);
+        }
+
+        private string[] GetAllowedPermissions(string[] basePermissions, string[] denyPermissions)
+        {
+            var tempPermissionSet = new List<string>(basePermissions);
 
             foreach (var permission in denyPermissions)
             {
@@ -423,7 +428,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.AuthorizationService
                 }
                 else
                 {
-                    tempPermissionSet.Remove(permission);
+                    tempPermissionSet.RemoveAll(p => string.Equals(p, permission, StringComparison.OrdinalIgnoreCase));
                 }
             }
             
@@ -435,8 +440,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.AuthorizationService
             // Counted before permissions are fetched, so failed lookups still count as successes.
             _metrics.Counter<int>("MpsClientMfpHost", "AuthorizationSuccess", 1, 1, "HP");
 
-            // Deny comes from the SPP service on both paths, but only the device path applies it.
-            // Permissions from the store are returned without removing denied ids.
+            // Deny comes from the SPP service on both paths, and both paths apply it.
             var deniedPermissions = (await _sppAuthorizationService.GetPermissionsAsync(uad.opaqueAuthenticationToken)).Deny;
             
 
@@ -473,12 +477,12 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.AuthorizationService
                 return authorizationResult;
             }
             
-            // Store path: the store's list is returned as is.
+            // Store path: denied ids are removed from the store's list.
             var devicePermissions = await GetDeviceSpecificPermissions(serverContextId);
 
             var result = new UserAuthorizationResult
             {
-                userPermissionSet = devicePermissions
+                userPermissionSet = GetAllowedPermissions(devicePermissions, deniedPermissions)
             };
             return result;
         }
