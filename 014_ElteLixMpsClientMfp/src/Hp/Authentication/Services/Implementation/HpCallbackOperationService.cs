@@ -244,7 +244,9 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.Implementation
             bool actionSuccess = false;
 
             // The result.data contains Action and ActionSuccess at top-level
-            if (results[0].ContainsKey("data") && results[0]["data"] is Dictionary<string, object> dataDict)
+            var swipeResult = results.LastOrDefault(r => r != null && r.ContainsKey("eventType") && r["eventType"].ToString() == "CardSwipe" && r.ContainsKey("data") &&
+                r["data"] is Dictionary<string, object> swipeData && swipeData.ContainsKey("Credentials"));
+            if (swipeResult != null && swipeResult["data"] is Dictionary<string, object> dataDict)
             {
                 if (dataDict.ContainsKey("Action"))
                     action = dataDict["Action"]?.ToString();
@@ -255,7 +257,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Authentication.Services.Implementation
             }
             else
             {
-                _logger.Runtime.LogError(Vendor.Downstream, $"[{methodName}] Could not extract Action and ActionSuccess from first result data.");
+                _logger.Runtime.LogError(Vendor.Downstream, $"[{methodName}] Could not extract Action and ActionSuccess from card swipe result data.");
             }
             
             // User logged in via callback - need to unlock the device
