@@ -103,6 +103,7 @@ namespace Mps.Client.Mfp.Km.Auth.WebApi.Controllers
             {
                 this._logger.Runtime.Log(Vendor.KM,
                                          "Exception caught in [ScanController.GetCapabilities]:" + e.Message);
+                response.StatusCode = HttpStatusCode.InternalServerError;
             }
 
             return response;
