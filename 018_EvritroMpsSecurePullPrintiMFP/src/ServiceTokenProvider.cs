@@ -143,7 +143,7 @@ namespace Evritro.Mps.SecurePullPrint.iMFP
 
                 if (expiresIn > 60)
                 {
-                    clockSkewAllowance = (int) Math.Round(0d * expiresIn);
+                    clockSkewAllowance = (int) Math.Max(clockSkewAllowance, Math.Round(0d * expiresIn));
                 }
 
                 return DateTime.UtcNow + TimeSpan.FromSeconds(clockSkewAllowance) >= _accessTokenStorage.Token.IssuedAt + TimeSpan.FromSeconds(expiresIn);
