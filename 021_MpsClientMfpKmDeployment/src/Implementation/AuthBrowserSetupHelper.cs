@@ -94,8 +94,9 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
             applicationInfo.CounterLimit.CreditLimit.DisplayBalance.DisplayBalanceType = DisplayBalanceType.Meter;
 
             // The culture-sensitive, case-insensitive comparison accepts "never" or "NEVER". A
-            // null DeleteTiming matches neither branch and falls through to the int.Parse below.
-            if (string.Equals(authOptions.RegistrationSettings.DeleteTiming, "Never", StringComparison.CurrentCultureIgnoreCase))
+            // null or empty DeleteTiming is treated the same as "Never".
+            if (string.IsNullOrEmpty(authOptions.RegistrationSettings.DeleteTiming) ||
+                string.Equals(authOptions.RegistrationSettings.DeleteTiming, "Never", StringComparison.CurrentCultureIgnoreCase))
             {
                 applicationInfo.CounterLimit.AutoDeleteOverflowJobs = false;
                 // With auto-delete off, the expiry time is held at zero, so only the numeric
@@ -111,7 +112,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
             {
                 applicationInfo.CounterLimit.AutoDeleteOverflowJobs = true;
                 // Any DeleteTiming other than "Never" or "Immediately" must be an integer string;
-                // null, empty or other text makes int.Parse throw here, and no GenericResult is
+                // any other text makes int.Parse throw here, and no GenericResult is
                 // returned.
                 applicationInfo.CounterLimit.JobExpiryTime = int.Parse(authOptions.RegistrationSettings.DeleteTiming);
             }
