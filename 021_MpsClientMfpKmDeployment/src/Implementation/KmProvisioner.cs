@@ -623,38 +623,24 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 				// Setup function must be high enough.
 				var setupFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetSetupFunctionVersion();
 
-				var minCXFor3Way = _kmEnvironment.SetupFunctionVersions;
-					foreach (var min in minCXFor3Way)
-					{
-						var minParts = min.Split('.');
-						var minMajorVersion = Convert.ToInt16(minParts[0]);
-						var minMinorVersion = Convert.ToInt16(minParts[1]);
-
-						// A minimum is failed only when both the major and the minor part are
-						// below it; for minimum 3.2, device 2.5 passes and so does 3.1, only 2.1
-						// fails.
-						if (setupFunctionVersion.MajorFunctionVersion < minMajorVersion && setupFunctionVersion.MinorFunctionVersion < minMinorVersion)
-						{
-							PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
-							result.Success = false;
-							result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
-							return result;
-						}
-					}
+				// Fails when the version is below every configured entry (major lower, or major
+				// equal and minor lower); for the default "5.1,4.1", 5.1 and 4.1 pass, 4.0 and 3.5 fail.
+				if (IsBelowEvery(setupFunctionVersion.MajorFunctionVersion, setupFunctionVersion.MinorFunctionVersion, _kmEnvironment.SetupFunctionVersions))
+				{
+					PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
+					result.Success = false;
+					result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
+					return result;
+				}
 
 
 				// AuthBrowser function must be high enough.
 				var authBrowserFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetAuthBrowserFunctionVersion();
 	
 				
-				// Only the first configured entry is used here, unlike the setup check above which
-				// walks every entry; each entry is split on '.' and needs at least major and minor
-				// parts or Convert.ToInt16 and indexing throw, landing in the catch below.
-				var minAuthBrowserFunctionVersion = _kmEnvironment.AuthBrowserFunctionVersions[0].Split('.');
-				var majorAuthBrowser = System.Convert.ToInt16(minAuthBrowserFunctionVersion[0]);
-				var minorAuthBrowser = System.Convert.ToInt16(minAuthBrowserFunctionVersion[1]);
-
-				if (authBrowserFunctionVersion.MajorFunctionVersion < majorAuthBrowser && authBrowserFunctionVersion.MinorFunctionVersion < minorAuthBrowser)
+				// Same rule as the setup check; each entry is split on '.' and needs at least major
+				// and minor parts or Convert.ToInt16 and indexing throw, landing in the catch below.
+				if (IsBelowEvery(authBrowserFunctionVersion.MajorFunctionVersion, authBrowserFunctionVersion.MinorFunctionVersion, _kmEnvironment.AuthBrowserFunctionVersions))
 				{
 					PrerequisiteNotMet = ProvisioningPrerequisite.AuthBrowserFuctionVersion;
 					result.Success = false;
@@ -664,11 +650,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 				// Pullprint function must be high enough.
 				var pullPrintBrowserFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetPullPrintBrowserFunctionVersion();
-				var minPullPrintFunctionVersion = _kmEnvironment.PullPrintFunctionVersions[0].Split('.');
-				var majorPullPrint = System.Convert.ToInt16(minPullPrintFunctionVersion[0]);
-				var minorPullPrint = System.Convert.ToInt16(minPullPrintFunctionVersion[1]);
-
-				if (pullPrintBrowserFunctionVersion.MajorFunctionVersion < majorPullPrint && pullPrintBrowserFunctionVersion.MinorFunctionVersion < minorPullPrint)
+				if (IsBelowEvery(pullPrintBrowserFunctionVersion.MajorFunctionVersion, pullPrintBrowserFunctionVersion.MinorFunctionVersion, _kmEnvironment.PullPrintFunctionVersions))
 				{
 					PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowserFuctionVersion;
 					result.Success = false;
@@ -809,7 +791,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 
 			// Logout happens only when the login counts as successful; validation continues
 			// afterwards without an open session.
-			loginSuccess = !abort;
+			loginSuccess = result.Success && !abort;
 
 			// Log out again once the login has succeeded.
 			if (loginSuccess)
@@ -818,6 +800,24 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 			}
 
 			return result;
+		}
+
+		/// <summary>
+		///     True when the version is below every configured "major.minor" entry. The entries are
+		///     versions in order of preference, so meeting any one of them is enough.
+		/// </summary>
+		private static bool IsBelowEvery(int major, int minor, System.Collections.Generic.List<string> configured)
+		{
+			foreach (var entry in configured)
+			{
+				var parts = entry.Split('.');
+				var entryMajor = Convert.ToInt16(parts[0]);
+				if (major > entryMajor || (major == entryMajor && minor >= Convert.ToInt16(parts[1])))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		#endregion
