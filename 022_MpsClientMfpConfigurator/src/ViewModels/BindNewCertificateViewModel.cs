@@ -531,7 +531,7 @@ public class BindNewCertificateViewModel : BaseViewModel
 
     /// <summary>
     /// This is the synchronous bind flow. All checks, the binding and the file saves run on the UI
-    /// thread, and none of them adds the certificate to the personal store.
+    /// thread, and the certificate is added to the personal store before it is bound.
     /// </summary>
     void ExecuteBindCertificate()
     {
@@ -582,6 +582,7 @@ public class BindNewCertificateViewModel : BaseViewModel
 
             // Binding happens only after the selection, private-key, confirmation, chain and
             // root-store checks have all passed.
+            _certificateStoreService.AddToMyStoreWithExportablePrivateKey(SelectedCertificate);
             _bindingService.BindCertificate(SelectedCertificate.Thumbprint, DefaultPort);
             _logger.LogDebug(
                 $"[{nameof(BindNewCertificateViewModel)}.{nameof(ExecuteBindCertificate)}]: Certificate successfully bound to port {DefaultPort}");
