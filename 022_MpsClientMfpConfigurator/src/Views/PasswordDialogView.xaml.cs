@@ -19,7 +19,7 @@ public partial class PasswordDialogView : UserControl, System.ComponentModel.INo
     private ITheme _theme;
     /// <summary>
     /// Reads the PasswordBox directly. While the password is shown as plain text, edits go to
-    /// PasswordTextBox and reach this value only when the box is unchecked.
+    /// PasswordTextBox and reach this value when the box is unchecked or OK is confirmed.
     /// </summary>
     public SecureString Password => PasswordBox.SecurePassword;
     public bool DialogResult { get; private set; }
@@ -75,8 +75,12 @@ public partial class PasswordDialogView : UserControl, System.ComponentModel.INo
 
     private void OkButtonClick(object sender, System.Windows.RoutedEventArgs routedEventArgs)
     {
-        // The check reads PasswordBox only, so text typed while the password is shown counts as
-        // empty until the box is unchecked.
+        // Text typed while the password is shown is copied into PasswordBox before the check.
+        if (PasswordTextBox.Visibility == System.Windows.Visibility.Visible)
+        {
+            PasswordBox.Password = PasswordTextBox.Text;
+        }
+
         if (PasswordBox.SecurePassword.Length == 0)
         {
             _dialogService?.Show(AppResources.PasswordDescription,
