@@ -27,8 +27,8 @@ namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation
         public bool Initialized { get; set; }
 
         /// <summary>
-        /// Filled either from the DevicePasswordList JSON or, when no password is supplied, with
-        /// the two default candidates.
+        /// Filled either from the DevicePasswordList JSON or, when no list is supplied, with the
+        /// supplied password or, when no password is supplied either, the two default candidates.
         /// </summary>
         public IList<string> PasswordList { get; set; }
         
@@ -159,15 +159,23 @@ namespace ElteLix.Mps.Client.Mfp.Ricoh.Deployment.Implementation
                     }
                 }
 
-                // Runs after the loop, so a missing or empty DevicePassword replaces any list
-                // parsed from DevicePasswordList with the empty default followed by the remote
-                // default.
+                // Runs after the loop. When no list was parsed from DevicePasswordList, a missing
+                // or empty DevicePassword gives the empty default followed by the remote default,
+                // and a supplied DevicePassword gives a list holding just that password.
                 if (string.IsNullOrEmpty(DevicePassword))
                 {
                     DevicePassword = DEFAULT_PASS;
+                    if (PasswordList == null)
+                    {
+                        PasswordList = new List<string>();
+                        PasswordList.Add(DevicePassword);
+                        PasswordList.Add(DEFAULT_REMOTE_PASSWORD);
+                    }
+                }
+                else if (PasswordList == null)
+                {
                     PasswordList = new List<string>();
                     PasswordList.Add(DevicePassword);
-                    PasswordList.Add(DEFAULT_REMOTE_PASSWORD);
                 }
                 // CustomerId always comes from the provider and is never taken from the
                 // dictionary.
