@@ -146,13 +146,13 @@ namespace Solvimex.Sdk.Scan
                 {
                     filters += WsScan + filter[i];
                 }
-                else if (i < filters.Length - 1)
+                else if (i < filter.Length - 1)
                 {
-                    filters = " " + filters + WsScan + filter[i] + ",";
+                    filters = filters + " " + WsScan + filter[i];
                 }
                 else
                 {
-                    filters = " " + filters + WsScan + filter[i];
+                    filters = filters + " " + WsScan + filter[i];
                 }
 
             }
@@ -222,7 +222,7 @@ namespace Solvimex.Sdk.Scan
             CreateScanJobResponseType createScanJobResponseType =  new CreateScanJobResponseType();
 
             // On an "OperationFailed" fault the job is retried once with input source Platen;
-            // other faults are swallowed.
+            // other faults are rethrown.
             try 
             {
                 using (new OperationContextScope(scannerServiceTypeClient.InnerChannel))
@@ -235,17 +235,20 @@ namespace Solvimex.Sdk.Scan
             }
                         catch (FaultException ex)
                         {
-                            if (ex.Code.SubCode.Name == FaultExceptionSubCodeName)
+                            if (ex.Code.SubCode != null && ex.Code.SubCode.Name == FaultExceptionSubCodeName)
                             {
                                 // This also changes the caller's ticket, since the request holds
                                 // the same ticket object.
                                 createScanJobRequestType.ScanTicket.DocumentParameters.InputSource.Value = "Platen";
                                 createScanJobResponseType = scannerServiceTypeClient.CreateScanJob(createScanJobRequestType);
                             }
+                            else
+                            {
+                                throw;
+                            }
                         }
 
-                // If a fault is swallowed, an empty response is returned and reading JobId from it
-                // throws.
+                // Faults other than "OperationFailed" reach the caller instead of an empty response.
                 return createScanJobResponseType;
         }
     }
