@@ -46,7 +46,18 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library
                 return null;
             }
 
-            object[] objArray = (object[])obj;
+            object[] objArray = obj as object[];
+
+            if (objArray == null)
+            {
+                Array source = (Array)obj;
+                objArray = new object[source.Length];
+                int i = 0;
+                foreach (object item in source)
+                {
+                    objArray[i++] = item;
+                }
+            }
 
             return objArray;
         }
