@@ -41,7 +41,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         /// <inheritdoc />
         public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
         {
-            var validationRequired = false;
+            var validationRequired = true;
             try
             {
                 // First check if attestation validation is required
