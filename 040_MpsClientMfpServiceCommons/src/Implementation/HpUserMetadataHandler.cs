@@ -78,8 +78,8 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                         // not local time.
                         if (sessionExpirationTime < DateTime.UtcNow)
                         {
-                            // This removes the entry only from the in-memory map, and this method
-                            // never calls SaveSessionAsync.
+                            // This removes the entry from the in-memory map, which is written back
+                            // to the session after the loop.
                             userAccountingMetadata.UserMetadataInfo.TryRemove(username, out _);
                         }
                     }
@@ -87,6 +87,13 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
                     {
                         _logger.Runtime.LogError(Vendor.HP,"[HpUserMetadataHandler.RemoveUserMetadataInfoFromSession] Invalid session expiration time format: " + sessionExpirationTimeString);
                     }
+                }
+
+                var session = HpSession.Convert(await _sessionService.GetSessionAsync(userAccountingMetadata.AssetId));
+                if (session != null)
+                {
+                    session.UserMetaDataInformation = userAccountingMetadata.UserMetadataInfo;
+                    await _sessionService.SaveSessionAsync(session);
                 }
             }
         }
@@ -137,11 +144,11 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         public async Task<(string, string)> GetValidUserSessionDataAsync(string username, Guid assetId)
         {
             var session = await _sessionService.GetSessionAsync(assetId);
-            // A null session or user is logged and processing continues, so Convert below receives
-            // the null.
+            // A null session or user is logged and empty data is returned.
             if (session is null || session.User is null)
             {
                 _logger.Runtime.LogError(Vendor.HP, $"[{nameof(HpUserMetadataHandler)}.{nameof(GetValidUserSessionDataAsync)}] Session or User is null for assetId: {assetId}");
+                return (null, null);
             }
             
             var userMetadataInformation = HpSession.Convert(session).UserMetaDataInformation;
