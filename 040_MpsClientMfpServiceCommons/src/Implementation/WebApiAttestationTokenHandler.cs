@@ -76,7 +76,7 @@ namespace Mps.Client.Mfp.Service.Commons.Implementation
         }
         private bool IsPathWaived(string path)
         {
-            return _waivedPaths.Any(path.Contains);
+            return path.Split('/').Any(segment => _waivedPaths.Contains(segment));
         }
     }
 }
