@@ -733,7 +733,7 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                             $"[ScanToO365Handler.UploadOneDriveDocumentFromStreams] " +
                             $" Upload failed for file: {currentFilename}");
 
-                        // Unlike the other upload methods, a result that did not succeed is turned
+                        // As in the SharePoint stream upload, a result that did not succeed is turned
                         // into an exception here, so callers see the failure.
                         throw new InvalidOperationException(
                             $"Upload failed for {currentFilename}");
@@ -838,10 +838,11 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                 }
                 catch (ServiceException ex)
                 {
-                    // Graph errors are only logged, and the loop goes on to the next file. A
-                    // failed upload result is also only logged, so the caller cannot tell that a
-                    // file was skipped.
+                    // Graph errors are logged and rethrown, so the remaining files are not
+                    // attempted. A failed upload result is only logged, so the caller cannot tell
+                    // that a file was skipped.
                     _logger.Runtime.LogError(Constants.Vendor.Runtime, "[ScanToO365Handler.UploadSharePointDocument] Error uploading: " + ex.ToString());
+                    throw;
                 }
             }
         }
@@ -892,13 +893,18 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                             progress,
                             3);
 
-                        // A result that did not succeed is only logged here, unlike the OneDrive
-                        // stream path, which throws. Exceptions, however, are rethrown and stop
-                        // the remaining files.
+                        // A result that did not succeed is turned into an exception here, as in
+                        // the OneDrive stream path. Exceptions are rethrown and stop the
+                        // remaining files.
                         _logger.Runtime.LogVerbose(Constants.Vendor.Runtime,
                             uploadResult.UploadSucceeded
                                 ? $"Upload complete, item ID: {uploadResult.ItemResponse.Id}"
                                 : "Upload failed");
+                        if (!uploadResult.UploadSucceeded)
+                        {
+                            throw new InvalidOperationException(
+                                $"Upload failed for {fileNameWithCount}");
+                        }
                     }
                 }
                 catch (OutOfMemoryException ex)
@@ -986,9 +992,10 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                 }
                 catch (ServiceException ex)
                 {
-                    // Graph errors are logged and the next file is still attempted, so a partial
-                    // upload completes without an error reaching the caller.
+                    // Graph errors are logged and rethrown, so the remaining files are not
+                    // attempted and the error reaches the caller.
                     _logger.Runtime.LogError(Constants.Vendor.Runtime, "[ScanToO365Handler.UploadOneDriveDocument] Error uploading: " + ex.ToString());
+                    throw;
                 }
             }
         }
