@@ -20,10 +20,9 @@ namespace Mps.Client.Mfp.Service.Commons.Profiling.Implementation
 		private readonly ICustomerContextHelper _customerContextHelper;
 		private readonly Func<Category, Vendor, string, IProfilingDataPoint> _CreateCheckpoint;
 		/// <summary>
-		/// Static but assigned in every constructor, so each new instance replaces the lock object
-		/// seen by all instances.
+		/// Per instance and assigned once in the constructor, guarding this instance's data.
 		/// </summary>
-		private static object _lock;
+		private readonly object _lock;
 
 		/// <summary>
 		/// Checkpoints buffered per device id until a flush writes and clears them; only touched
