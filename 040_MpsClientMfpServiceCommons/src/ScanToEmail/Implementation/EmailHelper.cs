@@ -72,8 +72,8 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
         {
             // Get Tenant specific file size limit
             var scanToEmailSettings = await _clientStateSettingsResolver.GetScanToEmailSettingsAsync(customerId, assetId);
-            // Unlike the stream overloads, this path does not guard against null settings.
-            int? maximumFileSize = scanToEmailSettings.MaximumFileSize;
+            // As in the stream overloads, null settings give a null limit.
+            int? maximumFileSize = scanToEmailSettings?.MaximumFileSize;
             long byteCount = 0;
 
             // An empty list gives a total of 0, which exceeds no non-negative limit.
@@ -87,7 +87,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             }
             // Comparing long with int? lifts the operator: when MaximumFileSize is null the
             // comparison is false, so a missing limit never counts as exceeded. A null settings
-            // object throws earlier, at the MaximumFileSize read.
+            // object likewise yields a null limit.
             if (byteCount > maximumFileSize)
             {
                 return true;
