@@ -61,6 +61,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
                 {
                     _logger.Runtime.LogError(Vendor.All, $"[ScanToEmailSMTPService.SendEmailAsync] Email was not sent, please ensure following settings are correct 1. Hostname 2. Port number 3. Username and 4. Password. Details: {ex.InnerException.Message}. \n Trace: {ex.StackTrace}");
                 }
+                throw;
             }
             catch (MaximumFileSizeExceedException ex)
             {
@@ -70,6 +71,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             catch (Exception ex)
             {
                 _logger.Runtime.LogError(Vendor.All, $"[ScanToEmailSMTPService.SendEmailAsync] Email was not sent : {ex}");
+                throw;
             }
             finally
             {
@@ -159,6 +161,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
                 {
                     _logger.Runtime.LogError(Vendor.All, $"[ScanToEmailSMTPService.SendEmailFromStreamsAsync] Email was not sent, please ensure following settings are correct 1. Hostname 2. Port number 3. Username and 4. Password. Details: {ex.InnerException.Message}. \n Trace: {ex.StackTrace}");
                 }
+                throw;
             }
             catch (MaximumFileSizeExceedException ex)
             {
@@ -168,6 +171,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             catch (Exception ex)
             {
                 _logger.Runtime.LogError(Vendor.All, $"[ScanToEmailSMTPService.SendEmailFromStreamsAsync] Email was not sent : {ex}");
+                throw;
             }
             finally
             {
