@@ -171,6 +171,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
                 {
                     _logger.Runtime.LogError(Vendor.System, $"[ScanToEmailService.SendEmailAsync] Email was not sent, please ensure following settings are correct 1. Hostname 2. Port number 3. Username and 4. Password. Details: {smtpEx.InnerException.Message}. \n Trace: {smtpEx.StackTrace}");
                 }
+                throw;
             }
             catch (MaximumFileSizeExceedException maxFileSizeEx)
             {
@@ -180,6 +181,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation
             catch (Exception ex)
             {
                 _logger.Runtime.LogError(Vendor.System, $"[{nameof(ScanToEmailService)}.{nameof(SendEmailAsync)}] Email was not sent : {ex}");
+                throw;
             }
             finally
             {
