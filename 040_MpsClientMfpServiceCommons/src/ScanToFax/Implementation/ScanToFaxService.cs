@@ -55,9 +55,8 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
             SmtpClient smtpClient = null;
             try
             {
-                // In this path only MaximumFileSizeExceedException propagates. SMTP errors and
-                // other exceptions are logged and not rethrown, so the caller returns as if the
-                // send had succeeded.
+                // In this path SMTP errors and other exceptions are logged and rethrown, so the
+                // caller sees a failed send.
                 MailMessage mailMessage = await ConstructEmailConfig(customerId, scannedData, assetId);
                 smtpClient = await GetSmtpClientAsync(customerId, assetId);
                 smtpClient.Send(mailMessage);
@@ -77,6 +76,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
                 {
                     _logger.Runtime.LogError(Vendor.Mps, "[ScanToFaxService.SendFaxAsync] Email was not sent : " + smtpException.Message);
                 }
+                throw;
             }
             catch (MaximumFileSizeExceedException ex)
             {
@@ -86,6 +86,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
             catch (Exception ex)
             {
                 _logger.Runtime.LogError(Vendor.Mps, $"[{nameof(ScanToFaxService)}.{nameof(SendFaxAsync)}] Email was not sent : {ex}");
+                throw;
             }
             finally
             {
@@ -149,7 +150,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
                 {
                     _logger.Runtime.LogError(Vendor.Mps, "[ScanToFaxService.SendFaxFromStreamsAsync] Email was not sent : " + smtpException.Message);
                 }
-                // Unlike SendFaxAsync, this path rethrows every failure so the caller sees it.
+                // As in SendFaxAsync, this path rethrows every failure so the caller sees it.
                 throw;
             }
             catch (MaximumFileSizeExceedException ex)
