@@ -106,9 +106,8 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToNetwork.Implementation
                 if (smbNode == null)
                 {
                     _logger.Runtime.Log(Vendor.Common, "[ScanToNetworkHandler.UploadNewFile] folder is null, Not able to make connection with network folder.");
-                    // Unlike the stream-based upload, a failed connection ends this call quietly
-                    // instead of throwing.
-                    return;
+                    // Like the stream-based upload, a failed connection ends this call by throwing.
+                    throw new InvalidOperationException("Unable to establish connection to network folder.");
                 }
 
                 int pageCount = 0;
