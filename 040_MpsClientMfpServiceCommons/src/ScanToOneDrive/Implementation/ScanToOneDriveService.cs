@@ -212,8 +212,8 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToOneDrive.Implementation
                     Console.WriteLine($"Uploaded {prog} bytes of {totalLength} bytes");
                 });
 
-                // Only failures during the slice upload are caught and written to the console, and
-                // the loop goes on with the next page. Errors while creating the session propagate
+                // Failures during the slice upload are written to the console and then end the
+                // call, so the remaining pages are skipped. Errors while creating the session propagate
                 // and end the call.
                 try
                 {
@@ -223,10 +223,15 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToOneDrive.Implementation
                     Console.WriteLine(uploadResult.UploadSucceeded ?
                         $"Upload complete, item ID: {uploadResult.ItemResponse.Id}" :
                         "Upload failed");
+                    if (!uploadResult.UploadSucceeded)
+                    {
+                        throw new InvalidOperationException($"Upload of {targetFileName} failed");
+                    }
                 }
                 catch (ServiceException ex)
                 {
                     Console.WriteLine($"Error uploading: {ex}");
+                    throw;
                 }
             }
         }
@@ -298,10 +303,15 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToOneDrive.Implementation
                     Console.WriteLine(uploadResult.UploadSucceeded ?
                         $"Upload complete, item ID: {uploadResult.ItemResponse.Id}" :
                         "Upload failed");
+                    if (!uploadResult.UploadSucceeded)
+                    {
+                        throw new InvalidOperationException($"Upload of {targetFileName} failed");
+                    }
                 }
                 catch (ServiceException ex)
                 {
                     Console.WriteLine($"Error uploading: {ex}");
+                    throw;
                 }
             }
         }
