@@ -9,7 +9,7 @@ namespace Mps.Client.Mfp.Service.Commons.Web.Implementation
 
         public OwinWebApiIpAddressResolver(IOwinContext context)
         {
-            _ipAddress = context.Request.Headers["X-Forwarded-For"] ?? context.Request.RemoteIpAddress;
+            _ipAddress = context.Request.RemoteIpAddress;
         }
 
         public string GetIpAddress()
