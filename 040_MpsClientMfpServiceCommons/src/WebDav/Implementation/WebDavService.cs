@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Security.Authentication;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
@@ -129,8 +130,22 @@ namespace Mps.Client.Mfp.Service.Commons.WebDav.Implementation
                 catch (Exception ex)
                 {
                     _logger.Runtime.LogError(Vendor.Default, ex, "Exception caught in [WebDavService.DispatchHttpRequestsAsync]" +ex.Message);
-                    httpListenerContext.Response.StatusCode = (int) HttpStatusCode.Unauthorized;
-                    httpListenerContext.Response.Close();
+                    try
+                    {
+                        httpListenerContext.Response.StatusCode = (int) (ex is AuthenticationException ? HttpStatusCode.Unauthorized : HttpStatusCode.InternalServerError);
+                    }
+                    catch (Exception statusEx)
+                    {
+                        _logger.Runtime.LogError(Vendor.Default, statusEx, "Unable to set status in [WebDavService.DispatchHttpRequestsAsync]" + statusEx.Message);
+                    }
+                    try
+                    {
+                        httpListenerContext.Response.Close();
+                    }
+                    catch (Exception closeEx)
+                    {
+                        _logger.Runtime.LogError(Vendor.Default, closeEx, "Unable to close response in [WebDavService.DispatchHttpRequestsAsync]" + closeEx.Message);
+                    }
                 }
             }
         }
