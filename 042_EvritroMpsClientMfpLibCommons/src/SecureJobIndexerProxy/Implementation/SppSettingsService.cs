@@ -83,15 +83,14 @@ namespace Evritro.MpsClientMfpLibCommons.SecureJobIndexerProxy.Implementation
 
         public async Task<SecurePrinterSettingsResponse> GetDeviceSettingsAsync(Guid customerId, Guid assetId, CancellationToken cancellationToken = default)
         {
-            // The cache entry is keyed by customer and a fixed key, not by asset. The first asset
-            // fetched for a customer fills it.
-            var settings = _cache.GetValue<SecurePrinterSettingsResponse>(customerId, _deviceSettingsCacheKey);
+            // The cache entry is keyed by customer and asset, so each asset has its own entry.
+            var settings = _cache.GetValue<SecurePrinterSettingsResponse>(customerId, $"{_deviceSettingsCacheKey}:{assetId}");
             if (settings != null)
                 return settings;
 
             settings = await GetUncachedDeviceSettingsAsync(customerId, assetId, cancellationToken);
             // The result is cached even when it is the empty 404 response.
-            _cache.SetValue(customerId, _deviceSettingsCacheKey, settings);
+            _cache.SetValue(customerId, $"{_deviceSettingsCacheKey}:{assetId}", settings);
             return settings;
         }
 
@@ -180,7 +179,7 @@ namespace Evritro.MpsClientMfpLibCommons.SecureJobIndexerProxy.Implementation
         public async Task<string> GetMfp24SupportedCardsType1Async(Guid customerId)
         {
             // A locally configured card type wins over the backend list.
-            if (!String.IsNullOrEmpty(_mfp24SupportedCards.CardType1))
+            if (!String.IsNullOrEmpty(_mfp24SupportedCards?.CardType1))
             {
                 return _mfp24SupportedCards.CardType1;
             }
@@ -196,7 +195,7 @@ namespace Evritro.MpsClientMfpLibCommons.SecureJobIndexerProxy.Implementation
 
         public async Task<string> GetMfp24SupportedCardsType2Async(Guid customerId)
         {
-            if (!String.IsNullOrEmpty(_mfp24SupportedCards.CardType2))
+            if (!String.IsNullOrEmpty(_mfp24SupportedCards?.CardType2))
             {
                 return _mfp24SupportedCards.CardType2;
             }
@@ -208,7 +207,7 @@ namespace Evritro.MpsClientMfpLibCommons.SecureJobIndexerProxy.Implementation
 
         public async Task<string> GetMfp24SupportedCardsType3Async(Guid customerId)
         {
-            if (!String.IsNullOrEmpty(_mfp24SupportedCards.CardType3))
+            if (!String.IsNullOrEmpty(_mfp24SupportedCards?.CardType3))
             {
                 return _mfp24SupportedCards.CardType3;
             }
@@ -221,7 +220,7 @@ namespace Evritro.MpsClientMfpLibCommons.SecureJobIndexerProxy.Implementation
 
         public async Task<string> GetMfp24SupportedCardsType4Async(Guid customerId)
         {
-            if (!String.IsNullOrEmpty(_mfp24SupportedCards.CardType4))
+            if (!String.IsNullOrEmpty(_mfp24SupportedCards?.CardType4))
             {
                 return _mfp24SupportedCards.CardType4;
             }
