@@ -146,9 +146,9 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
 
                     if (cj.Duplex)
                     {
-                        // For duplex the scanned count is halved with truncation before it is
-                        // multiplied, e.g. 5 scanned with 2 copies gives 2 * 2 = 4 sheets.
-                        cj.CopyJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2) * cj.CopyJobCounts.Copies;
+                        // For duplex the scanned count is halved, rounding up, before it is
+                        // multiplied, e.g. 5 scanned with 2 copies gives 3 * 2 = 6 sheets.
+                        cj.CopyJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2) * cj.CopyJobCounts.Copies;
                     }
                     else
                     {
@@ -279,7 +279,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
 
                     if (scanJob.Duplex)
                     {
-                        scanJob.ScanJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2) * scanJob.ScanJobCounts.Copies;
+                        scanJob.ScanJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2) * scanJob.ScanJobCounts.Copies;
                     }
                     else
                     {

@@ -54,13 +54,13 @@ namespace Security.Tests.XeroxUtils
 
             var copy = helper.TranslateToBeaconCopyJob(Asset, jobEvent);
             Assert.Equal(2, copy.CopyJobCounts.Copies);
-            Assert.Equal(4, copy.CopyJobCounts.Sheets);
+            Assert.Equal(6, copy.CopyJobCounts.Sheets);
 
             var scan = helper.TranslateToBeaconScanJob(Asset, jobEvent);
             Assert.Equal(new[] { "A4", "Custom", "Custom" }, scan.ListOfPages.Select(p => p.Size));
             Assert.Equal(new[] { 3, 4, 4 }, scan.ListOfPages.Select(p => p.Color));
             Assert.Equal(2, scan.ScanJobCounts.Copies);
-            Assert.Equal(4, scan.ScanJobCounts.Sheets);
+            Assert.Equal(6, scan.ScanJobCounts.Sheets);
         }
 
         [Fact]
