@@ -179,11 +179,24 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
 
             //some Jobs have job-owner unknown, but have job-identifier and job-name
 
-            string jobId = jobParams[JBA_JOB_ID];
-            string jobOwner = jobParams[JBA_JOB_OWNER];
-            string accountId = jobParams[JBA_ACCT_ID];
-            string jobName = jobParams[JBA_JOB_NAME];
-            string jobtype = jobParams[JBA_JOB_TYPE];
+            string jobId;
+            string jobOwner;
+            string accountId;
+            string jobName;
+            string jobtype;
+            try
+            {
+                jobId = jobParams[JBA_JOB_ID];
+                jobOwner = jobParams[JBA_JOB_OWNER];
+                accountId = jobParams[JBA_ACCT_ID];
+                jobName = jobParams[JBA_JOB_NAME];
+                jobtype = jobParams[JBA_JOB_TYPE];
+            }
+            catch (KeyNotFoundException ex)
+            {
+                _logger.Runtime.LogError(Vendor.XEROX, ex, "Error processing job. Message: " + ex.Message);
+                return null;
+            }
             string logmessage = "Processing job: " + jobId + " for job owner " + jobOwner;
             _logger.Runtime.Log(Vendor.XEROX, logmessage);
                        

@@ -63,7 +63,7 @@ namespace Security.Tests.XeroxUtils
         }
 
         [Fact]
-        public void A_job_missing_its_identity_fields_ends_parsing_with_the_jobs_read_so_far()
+        public void A_job_missing_its_identity_fields_is_dropped_and_parsing_goes_on()
         {
             var record =
                 Job("scan:1", Common("1", "jdoe", "scan", "completed").Concat(new[] { "XRX_ACCTID = x", "jba-image-block-1 = 210x297,1,0,0,1,1" }).ToArray()) +
@@ -73,7 +73,7 @@ namespace Security.Tests.XeroxUtils
             var log = new TestLog();
             var jobs = new JbaParser(log).ParseJbaRecord(record);
 
-            Assert.Single(jobs);
+            Assert.Equal(new[] { "name1", "name3" }, jobs.Select(j => j.CopyJobData.jobId));
             Assert.Equal(new[] { "color", "monochrome" }, jobs[0].PageEvents.Select(p => p.colorMode));
             Assert.NotEmpty(log.Errors);
             Assert.Empty(new JbaParser(log).ParseJbaRecord(string.Empty));
