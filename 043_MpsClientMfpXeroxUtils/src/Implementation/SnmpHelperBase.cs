@@ -216,11 +216,10 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
             {
                 foreach (XmlNode child in masterNode.ChildNodes)
                 {                    
-                    // If no candidate answers, result still holds the last template that was
-                    // tried. It is reset to an empty string only by a successful match.
-                    result = child.InnerText;
-                    result = ReplaceVariablesInOID(result, child.Attributes["index"]);
-                    Variable var = GetOID(new List<Variable> { new Variable(new ObjectIdentifier(result)) });
+                    // If no candidate answers, result stays an empty string. It is set only by a
+                    // successful match.
+                    string candidate = ReplaceVariablesInOID(child.InnerText, child.Attributes["index"]);
+                    Variable var = GetOID(new List<Variable> { new Variable(new ObjectIdentifier(candidate)) });
                     if (var != null)
                     {
                         // The OID is taken from the device's reply, not from the template that was
