@@ -57,8 +57,8 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
                     discoveryResponse)
                     .GetResponse(_timeout, _ipEndpoint);
 
-                // A Report reply means the agent rejected the first attempt. The request is resent
-                // once using the report's engine time.
+                // A Report reply means the agent rejected the first attempt. Only a not-in-time-window
+                // report is resent, once, using the report's engine time.
                 if (response is ReportMessage)
                 {
                     if (response.Pdu().Variables.Count == 0)
@@ -72,6 +72,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.Implementation
                     {
                         string err = Messenger.GetErrorMessage(id);
                         _logger.Deployment.LogVerbose(Vendor.XeroxFreeFlow, "[SnmpHelperV3.SetOID] Error processing PDU id: " + err);
+                        return false;
                     }
 
                     response = new SetRequestMessage(
