@@ -71,17 +71,25 @@ namespace Mps.Client.Mfp.Xerox.Utils.Parsers
                 ParseJobEstimationDetails(payload.JobEstimationDetails, isDuplex, out bwCount, out colorCount, out paper);
 
                 copyJob.Duplex = isDuplex;
-                // This dereferences CopyJobEstimation directly, so a print or scan estimation
-                // lands in the catch block from here on.
-                copyJob.CopyJobCounts.Copies = Convert.ToInt32(payload.JobEstimationDetails.CopyJobEstimation.Copies);
+                // Copies, the multi-page test and finishing come only from a copy estimation; a
+                // print or scan estimation takes its page count from the impression counts.
+                bool isCopyEstimation = payload.JobEstimationDetails.CopyJobEstimation != null;
+                if (isCopyEstimation)
+                {
+                    copyJob.CopyJobCounts.Copies = Convert.ToInt32(payload.JobEstimationDetails.CopyJobEstimation.Copies);
+                }
                 
 
                 // A job counts as multi-page when there are more output sheets than copies, e.g. 2
                 // copies over 6 sheets.
-                bool isMultiPageJob = CheckMultiPageJob(payload.JobEstimationDetails);
+                bool isMultiPageJob = isCopyEstimation && CheckMultiPageJob(payload.JobEstimationDetails);
                 // Order matters: duplex wins over the multi-page test, so a duplex multi-page job
                 // still takes its page count from duplex sheets.
-                if (isDuplex)
+                if (!isCopyEstimation)
+                {
+                    copyJob.CopyJobCounts.Pages = bwCount + colorCount;
+                }
+                else if (isDuplex)
                 {
                     copyJob.CopyJobCounts.Pages = Convert.ToInt32(payload.JobEstimationDetails
                         .CopyJobEstimation.NumberOfDuplexSheets);
@@ -114,6 +122,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.Parsers
                 // Every public property of the first finishing entry whose value is not "None"
                 // becomes a finishing name, taken from the text before "Finishing" in the property
                 // name, e.g. StapleFinishing gives "staple".
+                if (isCopyEstimation)
                 foreach (var item in payload.JobEstimationDetails.CopyJobEstimation.Finishings[0].GetType().GetProperties())
                 {
                     if (item.GetValue(payload.JobEstimationDetails.CopyJobEstimation.Finishings[0], null).ToString() != "None")
