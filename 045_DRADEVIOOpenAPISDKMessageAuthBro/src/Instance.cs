@@ -77,8 +77,16 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_5Library
             }
 
             // Reference-type arrays pass through this cast by array covariance and are not copied.
-            // A value-type array such as int[] makes this cast throw.
-            return (object[])obj;
+            // A value-type array such as int[] is copied into a new array of boxed elements.
+            if (obj is object[])
+            {
+                return (object[])obj;
+            }
+
+            Array source = (Array)obj;
+            object[] items = new object[source.Length];
+            Array.Copy(source, items, source.Length);
+            return items;
         }
         #endregion
     }
