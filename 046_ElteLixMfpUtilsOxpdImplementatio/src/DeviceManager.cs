@@ -36,6 +36,10 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
         {
             try
             {
+                // Certificate errors are ignored for this device's hosts only: devices use self-signed certificates.
+                if (!string.IsNullOrEmpty(Device.Address)) DeviceHosts[Device.Address] = true;
+                if (!string.IsNullOrEmpty(Device.Hostname)) DeviceHosts[Device.Hostname] = true;
+                ServicePointManager.ServerCertificateValidationCallback -= RemoteCertificateValidate;
                 ServicePointManager.ServerCertificateValidationCallback += RemoteCertificateValidate;
 
                 if (string.IsNullOrEmpty(Device.Address) && string.IsNullOrEmpty(Device.Hostname))
@@ -1627,9 +1631,15 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
             return result;
         }
 
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> DeviceHosts =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
+
         private static bool RemoteCertificateValidate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            if (sslPolicyErrors == SslPolicyErrors.None)
+                return true;
+            var request = sender as HttpWebRequest;
+            return request?.RequestUri != null && DeviceHosts.ContainsKey(request.RequestUri.Host.Trim('[', ']'));
         }
 
 
