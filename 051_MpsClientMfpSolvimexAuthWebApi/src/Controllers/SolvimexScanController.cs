@@ -112,8 +112,8 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                // On an exception the message is returned with its default 200 status and no
-                // content, not an error status.
+                // On an exception the message is returned with an error status and no content.
+                httpResponseMessage.StatusCode = HttpStatusCode.BadRequest;
                 _logger.Runtime.LogError(Vendor.Solvimex, "[" + methodName + "] exception in GetCapabilities : " + ex.Message);
             }
             return httpResponseMessage;
@@ -291,6 +291,10 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Controllers
             {
                 var response = _solvimexSdkService.RetrieveScannedFile();
                 await ScannedFile(scanConfiguration, response, assetId);
+            }
+            else
+            {
+                throw new InvalidOperationException("Unable to open clients for retrieving scanned pages.");
             }
         }
 
