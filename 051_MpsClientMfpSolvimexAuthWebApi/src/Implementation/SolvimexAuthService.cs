@@ -272,7 +272,7 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Implementation
 
                 session.IsUnlocked = false;
 
-                await _sessionService.RemoveUserDataAndSaveSessionAsync(assetId);
+                await _sessionService.SaveSessionAsync(session);
 
                 return true;
             }
