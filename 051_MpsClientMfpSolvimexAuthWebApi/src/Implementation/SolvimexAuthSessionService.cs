@@ -162,7 +162,7 @@ namespace Mps.Client.Mfp.Solvimex.Auth.WebApi.Implementation
                 { "q", "QrSignIn" }
             };
             
-            var resolvedParts = workflow
+            var resolvedParts = (workflow ?? string.Empty)
                 .Split('_')
                 .Select(part => authWorkflowMap.TryGetValue(part, out var expanded) ? expanded : part);
             
