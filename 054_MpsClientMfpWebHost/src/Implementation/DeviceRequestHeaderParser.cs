@@ -164,7 +164,7 @@ namespace Mps.Client.Mfp.WebHost.Implementation
         private string ExtractIdFromReferrerQuery(IDictionary<string, IEnumerable<string>> headers, string id)
         {
             string queryId = null;
-            if (headers.TryGetValue("Referrer", out IEnumerable<string> referrers))
+            if (headers.TryGetValue("Referer", out IEnumerable<string> referrers) || headers.TryGetValue("Referrer", out referrers))
             {
                 if (referrers != null && referrers.Count() > 0)
                 {
@@ -176,7 +176,7 @@ namespace Mps.Client.Mfp.WebHost.Implementation
 
                     if (uri.Count() > 1)
                     {
-                        NameValueCollection qscoll = HttpUtility.ParseQueryString(uri[1], true);
+                        NameValueCollection qscoll = HttpUtility.ParseQueryString(uri[1], false);
 
                         // The key must be present ignoring case before it is read.
                         // NameValueCollection lookups are also case-insensitive, so "DeviceId" and
