@@ -185,6 +185,11 @@ namespace Mps.Client.Mfp.WebHost.Modules
             {
                 Guid assetId = _nancyHeaderResolver.GetAssetIdFromRequest(Request);
                 string vendorStr = _nancyHeaderResolver.GetVendorFromRequest(Request);
+                if (vendorStr == null)
+                {
+                    var vendor = await GetVendorFromSession(assetId);
+                    vendorStr = vendor.ToString();
+                }
                 Guid customerId = _nancyHeaderResolver.GetCustomerIdFromRequest(Request);
                 bool pullPrint = await _sppSettingsService.GetPullPrintEnabledAsync(customerId, vendorStr, assetId);
                 _logger.Runtime.LogVerbose(ProductVendor.Print, $"{methodName} - AssetId: {assetId}, Vendor: {vendorStr}, CustomerId: {customerId}, PullPrintEnabled: {pullPrint} ,UseCloudAuthentication :{_sppEnvironmentService.UseCloudAuthentication}");
@@ -500,14 +505,11 @@ namespace Mps.Client.Mfp.WebHost.Modules
             int? copies = releaseJobRequest.Options == null ? 0 : releaseJobRequest.Options.Finishing.Copies;
             PrintJobsSummaryModel jobSummary = new PrintJobsSummaryModel { DocumentCount = jobList.Count ?? 0, TotalPageCount = 0 };
             int copiesCount = jobRelease.Jobs.Count - 1;
-            // Walks the held jobs in list order and matches each against the released jobs from
-            // the last entry backwards. TakeWhile stops at the first held job that does not match
-            // the current released entry. So pages are only counted while the released list,
-            // reversed, lines up with the start of the held list.
-            jobSummary.TotalPageCount += jobList.Items.Where(job => copiesCount >= 0 && job.Identifier.Equals(jobRelease.Jobs[copiesCount].Identifier)).TakeWhile(job => { copiesCount--; return true; }).Sum((job => job.TotalPages));
-            // The same counter is reused by the second pass, so it must be reset to the last
-            // released index first. Otherwise the second query would start from wherever the first
-            // one stopped.
+            // Counts the pages of every held job whose identifier appears among the released jobs,
+            // whatever the order of either list.
+            jobSummary.TotalPageCount += jobList.Items.Where(job => jobRelease.Jobs.Any(released => job.Identifier.Equals(released.Identifier))).Sum((job => job.TotalPages));
+            // The second pass walks the released jobs from the last index, so the counter is set
+            // to it first.
             copiesCount = jobRelease.Jobs.Count - 1;
             int totalPageCount = 0;
             // Pages for a single copy of each matched job: total pages divided by the copies the
