@@ -220,7 +220,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
             // When disabling, the request reuses the application type of the auth app already on
             // the device, so the setting targets that app. When enabling, the sequence type is
             // always used.
-            if (!enableOpenApiAuth && this.GetAuthApp(out var authApp))
+            if (!enableOpenApiAuth && this.GetAuthApp(out var authApp) && authApp != null)
             {
                 // found existing authapp, so we'll preserve same appType
                 var appType = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
@@ -756,7 +756,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 
                 if (applicationNo == 0 || !string.IsNullOrEmpty(errorInfo))
                 {
-                    return ProcessFailure(Resources.ERROR_UNABLE_TO_REGISTER_PULL_PRINT, "[DeviceConfigurator.RegisterPullPrint] Unable to register pull print. " + errorInfo);
+                    return result = ProcessFailure(Resources.ERROR_UNABLE_TO_REGISTER_PULL_PRINT, "[DeviceConfigurator.RegisterPullPrint] Unable to register pull print. " + errorInfo);
                 }
 
                 string iconFile = string.Empty;
@@ -783,7 +783,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 // logged.
                 if (!SetLogoIcon(iconRequest, iconFile))
                 {
-                    return ProcessFailure(Resources.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + result.Message + ". " + errorInfo);
+                    return result = ProcessFailure(Resources.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + result.Message + ". " + errorInfo);
                 }
 
                 // The list icon is set only when no apps other than "Secure Print" and
@@ -811,7 +811,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 if (!AdminLogout().Success)
                 {
                     _logger.Deployment.LogError(Vendor.Konica, "[DeviceConfigurator.RegisterAuthentication] Failed to logout after uploading web content.");
-                    return ProcessFailure(Resources.ERROR_FAILED_TO_LOGOUT, "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + result.Message);
+                    return result = ProcessFailure(Resources.ERROR_FAILED_TO_LOGOUT, "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + result.Message);
                 }
 
                 result.Success = true;
