@@ -320,8 +320,8 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
         /// <summary>
         /// Builds the list of function name and major.minor pairs from the device description, with
         /// duplicates removed. It does not check whether SupportedFunctionVersions is null, and the
-        /// failure path sets it to null, so a later call after a failure throws
-        /// NullReferenceException here.
+        /// failure path resets it to an empty list, so a later call after a failure queries the
+        /// device again.
         /// </summary>
         public DeviceInfoProviderResult GetSupportedFunctionVersions(out Collection<FunctionVersion> functionVersions)
         {
@@ -387,9 +387,9 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 
             result.Success = false;
             functionVersions = null;
-            // Clears the cache to null rather than an empty list. Callers that check
-            // SupportedFunctionVersions.Count will throw until the list is set again.
-            _device.SupportedFunctionVersions = null;
+            // Clears the cache to an empty list, so callers that check
+            // SupportedFunctionVersions.Count fetch the list again.
+            _device.SupportedFunctionVersions = new Collection<FunctionVersion>();
             return result;
         }
 
