@@ -20,6 +20,11 @@ namespace Lextm.SharpSnmpLib.Messaging
         public ErrorException(string message) : base(message) { }
     }
 
+    public class TimeoutException : Exception
+    {
+        public TimeoutException(string message) : base(message) { }
+    }
+
     public interface ISnmpPdu
     {
         SnmpType TypeCode { get; }

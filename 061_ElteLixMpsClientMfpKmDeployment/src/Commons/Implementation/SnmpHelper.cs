@@ -28,7 +28,17 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 
         public bool GetConfigValueString(string oid, out string res)
         {
-            var variable = GetOID(oid);
+            Variable variable = null;
+            try
+            {
+                variable = GetOID(oid);
+            }
+            catch (Lextm.SharpSnmpLib.Messaging.TimeoutException)
+            {
+            }
+            catch (Lextm.SharpSnmpLib.Messaging.ErrorException)
+            {
+            }
 
             if (variable != null)
             {
