@@ -117,7 +117,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
             {
                 // Every exception ends up here with the fixed text "Error". The detail goes only
                 // to the log.
-                _logger.Deployment.LogError(Vendor.KM, ex, "Exception caught in [KmDeviceSetupHandler.Install] for device " + _kmDeviceSetupDetails.DeviceId);
+                _logger.Deployment.LogError(Vendor.KM, ex, "Exception caught in [KmDeviceSetupHandler.Install] for device " + _kmDeviceSetupDetails?.DeviceId);
                 result.Error = "Error";
                 result.IsInstalled = false;
             }
@@ -198,7 +198,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
             }
             catch (Exception ex)
             {
-                _logger.Deployment.LogError(Vendor.KM, ex, "Exception caught in [KmDeviceSetupHandler.Uninstall] for device " + _kmDeviceSetupDetails.DeviceId);
+                _logger.Deployment.LogError(Vendor.KM, ex, "Exception caught in [KmDeviceSetupHandler.Uninstall] for device " + _kmDeviceSetupDetails?.DeviceId);
                 result.Error = "Error";
                 result.IsUninstalled = false;
             }
@@ -211,16 +211,16 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
         private bool IdentifyValidAdminCredentialAsync(KmInternal.IKmProvisioner kmProvisioner, Commons.Interface.IKmDevice device, out string password, out string credentialError)
         {
             bool isValidCredential = false;
-            // If the empty-password login succeeds, the out password stays the one already set on
-            // the device.
+            // If the login with the supplied password succeeds, the out password stays the one
+            // already set on the device.
             password = device.Password;
             credentialError = "";
 
             try
             {
-                // Probes with an empty string, so a device that accepts that login never consults
-                // the stored credentials.
-                var result = kmProvisioner.DeviceConfigurator.AdminLogin("");
+                // Probes with the supplied password, so a device that accepts that login never
+                // consults the stored credentials.
+                var result = kmProvisioner.DeviceConfigurator.AdminLogin(password ?? "");
                 if (result.Success)
                 {
                     // Logs out straight after a successful probe so the session is not left open
@@ -230,7 +230,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
                 }
                 else
                 {
-                    // Keeps only the message from the empty-password attempt; failures of the
+                    // Keeps only the message from the supplied-password attempt; failures of the
                     // stored credentials below do not overwrite it.
                     credentialError = result.Message;
                     
