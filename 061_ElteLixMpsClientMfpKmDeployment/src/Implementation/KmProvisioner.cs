@@ -653,36 +653,23 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
                 // The setup function version is checked against the configured versions
                 var deviceSetupFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetSetupFunctionVersion();
 
-                foreach (var ver in _kmEnvironment.SetupFunctionVersions)
+                // Fails when the version is below every configured entry (major lower, or major
+                // equal and minor lower); for the default "5.1,4.1", 5.1 and 4.1 pass, 4.0 and 3.5 fail.
+                if (IsBelowEvery(deviceSetupFunctionVersion.MajorFunctionVersion, deviceSetupFunctionVersion.MinorFunctionVersion, _kmEnvironment.SetupFunctionVersions))
                 {
-                    var vertts = ver.Split('.');
-                    var fvmj = Convert.ToInt16(vertts[0]);
-                    var fvmi = Convert.ToInt16(vertts[1]);
+                    PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
 
-                    // Fails only when both major and minor are lower than the configured values.
-                    // For a configured "3.2", device 2.5 passes because 5 is not below 2, while
-                    // device 2.1 fails. Every configured entry must be cleared, not just one.
-                    if (deviceSetupFunctionVersion.MajorFunctionVersion < fvmj && deviceSetupFunctionVersion.MinorFunctionVersion < fvmi)
-                    {
-                        PrerequisiteNotMet = ProvisioningPrerequisite.SetupFunctionVersion;
+                    result.Success = false;
+                    result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
 
-                        result.Success = false;
-                        result.Message = GlobalResource.ERROR_SETUP_FUNCT_VERSION_NOT_MIN;
-
-                        return result;
-                    }
+                    return result;
                 }
 
                 // The auth browser function version is checked against the configured version
                 var deviceAuthBrowserFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetAuthBrowserFunctionVersion();
 
-                // Only the first configured entry is used, and the list must have at least one
-                // entry. An empty list throws here, and the catch turns that into a failed check.
-                var verstts1 = _kmEnvironment.AuthBrowserFunctionVersions[0].Split('.');
-                var fvmj1 = Convert.ToInt16(verstts1[0]);
-                var fvmi1 = Convert.ToInt16(verstts1[1]);
-
-                if (deviceAuthBrowserFunctionVersion.MajorFunctionVersion < fvmj1 && deviceAuthBrowserFunctionVersion.MinorFunctionVersion < fvmi1)
+                // Same rule as the setup check; an empty list counts as not met.
+                if (IsBelowEvery(deviceAuthBrowserFunctionVersion.MajorFunctionVersion, deviceAuthBrowserFunctionVersion.MinorFunctionVersion, _kmEnvironment.AuthBrowserFunctionVersions))
                 {
                     PrerequisiteNotMet = ProvisioningPrerequisite.AuthBrowserFuctionVersion;
 
@@ -695,13 +682,8 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
                 // The pull print browser function version is checked against the configured version
                 var devicePullPrintFunctionVersion = DeviceConfigurator.DeviceInfoProvider.GetPullPrintBrowserFunctionVersion();
 
-                // This check uses the same rules as the auth browser check: only the first
-                // configured entry counts, and it fails only when both major and minor are lower.
-                var verstts2 = _kmEnvironment.PullPrintFunctionVersions[0].Split('.');
-                var fvmj2 = Convert.ToInt16(verstts2[0]);
-                var fvmi2 = Convert.ToInt16(verstts2[1]);
-
-                if (devicePullPrintFunctionVersion.MajorFunctionVersion < fvmj2 && devicePullPrintFunctionVersion.MinorFunctionVersion < fvmi2)
+                // This check uses the same rule as the auth browser check.
+                if (IsBelowEvery(devicePullPrintFunctionVersion.MajorFunctionVersion, devicePullPrintFunctionVersion.MinorFunctionVersion, _kmEnvironment.PullPrintFunctionVersions))
                 {
                     PrerequisiteNotMet = ProvisioningPrerequisite.PullPrintBrowserFuctionVersion;
 
@@ -855,6 +837,22 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
             }
 
             return result;
+        }
+
+        // True when the version is below every configured "major.minor" entry. The entries are
+        // versions in order of preference, so meeting any one of them is enough.
+        private static bool IsBelowEvery(int major, int minor, System.Collections.Generic.List<string> configured)
+        {
+            foreach (var entry in configured)
+            {
+                var parts = entry.Split('.');
+                var entryMajor = Convert.ToInt16(parts[0]);
+                if (major > entryMajor || (major == entryMajor && minor >= Convert.ToInt16(parts[1])))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
     }
 }
