@@ -44,7 +44,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_8Library
             {
                 return null;
             }
-            return (object[])obj;
+            Object[] items = obj as Object[];
+            if (items != null)
+            {
+                return items;
+            }
+
+            // Arrays of value types are boxed element by element.
+            Array array = (Array)obj;
+            items = new Object[array.Length];
+            int index = 0;
+            foreach (Object item in array)
+            {
+                items[index++] = item;
+            }
+            return items;
         }
     }
 }
