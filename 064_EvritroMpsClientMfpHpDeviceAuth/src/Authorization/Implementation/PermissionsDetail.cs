@@ -195,14 +195,17 @@ namespace Evritro.MpsClientMfpHpDeviceAuth.Authorization.Implementation
             foreach (var value in denyPermissions)
             {
                 // Any string that parses as a GUID is treated as a single feature ID and removed
-                // by exact text. It never falls through to the group lookup.
+                // by text matched without regard to case. It never falls through to the group lookup.
                 if (Guid.TryParse(value, out var guid))
                 {
-                    // List.Remove uses ordinal, case-sensitive matching and drops only the first
+                    // Matching is ordinal and case-insensitive and drops only the first
                     // occurrence. For example, a lowercase deny of
-                    // "4443c06a-0b8a-4442-aad7-ac773c9b9cee" leaves the uppercase default entry in
-                    // place.
-                    permSet.Remove(value);
+                    // "4443c06a-0b8a-4442-aad7-ac773c9b9cee" removes the uppercase default entry.
+                    var index = permSet.FindIndex(p => string.Equals(p, value, StringComparison.OrdinalIgnoreCase));
+                    if (index >= 0)
+                    {
+                        permSet.RemoveAt(index);
+                    }
                     continue;
                 }
 
