@@ -439,8 +439,8 @@ namespace Mps.Client.Mfp.Xerox.Auth.WebApi.Implementation
                             .First()
                             .TrimStart('\"').TrimEnd('\"'));
 
-                        // Decoding as ASCII turns any non-ASCII bytes in the JSON into '?'.
-                        var jsonString = System.Text.Encoding.ASCII.GetString(base64EncodedBytes);
+                        // The JSON bytes are decoded as UTF-8.
+                        var jsonString = System.Text.Encoding.UTF8.GetString(base64EncodedBytes);
                         _logger.Runtime.LogVerbose(Vendor.Xerox, $"[ScannedFileWatcher.GetScanConfiguration] Decoded JSON: {jsonString}");
 
                         var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
