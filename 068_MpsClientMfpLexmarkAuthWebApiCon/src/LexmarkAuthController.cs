@@ -129,9 +129,8 @@ namespace Mps.Client.Mfp.Lexmark.Auth.WebApi.Controllers
         {
             SecurePrinterSettingsResponse settings = await _settingsService.GetDeviceSettingsAsync(customerId, assetId);
 
-            // The ?. guards only a null settings object. If settings exist but AdminCredentials is
-            // null, this line throws.
-            if (settings?.AdminCredentials.Manufacturer != null)
+            // The ?. guards a null settings object and a null AdminCredentials.
+            if (settings?.AdminCredentials?.Manufacturer != null)
             {
                 return settings.AdminCredentials.Manufacturer;
             }
@@ -202,6 +201,7 @@ namespace Mps.Client.Mfp.Lexmark.Auth.WebApi.Controllers
                     Guid customerId = _deviceRequestHeaderParser.GetCustomerIdFromRequestHeaders(Request.Headers);
 
                     session = _sessionService.CreateSession(customerId, assetId);
+                    session.Device.Vendor = vendorName;
                 }
 
                 // The credentials are copied in first, then the token is set on User, so the token
