@@ -407,6 +407,16 @@ namespace Evritro.Net.Http
             // as lists. The list check runs before the dictionary check, and a dictionary of
             // string to object is an IEnumerable of KeyValuePair rather than of object, so it
             // reaches the dictionary branch.
+            if (!(value is string) && !(value is IDictionary<string, object>) && !(value is IEnumerable<object>))
+            {
+                var nonGenericDict = value as System.Collections.IDictionary;
+                var nonGenericList = value as System.Collections.IEnumerable;
+                if (nonGenericDict != null)
+                    value = nonGenericDict.Keys.Cast<object>().ToDictionary(k => k.ToString(), k => nonGenericDict[k]);
+                else if (nonGenericList != null)
+                    value = nonGenericList.Cast<object>().ToList();
+            }
+
             var valueList = value as IEnumerable<object>;
             if (valueList != null)
                 return ResolveList(operatorConfiguration, valueList);
@@ -524,8 +534,9 @@ namespace Evritro.Net.Http
         private string Encode(string value, bool allowReserved)
         {
             var result = new StringBuilder();
-            foreach (var c in value)
+            for (var i = 0; i < value.Length; i++)
             {
+                var c = value[i];
 				if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z'))
 					result.Append(c);
 				else if (char.IsDigit(c))
@@ -536,7 +547,9 @@ namespace Evritro.Net.Http
                     result.Append(c);
                 else
                     result.Append(
-                        Encoding.UTF8.GetBytes(new[] { c })
+                        Encoding.UTF8.GetBytes(char.IsHighSurrogate(c) && i + 1 < value.Length && char.IsLowSurrogate(value[i + 1])
+                            ? new[] { c, value[++i] }
+                            : new[] { c })
                         .Aggregate("", (agg, val) => agg + "%" + val.ToString("X2")));
             }
 
