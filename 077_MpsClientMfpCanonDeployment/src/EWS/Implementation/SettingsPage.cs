@@ -57,8 +57,8 @@ namespace Mps.Client.Mfp.Canon.Deployment.EWS.Implementation
             int i;
             // Initial 30 second pause gives the device time to go down before polling starts.
             Thread.Sleep(30000);
-            // Attempts are MAX_TIMEOUT / INTERVAL; a successful fetch without a login page retries
-            // at once, only exceptions wait INTERVAL.
+            // Attempts are MAX_TIMEOUT / INTERVAL; every attempt that does not find a login page
+            // waits INTERVAL before the next one.
             for (i = 0; i < (CanonConstant.MAX_TIMEOUT / CanonConstant.INTERVAL); i++)
             {
                 try
@@ -68,6 +68,7 @@ namespace Mps.Client.Mfp.Canon.Deployment.EWS.Implementation
                     // Either login form counts as the device being back up.
                     if (IsLoginPageLoaded(page))
                         break;
+                    Thread.Sleep(CanonConstant.INTERVAL);
                 }
                 catch (Exception e)
                 {
