@@ -195,6 +195,7 @@ namespace Mps.Client.Mfp.Canon.Deployment.Implementation
         // The browser is closed whatever the outcome, including on exceptions that are not caught
         // here.
         _ewsBrowser.Close();
+        _isLoggedIn = false;
       }
       _logger.Deployment.Log(Vendor.Canon, "executed [CanonProvisioner.InstallSolution]");
       return _result;
