@@ -39,8 +39,8 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
             // unreachable site throws here.
             X509Certificate2 x509Certificate2 = this.GetApplicationX509Certificate(website);
             
-            // With no certificate proxy the result is success with isCertificateInstalled false.
-            if (certificateManagementProxy != null)
+            // With no certificate proxy or no site certificate the result is success with isCertificateInstalled false.
+            if (certificateManagementProxy != null && x509Certificate2 != null)
             {
                 byte[][] certificates = certificateManagementProxy.ExportCertificates(); // Gets the certificates installed on the MFP
 
@@ -48,8 +48,7 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
                 {
                     X509Certificate2 x509Certificate2Installed = new X509Certificate2(certificate);
 
-                    // Certificates are matched by thumbprint. A null site certificate makes this
-                    // line throw whenever the device holds any certificate.
+                    // Certificates are matched by thumbprint.
                     if (x509Certificate2Installed.Thumbprint.Equals(x509Certificate2.Thumbprint)) // Checks if the certificate is registered
                     {
                         isCertificateInstalled = true;
