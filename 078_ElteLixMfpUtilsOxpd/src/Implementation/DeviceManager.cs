@@ -57,8 +57,14 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
         {
             try
             {
-                // Ignore all certificate validation errors - some devices use self-signing 
+                // Ignore certificate validation errors for this device's hosts only - some devices use self-signing 
                 // certificates, so the device certificates are not generally trusted
+                if (!String.IsNullOrEmpty(Device.Address))
+                    DeviceHosts[Device.Address.Contains("://") ? new Uri(Device.Address).Host : Device.Address] = true;
+                if (!String.IsNullOrEmpty(Device.Hostname))
+                    DeviceHosts[Device.Hostname] = true;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback -=
+                    RemoteCertificateValidate;
                 System.Net.ServicePointManager.ServerCertificateValidationCallback +=
                     RemoteCertificateValidate;
 
@@ -1837,13 +1843,26 @@ namespace ElteLix.Mfp.Utils.Oxpd.Implementation
             return dmr;
         }
 
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> DeviceHosts =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
+
         private static bool RemoteCertificateValidate(
             object sender,
             X509Certificate certificate,
             X509Chain chain,
             SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            if (sslPolicyErrors == SslPolicyErrors.None)
+                return true;
+            var request = sender as HttpWebRequest;
+            if (request != null && request.RequestUri != null &&
+                DeviceHosts.ContainsKey(request.RequestUri.Host.Trim('[', ']')))
+                return true;
+            // The last callback's answer is the one that counts: the others the process set still decide for their hosts.
+            return ServicePointManager.ServerCertificateValidationCallback.GetInvocationList()
+                .Cast<RemoteCertificateValidationCallback>()
+                .Where(other => other.Method.Name != nameof(RemoteCertificateValidate))
+                .Any(other => other(sender, certificate, chain, sslPolicyErrors));
         }
 
         private void Debug(string msg)
