@@ -47,10 +47,10 @@ namespace Mps.Client.Mfp.Canon.Auth.WebApi.Implementation
                     // With job data present, Sheets comes from scannedCount times copies. A null
                     // data, printingInfo or scanningInfo throws, and the error is logged.
                     cj.CopyJobCounts.Copies = jobEvent.JobData.data.printingInfo.printedCopies;
-                    // The integer division here truncates before multiplying, e.g. 5 scanned with
-                    // 3 copies gives 5/2=2, then 2*3=6 sheets.
+                    // Duplex rounds up before multiplying, e.g. 5 scanned with 3 copies gives
+                    // 3 sheets per copy, then 3*3=9 sheets.
                     if (cj.Duplex)
-                        cj.CopyJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2 * cj.CopyJobCounts.Copies);
+                        cj.CopyJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2 * cj.CopyJobCounts.Copies);
                     else
                         cj.CopyJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount * cj.CopyJobCounts.Copies);
                 }
