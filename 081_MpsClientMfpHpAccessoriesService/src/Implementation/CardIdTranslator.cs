@@ -43,6 +43,11 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
      				decodeParms = item;
 	  		}
 
+			if (decodeParms == null)
+			{
+				throw new CardReaderException("No decode settings match the card type. Check settings");
+			}
+
 			return DecodeData(reader.readDataASCII, reader.numBitsRead, decodeParms);
 		}
 		/// <summary>
@@ -100,9 +105,9 @@ namespace Mps.Client.Mfp.Hp.AccessoriesService.Implementation
 			{
 		  		if (decodeParms.LeadParity <= sbASCII.Length ) 
 		  		{
-		 			// Removes LeadParity characters ending just before the last one. With 26 bits
-		 			// and LeadParity 1, index 24 goes and 25 bits remain.
-		 			sbASCII.Remove((sbASCII.Length - (decodeParms.LeadParity + 1)), decodeParms.LeadParity);
+		 			// Removes the last LeadParity characters. With 26 bits
+		 			// and LeadParity 1, index 25 goes and 25 bits remain.
+		 			sbASCII.Remove((sbASCII.Length - decodeParms.LeadParity), decodeParms.LeadParity);
 		  		} 
 		  		else 
 		  		{ 
