@@ -97,6 +97,8 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             // (Success false, empty Error).
             var certificates = _certificateProvider.GetCertificatesFromDisk();
 
+            DeviceManagerResult failedResult = null;
+
             // Install certificates on device
             foreach (var certificate in certificates)
             {
@@ -113,11 +115,12 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
                     _logger.Deployment.Log(Vendor.Hp, "[HpCertificateInstaller.InstallRequiredCertificates] installing " + certificate.Subject + " (" +  certificate.Thumbprint + ") on " + _deviceManager.Device.Address + ".");
 
                     result = _deviceManager.InstallX509Certificate(certificate, out var isSuccessful);
-                    // An install failure is only logged, and the loop goes on. Each pass
-                    // overwrites result, so the returned value reflects only the last certificate.
+                    // An install failure is logged, and the loop goes on. The first install
+                    // failure is kept and returned once the loop ends.
                     if (!result.Success)
                     {
                         _logger.Deployment.Log(Vendor.Hp, "[HpCertificateInstaller.InstallRequiredCertificates] failed installing " + certificate.Subject + " (" + certificate.Thumbprint + ") on " + _deviceManager.Device.Address + ".");
+                        failedResult = failedResult ?? result;
                     }
                 }
                 else
@@ -129,7 +132,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
                 }
             }
 
-            return result;
+            return failedResult ?? result;
         }
 
         /// <summary>
