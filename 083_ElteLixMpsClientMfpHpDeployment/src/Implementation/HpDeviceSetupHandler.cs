@@ -81,7 +81,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             catch (Exception e)
             {
                 _logger.Deployment.LogError(Vendor.Hp, e,
-                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(CheckPrerequisites)}] for device {_hpDeviceSetupDetails.DeviceId}");
+                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(CheckPrerequisites)}] for device {_hpDeviceSetupDetails?.DeviceId}");
                 result.PrerequisitesMet = false;
                 result.Error = _hpSettingsValidator != null && !String.IsNullOrEmpty(_hpSettingsValidator.LastError) ? _hpSettingsValidator.LastError : e.Message;
             }
@@ -311,7 +311,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             catch (Exception e)
             {
                 _logger.Deployment.LogError(Vendor.Hp, e,
-                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(Install)}] for device {_hpDeviceSetupDetails.DeviceId}");
+                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(Install)}] for device {_hpDeviceSetupDetails?.DeviceId}");
                 // Any unexpected exception is reported as the generic "Error" and the real cause
                 // appears only in the log.
                 result.Error = "Error";
