@@ -118,13 +118,12 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			};
 
 			bool adminPasswordIsCorrect;
-			// Success reflects the call result only; adminPasswordIsCorrect is never looked at
-			// here.
+			// True only when the call succeeded and the device accepted the admin password.
 			var result = new DeviceManager(device).IsDeviceAdminPasswordCorrect(out adminPasswordIsCorrect);
 			LastError = result.Error;
 			Exception = result.Exception;
 
-			return result.Success;
+			return result.Success && adminPasswordIsCorrect;
 		}
 
 		public bool IsSolutionInstalled(IHpDeviceSetupDetails details)
