@@ -121,7 +121,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             {
                 Address = _hpDeviceSetupDetails.DeviceAddress,
                 Password = _hpDeviceSetupDetails.DevicePassword,
-                Username = "admin"
+                Username = _hpDeviceSetupDetails.DeviceUsername
             };
 
             var hpSettings = new HpSettings();
