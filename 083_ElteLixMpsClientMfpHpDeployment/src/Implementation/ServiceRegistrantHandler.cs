@@ -128,8 +128,6 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
         /// <returns></returns>
         private bool DetectDeviceUi(out DeviceUserInterface dui)
         {
-            // Only used to start the failure message, for example "Install failed on ...".
-            var errorActionContext = _isSecuring ? "Install" : "Uninstall";
             var tryAttempts = 0;
             DeviceManagerResult dm;
             do
@@ -143,12 +141,6 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
                         _logger.Deployment.Log(Vendor.Hp, "[OxpdServiceRegistrant." + MethodName + "] " + this.HpDeviceSetupDetails.DeviceAddress + " UI Class not found, setting default.");
                         dui = DeviceUserInterface.DeviceUiClassTouchScreen;
                         dm.Success = true;
-                    }
-                    else
-                    {
-                        LastError = errorActionContext + " failed on " + this.HpDeviceSetupDetails.DeviceAddress + " because the device touchscreen size could not be determined.";
-                        Exception = dm.Exception;
-                        return false;
                     }
                 }
             } while (!dm.Success);
