@@ -56,7 +56,10 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Statistics
             string f = $"{nameof(StatisticsAgentService)}.{nameof(EndJobNotification)}";
 
             if (!_serverContextIdSerializer.TryDeserialize(serverContextId, out var deserializedServerContextId))
+            {
                 _logger.Runtime.LogError(Vendor.HP, $"[{f}] unable to parse server context ID for deviceId={deviceId}, jobId={jobId}, ordinal={ordinal}, serverContextId={serverContextId}'.");
+                return Ack.SUCCESS;
+            }
 
             // The customer context stays open until the using block ends, covering both the
             // processing and the error log below.
