@@ -70,9 +70,8 @@ namespace Mps.Client.Mfp.Km.Commons.App_GlobalResources {
         ///   Looks up a localized string similar to Certificate clientCert.p12 is not found in the application folder..
         /// </summary>
         internal static string ERROR_BROWSER_CERT_NOT_FOUND {
-            // The message names clientCert.p12, but ClientCertificateFileName holds a different
-            // spelling, so the file the text points users to may not be the one the code looks
-            // for.
+            // The message names clientCert.p12, the same file name that ClientCertificateFileName
+            // holds, so the text points users to the file the code looks for.
             get {
                 return ResourceManager.GetString("ERROR_BROWSER_CERT_NOT_FOUND", resourceCulture);
             }
@@ -503,7 +502,7 @@ namespace Mps.Client.Mfp.Km.Commons.Constants {
         public const string PrintMinFunctionVersion = "4.1";
         public const string PrintAppNode = "BB34A5";
         public const string SetupMinFunctionVersion = "4.1";
-        public const string ClientCertificateFileName = "clentCert.p12";
+        public const string ClientCertificateFileName = "clientCert.p12";
         public const string OpenApiCertificateFileName = "cert.p12";
         public const string SolutionKeyFileName = "SolutionKey.dat";
 
