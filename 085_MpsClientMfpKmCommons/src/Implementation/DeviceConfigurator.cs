@@ -184,7 +184,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             ApplicationInfo authAppInfo;
 
             // If device has Auth App or Legacy App and we are trying to disable auth...
-            if (!enableOpenApiAuth && GetAuthApp(out authAppInfo))
+            if (!enableOpenApiAuth && GetAuthApp(out authAppInfo) && authAppInfo != null)
             {
                 isAuthenticationBrowserApp = authAppInfo.FunctionVersion.ApplicationType == ApplicationType.AccessManager2.ToString("D");
             }
@@ -1644,12 +1644,18 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             }
 
             // Copy the Line settings for the other Fax lines
-            admcSetting.FaxLine2Map = admcSetting.FaxLine1Map;
+            admcSetting.FaxLine2Map.Communication = admcSetting.FaxLine1Map.Communication;
+            admcSetting.FaxLine2Map.Connect = admcSetting.FaxLine1Map.Connect;
+            foreach (FaxDocumentCreditSetting faxDoc in admcSetting.FaxLine1Map.DocumentCredits) admcSetting.FaxLine2Map.DocumentCredits.Add(faxDoc);
             if (options.AppConfig.FunctionVersionMajor == 4 &&
                options.AppConfig.FunctionVersionMinor >= 2)
             {
-                admcSetting.FaxLine3Map = admcSetting.FaxLine1Map;
-                admcSetting.FaxLine4Map = admcSetting.FaxLine1Map;
+                admcSetting.FaxLine3Map.Communication = admcSetting.FaxLine1Map.Communication;
+                admcSetting.FaxLine3Map.Connect = admcSetting.FaxLine1Map.Connect;
+                foreach (FaxDocumentCreditSetting faxDoc in admcSetting.FaxLine1Map.DocumentCredits) admcSetting.FaxLine3Map.DocumentCredits.Add(faxDoc);
+                admcSetting.FaxLine4Map.Communication = admcSetting.FaxLine1Map.Communication;
+                admcSetting.FaxLine4Map.Connect = admcSetting.FaxLine1Map.Connect;
+                foreach (FaxDocumentCreditSetting faxDoc in admcSetting.FaxLine1Map.DocumentCredits) admcSetting.FaxLine4Map.DocumentCredits.Add(faxDoc);
             }
 
             // The same credit object is added to both the print and scan lists.
