@@ -62,8 +62,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             var result = new DeviceInfoProviderResult();
             try
             {
-                _setupManager.GetDeviceInfo();
-                result.Success = true;
+                result.Success = _setupManager.GetDeviceInfo() == ConnectionResult.Success;
                 return result;
             }
             catch (Exception ex)
@@ -307,9 +306,9 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
             }
             result.Success = false;
             functionVersions = null;
-            // After an exception the device's list is set to null, not emptied. Later Count checks
-            // on _device.SupportedFunctionVersions depend on the device restoring a non-null list.
-            _device.SupportedFunctionVersions = null;
+            // After an exception the device's list is emptied, so later Count checks on
+            // _device.SupportedFunctionVersions trigger a fresh lookup.
+            _device.SupportedFunctionVersions = new Collection<FunctionVersion>();
             return result;
         }
 
