@@ -176,7 +176,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             e.Response.FunctionLimitation.AllowMobileReception = limitations.AllowMobileReception;
             e.Response.FunctionLimitation.AllowMonochromePrint = limitations.AllowPublicUserMonochromePrint;
             e.Response.FunctionLimitation.AllowPrint = limitations.AllowPrint;
-            e.Response.FunctionLimitation.AllowColorPrint = true;
+            e.Response.FunctionLimitation.AllowColorPrint = limitations.AllowPublicUserColorPrint;
             e.Response.FunctionLimitation.AllowPrintSend = limitations.AllowPrintSend;
             e.Response.FunctionLimitation.AllowScan = limitations.AllowScan;
             e.Response.FunctionLimitation.AllowScanToUsb = limitations.AllowScanToUsb;
