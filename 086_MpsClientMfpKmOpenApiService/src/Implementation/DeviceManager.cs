@@ -111,9 +111,13 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                     deviceInfoProvider.Device.PullPrintBrowserFunctionVersion = pullPrintBrowserFunctionVersion;
 
                     ApplicationInfoCollection applicationInfoCollection;
-                    if (!_deviceInfoProviderFactory(device).GetInstalledApps(true, out applicationInfoCollection).Success)
+                    if (!deviceInfoProvider.GetInstalledApps(true, out applicationInfoCollection).Success)
                     {
                         _logger.Runtime.LogError(Vendor.KM, "[DeviceManager.GetDeviceInfoProvider] Unable to get DeviceInfoProvider for " + device.IpAddress);
+                    }
+                    else
+                    {
+                        deviceInfoProvider.Device.InstalledApplications = applicationInfoCollection;
                     }
 
                     // Keyed by the provider's own device address, which should equal
@@ -255,7 +259,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
         }
 
         /// <summary>
-        /// Logs the user out of the MpsAuthentication app. If the logout is not sent, the session's
+        /// Logs the user out of the MpsAuthentication app. If the logout is not sent or is refused, the session's
         /// user data is cleared as well and false is returned.
         /// </summary>
         public bool Lock(IKmDevice device, Guid AssetId)
@@ -274,9 +278,8 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
             logoutUserRequest.ClientProtocol.FunctionVersion.Major = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MajorFunctionVersion;
             logoutUserRequest.ClientProtocol.FunctionVersion.Minor = deviceInfoProvider.Device.AuthBrowserFunctionVersion.MinorFunctionVersion;
 
-            // Only the send result decides success here, unlike Unlock and NavigateToMenu, which
-            // also check for a NACK.
-            if (logoutUserRequest.Send(device.IpAddress))
+            // As in Unlock and NavigateToMenu, both the send result and a NACK decide success.
+            if (logoutUserRequest.Send(device.IpAddress) && !logoutUserRequest.HasNackError)
             {
                 _logger.Runtime.Log(Vendor.KM, string.Format("APP > MFP ({0}): Sending LogoutUserRequest request - SUCCEEDED", device.IpAddress));
                 _profilingService.RecordCheckpointAndFlush(deviceGuid.ToString(), Category.DeviceUnlock, Vendor.KM, "[DeviceManager.lock] Finished locking the device");
