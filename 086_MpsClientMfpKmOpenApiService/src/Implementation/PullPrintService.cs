@@ -103,13 +103,13 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
         {
         }
 
-        private async void OnSessionBegin(object sender, SessionBeginEventArgs e)
+        private void OnSessionBegin(object sender, SessionBeginEventArgs e)
         {
             try
             {
-                var session = KmSession.Convert(await _sessionService.GetSessionAsync(new Guid(e.Request.BaseObject.ApplicationRegistration.Node)));
+                var session = KmSession.Convert(_sessionService.GetSessionAsync(new Guid(e.Request.BaseObject.ApplicationRegistration.Node)).ConfigureAwait(false).GetAwaiter().GetResult());
                 session.EngineSessionId = e.Request.SessionID;
-                await _sessionService.SaveSessionAsync(session);
+                _sessionService.SaveSessionAsync(session).ConfigureAwait(false).GetAwaiter().GetResult();
                 e.Response.Result = true;
                 _logger.Runtime.Log(Vendor.Other, "[PullPrintService.OnSessionBegin], SessionId:{0}", session.EngineSessionId);
             }
