@@ -201,16 +201,16 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Controllers
                 {
                     var credentials = DeserializeCredentials(base64SppCredentials);
                 
-                    // This logs the card id as received, still encoded, next to the username.
+                    // This logs the asset id and the username; the card id is not logged.
                     _logger.Runtime.Log(Vendor.RICOH,
-                        $"[{nameof(RicohAuthController)}.{nameof(RegisterWithCredentials)}] Register called with {assetId} {credentials.Username} {credentials.CardId}");
+                        $"[{nameof(RicohAuthController)}.{nameof(RegisterWithCredentials)}] Register called with {assetId} {credentials.Username}");
 
                     // The card id arrives URL-safe base64 encoded inside the already base64
                     // encoded credentials. It must be decoded before RegisterCardAsync so that the
                     // stored card id is the plain value.
                     credentials.CardId = StringHelpers.DecodeUrlSafeBase64AsString(_logger, credentials.CardId);
 
-                    _logger.Runtime.Log(Vendor.RICOH, "[RicohAuthController.RegisterWithCredentials] card Id decodes to: " + credentials.CardId);
+                    _logger.Runtime.Log(Vendor.RICOH, "[RicohAuthController.RegisterWithCredentials] card Id decoded");
 
                     var accessToken = await _authenticationService.RegisterCardAsync(credentials, customerId, assetId);
 
