@@ -63,9 +63,9 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
                     copyJob.CopyJobCounts.Copies = jobEvent.JobData.data.printingInfo.printedCopies;
                     if (copyJob.Duplex)
                     {
-                        // Integer division drops an odd page: 5 scanned, 2 copies gives (5/2)*2 =
-                        // 4 sheets, whereas the fallback path would round up.
-                        copyJob.CopyJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2) * copyJob.CopyJobCounts.Copies;
+                        // An odd page rounds up: 5 scanned, 2 copies gives ((5+1)/2)*2 =
+                        // 6 sheets, as the fallback path does.
+                        copyJob.CopyJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2) * copyJob.CopyJobCounts.Copies;
                     }
                     else
                     {
@@ -195,8 +195,8 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
             }
         }
         /// <summary>
-        /// Same counting rules as SetCopyJobCounts, including truncation on the job-data path and
-        /// rounding up without it.
+        /// Same counting rules as SetCopyJobCounts, including rounding up an odd duplex page on
+        /// both paths.
         /// </summary>
         private void SetScanJobCounts(ref RicohScanJob scanJob, RicohJobEvent jobEvent)
         {
@@ -225,8 +225,8 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
                     if (scanJob.Duplex)
                     {
                         // Scan jobs also take Copies from printingInfo.printedCopies; 7 scanned,
-                        // duplex, 1 copy gives 3 sheets.
-                        scanJob.ScanJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2) * scanJob.ScanJobCounts.Copies;
+                        // duplex, 1 copy gives 4 sheets.
+                        scanJob.ScanJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2) * scanJob.ScanJobCounts.Copies;
                     }
                     else
                     {
@@ -254,7 +254,8 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
             }
         }
         /// <summary>
-        /// Fax-send jobs are counted in ScanJobCounts with the same rules as scans.
+        /// Fax-send jobs are counted in ScanJobCounts with the same rules as scans, counting at
+        /// least one copy.
         /// </summary>
         public RicohFaxSendJob TranslateToBeaconFaxSendJob(Guid assetId, RicohJobEvent jobEvent)
         {
@@ -301,7 +302,8 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
             }
         }
         /// <summary>
-        /// Same counting rules as the scan version, writing into ScanJobCounts of the fax job.
+        /// Same counting rules as the scan version, with at least one copy, writing into
+        /// ScanJobCounts of the fax job.
         /// </summary>
         private void SetFaxSendJobCounts(ref RicohFaxSendJob faxSendJob, RicohJobEvent jobEvent)
         {
@@ -325,11 +327,11 @@ namespace Mps.Client.Mfp.Ricoh.Auth.WebApi.Implementation
 
                 if (jobEvent.JobData != null)
                 {
-                    faxSendJob.ScanJobCounts.Copies = jobEvent.JobData.data.printingInfo.printedCopies;
+                    faxSendJob.ScanJobCounts.Copies = Math.Max(1, jobEvent.JobData.data.printingInfo.printedCopies);
 
                     if (faxSendJob.Duplex)
                     {
-                        faxSendJob.ScanJobCounts.Sheets = (jobEvent.JobData.data.scanningInfo.scannedCount / 2) * faxSendJob.ScanJobCounts.Copies;
+                        faxSendJob.ScanJobCounts.Sheets = ((jobEvent.JobData.data.scanningInfo.scannedCount + 1) / 2) * faxSendJob.ScanJobCounts.Copies;
                     }
                     else
                     {
