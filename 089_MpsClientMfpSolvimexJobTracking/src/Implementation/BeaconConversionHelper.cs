@@ -309,10 +309,10 @@ namespace Mps.Client.Mfp.Solvimex.JobTracking.Implementation
                     scanJob.ScanJobCounts.Copies = 1;
                     if (scanJob.Duplex)
                     {
-                        // Integer division truncates odd counts: 5 scanned with duplex gives 5 / 2
-                        // * 1 = 2 sheets, unlike the rounded-up count used when there is no job
+                        // Duplex sheets round up: 5 scanned with duplex gives (5 + 1) / 2
+                        // * 1 = 3 sheets, like the count used when there is no job
                         // data.
-                        scanJob.ScanJobCounts.Sheets = jobEvent.JobData.Data.ScanningInfo.ScannedCount / 2 * scanJob.ScanJobCounts.Copies;
+                        scanJob.ScanJobCounts.Sheets = (jobEvent.JobData.Data.ScanningInfo.ScannedCount + 1) / 2 * scanJob.ScanJobCounts.Copies;
                     }
                     else
                     {
@@ -426,9 +426,9 @@ namespace Mps.Client.Mfp.Solvimex.JobTracking.Implementation
                     faxSendJob.ScanJobCounts.Copies = jobEvent.JobData.Data.PrintingInfo.PrintedCopies;
                     if (faxSendJob.Duplex)
                     {
-                        // Truncates like the scan path: 7 scanned duplex with 2 copies gives 7 / 2
-                        // * 2 = 6 sheets.
-                        faxSendJob.ScanJobCounts.Sheets = jobEvent.JobData.Data.ScanningInfo.ScannedCount / 2 * faxSendJob.ScanJobCounts.Copies;
+                        // Rounds up like the scan path: 7 scanned duplex with 2 copies gives (7 + 1) / 2
+                        // * 2 = 8 sheets.
+                        faxSendJob.ScanJobCounts.Sheets = (jobEvent.JobData.Data.ScanningInfo.ScannedCount + 1) / 2 * faxSendJob.ScanJobCounts.Copies;
                     }
                     else
                     {
