@@ -155,7 +155,7 @@ namespace Mps.Client.Mfp.Solvimex.Notification.Implementation
             {
                 var pageEvent = _pageEventFactory();
                 pageEvent.ColorMode = copyLogEntry.ColorMode[0].ToString();
-                pageEvent.Count = copyLogEntry.OriginalPages;
+                pageEvent.Count = 1;
                 pageEvent.CountType = 0; // Represents pages
                 pageEvent.DuplexMode = copyLogEntry.DuplexMode[0].ToString();
                 pageEvent.PaperKind = copyLogEntry.PaperType[0];
