@@ -184,6 +184,10 @@ namespace Mps.Client.Mfp.Solvimex.Notification.Implementation
         {
             int start = bootUpUrl.IndexOf(WorkflowParam) + WorkflowParam.Length;
             int end = bootUpUrl.IndexOf(Ampersand, start);
+            if (end < 0)
+            {
+                end = bootUpUrl.Length;
+            }
             return bootUpUrl.Substring(start, end - start);
         }
     }
