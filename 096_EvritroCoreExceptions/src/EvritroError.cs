@@ -57,10 +57,9 @@ namespace Evritro.Core.Exceptions
 
         public override int GetHashCode()
         {
-            // The hash lowercases the text so it agrees with the case-insensitive Equals. It
-            // relies on ToString, which includes the concrete type name. Two contexts with the
-            // same name but different types are Equal yet may hash differently.
-            return (ErrorContext + ErrorCode).ToLowerInvariant().GetHashCode();
+            // The hash combines the context's own hash with a case-insensitive hash of the code,
+            // so it agrees with Equals.
+            return unchecked((ErrorContext.GetHashCode() * 397) ^ StringComparer.OrdinalIgnoreCase.GetHashCode(ErrorCode));
         }
 
         public static bool DetermineIfUserCanResolve(HttpStatusCode httpStatusCode)
