@@ -19,7 +19,7 @@ namespace Evritro.Core.Ldap
                 throw new KeyNotFoundException($"Missing key {v}");
             }
 
-            return entry.Properties[v].Value.ToString();
+            return entry.Properties[v][0].ToString();
         }
     }
 }
