@@ -40,7 +40,7 @@ namespace Evritro.Image.Utils.Implementation
             // These defaults apply when uiAttributes has no themeid or controlpanelid entry.
             var themeId = "opus";
             var controlPanelId = "photonr";
-            var brandPrefix = "evritro";
+            var brandPrefix = Brand == Brand.HewlettPackard ? "hp" : "evritro";
             // The key is set before the try so the fallback log message has a value even if
             // attribute parsing throws.
             var iconKey = $"{brandPrefix}_default";
