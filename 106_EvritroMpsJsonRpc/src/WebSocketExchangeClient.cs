@@ -248,10 +248,9 @@ namespace Evritro.Mps.JsonRpc
         {
             Logger.Warning("[WebSocketExchangeClient.WebSocketClient_OnError] error: " + e.Message);
             // The close handler is detached here so that the close that follows an error does not
-            // schedule a second reconnect with backoff. That close would override this immediate
-            // one.
+            // schedule a second reconnect. That close would override this one.
             this.webSocketClient.OnClose -= this.WebSocketClient_OnClose;
-            ScheduleReconnect(0);
+            ScheduleReconnect();
         }
 
         private void WebSocketClient_OnClose(object sender, CloseEventArgs e)
