@@ -18,6 +18,7 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
     {
         private readonly Lazy<SQLiteConnection> _dbConnection;
         private readonly IPermissionsResizer _permissionsResizer;
+        private readonly SemaphoreSlim _dbLock = new SemaphoreSlim(1, 1);
 
         public LocalPermissionsStore(IPermissionsResizer permissionsResizer)
         {
@@ -37,6 +38,7 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
         public async Task<Permission[]> GetPermissionsAsync(string deviceId, string token = null)
         {
             DbDataReader reader = null;
+            await _dbLock.WaitAsync();
             try
             {
                 var sqlQuery = new SQLiteCommand
@@ -69,10 +71,15 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
                 reader?.Close();
                 throw new ArgumentException(deviceId + " not found.");
             }
+            finally
+            {
+                _dbLock.Release();
+            }
         }
 
         public async Task<bool> AddPermissionsAsync(string deviceId, Permission[] permissions, string token = null)
         {
+            await _dbLock.WaitAsync();
             try
             {
                 // Entries whose id matches a default permission (case-insensitively) are dropped
@@ -108,12 +115,17 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
             {
                 Console.WriteLine(e);
             }
+            finally
+            {
+                _dbLock.Release();
+            }
             // Errors are swallowed and reported only as false.
             return false;
         }
 
         public async Task<bool> DeletePermissionsAsync(string deviceId, string token = null)
         {
+            await _dbLock.WaitAsync();
             try
             {
                var sqlInsertCommand = new SQLiteCommand
@@ -133,12 +145,17 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
             {
                 Console.WriteLine(e);
             }
+            finally
+            {
+                _dbLock.Release();
+            }
             return false;
         }
 
         public async Task<bool> GetPermissionsHaveChangedAsync(string deviceId, string token = null)
         {
             DbDataReader reader = null;
+            await _dbLock.WaitAsync();
             try
             {
                 var sqlQuery = new SQLiteCommand
@@ -165,10 +182,15 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
                 reader?.Close();
                 throw new ArgumentException(deviceId + " not found.");
             }
+            finally
+            {
+                _dbLock.Release();
+            }
         }
 
         public async Task<bool> SetPermissionsHaveChangedAsync(string deviceId, string token = null)
         {
+            await _dbLock.WaitAsync();
             try
             {
                 var sqlInsertCommand = new SQLiteCommand
@@ -197,6 +219,10 @@ namespace ElteLix.Mps.Mfp.Hp.PermissionsStore.Implementation
             catch (Exception e)
             {
                 Console.WriteLine(e);
+            }
+            finally
+            {
+                _dbLock.Release();
             }
             return false;
         }
