@@ -105,7 +105,7 @@ namespace Evritro.Net.Http.Authentication.MfpCustomerKey
             Algorithm = algorthim;
         }
 
-        public string Parameter => $"{Parameters.Credentials}={Credentials},{Parameters.Headers}={string.Join(";", Headers)},{Parameters.Signature}={Signature},{Parameters.Algorithm}={Algorithm}";
+        public string Parameter => $"{Parameters.Credentials}={Credentials},{Parameters.Headers}={string.Join(";", Headers ?? new string[] { })},{Parameters.Signature}={Signature},{Parameters.Algorithm}={Algorithm}";
         public string Credentials { get; set; }
 
         public string[] Headers { get; set; }
