@@ -1990,7 +1990,7 @@ namespace Evritro.Rest
         {
             // BaseUri must be set before this is called; with a null BaseUri, reading AbsoluteUri
             // throws before any request is made.
-            string _url = UriTemplate.Resolve("{+path}/health-check", new { path = BaseUri.AbsoluteUri });
+            string _url = UriTemplate.Resolve("{+path}/health-check", new { path = BaseUri.AbsoluteUri.TrimEnd('/') });
             // The check counts as passed when the endpoint returns a 2xx status; any other status
             // throws HttpErrorResponseException.
             return GetAsyncResponse<NullResponse>("HealthCheck", _url, credentials, customHeaders, cancellationToken);
