@@ -136,12 +136,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         // クライアント証明書用の変数の初期化
         m_ClientCertificate = null;
 
-        // 無条件に証明書を受け入れるバリデーション処理を登録する
-        if (ServicePointManager.ServerCertificateValidationCallback == null)
-        {
-          ServicePointManager.ServerCertificateValidationCallback += RemoteCertificateValidationCallback;
-        }
-
         // SSL接続用のクライアント証明書ファイルのパスの有無確認
         if (!string.IsNullOrEmpty(certificateFilePath))
         {
@@ -173,6 +167,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             request.KeepAlive = false;
             request.Timeout = timeout;
             request.Method = "POST";
+            // 機器の自己署名証明書を、このリクエストに限り無条件に受け入れる
+            request.ServerCertificateValidationCallback = RemoteCertificateValidationCallback;
 
             if (!string.IsNullOrEmpty(proxy))
             {
