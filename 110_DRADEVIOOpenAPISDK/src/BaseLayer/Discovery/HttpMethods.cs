@@ -62,6 +62,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
       }
       int i;
       string ret = url;
+      i = ret.IndexOf("://");
+      if (i >= 0) ret = ret.Substring(i + 3);
       ret = ret.Replace("OpenAPI", "");
       ret = ret.Replace("DeviceDescription", "");
       ret = ret.Replace("/", "");
