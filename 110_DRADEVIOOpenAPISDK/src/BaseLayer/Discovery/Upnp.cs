@@ -523,10 +523,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 RemoteEP = new IPEndPoint(IPAddress.Any,
                         0);
 
-                // A new table is built on every run, so results never carry over between searches.
-                // Because the field is shared, concurrent IPv4 and IPv6 runs replace each other's
-                // table.
-                this.m_AddressHash = Hashtable.Synchronized(new Hashtable());
+                // A new table is built unless an IPv6 run is active; concurrent IPv4 and IPv6 runs
+                // share one table.
+                if (this.m_AddressHash == null || !this.m_ThreadFlgv6)
+                {
+                    this.m_AddressHash = Hashtable.Synchronized(new Hashtable());
+                }
 
                 bool sendFlag = true;
 
@@ -824,15 +826,17 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 RemoteEP = new IPEndPoint(IPAddress.IPv6Any,
                         0);
 
-                this.m_AddressHash = Hashtable.Synchronized(new Hashtable());
+                if (this.m_AddressHash == null || !this.m_ThreadFlg)
+                {
+                    this.m_AddressHash = Hashtable.Synchronized(new Hashtable());
+                }
 
                 bool sendFlag = true;
 
                 sock.Bind(RemoteEP);
 
-                // The IPv4 cancel flag is tested here and in the loop condition. SearchCancel sets
-                // both flags, so cancel still applies.
-                if (!this.m_CancelFlg)
+                // The IPv6 cancel flag is tested here and in the loop condition.
+                if (!this.m_CancelFlgv6)
                 {
                     // 終了検知が発生するまでループ
                     do
@@ -858,7 +862,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                         }
 
                         this.m_MREventv6.WaitOne();
-                    } while (!this.m_CancelFlg && !timeoutEvent.m_IsTimeout);
+                    } while (!this.m_CancelFlgv6 && !timeoutEvent.m_IsTimeout);
                 }
 
                 // 終了検知を破棄する
@@ -927,10 +931,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             {
                 ReceiveStateObject so = (ReceiveStateObject)ar.AsyncState;
 
-                // Only the IPv4 cancel flag is read here, although IPv4 and IPv6 searches share
-                // this callback. A cancel sets both flags, so the IPv6 path is also stopped
-                // through it.
-                if (this.m_CancelFlg)
+                // IPv4 and IPv6 searches share this callback, so the cancel flag is chosen by the
+                // run's event.
+                if (so.MREvent == this.m_MREventv6 ? this.m_CancelFlgv6 : this.m_CancelFlg)
                 {
                     // Once the socket is closed, the pending receive completes and lands here. The
                     // event may already be invalid, so its handle is checked before Set.
@@ -1226,7 +1229,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                             }
                             lock (this.m_SyncObject)
                             {
-                                this.m_sendSock.SendTo(readBinary, this.m_RemoteEP);
+                                if (!this.m_IsBreak)
+                                {
+                                    this.m_sendSock.SendTo(readBinary, this.m_RemoteEP);
+                                }
                             }
                             Thread.Sleep(3000);
                         }
@@ -1255,7 +1261,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                             // before another send.
                             lock (this.m_SyncObject)
                             {
-                                this.m_sendSock.SendTo(readBinary, this.m_RemoteEP);
+                                if (!this.m_IsBreak)
+                                {
+                                    this.m_sendSock.SendTo(readBinary, this.m_RemoteEP);
+                                }
                             }
                             Thread.Sleep(3000);
 
@@ -1266,7 +1275,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                             lock (this.m_SyncObject)
                             {
-                                this.m_sendSock.SendTo(readBinary2, this.m_RemoteEP);
+                                if (!this.m_IsBreak)
+                                {
+                                    this.m_sendSock.SendTo(readBinary2, this.m_RemoteEP);
+                                }
                             }
                             Thread.Sleep(3000);
                         }
