@@ -15,9 +15,8 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
     public class LoggingToFile : LoggingAbstract
     {
         /// <summary>
-        /// Shared between the logging callers and the background writer. An entry stays queued
-        /// until it has been written, because the writer peeks first and dequeues only after the
-        /// write succeeds.
+        /// Shared between the logging callers and the background writer. The writer peeks first
+        /// and dequeues the entry once the write has been attempted, whether or not it succeeded.
         /// </summary>
         private Queue m_JobQueue = Queue.Synchronized(new Queue());
         private string m_BaseFolder = "";
@@ -154,7 +153,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                             headFname.Append(Name);
                             headFname.Append("_head.txt");
 
-                            if (File.Exists(outDir.ToString()))
+                            if (File.Exists(headFname.ToString()))
                             {
                                 //これで回避してしまう詭弁施策。。
                                 TimeSpan tcheck = DateTime.Now - DateTime.Today;
@@ -439,8 +438,8 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
             {
                 while (m_JobQueue.Count > 0)
                 {
-                    // Peek rather than Dequeue, so an entry whose write throws stays at the head
-                    // of the queue and is retried on the next pass.
+                    // Peek rather than Dequeue, so the entry stays at the head of the queue while
+                    // it is being written. An entry whose write throws is reported and removed.
                     LogData data = (LogData)m_JobQueue.Peek();
                     try
                     {
@@ -503,6 +502,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                         // Write errors go only to the console, because logging them here would
                         // queue yet another entry.
                         Console.WriteLine("LogWriteThread Cannot write log. : {0}", e.ToString());
+                        m_JobQueue.Dequeue();
                     }
                 }
                 lock (syncObject)
