@@ -122,6 +122,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                         if (finfo1.Length > m_MaxSize)
                         {
                             targetFile = m_LogFolderPath + Path.DirectorySeparatorChar + FILE2;
+                            m_File2Active = true;
                             if (File.Exists(targetFile))
                             {
                                 FileInfo finfo2 = new FileInfo(targetFile);
@@ -130,6 +131,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                                     if (finfo2.LastWriteTime > finfo1.LastWriteTime)
                                     {
                                         targetFile = m_LogFolderPath + Path.DirectorySeparatorChar + FILE1;
+                                        m_File2Active = false;
                                     }
                                     else
                                     {
@@ -194,6 +196,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                     catch (Exception e)
                     {
                         System.Diagnostics.Trace.WriteLine("File Write Error:" + e.Message);
+                        s_JobQueue.Dequeue();
                     }
                 }
                 lock (syncObject)
