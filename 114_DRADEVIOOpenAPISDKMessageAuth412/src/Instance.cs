@@ -60,9 +60,21 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_12Library
             {
                 return null;
             }
-            // The cast returns the same array instance, not a copy, so changes to its elements are
-            // seen by the caller.
-            return (object[])obj;
+            // An array of reference-type elements is returned as the same instance, not a copy, so
+            // changes to its elements are seen by the caller. Other arrays are copied as boxed elements.
+            object[] objects = obj as object[];
+            if (objects != null)
+            {
+                return objects;
+            }
+            Array array = (Array)obj;
+            object[] result = new object[array.Length];
+            int index = 0;
+            foreach (object item in array)
+            {
+                result[index++] = item;
+            }
+            return result;
         }
     }
 }
