@@ -49,8 +49,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser5_0Library
         {
             if (obj == null) return null;
             if (!obj.GetType().IsArray) return null;
-            // The cast returns the same array instance, not a copy.
-            return (object[])obj;
+            // The cast returns the same array instance, not a copy; a value-type array such as
+            // int[] is copied into a new array of boxed elements.
+            if (obj is object[]) return (object[])obj;
+            object[] items = new object[((Array)obj).Length];
+            Array.Copy((Array)obj, items, items.Length);
+            return items;
         }
     }
 }
