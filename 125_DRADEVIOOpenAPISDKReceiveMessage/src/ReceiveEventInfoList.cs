@@ -94,30 +94,36 @@ namespace DRADEVIO.OpenAPISDK.ReceiveMessageLibrary
         /// </summary>
         public object GetEvent(ReceiveEventInfo info)
         {
-            if (!m_List.ContainsKey(info.ListenPort))
+            lock (((ICollection)m_List).SyncRoot)
             {
-                return null;
-            }
-
-            ArrayList list = m_List[info.ListenPort];
-            foreach (ReceiveEventInfo item in list)
-            {
-                if (item.Address == info.Address && item.MessageName == info.MessageName &&
-                    item.FunctionVersion.Equals(info.FunctionVersion))
+                if (!m_List.ContainsKey(info.ListenPort))
                 {
-                    return item.Event;
+                    return null;
                 }
-            }
 
-            foreach (ReceiveEventInfo item in list)
-            {
-                // Runs only after the exact-address pass finds nothing, so a listener for a
-                // specific device always wins over the any-device listener for the same message
-                // and version.
-                if (item.Address == "_@_ANY_DEVICE_@_" && item.MessageName == info.MessageName &&
-                    item.FunctionVersion.Equals(info.FunctionVersion))
+                ArrayList list = m_List[info.ListenPort];
+                lock (list.SyncRoot)
                 {
-                    return item.Event;
+                    foreach (ReceiveEventInfo item in list)
+                    {
+                        if (item.Address == info.Address && item.MessageName == info.MessageName &&
+                            item.FunctionVersion.Equals(info.FunctionVersion))
+                        {
+                            return item.Event;
+                        }
+                    }
+
+                    foreach (ReceiveEventInfo item in list)
+                    {
+                        // Runs only after the exact-address pass finds nothing, so a listener for a
+                        // specific device always wins over the any-device listener for the same message
+                        // and version.
+                        if (item.Address == "_@_ANY_DEVICE_@_" && item.MessageName == info.MessageName &&
+                            item.FunctionVersion.Equals(info.FunctionVersion))
+                        {
+                            return item.Event;
+                        }
+                    }
                 }
             }
 
