@@ -223,7 +223,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
       ProxyUri = protocol.ProxyUri;
       if (ProxyUri != null)
       {
-        ProxyCredentials = protocol.ProxyCredentials;
+        ProxyCredentials = protocol.ProxyCredentials ?? new System.Net.NetworkCredential(string.Empty, string.Empty);
         if (ProxyCredentials != null)
         {
           if (string.IsNullOrEmpty(ProxyCredentials.UserName) == false && string.IsNullOrEmpty(ProxyCredentials.Password) == false)
