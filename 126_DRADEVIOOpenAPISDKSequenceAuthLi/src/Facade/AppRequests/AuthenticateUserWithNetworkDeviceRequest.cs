@@ -98,9 +98,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
             req.ApplicationRegistration = new ApplicationRegistration();
             req.ApplicationRegistration.ID = m_ApplicationID;
             req.ApplicationRegistration.No = m_ApplicationNo.ToString();
-            // SecondaryServer is converted with ONOFF here but read back with OFFON in Parse, so
-            // the two directions use opposite helpers.
-            req.ConfirmConnectType = OAPConvert.ONOFF(m_SecondaryServer);
+            // SecondaryServer is converted with OFFON here and read back with OFFON in Parse, as
+            // AuthenticateUserWithBrowserRequest writes the same element.
+            req.ConfirmConnectType = OAPConvert.OFFON(m_SecondaryServer);
             req.AuthenticationState = new AuthenticationState();
             req.AuthenticationState.State = OAPConvert.ONOFF(m_Completion);
             // The biometric registration screen overrides Completion in the state field, so State
@@ -284,6 +284,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests
                         if (source.UserInformation.Email != null && source.UserInformation.Email.Address != null && source.UserInformation.Email.Address.Trim() != string.Empty)
                         {
                             m_User.EmailAddress = new System.Net.Mail.MailAddress(source.UserInformation.Email.Address);
+                        }
+                        if (source.UserInformation.HomeDirectories != null && source.UserInformation.HomeDirectories.Scan != null)
+                        {
+                            m_User.ScanToHomeDirectory = source.UserInformation.HomeDirectories.Scan;
                         }
                         if (source.UserInformation.HomeDirectories != null && source.UserInformation.HomeDirectories.AccessID != null)
                         {
