@@ -92,7 +92,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             this.Result = DRADEVIO.OpenAPISDK.CommonLibrary.Facade.OAPConvert.ONOFF(source.ResultInfo);
 
             // ErrorInfo
-            if (this.Result && source.ErrorInfo != null)
+            if (!this.Result && source.ErrorInfo != null)
             {
                 // Falls back to ApplicationError when the code is not an integer or not defined in
                 // ErrorCodeType. For example, "abc" and an undefined number both map to
