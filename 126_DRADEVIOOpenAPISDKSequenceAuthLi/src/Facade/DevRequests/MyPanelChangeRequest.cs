@@ -36,8 +36,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
         public MyPanelChangeRequest(ReqSetMyPanelInfo request)
         {
             this.m_MessageName = "DevReqExtSetMyPanelInfo";
-            // JP is the default language before parsing. It is then overwritten by the Langcode
-            // that Parse reads.
+            // JP is the default language before parsing. It is then overwritten when Parse
+            // reads a numeric Langcode.
             this.m_Language = PanelLanguage.JP;
             // The panel object is created up front so that Parse can fill it in place and
             // ToReqSetMyPanelInfo never sees null.
@@ -108,7 +108,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             }
 
             // 言語
-            this.m_Language = (PanelLanguage)int.Parse(source.Langcode);
+            int langcode;
+            if (int.TryParse(source.Langcode, out langcode))
+            {
+                this.m_Language = (PanelLanguage)langcode;
+            }
         }
 
         #endregion
