@@ -50,7 +50,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             // show visible text instead of nothing.
             this.m_PanelScreen = new MessageScreen();
             this.m_PanelScreen.Message = "The value is not set to PanelScreen property. Set the value in your application.";
-            // Validation defaults to off, and PreCheck is only written for error screens.
+            // Validation defaults to off, and PreCheck is only written for error screens or when
+            // validation is on.
             this.m_Validate = false;
 
             return;
@@ -77,9 +78,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             {
                 sourceObject.Screen = PanelConvert.ToScreen(this.m_PanelScreen);
 
-                // PreCheck is sent only with an Error screen; for other screen types Validate is
-                // ignored.
-                if (this.m_PanelScreen.Type == PanelScreenType.Error)
+                // PreCheck is sent with an Error screen, and with any other screen whose Validate
+                // is set.
+                if (this.m_PanelScreen.Type == PanelScreenType.Error || this.m_Validate)
                 {
                     sourceObject.PreCheck = new DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS.PreCheck();
                     // The boolean goes out through OAPConvert.OFFON, the same converter Parse uses
