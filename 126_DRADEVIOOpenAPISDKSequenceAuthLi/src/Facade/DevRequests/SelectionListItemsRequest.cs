@@ -56,11 +56,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             ret.ApplicationRegistration.Node = m_MfpNode;
 
             ret.ObtainCondition = new ObtainCondition();
-            ret.ObtainCondition.Screen = new Screen();
             // EventSource is set only when both Screen and Control were present during parsing.
-            ret.ObtainCondition.Screen.ID = m_EventSource.ScreenID;
-            ret.ObtainCondition.Control = new Control();
-            ret.ObtainCondition.Control.ID = m_EventSource.ControlID;
+            if (m_EventSource != null)
+            {
+                ret.ObtainCondition.Screen = new Screen();
+                ret.ObtainCondition.Screen.ID = m_EventSource.ScreenID;
+                ret.ObtainCondition.Control = new Control();
+                ret.ObtainCondition.Control.ID = m_EventSource.ControlID;
+            }
             // The stored index is zero-based but the message uses one-based positions, so a
             // StartIndex of 0 is written as "1".
             ret.ObtainCondition.Start = (m_StartIndex + 1).ToString();
