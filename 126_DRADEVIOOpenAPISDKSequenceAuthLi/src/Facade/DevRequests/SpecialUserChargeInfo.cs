@@ -149,13 +149,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                 throw new System.ArgumentNullException("source");
             }
 
-            // These are reset to empty charges on every parse, so after Parse the cumulative
-            // fields are never null and ToAccount always writes cumulative sections, even for
-            // services absent from the source.
-            m_Copy = new SpecialUserCharge();
-            m_Print = new SpecialUserCharge();
-            m_Scan = new SpecialUserCharge();
-            m_Fax = new SpecialUserCharge();
+            // These are cleared on every parse, so ToAccount writes a cumulative section only
+            // for services whose source carries a special user charge.
+            m_Copy = null;
+            m_Print = null;
+            m_Scan = null;
+            m_Fax = null;
 
             // Copy add.
             if (source.Copy != null)
