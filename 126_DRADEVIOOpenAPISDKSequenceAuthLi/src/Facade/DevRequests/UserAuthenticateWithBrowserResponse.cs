@@ -190,13 +190,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                     if (m_ChangeUserRegistrationScreen)
                     {
                         response.AuthenticationState.SimpleRegistType = OAPConvert.OFFON(false);
+                        response.AuthenticationState.RegistrationScreen = OAPConvert.OFFON(true);
                     }
 
-                    // The URL is only sent when the state is plain pending (SimpleRegistType null)
-                    // or biometric registration ("1"). When user registration set it to off, the
-                    // URL is left out.
+                    // The URL is only sent when the state is plain pending (SimpleRegistType null),
+                    // biometric registration ("1"), or user registration.
                     if (response.AuthenticationState.SimpleRegistType == null || 
-                        response.AuthenticationState.SimpleRegistType == "1")
+                        response.AuthenticationState.SimpleRegistType == "1" ||
+                        m_ChangeUserRegistrationScreen)
                     {
                         if (!string.IsNullOrEmpty(m_UserRegistrationURL))
                         {
