@@ -739,12 +739,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                             //Judgment of "LoginType".
                             switch (source.AuthenticationState.TouchAndPrint.LoginType)
                             {
-                                //Allow neither Login nor Print.
+                                //Allow only login.
                                 case "1":
-                                    // Login type "1" clears both flags, yet ToResAuthenticate
-                                    // writes "1" for login only and throws when both flags are
-                                    // false. So a parsed "1" cannot be sent back.
-                                    m_AllowLogin = false;
+                                    // Login type "1" means login only, matching what
+                                    // ToResAuthenticate writes for that combination.
+                                    m_AllowLogin = true;
                                     m_AllowPrint = false;
                                     break;
                                 //Allow only print.
