@@ -6,7 +6,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS;
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
 {
     /// <summary>
-    /// Response model for login, carrying only Result.
+    /// Response model for login, carrying Result and OperatorInfo.
     /// </summary>
     public class ResLogin: DataModelsBase
     {
@@ -15,6 +15,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
         /// </summary>
         private Result m_Result;
 
+        /// <summary>
+        /// OperatorInfo属性
+        /// </summary>
+        private OperatorInfo m_OperatorInfo;
+
 
         /// <summary>
         /// コンストラクタ
@@ -22,6 +27,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
         public ResLogin()
         {
             m_Result = null;
+            m_OperatorInfo = null;
         }
 
         /// <summary>
@@ -58,6 +64,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
                 obj.Result = m_Result.Clone();
             }
 
+            if (m_OperatorInfo != null)
+            {
+                obj.OperatorInfo = m_OperatorInfo.Clone();
+            }
+
             return obj;
         }
 
@@ -81,6 +92,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
                         return false;
                 }
 
+                if (m_OperatorInfo == null && obj.OperatorInfo != null)
+                    return false;
+                else if (m_OperatorInfo != null && obj.OperatorInfo == null)
+                    return false;
+                else if (m_OperatorInfo != null && obj.OperatorInfo != null)
+                {
+                    if (!obj.OperatorInfo.Equals(m_OperatorInfo))
+                        return false;
+                }
+
                 return true;
             }
             return false;
@@ -95,12 +116,22 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
             get { return m_Result; }
             set { m_Result = value; }
         }
+
+        /// <summary>
+        /// OperatorInfo プロパティ
+        /// </summary>
+        [XmlElement(ElementName = "OperatorInfo")]
+        public OperatorInfo OperatorInfo
+        {
+            get { return m_OperatorInfo; }
+            set { m_OperatorInfo = value; }
+        }
     }
 }
 namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResLoginNS
 {
     /// <summary>
-    /// OperatorInfo is not a property of ResLogin, so it is not written when ResLogin is
+    /// OperatorInfo is a property of ResLogin and is written when ResLogin is
     /// serialized. It holds the AuthKey text.
     /// </summary>
     public class OperatorInfo
