@@ -751,8 +751,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
         /// <summary>
         /// Writes Value to the property at the end of the path str, reading each property in
         /// between. Segment 0 is the root type name and is skipped, as in GetTargetObject. Returns
-        /// false if a property on the path is missing. An intermediate value that is null is not
-        /// checked here.
+        /// false if a property on the path is missing or an intermediate value on the path is null.
         /// </summary>
         private bool SetValue(object obj, string[] str, object Value)
         {
@@ -772,6 +771,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V3_7.Convert
                 else
                 {
                     object val = p.GetValue(al[i - 1], null);
+                    if (val == null) return false;
                     al.Add(val);
                 }
             }
