@@ -753,6 +753,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_0.Convert
                 else
                 {
                     object o = pi.GetValue(ar[i - 1], null);
+                    if (o == null) return false;
                     ar.Add(o);
                 }
             }
