@@ -228,6 +228,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
                         break;
                     }
                 }
+                if (objHead == null)
+                {
+                    return null;
+                }
                 // 配列生成
                 switch (objHead.GetType().FullName)
                 {
