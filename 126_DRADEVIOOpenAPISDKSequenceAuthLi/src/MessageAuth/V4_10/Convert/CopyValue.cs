@@ -831,7 +831,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_10.Convert
 
         /// <summary>
         /// Writes Value at the dotted path str. As in GetTargetObject, segment 0 is the root type
-        /// name and is skipped. Returns false when a property name is not found. Earlier segments
+        /// name and is skipped. Returns false when a property name is not found or an intermediate
+        /// value on the path is null. Earlier segments
         /// that were already walked are not undone.
         /// </summary>
         private bool SetValue(Object obj, String[] str, Object Value)
@@ -859,6 +860,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_10.Convert
                 else
                 {
                     Object WObj = propInfo.GetValue(Ret[idx - 1], null);
+                    if (null == WObj)
+                    {
+                        return false;
+                    }
                     Ret.Add(WObj);
                 }
 
