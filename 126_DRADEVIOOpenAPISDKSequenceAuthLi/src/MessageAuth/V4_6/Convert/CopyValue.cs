@@ -711,6 +711,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_6.Convert
                 else
                 {
                     Object value = prop.GetValue(objArray[i - 1], null);
+                    if (null == value)
+                    {
+                        return false;
+                    }
                     //リストに格納
                     objArray.Add(value);
                 }
