@@ -1042,6 +1042,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_8.Convert
                 else
                 {
                     object o1 = pi.GetValue(alObj[i - 1], null);
+                    if (o1 == null)
+                    {
+                        return false;
+                    }
                     alObj.Add(o1);
                 }
             }
