@@ -842,6 +842,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_9.Convert
                     else
                     {
                         object o = prop.GetValue(listResult[ix - 1], null);
+                        if (o == null)
+                        {
+                            return false;
+                        }
                         listResult.Add(o);
                     }
 	        }
