@@ -724,6 +724,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_1.Conver
                 else
                 {
                     object v = prop.GetValue(obfList[i - 1], null);
+                    if (v == null)
+                    {
+                        return false;
+                    }
                     obfList.Add(v);
                 }
             }
