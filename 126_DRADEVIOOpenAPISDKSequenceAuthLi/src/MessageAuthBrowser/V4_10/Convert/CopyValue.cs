@@ -800,6 +800,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_10.Conve
                     return true;
                 }
                 object inner = pi.GetValue(objList[i - 1], null);
+                if (null == inner)
+                {
+                    return false;
+                }
                 objList.Add(inner);
 
             }
