@@ -54,8 +54,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Conve
             string[,] items = new[,]
                 {
                     {
-                        "AppReqExtCloseCostCenterResetScreen.Result",
-                        "ReqCloseCostCenterResetScreen.Result"
+                        "AppResExtCloseCostCenterResetScreen.Result",
+                        "ResCloseCostCenterResetScreen.Result"
                     }
                 };
             Convert.CopyValue cv = new CopyValue();
