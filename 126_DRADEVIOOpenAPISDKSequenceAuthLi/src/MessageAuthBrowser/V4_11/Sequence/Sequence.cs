@@ -191,8 +191,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Seque
                     //認証情報を設定
                     reqSequenceChangeAuthenticationSetting.OperatorInfo = new MessageAuthBrowser4_11Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo();
                     // When a session was already active authKey is still null here, so the request
-                    // carries a null AuthKey rather than m_Authkey.
-                    reqSequenceChangeAuthenticationSetting.OperatorInfo.AuthKey = authKey;
+                    // carries m_Authkey instead.
+                    reqSequenceChangeAuthenticationSetting.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting appResExtChangeAuthenticationSetting = new AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting();
                     //Sequence
                     this.AddErrorInfo(this.m_Main.AppReqExtChangeAuthenticationSetting(reqSequenceChangeAuthenticationSetting, ref appResExtChangeAuthenticationSetting), ref sdkResStatus);
@@ -235,8 +235,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Seque
                     reqSequenceClearUserProperties.FunctionVersion = this.m_Main.DeviceCommunicationSetting.FunctionVersionSetting.FunctionVersion;
                     //認証情報を設定
                     reqSequenceClearUserProperties.OperatorInfo = new MessageAuthBrowser4_11Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo();
-                    // With a session already active authKey is null here, not the stored key.
-                    reqSequenceClearUserProperties.OperatorInfo.AuthKey = authKey;
+                    // With a session already active authKey is null here, so the stored key is sent.
+                    reqSequenceClearUserProperties.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     AppResExtClearUserPropertiesNS.AppResExtClearUserProperties appResExtClearUserProperties = new AppResExtClearUserPropertiesNS.AppResExtClearUserProperties();
                     //Sequence
                     this.AddErrorInfo(this.m_Main.AppReqExtClearUserProperties(reqSequenceClearUserProperties, ref appResExtClearUserProperties), ref sdkResStatus);
