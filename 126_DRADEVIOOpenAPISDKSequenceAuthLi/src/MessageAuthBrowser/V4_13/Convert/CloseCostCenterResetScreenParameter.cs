@@ -62,7 +62,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Conve
             copy = new string[,]
             {
                 //   out先                               in先                              
-                { "AppReqExtCloseCostCenterResetScreen.Result", "ReqCloseCostCenterResetScreen.Result" },
+                { "AppResExtCloseCostCenterResetScreen.Result", "ResCloseCostCenterResetScreen.Result" },
             };
 
             // インスタンス生成
