@@ -33,7 +33,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Conve
                 //   out先                               in先                              
                 { "AppReqExtConfirm.Session", "ReqConfirm.Session" },
                 { "AppReqExtConfirm.ApplicationRegistration", "ReqConfirm.ApplicationRegistration" },
-                { "AppReqExtConfirm.Item", "ReqConfirmNS.Item" },
+                { "AppReqExtConfirm.Item", "ReqConfirm.Item" },
             };
 
             // インスタンス生成
