@@ -159,7 +159,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Seque
                     input = OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Convert.ChangeAuthenticationSettingParameter.ToReqMessage(reqChangeAuthenticationSetting);
                     input.FunctionVersion = this.m_Main.DeviceCommunicationSetting.FunctionVersionSetting.FunctionVersion;
                     input.OperatorInfo = new OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo();
-                    input.OperatorInfo.AuthKey = authKey;
+                    input.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting output = new OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting();
 
                     this.AddErrorInfo(this.m_Main.AppReqExtChangeAuthenticationSetting(input, ref output), ref result);
@@ -204,7 +204,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Seque
                     input = OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Convert.ClearUserPropertiesParameter.ToReqMessage(reqClearUserProperties);
                     input.FunctionVersion = this.m_Main.DeviceCommunicationSetting.FunctionVersionSetting.FunctionVersion;
                     input.OperatorInfo = new OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo();
-                    input.OperatorInfo.AuthKey = authKey;
+                    input.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties output = new OpenAPISDK.MessageAuthBrowser4_13Library.IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties();
 
                     this.AddErrorInfo(this.m_Main.AppReqExtClearUserProperties(input, ref output), ref result);
