@@ -208,6 +208,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Conver
                     }
                 }
 
+                if (null == baseObject)
+                {
+                    return null;
+                }
+
                 // The comparison uses the full name, because the two libraries have many types
                 // with the same short name, such as Selection or User.
                 switch (baseObject.GetType().FullName)
