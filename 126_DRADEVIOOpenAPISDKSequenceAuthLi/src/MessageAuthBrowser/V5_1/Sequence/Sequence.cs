@@ -124,8 +124,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Sequen
 
         /// <summary>
         /// If no session is open, a temporary login is made just for this call, and the finally
-        /// block logs it out again. With an open session, authKey stays null, so
-        /// OperatorInfo.AuthKey is sent as null rather than the session key.
+        /// block logs it out again. With an open session, OperatorInfo.AuthKey is sent as the
+        /// stored session key.
         /// </summary>
         public override SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ChangeAuthenticationSetting(SequenceAuthLibrary.IF.ReqChangeAuthenticationSettingNS.ReqChangeAuthenticationSetting reqChangeAuthenticationSetting)
         {
@@ -155,7 +155,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Sequen
                     appReqExtChangeAuthenticationSetting = Convert.ChangeAuthenticationSettingParameter.ToReqMessage(reqChangeAuthenticationSetting);
                     appReqExtChangeAuthenticationSetting.FunctionVersion = this.m_Main.DeviceCommunicationSetting.FunctionVersionSetting.FunctionVersion;
                     appReqExtChangeAuthenticationSetting.OperatorInfo = new MessageAuthBrowser5_1Library.IF.AppReqExtChangeAuthenticationSettingNS.OperatorInfo();
-                    appReqExtChangeAuthenticationSetting.OperatorInfo.AuthKey = authKey;
+                    appReqExtChangeAuthenticationSetting.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     MessageAuthBrowser5_1Library.IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting appResExtChangeAuthenticationSetting = new MessageAuthBrowser5_1Library.IF.AppResExtChangeAuthenticationSettingNS.AppResExtChangeAuthenticationSetting();
 
                     //REST呼出
@@ -177,7 +177,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Sequen
 
         /// <summary>
         /// Follows the same temporary login and logout pattern as ChangeAuthenticationSetting. With
-        /// an open session the key sent is null, not m_Authkey.
+        /// an open session the key sent is m_Authkey.
         /// </summary>
         public override SequenceAuthLibrary.IF.StatusInfoNS.StatusInfo ClearUserProperties(SequenceAuthLibrary.IF.ReqClearUserPropertiesNS.ReqClearUserProperties reqClearUserProperties)
         {
@@ -202,7 +202,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Sequen
                     appReqExtClearUserProperties = Convert.ClearUserPropertiesParameter.ToReqMessage(reqClearUserProperties);
                     appReqExtClearUserProperties.FunctionVersion = this.m_Main.DeviceCommunicationSetting.FunctionVersionSetting.FunctionVersion;
                     appReqExtClearUserProperties.OperatorInfo = new MessageAuthBrowser5_1Library.IF.AppReqExtClearUserPropertiesNS.OperatorInfo();
-                    appReqExtClearUserProperties.OperatorInfo.AuthKey = authKey;
+                    appReqExtClearUserProperties.OperatorInfo.AuthKey = this.IsLogin ? this.m_Authkey : authKey;
                     MessageAuthBrowser5_1Library.IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties appResExtClearUserProperties = new MessageAuthBrowser5_1Library.IF.AppResExtClearUserPropertiesNS.AppResExtClearUserProperties();
 
                     //REST呼出
@@ -223,7 +223,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Sequen
         }
 
         /// <summary>
-        /// Unlike the other session-scoped calls, this one sends the stored session key when
+        /// Like the other session-scoped calls, this one sends the stored session key when
         /// already logged in and the temporary key otherwise. resGetUserProperties is assigned only
         /// when the device call succeeds.
         /// </summary>
