@@ -60,6 +60,10 @@ namespace Evritro.Image.Utils.Implementation
             // Used only when the try block throws before iconString is rebuilt, so the error
             // message then names the default key.
             String iconString = brandString + "_default";
+            if (Brand == Enums.Brand.HewlettPackard)
+            {
+                brandString = "hp";
+            }
 
             try
             {
@@ -76,10 +80,6 @@ namespace Evritro.Image.Utils.Implementation
                 // An unknown control panel gives null here; reading Height on the next lines then
                 // throws, so unmatched devices reach the catch and get the default icon.
                 IIconAttributes iconAttributes = IconAttributeProvider.GetIconAttributes(themeId, controlPanelId);
-                if (Brand == Enums.Brand.HewlettPackard)
-                {
-                    brandString = "hp";
-                }
                 // The Windjammer table gives "hp_66x66_24" for a pulsar panel under HP, and the
                 // Opus table gives "evritro_90x90_16" for stp. Height comes before width, which
                 // matters only for the 16x14 ccpi entry.
@@ -114,8 +114,8 @@ namespace Evritro.Image.Utils.Implementation
             //Return a default image
             try
             {
-                // brandString is already "hp" here if Brand was checked before a failure, so HP
-                // devices get the HP default. The lookup always goes to the Opus table.
+                // brandString is "hp" for HP devices, so they get the HP default. The lookup always
+                // goes to the Opus table.
                 iconString = brandString + "_default";
                 // Success is left false even when the default is found. Callers must check
                 // imageAsByteArray rather than Success to see whether a fallback icon came back.
@@ -299,6 +299,10 @@ namespace Evritro.Image.Utils.Implementation
             String controlPanelId = "photonr"; //default UiAttribute for Opus
             String brandString = "evritro";
             UiPresentation uiPresentation = UiPresentation.Windjammer;
+            if (Brand == Enums.Brand.HewlettPackard)
+            {
+                brandString = "hp";
+            }
             try
             {
                 //Loop through the attributes to get the themeId, controlPanelId and userInterfaceId
@@ -312,10 +316,6 @@ namespace Evritro.Image.Utils.Implementation
                         uiPresentation = uiAttribute.valueString.Equals("Omni") ? UiPresentation.Omni : UiPresentation.Windjammer;
                 }
                 IIconAttributes iconAttributes = IconAttributeProvider.GetIconAttributes(themeId, controlPanelId);
-                if (Brand == Enums.Brand.HewlettPackard)
-                {
-                    brandString = "hp";
-                }
 
 
 
