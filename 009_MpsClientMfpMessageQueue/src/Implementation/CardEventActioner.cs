@@ -187,7 +187,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                     {
                         _logger.Runtime.LogVerbose(Constants.Vendor.HP, $"[{methodName}] Processing CardReaderDetached for asset {cardReaderEvent.AssetId}.");
                         _messageQueueMetrics.IncrementProcessCardReaderDetachedEventReceived();
-                        ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
+                        await ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
                         _messageQueueMetrics.IncrementProcessCardReaderDetachedEventComplete();
                         return new Dictionary<string, object>
                         {
