@@ -52,6 +52,12 @@ namespace Security.Tests.ImageUtils
             // The message names the key built before the failure, still the Evritro default.
             Assert.Contains("evritro_default", missing.Error);
             Assert.Same(Base64EncodedIcons.OpusBase64EncodedIcons["hp_default"], fallback);
+
+            // Without an attribute array the HP default still comes back.
+            provider.GetHomeScreenIconAsByteArray(null, out var noAttributes);
+            Assert.Same(Base64EncodedIcons.OpusBase64EncodedIcons["hp_default"], noAttributes);
+            provider.GetHomeScreenIconByTypeAsByteArray(null, out var noAttributesByType);
+            Assert.Same(Base64EncodedIcons.HPBase64EncodedIcons["hp_default"], noAttributesByType);
         }
 
         [Fact]
