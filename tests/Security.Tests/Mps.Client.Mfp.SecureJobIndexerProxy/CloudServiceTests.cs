@@ -244,6 +244,23 @@ namespace Security.Tests.SecureJobIndexerProxy
             }
         }
 
+        [Fact]
+        public async Task A_dashboard_that_answers_with_an_error_is_reported_unhealthy()
+        {
+            using (var dashboard = new LoopbackServer((request, body) => (500, "unhealthy")))
+            {
+                var builder = new ContainerBuilder();
+                builder.RegisterModule<SecureJobIndexerProxyAutofacModule>();
+                builder.RegisterInstance(new TestLogProvider()).As<ILogProvider>();
+                builder.RegisterInstance(new TestSppEnvironment { SecurePrintDashboardUri = dashboard.BaseAddress }).As<ISecurePullPrintEnvironment>();
+
+                using (var container = builder.Build())
+                {
+                    Assert.False(await container.Resolve<ICloudHealthService>().IsHealthy());
+                }
+            }
+        }
+
         private static async Task Until(Func<bool> condition)
         {
             var deadline = DateTime.UtcNow.AddSeconds(10);
@@ -251,6 +268,29 @@ namespace Security.Tests.SecureJobIndexerProxy
             {
                 Assert.True(DateTime.UtcNow < deadline, "the poller did not react in time");
                 await Task.Delay(20);
+            }
+        }
+    }
+
+    public class ServiceClientTracingTests
+    {
+        [Fact]
+        public void A_traced_request_is_logged_without_its_authorization_header()
+        {
+            var log = new TestLogProvider();
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<SecureJobIndexerProxyAutofacModule>();
+            builder.RegisterInstance(log).As<ILogProvider>();
+            using (var container = builder.Build())
+            {
+                var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, "https://imfp.example/jobs");
+                request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "user-token");
+
+                container.Resolve<ServiceClientTracingLogAdapter>().SendRequest("1", request);
+
+                var line = ((TestLogger)log.Deployment).Lines.Single();
+                Assert.Contains("GET https://imfp.example/jobs", line);
+                Assert.DoesNotContain("user-token", line);
             }
         }
     }
