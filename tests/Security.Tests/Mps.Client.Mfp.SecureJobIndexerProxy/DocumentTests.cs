@@ -122,5 +122,26 @@ namespace Security.Tests.SecureJobIndexerProxy
             Assert.Equal("3", helper.GetPageCountFromData(ThreePagePdf(), "CompactPdf", "1"));
             Assert.Equal("2", helper.GetPageCountFromData(Docx(), "docx", "2"));
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task A_stored_pdf_with_non_ascii_text_has_each_page_counted_once()
+        {
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            for (var i = 0; i < 500; i++)
+            {
+                pdf.Append("<< /Type /Page /Title (" + new string('\u00e9', 30) + ") >>\n");
+            }
+            var storage = new Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation.TemporaryFileStorageService(new TestLogProvider());
+            var jobId = Guid.NewGuid().ToString();
+            var path = await storage.SaveStreamAsync(new MemoryStream(Encoding.UTF8.GetBytes(pdf.ToString())), jobId, ".pdf", Guid.Empty, Guid.Empty);
+            try
+            {
+                Assert.Equal("500", await new PageCountHelper(new TestLogProvider(), storage).GetPageCountFromTempFileAsync(path, "Pdf", "1"));
+            }
+            finally
+            {
+                storage.CleanupJob(jobId, Guid.Empty);
+            }
+        }
     }
 }
