@@ -106,8 +106,9 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
             appInfo.CounterLimit.CreditLimit.DisplayBalance.DisplayBalanceType = DisplayBalanceType.Both;
 
             // DeleteTiming is either "Never", "Immediately" (culture-aware, case ignored) or a
-            // whole number. Any other text, including null or empty, makes int.Parse throw.
-            if (string.Equals(provisioningOptions.RegistrationSettings.DeleteTiming, "Never",
+            // whole number; null or empty counts as "Never". Any other text makes int.Parse throw.
+            if (string.IsNullOrEmpty(provisioningOptions.RegistrationSettings.DeleteTiming) ||
+                string.Equals(provisioningOptions.RegistrationSettings.DeleteTiming, "Never",
                 StringComparison.CurrentCultureIgnoreCase))
             {
                 // An expiry of 0 together with auto-delete off keeps overflowing jobs.
