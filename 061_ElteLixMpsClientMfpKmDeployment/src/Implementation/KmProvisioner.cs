@@ -826,8 +826,8 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Implementation
                 loginFailed = true;
             }
 
-            // If either of the two checks above failed, loginSuccess == false;
-            loginSuccess = !loginFailed;
+            // A failed login, or either of the two checks above, makes loginSuccess false.
+            loginSuccess = result.Success && !loginFailed;
 
             // Logout happens only when the login is treated as successful, so the session is
             // released before the actual install or uninstall calls run.
