@@ -734,7 +734,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                 
                 if (appNo == 0 || !string.IsNullOrEmpty(errorInfo))
                 {
-                    return ProcessFailure(GlobalResource.ERROR_UNABLE_TO_REGISTER_PULL_PRINT,
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_UNABLE_TO_REGISTER_PULL_PRINT,
                         "[DeviceConfigurator.RegisterPullPrint] Unable to register pull print. " + errorInfo);
                 }
 
@@ -751,7 +751,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                     // deviceConfiguratorResult here still holds the solution key result, and
                     // errorInfo is empty after a successful registration. So the log line carries
                     // little detail.
-                    return ProcessFailure(GlobalResource.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + deviceConfiguratorResult.Message + ". " + errorInfo);
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + deviceConfiguratorResult.Message + ". " + errorInfo);
                 }
 
                 //UploadWebContent
@@ -765,7 +765,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                 if (!AdminLogout().Success)
                 {
                     _logger.Deployment.LogError(Vendor.DradeVio, "[DeviceConfigurator.RegisterAuthentication] Failed to logout after uploading web content.");
-                    return ProcessFailure(GlobalResource.ERROR_FAILED_TO_LOGOUT,
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_FAILED_TO_LOGOUT,
                         "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + deviceConfiguratorResult.Message);
                 }
 
@@ -902,7 +902,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
 
                 if (appNo == 0 || !string.IsNullOrEmpty(errorInfo))
                 {
-                    return ProcessFailure(GlobalResource.ERROR_UNABLE_TO_REGISTER_PULL_PRINT,
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_UNABLE_TO_REGISTER_PULL_PRINT,
                         "[DeviceConfigurator.RegisterPullPrint] Unable to register pull print. " + errorInfo);
                 }
 
@@ -913,7 +913,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
                 applicationLogoRequest.ApplicationNo = appNo;
                 if (!SetIcon(applicationLogoRequest, logoFileName))
                 {
-                    return ProcessFailure(GlobalResource.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + deviceConfiguratorResult.Message + ". " + errorInfo);
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_LOADING_APP_ICON, "[DeviceConfigurator.RegisterPullPrint] " + deviceConfiguratorResult.Message + ". " + errorInfo);
                 }
 
                 // The list icon is only set while no apps other than pull print and authentication
@@ -941,7 +941,7 @@ namespace Mps.Client.Mfp.Km.Commons.Implementation
 
                 if (!AdminLogout().Success)
                 {
-                    return ProcessFailure(GlobalResource.ERROR_FAILED_TO_LOGOUT,
+                    return deviceConfiguratorResult = ProcessFailure(GlobalResource.ERROR_FAILED_TO_LOGOUT,
                         "[DeviceConfigurator.RegisterPullPrint] Unable to register pullprint. " + deviceConfiguratorResult.Message);
                 }
 
