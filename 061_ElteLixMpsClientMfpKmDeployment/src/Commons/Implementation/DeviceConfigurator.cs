@@ -1747,13 +1747,19 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 accountMapSetting.FaxLine1Map.DocumentCredits.Add(faxDocumentCreditSetting);
             }
 
-            // All fax lines use the same object as line 1, so they carry the same credits.
-            accountMapSetting.FaxLine2Map = accountMapSetting.FaxLine1Map;
+            // All fax lines get line 1's credits and keep their own enable flags.
+            accountMapSetting.FaxLine2Map.Communication = accountMapSetting.FaxLine1Map.Communication;
+            accountMapSetting.FaxLine2Map.Connect = accountMapSetting.FaxLine1Map.Connect;
+            foreach (SetupLibrary.IF.AccountMapSettingNS.FaxDocumentCreditSetting faxDoc in accountMapSetting.FaxLine1Map.DocumentCredits) accountMapSetting.FaxLine2Map.DocumentCredits.Add(faxDoc);
 
             if ((options.AppConfig.FunctionVersionMajor == 4) && (options.AppConfig.FunctionVersionMinor >= 2))
             {
-                accountMapSetting.FaxLine3Map = accountMapSetting.FaxLine1Map;
-                accountMapSetting.FaxLine4Map = accountMapSetting.FaxLine1Map;
+                accountMapSetting.FaxLine3Map.Communication = accountMapSetting.FaxLine1Map.Communication;
+                accountMapSetting.FaxLine3Map.Connect = accountMapSetting.FaxLine1Map.Connect;
+                foreach (SetupLibrary.IF.AccountMapSettingNS.FaxDocumentCreditSetting faxDoc in accountMapSetting.FaxLine1Map.DocumentCredits) accountMapSetting.FaxLine3Map.DocumentCredits.Add(faxDoc);
+                accountMapSetting.FaxLine4Map.Communication = accountMapSetting.FaxLine1Map.Communication;
+                accountMapSetting.FaxLine4Map.Connect = accountMapSetting.FaxLine1Map.Connect;
+                foreach (SetupLibrary.IF.AccountMapSettingNS.FaxDocumentCreditSetting faxDoc in accountMapSetting.FaxLine1Map.DocumentCredits) accountMapSetting.FaxLine4Map.DocumentCredits.Add(faxDoc);
             }
 
             SetupLibrary.IF.AccountMapSettingNS.SpecialAddressCreditSetting
