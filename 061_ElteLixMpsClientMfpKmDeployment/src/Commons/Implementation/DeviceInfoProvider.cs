@@ -85,10 +85,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
             var result = new DeviceInfoProviderResult();
             try
             {
-                // The returned ConnectionResult is ignored, so Success is true whenever no
-                // exception is thrown, even if the connection was not Succeed.
-                _setupManager.GetDeviceInfo();
-                result.Success = true;
+                result.Success = _setupManager.GetDeviceInfo() == ConnectionResult.Succeed;
                 return result;
             }
             catch (Exception ex)
