@@ -66,8 +66,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
 	            //What are all the required setup details
 				_kmDeviceSetupDetails = _detailsFactory.Invoke(setupDetails);
 
-                // A null details object from the factory throws here and lands in the catch, where
-                // reading DeviceId then throws again out of the method.
+                // A null details object from the factory throws here and lands in the catch.
                 _logger.Deployment.Log(Vendor.DradeVio, "[KmDeviceSetupHandler.Install] called for device " + _kmDeviceSetupDetails.DeviceId + " ");
 
                 var device = _kmDeviceFactory.Invoke();
@@ -126,7 +125,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
             }
             catch (Exception ex)
             {
-				_logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [KmDeviceSetupHandler.Install] for device " + _kmDeviceSetupDetails.DeviceId);
+				_logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [KmDeviceSetupHandler.Install] for device " + _kmDeviceSetupDetails?.DeviceId);
 				// Any exception is reduced to the generic text "Error"; the detail is only in the
 				// log.
 				localInstallResult.Error = "Error";
@@ -205,7 +204,7 @@ namespace Mps.Client.Mfp.Km.Deployment.Implementation
             }
             catch (Exception ex)
             {
-	            _logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [KmDeviceSetupHandler.Uninstall] for device " + _kmDeviceSetupDetails.DeviceId);
+	            _logger.Deployment.LogError(Vendor.DradeVio, ex, "Exception caught in [KmDeviceSetupHandler.Uninstall] for device " + _kmDeviceSetupDetails?.DeviceId);
 	            localUnInstallResult.Error = "Error";
 	            localUnInstallResult.IsUninstalled = false;
             }
