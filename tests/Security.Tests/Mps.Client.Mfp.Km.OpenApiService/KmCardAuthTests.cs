@@ -13,6 +13,7 @@ using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Evritro.Mps.SecurePullPrint.iMFP.DataService.Interfaces;
 using Mps.Client.Mfp.Km.Commons.Interface;
 using Mps.Client.Mfp.Km.OpenApiService;
+using Mps.Client.Mfp.Km.OpenApiService.Implementation;
 using Mps.Client.Mfp.Km.OpenApiService.Interface;
 using Mps.Client.Mfp.MessageQueue.Interfaces;
 using Mps.Client.Mfp.SecureJobIndexerProxy.Interfaces;
@@ -106,6 +107,46 @@ namespace Security.Tests.KmOpenApi
                     Assert.Contains("<ResultInfo>" + OAPConvert.ONOFF(false) + "</ResultInfo>", stranger);
                     Thread.Sleep(200);
                     Assert.Single(cards.Written);
+                }
+                finally
+                {
+                    service.Stop();
+                    File.Delete(certificate);
+                }
+            }
+        }
+
+        [Fact]
+        public void The_function_limitation_answer_keeps_the_admin_s_colour_print_restriction()
+        {
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var certificate = Path.GetTempFileName();
+            var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), UseSsl = false, OpenApiCertificateFilePath = certificate };
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
+            builder.RegisterInstance(log).As<ILogProvider>();
+            builder.RegisterInstance(environment).As<IKmEnvironment>();
+            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
+            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
+            builder.RegisterInstance(Km.Sessions(log, Guid.NewGuid(), assetId)).As<ISessionService>();
+            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
+            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
+            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
+            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
+            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
+
+            using (var container = builder.Build())
+            {
+                var service = (AuthenticationBrowserService)container.Resolve<IAuthenticationBrowserService>();
+                service.OptionsProvider.AuthBrowserProvisioningOptions.FunctionLimitations.AllowPublicUserColorPrint = false;
+                try
+                {
+                    service.Start();
+                    var answer = Km.Post(environment.AuthListeningPort, "DevReqExtGetFunctionLimitation",
+                        "<ApplicationRegistration><Node>" + assetId + "</Node></ApplicationRegistration><User><UserID>ann</UserID></User>", "7", "5.1");
+                    // The device is told that colour printing is limited (the flag names the limit, so false gives "On").
+                    Assert.Contains("<ColorPrint>" + OAPConvert.OFFON(false) + "</ColorPrint>", answer);
                 }
                 finally
                 {
