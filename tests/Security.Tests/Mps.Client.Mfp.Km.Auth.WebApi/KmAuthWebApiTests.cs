@@ -194,6 +194,18 @@ namespace Security.Tests.KmAuth
         }
 
         [Fact]
+        public void Scan_capabilities_for_a_device_with_no_session_are_an_error_not_an_empty_success()
+        {
+            using (var site = Site())
+            {
+                var response = site.Send(HttpMethod.Get, site.Environment.BaseUrl + "km/api/scan/capabilities", null,
+                    ("X-Evritro-AssetId", Guid.NewGuid().ToString()));
+
+                Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            }
+        }
+
+        [Fact]
         public void The_pull_print_link_hands_the_signed_in_user_on_to_the_secure_print_app()
         {
             using (var site = Site())
