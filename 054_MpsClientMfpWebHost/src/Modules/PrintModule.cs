@@ -504,18 +504,14 @@ namespace Mps.Client.Mfp.WebHost.Modules
             // 0.
             int? copies = releaseJobRequest.Options == null ? 0 : releaseJobRequest.Options.Finishing.Copies;
             PrintJobsSummaryModel jobSummary = new PrintJobsSummaryModel { DocumentCount = jobList.Count ?? 0, TotalPageCount = 0 };
-            int copiesCount = jobRelease.Jobs.Count - 1;
             // Counts the pages of every held job whose identifier appears among the released jobs,
             // whatever the order of either list.
             jobSummary.TotalPageCount += jobList.Items.Where(job => jobRelease.Jobs.Any(released => job.Identifier.Equals(released.Identifier))).Sum((job => job.TotalPages));
-            // The second pass walks the released jobs from the last index, so the counter is set
-            // to it first.
-            copiesCount = jobRelease.Jobs.Count - 1;
             int totalPageCount = 0;
             // Pages for a single copy of each matched job: total pages divided by the copies the
             // job was submitted with, using integer division. A job of 10 pages submitted with 2
             // copies contributes 5.
-            totalPageCount += jobList.Items.Where(job => copiesCount >= 0 && job.Identifier.Equals(jobRelease.Jobs[copiesCount].Identifier)).TakeWhile(job => { copiesCount--; return true; }).Sum((job => job.TotalPages / job.SubmittedOptions.Finishing.Copies));
+            totalPageCount += jobList.Items.Where(job => jobRelease.Jobs.Any(released => job.Identifier.Equals(released.Identifier))).Sum((job => job.TotalPages / job.SubmittedOptions.Finishing.Copies));
 
             int printedPages = jobSummary.TotalPageCount;
             // With a copies override in the request, reported pages are copies times single-copy
