@@ -30,8 +30,8 @@ namespace Mps.Client.Mfp.Service.Commons.Web.Implementation
             return JsonConvert.SerializeObject(
                 new
                 {
-                    colorSpaceList = new string[] { defaultScanAttributes.FileType },
-                    fileTypeList = new string[] { defaultScanAttributes.ColorMode },
+                    colorSpaceList = new string[] { defaultScanAttributes.ColorMode },
+                    fileTypeList = new string[] { defaultScanAttributes.FileType },
                     mediaSizeList = new string[] { defaultScanAttributes.PaperSize },
                     SidesList = new string[] { defaultScanAttributes.ScanSides },
                     qualityList = new string[] { defaultScanAttributes.Quality },
