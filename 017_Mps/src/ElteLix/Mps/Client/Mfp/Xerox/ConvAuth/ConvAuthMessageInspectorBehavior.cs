@@ -47,7 +47,7 @@ namespace ElteLix.Mps.Client.Mfp.Xerox.ConvAuth
             }
 
             var requirement = _attestationTokenValidationSettings.PreCheckAssetTokenValidationRequirement();
-            var validationRequired = false;
+            var validationRequired = true;
             try
             {
                 validationRequired = requirement == AttestationTokenValidationRequirement.Always || (requirement == AttestationTokenValidationRequirement.DetermineAtRuntime
