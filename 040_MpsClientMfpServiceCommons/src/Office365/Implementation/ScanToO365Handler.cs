@@ -733,7 +733,7 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                             $"[ScanToO365Handler.UploadOneDriveDocumentFromStreams] " +
                             $" Upload failed for file: {currentFilename}");
 
-                        // As in the SharePoint stream upload, a result that did not succeed is turned
+                        // As in the other upload methods, a result that did not succeed is turned
                         // into an exception here, so callers see the failure.
                         throw new InvalidOperationException(
                             $"Upload failed for {currentFilename}");
@@ -830,6 +830,10 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                     _logger.Runtime.LogVerbose(Constants.Vendor.Runtime, uploadResult.UploadSucceeded ?
                         "Upload complete, item ID: " + uploadResult.ItemResponse.Id :
                         "Upload failed");
+                    if (!uploadResult.UploadSucceeded)
+                    {
+                        throw new InvalidOperationException($"Upload failed for {fileNameWithCount}");
+                    }
                 }
                 catch (OutOfMemoryException ex)
                 {
@@ -839,8 +843,7 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                 catch (ServiceException ex)
                 {
                     // Graph errors are logged and rethrown, so the remaining files are not
-                    // attempted. A failed upload result is only logged, so the caller cannot tell
-                    // that a file was skipped.
+                    // attempted. A failed upload result also ends the call with an exception.
                     _logger.Runtime.LogError(Constants.Vendor.Runtime, "[ScanToO365Handler.UploadSharePointDocument] Error uploading: " + ex.ToString());
                     throw;
                 }
@@ -984,6 +987,10 @@ namespace Mps.Client.Mfp.Service.Commons.Office365.Implementation
                     _logger.Runtime.LogVerbose(Constants.Vendor.Runtime, uploadResult.UploadSucceeded ?
                         "Upload complete, item ID: " + uploadResult.ItemResponse.Id :
                         "Upload failed");
+                    if (!uploadResult.UploadSucceeded)
+                    {
+                        throw new InvalidOperationException($"Upload failed for {fileNameWithCount}");
+                    }
                 }
                 catch (OutOfMemoryException ex)
                 {
