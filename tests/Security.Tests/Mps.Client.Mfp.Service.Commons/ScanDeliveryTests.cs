@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Mail;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
@@ -130,6 +131,23 @@ namespace Security.Tests.ServiceCommons
             Assert.Contains("RCPT TO:<owner@example.test>", message);
             Assert.Contains("Subject: Error: The scanned document couldn't be sent", message);
             Assert.DoesNotContain("scan.pdf", message);
+        }
+
+        [Fact]
+        public void A_scan_mailed_through_an_smtp_server_that_does_not_answer_fails_the_send()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var resolver = new EmailSettingsResolver
+            {
+                ScanToEmailSettings = new ScanToEmailSettings { SmtpServer = "127.0.0.1", SmtpPort = port, EnableSslTls = false, MaximumFileSize = 1024 * 1024 }
+            };
+            var logs = new SilentLogProvider();
+            var service = new ScanToEmailSMTPService(logs, new EmailHelper(logs, resolver), resolver, null);
+
+            Assert.Throws<SmtpException>(() => service.SendEmailAsync(Guid.NewGuid(), Guid.NewGuid(), ScanJob(new byte[16])).GetAwaiter().GetResult());
         }
 
         [Theory]

@@ -25,6 +25,9 @@ namespace Security.Tests.ServiceCommons
 
         [HttpGet, Route("authsession/probe")]
         public string AuthSession() => "session";
+
+        [HttpGet, Route("auth/jobs/{id}")]
+        public string Job(string id) => id;
     }
 
     /// <summary>
@@ -126,6 +129,18 @@ namespace Security.Tests.ServiceCommons
 
                 settings.Required = false;
                 Assert.Equal(HttpStatusCode.OK, host.Get("api/auth/probe").StatusCode);
+            }
+        }
+
+        [Fact]
+        public void A_protected_route_needs_a_token_even_when_its_id_holds_a_waived_word()
+        {
+            var handler = new WebApiAttestationTokenHandler(new SingleTokenValidator(),
+                NullLogger<WebApiAttestationTokenHandler>.Instance, new CommonMetrics());
+            using (var host = new Host(handler))
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, host.Get("api/auth/jobs/mockup-scan").StatusCode);
+                Assert.Equal(HttpStatusCode.OK, host.Get("api/auth/jobs/mockup-scan", ("X-Evritro-AttestationToken", SingleTokenValidator.ValidToken)).StatusCode);
             }
         }
 
