@@ -230,6 +230,7 @@ namespace Mps.Client.Mfp.Canon.Deployment.Implementation
       finally
       {
         _ewsBrowser.Close();
+        _isLoggedIn = false;
       }
       _logger.Deployment.Log(Vendor.Canon, "executed [CanonProvisioner.UnInstallSolution]");
       return _result;
