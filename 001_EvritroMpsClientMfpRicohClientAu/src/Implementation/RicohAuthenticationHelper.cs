@@ -186,14 +186,14 @@ namespace Evritro.Mps.Client.Mfp.Ricoh.Client.Auth.Implementation
                     {
                         // This log line throws when credentials is null, and the surrounding catch
                         // then logs again while dereferencing null.
-                        _logger.LogInformation($"Vendor.Ricoh, [{nameof(RicohAuthenticationHelper)}.{nameof(RegisterWithCredentials)}] Register called with {assetId} {credentials.Username} {credentials.CardId}");
+                        _logger.LogInformation($"Vendor.Ricoh, [{nameof(RicohAuthenticationHelper)}.{nameof(RegisterWithCredentials)}] Register called with {assetId} {credentials.Username}");
 
 
                         // Card ids arrive URL-safe base64 encoded. When decoding fails, the raw
                         // value is kept and registration still goes ahead with it.
                         credentials.CardId = StringHelper.DecodeUrlSafeBase64AsString(credentials.CardId);
 
-                        _logger.LogInformation("Vendor.Ricoh,[RicohAuthenticationHelper.RegisterWithCredentials] card Id decodes to: " + credentials.CardId);
+                        _logger.LogInformation("Vendor.Ricoh,[RicohAuthenticationHelper.RegisterWithCredentials] card Id decoded");
                     }
                     catch (Exception e)
                     {
