@@ -423,7 +423,7 @@ namespace Mps.Client.Mfp.Solvimex.JobTracking.Implementation
                     // Copies come from the printing info while sheets come from the scanning info;
                     // both Data sections must be non-null or the exception handler leaves the
                     // counts partly set.
-                    faxSendJob.ScanJobCounts.Copies = jobEvent.JobData.Data.PrintingInfo.PrintedCopies;
+                    faxSendJob.ScanJobCounts.Copies = Math.Max(1, jobEvent.JobData.Data.PrintingInfo.PrintedCopies);
                     if (faxSendJob.Duplex)
                     {
                         // Rounds up like the scan path: 7 scanned duplex with 2 copies gives (7 + 1) / 2
