@@ -140,6 +140,26 @@ namespace Security.Tests.LexmarkAuth
         }
 
         [Fact]
+        public void A_first_sign_in_works_when_the_device_settings_hold_no_admin_credentials()
+        {
+            using (var identity = new IdentityService("ann", "s3cret!"))
+            using (var imfp = new LoopbackServer((request, body) => (200, "{\"adminCredentials\":null}")))
+            using (var site = new WebAppSite(builder =>
+            {
+                builder.RegisterInstance(new AttestationSettings { Required = false }).As<IAttestationTokenValidationSettings>();
+                builder.RegisterType<SingleTokenValidator>().As<IAssetTokenValidator>();
+                builder.Register(c => WebAppSite.Authentication(c, identity)).As<ISppAuthenticationService>();
+                WebAppSite.DataService(builder, imfp.BaseAddress);
+            }, new LexmarkAuthWebApiAutoFacModule()))
+            {
+                var signedIn = site.Send(HttpMethod.Post, site.Environment.BaseUrl + "lexmark/api/auth",
+                    new StringContent(JsonConvert.SerializeObject(new { Username = "ann", Password = "s3cret!" }), Encoding.UTF8, "application/json"),
+                    ("X-Evritro-AssetId", Guid.NewGuid().ToString()), ("X-Evritro-CustomerId", site.CustomerId.ToString()));
+                Assert.True(signedIn.StatusCode == HttpStatusCode.OK, signedIn.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
         public void Installing_on_an_unreachable_device_reports_a_failed_install()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
