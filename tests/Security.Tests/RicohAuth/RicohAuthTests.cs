@@ -81,6 +81,20 @@ namespace Security.Tests.RicohAuth
         }
 
         [Fact]
+        public void A_card_registration_keeps_the_card_id_out_of_the_runtime_log()
+        {
+            using (var identity = new IdentityService("ann", "s3cret!"))
+            using (var site = Site(identity))
+            {
+                var headers = new[] { ("X-Evritro-AssetId", Guid.NewGuid().ToString()), ("X-Evritro-CustomerId", site.CustomerId.ToString()) };
+                site.Send(HttpMethod.Post, site.Environment.BaseUrl + "ricoh/api/auth/register", Credentials(new { Username = "ann", Password = "s3cret!", CardId = UrlSafe("CARD-0042") }), headers);
+
+                Assert.Contains(site.Log.RuntimeLog.Lines, l => l.Contains("Register called with"));
+                Assert.DoesNotContain(site.Log.RuntimeLog.Lines, l => l.Contains("CARD-0042") || l.Contains(UrlSafe("CARD-0042")));
+            }
+        }
+
+        [Fact]
         public void The_card_login_token_is_accepted_only_with_the_devices_HMAC_signature()
         {
             using (var site = Site())
