@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using Autofac;
+using ElteLix.Mps.Client.Mfp.Interfaces;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
 using Evritro.Rest;
 using Mps.Client.Mfp.Service.Commons;
@@ -13,6 +14,8 @@ using Mps.Client.Mfp.Solvimex.Deployment.Implementation;
 using Mps.Client.Mfp.Solvimex.Deployment.Interface;
 using Mps.Client.Mfp.Solvimex.Notification;
 using Mps.Client.Mfp.Solvimex.Notification.Implementation;
+using Mps.Client.Mfp.Solvimex.Notification.Interface;
+using Mps.Client.Mfp.Solvimex.JobTracking.Interfaces;
 using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
 using Newtonsoft.Json.Linq;
 using Security.Tests.RicohAuth;
@@ -132,6 +135,22 @@ namespace Security.Tests.SolvimexNotification
                     var counts = (JObject)transaction.Body.GetValue("counts", StringComparison.OrdinalIgnoreCase);
                     Assert.Equal(3, (int)counts.GetValue("pages", StringComparison.OrdinalIgnoreCase));
                 }
+            }
+        }
+
+        [Fact]
+        public void A_duplex_scan_of_an_odd_page_count_counts_its_last_sheet()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<Mps.Client.Mfp.Solvimex.JobTracking.SolvimexJobTrackingAutofacModule>();
+            builder.RegisterModule<SolvimexNotificationAutofacModule>();
+            builder.RegisterInstance(new TestLogProvider()).As<ILogProvider>();
+            using (var container = builder.Build())
+            {
+                var entry = new scanLogEntryType { Id = 8, RegisteredTime = DateTime.UtcNow, OriginalPages = 3, ColorMode = new[] { "FULL_COLOR" }, DuplexMode = new[] { "Duplex" }, OriginalSize = new[] { "A4" } };
+                var jobEvent = container.Resolve<ISolvimexJobEventFactory>().GetSolvimexJobEvent("Scan", "token-of-ann", new jobLogType { ScanLog = new scanLogType { ScanLogEntry = new[] { entry } } }, "ann");
+
+                Assert.Equal(2, container.Resolve<IBeaconConversionHelper>().TranslateToBeaconScanJob(Guid.NewGuid(), jobEvent).ScanJobCounts.Sheets);
             }
         }
     }
