@@ -47,5 +47,16 @@ namespace Security.Tests.Rest
                 Assert.Contains("NotFound", e.Message);
             }
         }
+
+        [Fact]
+        public async Task The_health_check_of_a_base_address_ending_in_a_slash_reaches_its_route()
+        {
+            using (var server = new LoopbackIdentityServer(r => r.Path == "/login/health-check" ? (200, "") : (404, "")))
+            {
+                var credentials = new AccessTokenCredentials(new AccessTokenProvider(new Storage { Token = new AccessToken { AccessToken = "at-1" } }));
+
+                await new Client(new Uri(server.Authority + "/"), credentials).HealthCheck(credentials);
+            }
+        }
     }
 }
