@@ -57,7 +57,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_1Library
                 return null;
             }
 
-            return (object[])obj;
+            if (obj is object[])
+            {
+                return (object[])obj;
+            }
+            object[] items = new object[((Array)obj).Length];
+            Array.Copy((Array)obj, items, items.Length);
+            return items;
         }
 
     }

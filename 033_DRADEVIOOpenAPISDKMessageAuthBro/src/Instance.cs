@@ -52,7 +52,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_2Library
                 return null; 
             }
 
-            return (Object[])obj;
+            if (obj is Object[])
+            {
+                return (Object[])obj;
+            }
+            Object[] items = new Object[((Array)obj).Length];
+            Array.Copy((Array)obj, items, items.Length);
+            return items;
         }
     }
 }

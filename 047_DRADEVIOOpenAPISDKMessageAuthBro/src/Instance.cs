@@ -65,7 +65,12 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_0Library
                 return null;
             }
 
-            Object[] objArray = (Object[])obj;
+            Object[] objArray = obj as Object[];
+            if (objArray == null)
+            {
+                objArray = new Object[((Array)obj).Length];
+                Array.Copy((Array)obj, objArray, objArray.Length);
+            }
 
             return (objArray);
         }

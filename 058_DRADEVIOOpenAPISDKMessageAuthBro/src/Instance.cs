@@ -39,7 +39,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser4_9Library
             {
                 return null;
             }
-            return (System.Object[])obj;
+            if (obj is System.Object[])
+            {
+                return (System.Object[])obj;
+            }
+            System.Object[] items = new System.Object[((System.Array)obj).Length];
+            System.Array.Copy((System.Array)obj, items, items.Length);
+            return items;
         }
     }
 }

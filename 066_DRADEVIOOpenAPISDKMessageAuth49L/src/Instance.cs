@@ -39,7 +39,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_9Library
             {
                 return null;
             }
-            return (object[])obj;
+            if (obj is object[])
+            {
+                return (object[])obj;
+            }
+            object[] items = new object[((Array)obj).Length];
+            Array.Copy((Array)obj, items, items.Length);
+            return items;
         }
     }
 }

@@ -47,8 +47,13 @@ namespace DRADEVIO.OpenAPISDK.MessageAuth4_11Library {
             if (false == obj.GetType().IsArray) {
                 return null;
             }
-            // Return array object
-            return (object[])obj;
+            // Return array object; a value-type array is copied as boxed elements
+            if (obj is object[]) {
+                return (object[])obj;
+            }
+            object[] items = new object[((System.Array)obj).Length];
+            System.Array.Copy((System.Array)obj, items, items.Length);
+            return items;
         }
     }
 }

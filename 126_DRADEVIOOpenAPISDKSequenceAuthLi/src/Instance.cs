@@ -41,9 +41,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
 			if (obj == null) { return null; }
 			if (!obj.GetType().IsArray) { return null; }
 
-			// The cast succeeds only for arrays of reference types; an array of a value type such
-			// as int[] throws InvalidCastException here.
-			return (object[])obj; 
+			// Arrays of reference types are returned as they are; an array of a value type such
+			// as int[] is copied into a new array of boxed elements.
+			if (obj is object[]) { return (object[])obj; }
+			object[] items = new object[((Array)obj).Length];
+			Array.Copy((Array)obj, items, items.Length);
+			return items;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace DRADEVIO.OpenAPISDK.MessageAuthBrowser1_5Library
 
         public object[] Separate(object obj)
         {
-            return obj != null && obj.GetType().IsArray ? (object[])obj : null;
+            return obj as object[] ?? (obj is Array ? new System.Collections.ArrayList((Array)obj).ToArray() : null);
         }
     }
     public class MainControlManager
