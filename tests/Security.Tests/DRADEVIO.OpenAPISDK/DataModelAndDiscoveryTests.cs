@@ -1,3 +1,11 @@
+using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading.Tasks;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 using DRADEVIO.OpenAPISDK.BaseLayer.Discovery;
 using DRADEVIO.OpenAPISDK.BaseLayer.DevRequest;
@@ -41,6 +49,41 @@ namespace Security.Tests.KmSdk
             Assert.Equal("0A.1B.2C.3D.4E.5F", HttpMethods.UsnToMacAddress(HttpMethods.GetTagValue("USN", reply)));
             Assert.Equal("00.11.22.33.44.55", HttpMethods.UsnToMacAddress("uuid:001122334455-ABCD::x"));
             Assert.Null(HttpMethods.UsnToMacAddress("not-a-usn"));
+        }
+
+        [Fact]
+        public void The_description_comes_from_a_self_signed_device_over_https_without_trusting_every_server()
+        {
+            var certificate = new X509Certificate2(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "App_Data", "KM", "KMCertificate.p12"), "");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            // The device answers one description request over TLS with its self-signed certificate.
+            var device = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var ssl = new SslStream(client.GetStream(), false))
+                {
+                    ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
+                    var reader = new StreamReader(ssl, Encoding.ASCII);
+                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                    var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/xml\r\nContent-Length: 20\r\nConnection: close\r\n\r\n<DeviceDescription/>");
+                    ssl.Write(answer, 0, answer.Length);
+                }
+            });
+            var previous = ServicePointManager.ServerCertificateValidationCallback;
+            ServicePointManager.ServerCertificateValidationCallback = null;
+            try
+            {
+                var url = "https://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/OpenAPI/DeviceDescription";
+                Assert.Equal("DeviceDescription", DeviceDescription.GetDeviceCapabilityByHttp(url, 10000).DocumentElement.Name);
+                Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
+                device.Wait(10000);
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = previous;
+                listener.Stop();
+            }
         }
     }
 }
