@@ -67,12 +67,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
 			report.CloseInfo.Reason = OAPConvert.ONOFF( m_UserClosed );
 
 			report.CloseInfo.EventInfo = new EventInfo();
-			report.CloseInfo.EventInfo.Screen = new Screen();
-			// Throws NullReferenceException when the parsed report lacked Screen or Source in its
-			// event info, since m_EventSource then stays null.
-			report.CloseInfo.EventInfo.Screen.ID = m_EventSource.ScreenID;
-			report.CloseInfo.EventInfo.Source = new Source();
-			report.CloseInfo.EventInfo.Source.ID = m_EventSource.ControlID;
+			// EventSource is set only when the parsed report had Screen and Source in its event info.
+			if ( m_EventSource != null )
+			{
+				report.CloseInfo.EventInfo.Screen = new Screen();
+				report.CloseInfo.EventInfo.Screen.ID = m_EventSource.ScreenID;
+				report.CloseInfo.EventInfo.Source = new Source();
+				report.CloseInfo.EventInfo.Source.ID = m_EventSource.ControlID;
+			}
 
 			return report;
 		}
