@@ -124,11 +124,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                 this.m_PanelDialogID = source.EventInfo.Screen.ID;
             }
 
-            if ((source.Langcode != null))
+            Int32 langcode;
+            if ((source.Langcode != null) && Int32.TryParse(source.Langcode, out langcode))
             {
-                // Int32.Parse throws on a non-numeric code, and a numeric code outside the enum is
-                // cast anyway, unlike PanelScreenRequest.
-                this.m_Language = (PanelLanguage)(Int32.Parse(source.Langcode));
+                // A non-numeric code keeps the current language; a numeric code outside the enum
+                // is cast anyway, unlike PanelScreenRequest.
+                this.m_Language = (PanelLanguage)langcode;
             }
 
             return;
