@@ -800,8 +800,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_1.Convert
                 {
                     // 次の階層のオブジェクトを取得
                     object nextObj = pi.GetValue(objList[i - 1], null);
-                    // An intermediate value is added even if it is null, so any null in the middle
-                    // of the path must already be ruled out by the caller.
+                    if (nextObj == null)
+                    {
+                        return false;
+                    }
                     objList.Add(nextObj);
                 }
             }

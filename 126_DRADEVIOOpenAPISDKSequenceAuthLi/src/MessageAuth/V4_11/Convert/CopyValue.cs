@@ -1093,16 +1093,17 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert
                 //Propertyを取得
                 if ((index + 1) == str.Length)
                 {//最後は変数に値をセット
-                    // The assignment goes to the most recently fetched parent. If an intermediate
-                    // property was null, that parent is null and SetValue throws, because
-                    // intermediate values are not null-checked.
+                    // The assignment goes to the most recently fetched parent.
                     objProp.SetValue(objs[objs.Count - 1], Value, null);
                 }
                 else
                 {
-                    // Intermediate values are fetched and never created, so the path up to the
-                    // last segment must already be populated on the target.
+                    // Intermediate values are fetched and never created; a null one returns false.
                     object objValue = objProp.GetValue(objs[index - 1], null);
+                    if (objValue == null)
+                    {
+                        return false;
+                    }
                     objs.Add(objValue);
                 }
             }

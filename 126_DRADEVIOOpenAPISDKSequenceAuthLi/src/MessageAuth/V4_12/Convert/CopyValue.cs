@@ -741,6 +741,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_12.Convert
                 else
                 {
                     object objBuf = pi.GetValue(ar[i - 1], null);
+                    if (objBuf == null)
+                    {
+                        return false;
+                    }
                     ar.Add(objBuf);
                 }
             }

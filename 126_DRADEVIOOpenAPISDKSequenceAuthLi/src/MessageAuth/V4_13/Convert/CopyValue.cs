@@ -1069,8 +1069,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_13.Convert
         /// <summary>
         /// Assigns Value to the last property of the path, starting from obj. Segment 0 names the
         /// root and is skipped. The result is false if a property name is not found, but properties
-        /// set before that point stay as set. Every intermediate property on the path must already
-        /// hold a non-null object.
+        /// set before that point stay as set. It is also false if an intermediate property on the
+        /// path is null.
         /// </summary>
         private bool SetValue(object obj, string[] str, object Value)
         {
@@ -1096,6 +1096,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_13.Convert
                 else
                 {
                     object temp = ppi.GetValue(prop[i - 1], null);
+                    if (temp == null)
+                    {
+                        return false;
+                    }
                     prop.Add(temp);
                 }
             }

@@ -781,8 +781,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_2.Convert
         private bool SetValue(object obj, string[] str, object Value)
         {
             // The path has the same form as in GetTargetObject: segment 0 is the root type name
-            // and is skipped. Every intermediate property must hold a non-null object, because the
-            // next step calls GetType on it.
+            // and is skipped. An intermediate property that is null returns false.
             ArrayList ar = new ArrayList();
 
             //初期値追加
@@ -808,6 +807,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_2.Convert
                 else
                 {
                     object objTemp = property.GetValue(ar[i - 1], null);
+                    if (null == objTemp)
+                    {
+                        return false;
+                    }
                     ar.Add(objTemp);
                 }
             }

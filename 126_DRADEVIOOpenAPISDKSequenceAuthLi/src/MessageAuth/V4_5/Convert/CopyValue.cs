@@ -585,8 +585,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_5.Convert
 
             PropertyInfo pro = null;
 
-            // As in GetTargetObject, segment 0 is the type name. Every intermediate property on
-            // the path must be non-null, because the next step calls GetType on it.
+            // As in GetTargetObject, segment 0 is the type name. An intermediate property on
+            // the path that is null returns false.
             for (int i = 1; i < str.Length; i++)
             {
                 pro = al[i - 1].GetType().GetProperty(str[i]);
@@ -604,6 +604,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_5.Convert
                 else
                 {
                     Object tObj = pro.GetValue(al[i - 1], null);
+                    if (tObj == null)
+                    {
+                        return false;
+                    }
                     al.Add(tObj);
                 }
             }

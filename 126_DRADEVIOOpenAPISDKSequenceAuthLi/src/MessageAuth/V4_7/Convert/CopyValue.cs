@@ -888,6 +888,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_7.Convert
                     // Intermediate objects are read, not created, so every object along the path
                     // must already exist on the output.
                     Object tmp = pi.GetValue(ar[i - 1], null);
+                    if (tmp == null)
+                    {
+                        return false;
+                    }
                     ar.Add(tmp);
                 }
             }

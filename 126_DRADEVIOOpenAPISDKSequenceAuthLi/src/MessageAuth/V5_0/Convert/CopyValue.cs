@@ -914,8 +914,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_0.Convert
             param.Add(obj);
 
             PropertyInfo p = null;
-            // Intermediate objects are read, never created; if one is null, the next GetType call
-            // throws NullReferenceException instead of returning false.
+            // Intermediate objects are read, never created; if one is null, false is returned.
             for (int i = 1; i < str.Length; i++)
             {
                 p = param[i - 1].GetType().GetProperty(str[i]);
@@ -934,6 +933,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_0.Convert
                 else
                 {
                     Object o = p.GetValue(param[i - 1], null);
+                    if (o == null)
+                    {
+                        return false;
+                    }
                     param.Add(o);
                 }
             }

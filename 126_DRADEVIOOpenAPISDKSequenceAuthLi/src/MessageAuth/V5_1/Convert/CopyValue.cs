@@ -957,8 +957,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_1.Convert
 		/// <returns>when successful is true</returns>
 		private bool SetValue(object obj, string[] str, object Value)
 		{
-			// The path is walked like GetTargetObject, skipping segment 0. Every object on the
-			// path except the last must be non-null, because GetProperty is called on each one.
+			// The path is walked like GetTargetObject, skipping segment 0. A null object on the
+			// path before the last segment returns false.
 			ArrayList ar = new ArrayList();
 			ar.Add(obj);
 			PropertyInfo prop = null;
@@ -972,7 +972,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_1.Convert
 				}
 
 				// On the last segment the value is set on the object reached so far, which is the
-				// same object as ar[i-1]. Returns false only when a property name is missing.
+				// same object as ar[i-1]. Returns false when a property name is missing.
 				if(i+1 == str.Length)
 				{
 					prop.SetValue(ar[ar.Count-1], Value, null);
@@ -980,6 +980,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V5_1.Convert
 				else
 				{
 					object objTemp = prop.GetValue(ar[i-1], null);
+					if(objTemp == null)
+					{
+						return false;
+					}
 					ar.Add(objTemp);
 				}
 			}

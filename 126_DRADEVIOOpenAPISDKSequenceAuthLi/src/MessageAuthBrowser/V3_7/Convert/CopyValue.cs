@@ -698,8 +698,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_7.Conver
                 {
                     return false;
                 }
-                // Only the last segment is assigned. Earlier segments must lead to non-null
-                // objects, because the next step calls GetType on them.
+                // Only the last segment is assigned. An earlier segment that holds null
+                // returns false.
                 if (i + 1 == str.Length)
                 {
                     prop.SetValue(ar[ar.Count - 1], Value, null);
@@ -707,6 +707,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V3_7.Conver
                 else
                 {
                     Object oj = prop.GetValue(ar[i - 1], null);
+                    if (oj == null)
+                    {
+                        return false;
+                    }
                     ar.Add(oj);
                 }
             }

@@ -826,6 +826,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_0.Conver
                 else
                 {
                     object obj2 = pi.GetValue(ar[loop - 1], null);
+                    if (obj2 == null)
+                    {
+                        return false;
+                    }
                     ar.Add(obj2);
                 }
             }

@@ -640,7 +640,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Conve
 		private bool SetValue(object obj, string[] str, object Value) {
 			// Walks the same dotted path as GetTargetObject, with index 0 as the root type name,
 			// and sets only the last property. Intermediate objects are read, not created, so a
-			// null on the way makes the next GetType call throw NullReferenceException.
+			// null on the way returns false.
 			ArrayList ar = new ArrayList();
 
 			// add
@@ -665,6 +665,9 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Conve
 				else {
 					// get value
 					object objVal = pi.GetValue(ar[i - 1], null);
+					if(objVal == null) {
+						return false;
+					}
 					ar.Add(objVal);
 				}
 			}

@@ -817,6 +817,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_13.Conve
                 else
                 {
                     object o = pinfo.GetValue(arObject[i - 1], null);
+                    if (o == null)
+                    {
+                        return false;
+                    }
                     arObject.Add(o);
                 }
             }

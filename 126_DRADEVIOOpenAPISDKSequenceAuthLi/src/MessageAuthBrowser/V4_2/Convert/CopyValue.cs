@@ -872,6 +872,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_2.Conver
                 else
                 {
                     object o = pi.GetValue(ar[i - 1], null);
+                    if (o == null)
+                    {
+                        return false;
+                    }
                     ar.Add(o);
                 }
             }

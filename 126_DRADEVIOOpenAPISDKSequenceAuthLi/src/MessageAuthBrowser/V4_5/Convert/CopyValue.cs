@@ -739,7 +739,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_5.Conver
                 }
 
                 // Only the last segment is written. Earlier segments must already hold non-null
-                // objects on the target, or reading the next property fails.
+                // objects on the target, or false is returned.
                 if (i + 1 == str.Length)
                 {
                     // The value is set on the most recently reached object, which is the owner of
@@ -749,6 +749,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_5.Conver
                 else
                 {
                     object obj2 = propInfo.GetValue(_list[i - 1], null);
+                    if (obj2 == null)
+                    {
+                        return false;
+                    }
                     _list.Add(obj2);
                 }
             }

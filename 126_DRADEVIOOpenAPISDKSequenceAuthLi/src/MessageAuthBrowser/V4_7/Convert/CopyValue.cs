@@ -997,9 +997,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_7.Conver
                 }
                 else
                 {
-                    // An intermediate value must exist on the target. A null here makes the next
-                    // step's GetType call throw.
+                    // An intermediate value must exist on the target. A null here returns false.
                     object retOb = pro.GetValue(retObj[i - 1], null);
+                    if (retOb == null)
+                    {
+                        return false;
+                    }
                     retObj.Add(retOb);
                 }
             }

@@ -818,6 +818,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_8.Conver
                 else
                 {
                     object null_check = pi.GetValue(al[i - 1], null);
+                    if (null_check == null)
+                    {
+                        return false;
+                    }
                     al.Add(null_check);
                 }
 

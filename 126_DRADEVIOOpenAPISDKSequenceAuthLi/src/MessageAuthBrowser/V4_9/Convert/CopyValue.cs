@@ -688,8 +688,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_9.Conver
 
         /// <summary>
         /// Writes Value at the end of a dotted path that starts at obj, skipping segment 0 the same
-        /// way GetTargetObject does. Returns false if a property along the path doesn't exist. An
-        /// intermediate null is not checked, so it throws NullReferenceException on the next step.
+        /// way GetTargetObject does. Returns false if a property along the path doesn't exist or an
+        /// intermediate value is null.
         /// </summary>
         private bool SetValue(object obj, string[] str, object Value)
         {
@@ -716,6 +716,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_9.Conver
                 {
                     //プロパティ情報から値を取得する。
                     object o = pInfo.GetValue(objAR[i - 1], null);
+                    if (o == null)
+                    {
+                        return false;
+                    }
                     //次の参照先を記録しておく
                     objAR.Add(o);
                 }

@@ -1008,6 +1008,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_0.Conver
                     continue;
                 }
                 object instanceObj = pro.GetValue(arObj[i - 1], null);
+                if (instanceObj == null) return false;
                 arObj.Add(instanceObj);
 
             }

@@ -869,8 +869,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Conver
         /// <summary>
         /// Writes Value to the property at the end of the dotted path str, with str[0] taken as the
         /// root class name as in GetTargetObject. It returns false when any named property is
-        /// missing. A value written partway through is never rolled back, because only the last
-        /// segment is assigned.
+        /// missing or an intermediate value is null. A value written partway through is never
+        /// rolled back, because only the last segment is assigned.
         /// </summary>
         private bool SetValue(object obj, string[] str, object Value)
         {
@@ -878,8 +878,8 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Conver
             retObj.Add(obj);
             PropertyInfo objFnfo = null;
 
-            // The properties between the root and the last segment must hold non-null objects,
-            // because GetType is called on each of them.
+            // The properties between the root and the last segment must hold non-null objects;
+            // a null one returns false.
             for (int i = 1; i < str.Length; i++)
             {
                 objFnfo = retObj[i - 1].GetType().GetProperty(str[i]);
@@ -897,6 +897,10 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V5_1.Conver
                 else
                 {
                     object obj0 = objFnfo.GetValue(retObj[i - 1], null);
+                    if (null == obj0)
+                    {
+                        return false;
+                    }
                     retObj.Add(obj0);
                 }
             }
