@@ -40,13 +40,9 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResCloseCostCenterResetScreenNS
         {
             // 読み替え
             string[,] kPair = new string[1, 2] {
-                {nameof(MessageAuthBrowser5_1Library.IF.AppReqExtCloseCostCenterResetScreenNS.AppReqExtCloseCostCenterResetScreen)+"."+ nameof(MessageAuthBrowser5_1Library.IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen.Result), nameof(ReqCloseCostCenterResetScreen)+"."+nameof(ResCloseCostCenterResetScreen.Result)}
+                {nameof(MessageAuthBrowser5_1Library.IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen)+"."+ nameof(MessageAuthBrowser5_1Library.IF.AppResExtCloseCostCenterResetScreenNS.AppResExtCloseCostCenterResetScreen.Result), nameof(ResCloseCostCenterResetScreen)+"."+nameof(ResCloseCostCenterResetScreen.Result)}
             };
 
-            // The pair names use the request type names as prefixes, not the response names.
-            // nameof takes only the final identifier, so the keys read
-            // "AppReqExtCloseCostCenterResetScreen.Result" and
-            // "ReqCloseCostCenterResetScreen.Result".
             var output = new ResCloseCostCenterResetScreen();
             // false selects the response direction, from the browser message back to the SDK
             // object.
