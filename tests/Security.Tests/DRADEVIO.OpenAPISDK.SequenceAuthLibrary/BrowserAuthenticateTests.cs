@@ -1,8 +1,12 @@
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Facade;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade;
+using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.AppRequests;
 using Xunit;
 
 namespace Security.Tests.KmSequenceAuth
@@ -85,6 +89,60 @@ namespace Security.Tests.KmSequenceAuth
             finally
             {
                 server.StopService();
+            }
+        }
+
+        [Fact]
+        public void Change_authentication_setting_after_an_administrator_login_sends_the_login_key()
+        {
+            int port = FreePort();
+            string sentKey = "none";
+            using (HttpListener device = new HttpListener())
+            {
+                device.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                device.Start();
+                // The device gives a key at login and records the key the setting change carries.
+                Task played = Task.Run(() =>
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        HttpListenerContext context = device.GetContext();
+                        string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                        string name = Regex.Match(body, "<(?:\\w+:)?AppReqExt(\\w+)").Groups[1].Value;
+                        string extra = name == "Login" ? "<OperatorInfo><AuthKey>key-1</AuthKey></OperatorInfo>" : "";
+                        if (name == "ChangeAuthenticationSetting")
+                        {
+                            sentKey = Regex.Match(body, "<(?:\\w+:)?AuthKey>([^<]*)<").Groups[1].Value;
+                        }
+                        byte[] answer = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                            + "<AppResExt" + name + " xmlns=\"http://www.dradevio.com/service/ExtOpenAPI\">" + extra + "<Result><ResultInfo>1</ResultInfo></Result></AppResExt" + name + "></s:Body></s:Envelope>");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                LoginAdminRequest login = new LoginAdminRequest();
+                ChangeAuthenticationSettingRequest change = new ChangeAuthenticationSettingRequest();
+                LogoutAdminRequest logout = new LogoutAdminRequest();
+                foreach (AuthAppRequest request in new AuthAppRequest[] { login, change, logout })
+                {
+                    request.ClientProtocol.Port = port;
+                    request.ClientProtocol.Ssl = false;
+                    request.ClientProtocol.FunctionVersion.ApplicationType = ApplicationType.AuthBrowser;
+                    request.ClientProtocol.FunctionVersion.Major = 5;
+                    request.ClientProtocol.FunctionVersion.Minor = 1;
+                }
+                try
+                {
+                    Assert.True(login.Send("127.0.0.1", "admin"));
+                    Assert.True(change.Send("127.0.0.1", "admin"));
+                }
+                finally
+                {
+                    logout.Send("127.0.0.1");
+                }
+                Assert.True(played.Wait(5000));
+                Assert.Equal("key-1", sentKey);
             }
         }
     }
