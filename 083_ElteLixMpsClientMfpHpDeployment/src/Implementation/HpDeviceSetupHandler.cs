@@ -25,7 +25,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
         /// <summary>
         /// Replaced at the start of every public call by the details factory. One instance
         /// therefore must not serve two devices at the same time. The catch blocks read DeviceId
-        /// from it, so a call whose factory throws logs the previous device or fails on null.
+        /// from it, so a call whose factory throws logs the previous device or none.
         /// </summary>
         private IHpDeviceSetupDetails _hpDeviceSetupDetails;
         private readonly Func<IDictionary<string, string>, IHpDeviceSetupDetails> _detailsFactory;
@@ -495,7 +495,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             catch (Exception e)
             {
                 _logger.Deployment.LogError(Vendor.Hp, e,
-                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(Uninstall)}] for device {_hpDeviceSetupDetails.DeviceId}");
+                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(Uninstall)}] for device {_hpDeviceSetupDetails?.DeviceId}");
                 result.Error = "Error";
                 result.IsUninstalled = false;
             }
@@ -539,7 +539,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             catch (Exception e)
             {
                 _logger.Deployment.LogError(Vendor.Hp, e,
-                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(CheckInstall)}] for device {_hpDeviceSetupDetails.DeviceId}");
+                    $"Exception caught in [{nameof(HpDeviceSetupHandler)}.{nameof(CheckInstall)}] for device {_hpDeviceSetupDetails?.DeviceId}");
                 result.Error = "Error";
                 result.IsInstalled = false;
             }
