@@ -52,7 +52,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			try
@@ -114,7 +114,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			bool adminPasswordIsCorrect;
@@ -141,7 +141,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 			IDeviceManager di = new DeviceManager(device);
 
@@ -268,7 +268,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			var serverToCheck = new ApplicationServer
@@ -306,7 +306,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			var address = _authServiceEnvironment.AuthenticationServiceAddress;
