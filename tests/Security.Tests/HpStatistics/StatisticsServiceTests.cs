@@ -101,6 +101,8 @@ namespace Security.Tests.HpStatistics
                     host.Initialize();
                     try
                     {
+                        // A context id that doesn't parse is still acknowledged.
+                        Assert.Equal(Ack.SUCCESS, container.Resolve<IStatisticsAgentService>().EndJobNotification("dev-1", "job-1", 1, null, "not-a-context"));
                         string answer;
                         using (var web = new WebClient())
                         {
