@@ -169,7 +169,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
 
                         // When a CardReaderAttached event is received, this indicates that the reader has been reset
                         // (e.g., device restart or reader reset), so clear the stale AccessoryContextId from the session.
-                        ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
+                        await ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
 
                         var result = _prepareInitializationParametersCallback != null
                             ? _prepareInitializationParametersCallback(message)
@@ -187,7 +187,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
                     {
                         _logger.Runtime.LogVerbose(Constants.Vendor.HP, $"[{methodName}] Processing CardReaderDetached for asset {cardReaderEvent.AssetId}.");
                         _messageQueueMetrics.IncrementProcessCardReaderDetachedEventReceived();
-                        ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
+                        await ClearAccessoryContextIdInSession(cardReaderEvent.AssetId);
                         _messageQueueMetrics.IncrementProcessCardReaderDetachedEventComplete();
                         return new Dictionary<string, object>
                         {

@@ -52,7 +52,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			try
@@ -114,17 +114,16 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			bool adminPasswordIsCorrect;
-			// Success reflects the call result only; adminPasswordIsCorrect is never looked at
-			// here.
+			// True only when the call succeeded and the device accepted the admin password.
 			var result = new DeviceManager(device).IsDeviceAdminPasswordCorrect(out adminPasswordIsCorrect);
 			LastError = result.Error;
 			Exception = result.Exception;
 
-			return result.Success;
+			return result.Success && adminPasswordIsCorrect;
 		}
 
 		public bool IsSolutionInstalled(IHpDeviceSetupDetails details)
@@ -142,7 +141,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 			IDeviceManager di = new DeviceManager(device);
 
@@ -269,7 +268,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			var serverToCheck = new ApplicationServer
@@ -307,7 +306,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			{
 				Address = _hpDeviceSetupDetails.DeviceAddress,
 				Password = _hpDeviceSetupDetails.DevicePassword,
-				Username = "admin"
+				Username = _hpDeviceSetupDetails.DeviceUsername
 			};
 
 			var address = _authServiceEnvironment.AuthenticationServiceAddress;

@@ -85,10 +85,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
             var result = new DeviceInfoProviderResult();
             try
             {
-                // The returned ConnectionResult is ignored, so Success is true whenever no
-                // exception is thrown, even if the connection was not Succeed.
-                _setupManager.GetDeviceInfo();
-                result.Success = true;
+                result.Success = _setupManager.GetDeviceInfo() == ConnectionResult.Succeed;
                 return result;
             }
             catch (Exception ex)
@@ -320,8 +317,8 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
         /// <summary>
         /// Builds the list of function name and major.minor pairs from the device description, with
         /// duplicates removed. It does not check whether SupportedFunctionVersions is null, and the
-        /// failure path sets it to null, so a later call after a failure throws
-        /// NullReferenceException here.
+        /// failure path resets it to an empty list, so a later call after a failure queries the
+        /// device again.
         /// </summary>
         public DeviceInfoProviderResult GetSupportedFunctionVersions(out Collection<FunctionVersion> functionVersions)
         {
@@ -387,9 +384,9 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
 
             result.Success = false;
             functionVersions = null;
-            // Clears the cache to null rather than an empty list. Callers that check
-            // SupportedFunctionVersions.Count will throw until the list is set again.
-            _device.SupportedFunctionVersions = null;
+            // Clears the cache to an empty list, so callers that check
+            // SupportedFunctionVersions.Count fetch the list again.
+            _device.SupportedFunctionVersions = new Collection<FunctionVersion>();
             return result;
         }
 
