@@ -353,7 +353,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             {
                 // With nothing registered there is no one to answer. A NACK result with code "130"
                 // is built, so the finally block and the caller both see a response.
-                if (bs == null)
+                if (m_EventGetData == null)
                 {
                     e.Response = new IF.ResGetDataNS.ResGetData();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: GetData Event", "130");
@@ -361,7 +361,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bs(this, e);
+                m_EventGetData(this, e);
                 // An application that returns without setting a response gets a NACK with code
                 // "1". This tells an empty reply apart from a missing handler.
                 if (e.Response == null)
@@ -406,7 +406,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             {
                 // If no handler is registered, the device receives NACK code "130" instead of
                 // waiting for an answer.
-                if (bq == null)
+                if (m_EventAuthenticate == null)
                 {
                     e.Response = new IF.ResAuthenticateNS.ResAuthenticate();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: Authenticate Event", "130");
@@ -414,7 +414,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bq(this, e);
+                m_EventAuthenticate(this, e);
                 // A handler that leaves e.Response null is treated as an application error, code
                 // "1".
                 if (e.Response == null)
@@ -454,7 +454,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             try
             {
                 // Missing handler: NACK code "130".
-                if (br == null)
+                if (m_EventGetScreen == null)
                 {
                     e.Response = new IF.ResGetScreenNS.ResGetScreen();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: GetScreen Event", "130");
@@ -462,7 +462,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                br(this, e);
+                m_EventGetScreen(this, e);
                 // Empty reply from the application: NACK code "1".
                 if (e.Response == null)
                 {
@@ -502,7 +502,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             try
             {
                 // Missing handler: NACK code "130".
-                if (bt == null)
+                if (m_EventGetControlData == null)
                 {
                     e.Response = new IF.ResGetControlDataNS.ResGetControlData();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: GetControlData Event", "130");
@@ -510,7 +510,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bt(this, e);
+                m_EventGetControlData(this, e);
                 // Empty reply: NACK code "1".
                 if (e.Response == null)
                 {
@@ -549,7 +549,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             try
             {
                 // Missing handler: NACK code "130".
-                if (bu == null)
+                if (m_EventConfirmConnect == null)
                 {
                     e.Response = new IF.ResConfirmConnectNS.ResConfirmConnect();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: ConfirmConnect Event", "130");
@@ -557,7 +557,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bu(this, e);
+                m_EventConfirmConnect(this, e);
                 // Empty reply: NACK code "1".
                 if (e.Response == null)
                 {
@@ -596,7 +596,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             try
             {
                 // Missing handler: NACK code "130".
-                if (bv == null)
+                if (m_EventGetFunctionLimitation == null)
                 {
                     e.Response = new IF.ResGetFunctionLimitationNS.ResGetFunctionLimitation();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: GetFunctionLimitation Event", "130");
@@ -604,7 +604,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bv(this, e);
+                m_EventGetFunctionLimitation(this, e);
                 // Empty reply: NACK code "1".
                 if (e.Response == null)
                 {
@@ -643,7 +643,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             try
             {
                 // Missing handler: NACK code "130".
-                if (bw == null)
+                if (m_EventGetCounterTicket == null)
                 {
                     e.Response = new IF.ResGetCounterTicketNS.ResGetCounterTicket();
                     e.Response.Result = GetNackResultByApplicationError("The event handler is not registered\\: GetCounterTicket Event", "130");
@@ -651,7 +651,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                     return;
                 }
                 //デリゲートメソッドを発火させる
-                bw(this, e);
+                m_EventGetCounterTicket(this, e);
                 // Empty reply: NACK code "1".
                 if (e.Response == null)
                 {

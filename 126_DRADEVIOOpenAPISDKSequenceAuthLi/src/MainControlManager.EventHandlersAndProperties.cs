@@ -45,13 +45,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // the finally block has a response to log. An override must keep this rule.
             try
             {
-                // bx holds the application's subscribers for this request. With several
+                // m_EventReturnCounterTicket holds the application's subscribers for this request. With several
                 // subscribers they share the same e, so the last one to set e.Response decides the
                 // reply.
-                if (bx != null)
+                if (m_EventReturnCounterTicket != null)
                 {
                     //Indicate the event data to upper application
-                    bx.Invoke(this, e);
+                    m_EventReturnCounterTicket.Invoke(this, e);
 
                     // The application answered nothing. Code "1" tells this case apart from "130"
                     // (no handler registered) and "129" (the handler threw).
@@ -108,11 +108,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // response, "130" when no handler is registered, "129" when the handler throws.
             try
             {
-                // bz holds the application's subscribers for the counter notification.
-                if (bz != null)
+                // m_EventNotifyCounter holds the application's subscribers for the counter notification.
+                if (m_EventNotifyCounter != null)
                 {
                     //Indicate the event data to upper application
-                    bz.Invoke(this, e);
+                    m_EventNotifyCounter.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -165,14 +165,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             {
                 // No handler is registered. The return still passes through finally, so this
                 // message is traced.
-                if (ca == null)
+                if (m_EventNotifyCloseScreen == null)
                 {
                     errorMessage = "The response processing is not registered. ";
                     return;
                 }
 
                 SDKTrace.Trace(e.Report.XmlSerialize(), m_MFPLogInfo);
-                ca.Invoke(this, e);
+                m_EventNotifyCloseScreen.Invoke(this, e);
                 // This is set only after Invoke returns without throwing. If it throws, the catch
                 // overwrites errorMessage instead.
                 errorMessage = ACCEPT_REPORT_NORMALLY;
@@ -214,12 +214,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // the same NACK codes.
             try
             {
-                // cb holds the application's subscribers for the default application setting
+                // m_EventSetDefaultApplication holds the application's subscribers for the default application setting
                 // request.
-                if (cb != null)
+                if (m_EventSetDefaultApplication != null)
                 {
                     //Indicate the event data to upper application
-                    cb.Invoke(this, e);
+                    m_EventSetDefaultApplication.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -268,11 +268,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // "129".
             try
             {
-                // cc holds the application's subscribers for the user configuration request.
-                if (cc != null)
+                // m_EventGetUserConfiguration holds the application's subscribers for the user configuration request.
+                if (m_EventGetUserConfiguration != null)
                 {
                     //Indicate the event data to upper application
-                    cc.Invoke(this, e);
+                    m_EventGetUserConfiguration.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -321,11 +321,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // "129".
             try
             {
-                // cd holds the application's subscribers for the My Panel information request.
-                if (cd != null)
+                // m_EventSetMyPanelInfo holds the application's subscribers for the My Panel information request.
+                if (m_EventSetMyPanelInfo != null)
                 {
                     //Indicate the event data to upper application
-                    cd.Invoke(this, e);
+                    m_EventSetMyPanelInfo.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -374,11 +374,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // answered, so a NACK is built when the application gives nothing.
             try
             {
-                // ce holds the application's subscribers for the logout notification.
-                if (ce != null)
+                // m_EventNotifyLogout holds the application's subscribers for the logout notification.
+                if (m_EventNotifyLogout != null)
                 {
                     //Indicate the event data to upper application
-                    ce.Invoke(this, e);
+                    m_EventNotifyLogout.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -427,11 +427,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // "129".
             try
             {
-                // cf holds the application's subscribers for the account list request.
-                if (cf != null)
+                // m_EventGetAccountMap holds the application's subscribers for the account list request.
+                if (m_EventGetAccountMap != null)
                 {
                     //Indicate the event data to upper application
-                    cf.Invoke(this, e);
+                    m_EventGetAccountMap.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -480,11 +480,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // "129".
             try
             {
-                // cg holds the application's subscribers for the cost center reset screen request.
-                if (cg != null)
+                // m_EventGetCostCenterResetScreen holds the application's subscribers for the cost center reset screen request.
+                if (m_EventGetCostCenterResetScreen != null)
                 {
                     //Indicate the event data to upper application
-                    cg.Invoke(this, e);
+                    m_EventGetCostCenterResetScreen.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -533,11 +533,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // "129".
             try
             {
-                // ch holds the application's subscribers for the screen data notification.
-                if (ch != null)
+                // m_EventNotifyScreenData holds the application's subscribers for the screen data notification.
+                if (m_EventNotifyScreenData != null)
                 {
                     //Indicate the event data to upper application
-                    ch.Invoke(this, e);
+                    m_EventNotifyScreenData.Invoke(this, e);
 
                     if (e.Response == null)
                     {
@@ -590,14 +590,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             {
                 // No handler is registered. The return still runs finally, so this message is
                 // logged.
-                if (ck == null)
+                if (m_EventLogoutNotification == null)
                 {
                     errorMessage = "The report processing is not registered. ";
                     return;
                 }
 
                 SDKTrace.Trace(e.Report.XmlSerialize(), m_MFPLogInfo);
-                ck.Invoke(this, e);
+                m_EventLogoutNotification.Invoke(this, e);
                 errorMessage = ACCEPT_REPORT_NORMALLY;
             }
             catch (Exception ex)
@@ -635,16 +635,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // This is a report handler: the outcome is traced and nothing is sent back.
             try
             {
-                // cl holds the application's subscribers for this report. Without one, only the
+                // m_EventNotifySMBFBInfo holds the application's subscribers for this report. Without one, only the
                 // message below is traced.
-                if (cl == null)
+                if (m_EventNotifySMBFBInfo == null)
                 {
                     errorMessage = "The report processing is not registered. ";
                     return;
                 }
 
                 SDKTrace.Trace(e.Report.XmlSerialize(), m_MFPLogInfo);
-                cl.Invoke(this, e);
+                m_EventNotifySMBFBInfo.Invoke(this, e);
                 errorMessage = ACCEPT_REPORT_NORMALLY;
             }
             catch (Exception ex)
@@ -681,16 +681,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // This is a report handler: the outcome is traced and nothing is sent back.
             try
             {
-                // cj holds the application's subscribers for this report. Without one, only the
+                // m_EventClearUserPropertiesResult holds the application's subscribers for this report. Without one, only the
                 // message below is traced.
-                if (cj == null)
+                if (m_EventClearUserPropertiesResult == null)
                 {
                     errorMessage = "The report processing is not registered. ";
                     return;
                 }
 
                 SDKTrace.Trace(e.Report.XmlSerialize(), m_MFPLogInfo);
-                cj.Invoke(this, e);
+                m_EventClearUserPropertiesResult.Invoke(this, e);
                 errorMessage = ACCEPT_REPORT_NORMALLY;
             }
             catch (Exception ex)
@@ -727,16 +727,16 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
             // This is a report handler: the outcome is traced and nothing is sent back.
             try
             {
-                // cm holds the application's subscribers for this report. Without one, only the
+                // m_EventNotifyCostCenterResettingResult holds the application's subscribers for this report. Without one, only the
                 // message below is traced.
-                if (cm == null)
+                if (m_EventNotifyCostCenterResettingResult == null)
                 {
                     errorMessage = "The report processing is not registered. ";
                     return;
                 }
 
                 SDKTrace.Trace(e.Report.XmlSerialize(), m_MFPLogInfo);
-                cm.Invoke(this, e);
+                m_EventNotifyCostCenterResettingResult.Invoke(this, e);
                 errorMessage = ACCEPT_REPORT_NORMALLY;
             }
             catch (Exception ex)

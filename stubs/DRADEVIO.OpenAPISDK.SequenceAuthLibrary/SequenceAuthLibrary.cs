@@ -119,48 +119,48 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary
                 StopReceiveEventControl();
             }
         }
-        private AuthenticateEventHandler bq;
-        public event AuthenticateEventHandler EventAuthenticate { add { bq += value; } remove { bq -= value; } }
-        private GetScreenEventHandler br;
-        public event GetScreenEventHandler EventGetScreen { add { br += value; } remove { br -= value; } }
-        private GetDataEventHandler bs;
-        public event GetDataEventHandler EventGetData { add { bs += value; } remove { bs -= value; } }
-        private GetControlDataEventHandler bt;
-        public event GetControlDataEventHandler EventGetControlData { add { bt += value; } remove { bt -= value; } }
-        private ConfirmConnectEventHandler bu;
-        public event ConfirmConnectEventHandler EventConfirmConnect { add { bu += value; } remove { bu -= value; } }
-        private GetFunctionLimitationEventHandler bv;
-        public event GetFunctionLimitationEventHandler EventGetFunctionLimitation { add { bv += value; } remove { bv -= value; } }
-        private GetCounterTicketEventHandler bw;
-        public event GetCounterTicketEventHandler EventGetCounterTicket { add { bw += value; } remove { bw -= value; } }
-        private ReturnCounterTicketEventHandler bx;
-        public event ReturnCounterTicketEventHandler EventReturnCounterTicket { add { bx += value; } remove { bx -= value; } }
-        private NotifyCounterEventHandler bz;
-        public event NotifyCounterEventHandler EventNotifyCounter { add { bz += value; } remove { bz -= value; } }
-        private NotifyCloseScreenEventHandler ca;
-        public event NotifyCloseScreenEventHandler EventNotifyCloseScreen { add { ca += value; } remove { ca -= value; } }
-        private SetDefaultApplicationEventHandler cb;
-        public event SetDefaultApplicationEventHandler EventSetDefaultApplication { add { cb += value; } remove { cb -= value; } }
-        private GetUserConfigurationEventHandler cc;
-        public event GetUserConfigurationEventHandler EventGetUserConfiguration { add { cc += value; } remove { cc -= value; } }
-        private SetMyPanelInfoEventHandler cd;
-        public event SetMyPanelInfoEventHandler EventSetMyPanelInfo { add { cd += value; } remove { cd -= value; } }
-        private NotifyLogoutEventHandler ce;
-        public event NotifyLogoutEventHandler EventNotifyLogout { add { ce += value; } remove { ce -= value; } }
-        private GetAccountMapEventHandler cf;
-        public event GetAccountMapEventHandler EventGetAccountMap { add { cf += value; } remove { cf -= value; } }
-        private GetCostCenterResetScreenEventHandler cg;
-        public event GetCostCenterResetScreenEventHandler EventGetCostCenterResetScreen { add { cg += value; } remove { cg -= value; } }
-        private NotifyScreenDataEventHandler ch;
-        public event NotifyScreenDataEventHandler EventNotifyScreenData { add { ch += value; } remove { ch -= value; } }
-        private ClearUserPropertiesResultEventHandler cj;
-        public event ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult { add { cj += value; } remove { cj -= value; } }
-        private LogoutNotificationEventHandler ck;
-        public event LogoutNotificationEventHandler EventLogoutNotification { add { ck += value; } remove { ck -= value; } }
-        private NotifySMBFBInfoEventHandler cl;
-        public event NotifySMBFBInfoEventHandler EventNotifySMBFBInfo { add { cl += value; } remove { cl -= value; } }
-        private NotifyCostCenterResettingResultEventHandler cm;
-        public event NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult { add { cm += value; } remove { cm -= value; } }
+        private AuthenticateEventHandler m_EventAuthenticate;
+        public event AuthenticateEventHandler EventAuthenticate { add { m_EventAuthenticate += value; } remove { m_EventAuthenticate -= value; } }
+        private GetScreenEventHandler m_EventGetScreen;
+        public event GetScreenEventHandler EventGetScreen { add { m_EventGetScreen += value; } remove { m_EventGetScreen -= value; } }
+        private GetDataEventHandler m_EventGetData;
+        public event GetDataEventHandler EventGetData { add { m_EventGetData += value; } remove { m_EventGetData -= value; } }
+        private GetControlDataEventHandler m_EventGetControlData;
+        public event GetControlDataEventHandler EventGetControlData { add { m_EventGetControlData += value; } remove { m_EventGetControlData -= value; } }
+        private ConfirmConnectEventHandler m_EventConfirmConnect;
+        public event ConfirmConnectEventHandler EventConfirmConnect { add { m_EventConfirmConnect += value; } remove { m_EventConfirmConnect -= value; } }
+        private GetFunctionLimitationEventHandler m_EventGetFunctionLimitation;
+        public event GetFunctionLimitationEventHandler EventGetFunctionLimitation { add { m_EventGetFunctionLimitation += value; } remove { m_EventGetFunctionLimitation -= value; } }
+        private GetCounterTicketEventHandler m_EventGetCounterTicket;
+        public event GetCounterTicketEventHandler EventGetCounterTicket { add { m_EventGetCounterTicket += value; } remove { m_EventGetCounterTicket -= value; } }
+        private ReturnCounterTicketEventHandler m_EventReturnCounterTicket;
+        public event ReturnCounterTicketEventHandler EventReturnCounterTicket { add { m_EventReturnCounterTicket += value; } remove { m_EventReturnCounterTicket -= value; } }
+        private NotifyCounterEventHandler m_EventNotifyCounter;
+        public event NotifyCounterEventHandler EventNotifyCounter { add { m_EventNotifyCounter += value; } remove { m_EventNotifyCounter -= value; } }
+        private NotifyCloseScreenEventHandler m_EventNotifyCloseScreen;
+        public event NotifyCloseScreenEventHandler EventNotifyCloseScreen { add { m_EventNotifyCloseScreen += value; } remove { m_EventNotifyCloseScreen -= value; } }
+        private SetDefaultApplicationEventHandler m_EventSetDefaultApplication;
+        public event SetDefaultApplicationEventHandler EventSetDefaultApplication { add { m_EventSetDefaultApplication += value; } remove { m_EventSetDefaultApplication -= value; } }
+        private GetUserConfigurationEventHandler m_EventGetUserConfiguration;
+        public event GetUserConfigurationEventHandler EventGetUserConfiguration { add { m_EventGetUserConfiguration += value; } remove { m_EventGetUserConfiguration -= value; } }
+        private SetMyPanelInfoEventHandler m_EventSetMyPanelInfo;
+        public event SetMyPanelInfoEventHandler EventSetMyPanelInfo { add { m_EventSetMyPanelInfo += value; } remove { m_EventSetMyPanelInfo -= value; } }
+        private NotifyLogoutEventHandler m_EventNotifyLogout;
+        public event NotifyLogoutEventHandler EventNotifyLogout { add { m_EventNotifyLogout += value; } remove { m_EventNotifyLogout -= value; } }
+        private GetAccountMapEventHandler m_EventGetAccountMap;
+        public event GetAccountMapEventHandler EventGetAccountMap { add { m_EventGetAccountMap += value; } remove { m_EventGetAccountMap -= value; } }
+        private GetCostCenterResetScreenEventHandler m_EventGetCostCenterResetScreen;
+        public event GetCostCenterResetScreenEventHandler EventGetCostCenterResetScreen { add { m_EventGetCostCenterResetScreen += value; } remove { m_EventGetCostCenterResetScreen -= value; } }
+        private NotifyScreenDataEventHandler m_EventNotifyScreenData;
+        public event NotifyScreenDataEventHandler EventNotifyScreenData { add { m_EventNotifyScreenData += value; } remove { m_EventNotifyScreenData -= value; } }
+        private ClearUserPropertiesResultEventHandler m_EventClearUserPropertiesResult;
+        public event ClearUserPropertiesResultEventHandler EventClearUserPropertiesResult { add { m_EventClearUserPropertiesResult += value; } remove { m_EventClearUserPropertiesResult -= value; } }
+        private LogoutNotificationEventHandler m_EventLogoutNotification;
+        public event LogoutNotificationEventHandler EventLogoutNotification { add { m_EventLogoutNotification += value; } remove { m_EventLogoutNotification -= value; } }
+        private NotifySMBFBInfoEventHandler m_EventNotifySMBFBInfo;
+        public event NotifySMBFBInfoEventHandler EventNotifySMBFBInfo { add { m_EventNotifySMBFBInfo += value; } remove { m_EventNotifySMBFBInfo -= value; } }
+        private NotifyCostCenterResettingResultEventHandler m_EventNotifyCostCenterResettingResult;
+        public event NotifyCostCenterResettingResultEventHandler EventNotifyCostCenterResettingResult { add { m_EventNotifyCostCenterResettingResult += value; } remove { m_EventNotifyCostCenterResettingResult -= value; } }
     }
     public class PreCheck
     {
