@@ -76,8 +76,7 @@ namespace Mps.Client.Mfp.MessageQueue.Implementation
             var serializedCardReaderEvent = JsonConvert.SerializeObject(cardReaderEvent);
             using (var md5 = MD5.Create())
             {
-                string asString = serializedCardReaderEvent;
-                var inputBytes = Encoding.UTF8.GetBytes(asString);
+                var inputBytes = Encoding.UTF8.GetBytes(serializedCardReaderEvent);
                 var hashBytes = md5.ComputeHash(inputBytes);
                 return BitConverter.ToString(hashBytes).Replace("-", "").ToLowerInvariant();
             }
