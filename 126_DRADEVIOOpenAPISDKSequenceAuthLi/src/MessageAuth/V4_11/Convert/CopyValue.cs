@@ -94,8 +94,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_11.Convert
         /// </summary>
         private string ConvertFullName(string s)
         {
-            string strType = s;
-            string[] str = strType.Split('.');
+            string[] str = s.Split('.');
             StringBuilder sb;
             int index;
 

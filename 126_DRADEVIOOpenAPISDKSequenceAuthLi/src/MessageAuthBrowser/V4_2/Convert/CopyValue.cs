@@ -208,8 +208,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_2.Conver
             // Each fully qualified name is rewritten in two independent passes, an assembly swap
             // and then a namespace swap. Both passes work in either direction, so the same method
             // serves conversion into and out of this protocol version.
-            string targetString = s;
-            string[] ar = targetString.Split(new char[] { '.' });
+            string[] ar = s.Split(new char[] { '.' });
             // Segment 2 holds the library name. The check needs more than three segments so that a
             // short name such as "System.String" is never altered. A name whose segment 2 is
             // neither header passes through this step unchanged.
