@@ -115,8 +115,22 @@ namespace Security.Tests.Configurator
         private static readonly Lazy<GeneratedCertificatesModel> Pair = new Lazy<GeneratedCertificatesModel>(() =>
         {
             using var installation = new TempInstallation();
-            return Configurator.Manager(installation, Stores, new FakeRetrievalService()).GenerateCertificate();
+            var manager = Configurator.Manager(installation, Stores, new FakeRetrievalService());
+            // Under Mono a PFX export writes a private key part that starts with a zero byte (mostly the private
+            // exponent, about one key in twenty) as a malformed DER integer, and the PFX reads back without its key;
+            // the tests export this pair, so a pair that doesn't read back is made again.
+            GeneratedCertificatesModel pair;
+            do
+            {
+                Stores.Stores.Clear();
+                pair = manager.GenerateCertificate();
+            }
+            while (!ReadsBackWithKey(pair.CaCertificate) || !ReadsBackWithKey(pair.SignedCertificate));
+            return pair;
         });
+
+        private static bool ReadsBackWithKey(X509Certificate2 certificate) =>
+            new X509Certificate2(certificate.Export(X509ContentType.Pfx, ""), "").HasPrivateKey;
 
         public static GeneratedCertificatesModel Generated => Pair.Value;
     }
