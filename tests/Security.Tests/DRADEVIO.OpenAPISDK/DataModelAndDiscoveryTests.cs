@@ -54,7 +54,7 @@ namespace Security.Tests.KmSdk
         [Fact]
         public void The_description_comes_from_a_self_signed_device_over_https_without_trusting_every_server()
         {
-            var certificate = new X509Certificate2(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "App_Data", "KM", "KMCertificate.p12"), "");
+            var certificate = new X509Certificate2(System.Convert.FromBase64String(Security.Tests.XeroxDeployment.FakeXeroxDevice.TestCertificatePfx), "device", X509KeyStorageFlags.Exportable);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             // The device answers one description request over TLS with its self-signed certificate.

@@ -36,7 +36,7 @@ namespace Security.Tests.XeroxDeployment
         }
 
         /// <summary>Self-signed test certificate for CN=127.0.0.1 (PKCS#12, password "device"), made for these tests only.</summary>
-        private const string TestCertificatePfx =
+        internal const string TestCertificatePfx =
             "MIIJSQIBAzCCCQ8GCSqGSIb3DQEHAaCCCQAEggj8MIII+DCCA68GCSqGSIb3DQEHBqCCA6AwggOcAgEAMIIDlQYJKoZIhvcNAQcB" +
             "MBwGCiqGSIb3DQEMAQMwDgQIr+cLyIoC5fACAggAgIIDaLhkYhapypGRQw+GBxIWzgooi/7hoLC7epP+5PO25iR9AZ6+BLuVfTsO" +
             "xCOMgJExy1foIuH5AKnz/B+sQ8bONBcx7xPfdYFOXb8HrXQaIEogVWwOrcvgJExjB19kmFsTBq2O5Ez9YEEc26NUKkI62D8h/MfU" +
