@@ -315,7 +315,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
             try
             {
                 var akm = (int)CommonFactory.ApplicationType.AuthRelayApplicationBrowser;
-                var ssk2017 = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
+                var authRelayApplicationType = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
 
                 // If the query fails or returns no apps, there is nothing to delete and the method
                 // reports success.
@@ -326,7 +326,7 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                         // Application types are compared as decimal strings of the enum values,
                         // which is why each value is formatted with "D".
                         if ((app.FunctionVersion.ApplicationType == akm.ToString("D"))
-                            || (app.FunctionVersion.ApplicationType == ssk2017.ToString("D")))
+                            || (app.FunctionVersion.ApplicationType == authRelayApplicationType.ToString("D")))
                         {
                             // A deletion counts as failed only when DeleteApplication returns null
                             // and sets an error text. An empty, non-null return value lets the
@@ -670,12 +670,12 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 {
 
                     int akm = (int)CommonFactory.ApplicationType.AuthRelayApplicationBrowser;
-                    int ssk2017 = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
+                    int authRelayApplicationType = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
 
                     foreach (SetupLibrary.IF.ApplicationInfoNS.ApplicationInfo app in apps)
                     {
                         if ((app.FunctionVersion.ApplicationType == akm.ToString("D"))
-                            || (app.FunctionVersion.ApplicationType == ssk2017.ToString("D")))
+                            || (app.FunctionVersion.ApplicationType == authRelayApplicationType.ToString("D")))
                         {
                             // The name check only matters when the environment forbids removing
                             // other auth apps. In that case a foreign auth app fails the whole
@@ -2377,12 +2377,12 @@ namespace ElteLix.Mps.Client.Mfp.Km.Deployment.Commons.Implementation
                 if (DeviceInfoProvider.GetInstalledApps(true, out var apps).Success)
                 {
                     var akm = (int)CommonFactory.ApplicationType.AuthRelayApplicationBrowser;
-                    var ssk2017 = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
+                    var authRelayApplicationType = (int)CommonFactory.ApplicationType.AuthRelayApplicationSequence;
 
                     foreach (SetupLibrary.IF.ApplicationInfoNS.ApplicationInfo app in apps)
                     {
                         if ((app.FunctionVersion.ApplicationType == akm.ToString("D"))
-                            || (app.FunctionVersion.ApplicationType == ssk2017.ToString("D")))
+                            || (app.FunctionVersion.ApplicationType == authRelayApplicationType.ToString("D")))
                         {
                             application = app;
                             return true;
