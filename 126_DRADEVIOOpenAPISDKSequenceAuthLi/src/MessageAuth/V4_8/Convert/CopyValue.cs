@@ -300,8 +300,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuth.V4_8.Convert
             // The name is handled as dot-separated segments. Segment 2 is the library name and
             // segment 4 is the per-message namespace, for example
             // "DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.Destination".
-            string targetName = s;
-            string[] keys = targetName.Split('.');
+            string[] keys = s.Split('.');
 
             // namespace変換
             if (keys.Length > 3)
