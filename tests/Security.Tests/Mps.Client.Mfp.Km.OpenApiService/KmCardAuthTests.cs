@@ -64,20 +64,7 @@ namespace Security.Tests.KmOpenApi
             var certificate = Path.GetTempFileName();
             var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), UseSsl = false, OpenApiCertificateFilePath = certificate };
 
-            var builder = new ContainerBuilder();
-            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
-            builder.RegisterInstance(log).As<ILogProvider>();
-            builder.RegisterInstance(environment).As<IKmEnvironment>();
-            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
-            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
-            builder.RegisterInstance(sessions).As<ISessionService>();
-            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
-            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
-            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
-            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
-            builder.RegisterInstance(cards).As<ICardEventQueueWriter>();
-
-            using (var container = builder.Build())
+            using (var container = Km.Container(log, environment, sessions, cards))
             {
                 var service = container.Resolve<IAuthenticationBrowserService>();
                 try
@@ -123,20 +110,7 @@ namespace Security.Tests.KmOpenApi
             var assetId = Guid.NewGuid();
             var certificate = Path.GetTempFileName();
             var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), UseSsl = false, OpenApiCertificateFilePath = certificate };
-            var builder = new ContainerBuilder();
-            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
-            builder.RegisterInstance(log).As<ILogProvider>();
-            builder.RegisterInstance(environment).As<IKmEnvironment>();
-            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
-            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
-            builder.RegisterInstance(Km.Sessions(log, Guid.NewGuid(), assetId)).As<ISessionService>();
-            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
-            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
-            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
-            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
-            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
-
-            using (var container = builder.Build())
+            using (var container = Km.Container(log, environment, Km.Sessions(log, Guid.NewGuid(), assetId), new KmCardEvents()))
             {
                 var service = (AuthenticationBrowserService)container.Resolve<IAuthenticationBrowserService>();
                 service.OptionsProvider.AuthBrowserProvisioningOptions.FunctionLimitations.AllowPublicUserColorPrint = false;

@@ -155,20 +155,7 @@ namespace Security.Tests.KmOpenApi
             var assetId = Guid.NewGuid();
             var certificate = Path.GetTempFileName();
             var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = certificate };
-            var builder = new ContainerBuilder();
-            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
-            builder.RegisterInstance(log).As<ILogProvider>();
-            builder.RegisterInstance(environment).As<IKmEnvironment>();
-            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
-            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
-            builder.RegisterInstance(Km.Sessions(log, Guid.NewGuid(), assetId)).As<ISessionService>();
-            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
-            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
-            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
-            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
-            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
-
-            using (var container = builder.Build())
+            using (var container = Km.Container(log, environment, Km.Sessions(log, Guid.NewGuid(), assetId), new KmCardEvents()))
             {
                 var listeners = container.Resolve<IOpenApiServiceManager>();
                 listeners.Start();
@@ -197,20 +184,7 @@ namespace Security.Tests.KmOpenApi
         public void The_module_registers_the_openapi_child_service_and_its_listeners()
         {
             var environment = new KmEnvironment { AuthListeningPort = Km.FreePort(), PullPrintListeningPort = Km.FreePort(), OpenApiCertificateFilePath = "KMCertificate.p12" };
-            var builder = new ContainerBuilder();
-            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
-            builder.RegisterInstance(new KmLog()).As<ILogProvider>();
-            builder.RegisterInstance(environment).As<IKmEnvironment>();
-            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
-            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
-            builder.RegisterInstance(Km.Sessions(new KmLog(), Guid.NewGuid(), Guid.NewGuid())).As<ISessionService>();
-            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
-            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
-            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
-            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
-            builder.RegisterInstance(new KmCardEvents()).As<ICardEventQueueWriter>();
-
-            using (var container = builder.Build())
+            using (var container = Km.Container(new KmLog(), environment, Km.Sessions(new KmLog(), Guid.NewGuid(), Guid.NewGuid()), new KmCardEvents()))
             {
                 var child = Assert.Single(container.Resolve<IEnumerable<IChildService>>());
                 Assert.IsType<OpenApiServiceManager>(child);

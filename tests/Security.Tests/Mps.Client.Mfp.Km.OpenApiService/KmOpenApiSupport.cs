@@ -1,4 +1,5 @@
 using System;
+using Autofac;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -32,6 +33,8 @@ using Mps.Client.Mfp.Service.Services;
 using Security.Tests.CloudConnector;
 using ChargeNotifyEventArgs = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.ChargeNotifyEventArgs;
 using NotifyJobInfo = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqNotifyCounterNS.NotifyJobInfo;
+using Mps.Client.Mfp.Km.OpenApiService;
+using Security.Tests.SecureJobIndexerProxy;
 
 namespace Security.Tests.KmOpenApi
 {
@@ -153,6 +156,24 @@ namespace Security.Tests.KmOpenApi
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        /// <summary>The KM OpenAPI child service's container, built from its own module, with the site's services it asks for.</summary>
+        public static IContainer Container(ILogProvider log, KmEnvironment environment, ISessionService sessions, KmCardEvents cards)
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule<KmOpenApiServiceAutofacModule>();
+            builder.RegisterInstance(log).As<ILogProvider>();
+            builder.RegisterInstance(environment).As<IKmEnvironment>();
+            builder.RegisterInstance(new TestSppEnvironment()).As<ISecurePullPrintEnvironment>();
+            builder.RegisterInstance<Func<string, ILoggerConfig>>(_ => new KmLoggerConfig());
+            builder.RegisterInstance(sessions).As<ISessionService>();
+            builder.RegisterInstance(new KmJobsRecorder()).As<ISppJobsService>();
+            builder.RegisterInstance(new KmNoCloudAuthentication()).As<ISppAuthenticationService>();
+            builder.RegisterInstance(new KmNoCustomerContext()).As<ICustomerContextHelper>();
+            builder.RegisterInstance(new KmNoProfiling()).As<IProfilingService>();
+            builder.RegisterInstance(cards).As<ICardEventQueueWriter>();
+            return builder.Build();
         }
 
         /// <summary>The on-site session store the service uses, holding one saved session for the asset.</summary>
