@@ -601,10 +601,9 @@ namespace Mps.Client.Mfp.Km.Commons.Enums {
         C9 = 57, // C9 size ISO 269
         C10 = 40, // C10 size ISO 269
         /// <summary>
-        /// Letter is 11 inches, about 279.4 mm, yet it is stored as 290, so it does not follow the
-        /// millimetre rule used by the ISO sizes.
+        /// Letter is 11 inches, about 279.4 mm.
         /// </summary>
-        Letter = 290,
+        Letter = 279,
         Legal = 356,
         JuniorLegal = 203,
 
