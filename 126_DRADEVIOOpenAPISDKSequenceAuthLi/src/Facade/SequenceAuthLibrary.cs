@@ -718,9 +718,14 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
             // BioDataTypeInformation
             if (source.AuthenticationDevice != null && source.AuthenticationDevice.BioDataType != null)
             {
-                // Unlike the other enums, this one is not range-checked. A non-numeric value
-                // throws, and an unknown number is kept as an undeclared BioDataType value.
-                this.m_BioDataTypeInformation = (BioDataType)(int.Parse(source.AuthenticationDevice.BioDataType));
+                // Unlike the other enums, this one is not range-checked. An empty or non-numeric
+                // value leaves it as it was, and an unknown number is kept as an undeclared
+                // BioDataType value.
+                int bioDataType;
+                if (int.TryParse(source.AuthenticationDevice.BioDataType, out bioDataType))
+                {
+                    this.m_BioDataTypeInformation = (BioDataType)bioDataType;
+                }
             }
             // UserAuthority
             if (source.UserAuthority != null && source.UserAuthority.AuthorityType != null)

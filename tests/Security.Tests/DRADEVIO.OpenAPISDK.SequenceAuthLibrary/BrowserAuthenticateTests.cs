@@ -93,6 +93,40 @@ namespace Security.Tests.KmSequenceAuth
         }
 
         [Fact]
+        public void Browser_authenticate_from_a_card_reader_with_an_empty_bio_data_type_still_reaches_the_handler()
+        {
+            int port = FreePort();
+            string cardUser = null;
+            AuthBrowserServer server = new AuthBrowserServer { Ssl = false, Port = port, CertificateFilePath = "" };
+            server.UserAuthenticate += (s, e) =>
+            {
+                cardUser = e.Request.UserCard.UserName;
+                e.Response.Result = true;
+                e.Response.User.UserID = "id-" + cardUser;
+            };
+            server.StartService();
+            try
+            {
+                string body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><SOAP-ENV:Envelope xmlns:SOAP-ENV=\"http://schemas.xmlsoap.org/soap/envelope/\"><SOAP-ENV:Body>"
+                    + "<m:DevReqExtAuthenticate xmlns:m=\"http://www.dradevio.com/service/ExtOpenAPI\">"
+                    + "<DeviceInformation><DeviceID>00:11:22:33:44:55</DeviceID></DeviceInformation>"
+                    + "<AuthenticationDevice><Product>Card Reader X</Product><CardType>1</CardType><BioDataType></BioDataType></AuthenticationDevice>"
+                    + "<ExtUserAttributeInfo><UserName>bob</UserName></ExtUserAttributeInfo>"
+                    + "<FunctionVersion><ApplicationType>7</ApplicationType><Major>5</Major><Minor>1</Minor><Special></Special></FunctionVersion>"
+                    + "</m:DevReqExtAuthenticate></SOAP-ENV:Body></SOAP-ENV:Envelope>";
+
+                string answer = Post(port, body);
+
+                Assert.Equal("bob", cardUser);
+                Assert.Contains("<ID>id-bob</ID>", answer);
+            }
+            finally
+            {
+                server.StopService();
+            }
+        }
+
+        [Fact]
         public void Change_authentication_setting_after_an_administrator_login_sends_the_login_key()
         {
             int port = FreePort();

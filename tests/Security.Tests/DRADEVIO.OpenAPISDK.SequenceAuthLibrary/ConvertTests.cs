@@ -159,6 +159,17 @@ namespace Security.Tests.KmSequenceAuth
         }
 
         [Fact]
+        public void UserBiometricDataRegistrationRequest_WithEmptyBioDataType_ReadsTheRestOfTheDevice()
+        {
+            ReqAuthenticate source = new ReqAuthenticate();
+            source.AuthenticationDevice = new DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.AuthenticationDevice { Product = "Card Reader X", CardType = "1", BioDataType = "" };
+
+            UserBiometricDataRegistrationRequest request = new UserBiometricDataRegistrationRequest(source, DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationType.AuthBrowser);
+
+            Assert.Equal("Card Reader X", request.AuthenticationDevice.Product);
+        }
+
+        [Fact]
         public void PanelDialogResponse_ScreenGoesOutAndComesBackAsDialog_OtherTypesClearIt()
         {
             PanelDialogResponse response = new PanelDialogResponse();

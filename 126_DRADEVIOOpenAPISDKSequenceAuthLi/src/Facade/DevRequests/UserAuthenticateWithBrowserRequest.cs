@@ -188,9 +188,13 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                 }
                 if (source.AuthenticationDevice.BioDataType != null)
                 {
-                    // Unlike CardType, this uses int.Parse with no check. Non-numeric text throws
-                    // FormatException, and numbers outside the enum are cast as they are.
-                    m_BioDataTypeInformation = (BioDataType)int.Parse(source.AuthenticationDevice.BioDataType);
+                    // Empty or non-numeric text leaves the value as it was; numbers outside the
+                    // enum are cast as they are.
+                    int bioDataType;
+                    if (Int32.TryParse(source.AuthenticationDevice.BioDataType, out bioDataType))
+                    {
+                        m_BioDataTypeInformation = (BioDataType)bioDataType;
+                    }
                 }
 
             }
