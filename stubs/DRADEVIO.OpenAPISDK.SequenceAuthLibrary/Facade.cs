@@ -313,6 +313,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade
     {
         public global::System.Net.Mail.MailAddress EmailAddress { get; set; }
         public string HelloMessage { get; set; }
+        public string PrintFromHomeDirectory { get; set; }
         public string ScanToHomeDirectory { get; set; }
         public string SMBAccessID { get; set; }
         public string SMBPassword { get; set; }

@@ -5,6 +5,7 @@ using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.CustomValueNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.FunctionVersionNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ResultNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ScreenNS;
+using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.UserInformationNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.Common.ValueListListNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetDataNS;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResGetScreenNS;
@@ -13,6 +14,7 @@ using Xunit;
 using DevReqExtGetScreen = DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevReqExtGetScreenNS.DevReqExtGetScreen;
 using DevResExtGetScreen = DRADEVIO.OpenAPISDK.MessageAuthBrowser5_1Library.IF.DevResExtGetScreenNS.DevResExtGetScreen;
 using ReqAuthenticate = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqAuthenticateNS.ReqAuthenticate;
+using ResAuthenticate = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ResAuthenticateNS.ResAuthenticate;
 using ReqGetScreen = DRADEVIO.OpenAPISDK.SequenceAuthLibrary.IF.ReqGetScreenNS.ReqGetScreen;
 
 namespace Security.Tests.KmSequenceAuth
@@ -167,6 +169,25 @@ namespace Security.Tests.KmSequenceAuth
             UserBiometricDataRegistrationRequest request = new UserBiometricDataRegistrationRequest(source, DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationType.AuthBrowser);
 
             Assert.Equal("Card Reader X", request.AuthenticationDevice.Product);
+        }
+
+        private static ResAuthenticate WithHomeDirectories(string scan, string print)
+        {
+            ResAuthenticate source = new ResAuthenticate();
+            source.UserInformation = new UserInformation { HomeDirectories = new HomeDirectories { Scan = scan, Print = print } };
+            return source;
+        }
+
+        [Fact]
+        public void UserAuthenticateResponse_Parse_KeepsTheScanHomeDirectoryBesideThePrintOne()
+        {
+            UserAuthenticateResponse response = new UserAuthenticateResponse();
+            response.Parse(WithHomeDirectories("\\\\files\\scan", "\\\\files\\print"));
+            Assert.Equal("\\\\files\\scan", response.User.ScanToHomeDirectory);
+            Assert.Equal("\\\\files\\print", response.User.PrintFromHomeDirectory);
+
+            response.Parse(WithHomeDirectories("\\\\files\\scan2", null));
+            Assert.Equal("\\\\files\\scan2", response.User.ScanToHomeDirectory);
         }
 
         [Fact]

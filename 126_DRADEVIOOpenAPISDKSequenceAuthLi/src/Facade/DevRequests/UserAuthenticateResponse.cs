@@ -310,11 +310,11 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                     }
                     if (source.UserInformation.HomeDirectories.Print != null)
                     {
-                        m_User.ScanToHomeDirectory = source.UserInformation.HomeDirectories.Print;
+                        m_User.PrintFromHomeDirectory = source.UserInformation.HomeDirectories.Print;
                     }
                     else
                     {
-                        m_User.ScanToHomeDirectory = null;
+                        m_User.PrintFromHomeDirectory = null;
                     }
                 }
             }
