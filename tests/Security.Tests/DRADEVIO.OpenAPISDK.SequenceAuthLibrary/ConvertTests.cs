@@ -191,6 +191,18 @@ namespace Security.Tests.KmSequenceAuth
         }
 
         [Fact]
+        public void UserBiometricDataRegistrationResponse_Parse_KeepsTheScanHomeDirectoryBesideThePrintOne()
+        {
+            UserBiometricDataRegistrationResponse response = new UserBiometricDataRegistrationResponse(DRADEVIO.OpenAPISDK.CommonLibrary.Facade.ApplicationType.AuthBrowser);
+            response.Parse(WithHomeDirectories("\\\\files\\scan", "\\\\files\\print"));
+            Assert.Equal("\\\\files\\scan", response.User.ScanToHomeDirectory);
+            Assert.Equal("\\\\files\\print", response.User.PrintFromHomeDirectory);
+
+            response.Parse(WithHomeDirectories("\\\\files\\scan2", null));
+            Assert.Equal("\\\\files\\scan2", response.User.ScanToHomeDirectory);
+        }
+
+        [Fact]
         public void PanelDialogResponse_ScreenGoesOutAndComesBackAsDialog_OtherTypesClearIt()
         {
             PanelDialogResponse response = new PanelDialogResponse();

@@ -618,12 +618,12 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade.DevRequests
                     if (source.UserInformation.HomeDirectories.Print != null)
                     {
                         //Set print.
-                        m_User.ScanToHomeDirectory = source.UserInformation.HomeDirectories.Print;
+                        m_User.PrintFromHomeDirectory = source.UserInformation.HomeDirectories.Print;
                     }
                     else
                     {
                         //Set null.
-                        m_User.ScanToHomeDirectory = null;
+                        m_User.PrintFromHomeDirectory = null;
                     }
                 }
             }
