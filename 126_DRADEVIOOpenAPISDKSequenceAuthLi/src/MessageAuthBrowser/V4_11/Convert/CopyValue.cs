@@ -699,7 +699,7 @@ namespace DRADEVIO.OpenAPISDK.SequenceAuthLibrary.MessageAuthBrowser.V4_11.Conve
 
 			// reverse flag
 			int i = 0;
-			// Column 0 is the sequence side and column 1 the message side. When bTo is true,
+			// Column 0 is the message side and column 1 the sequence side. When bTo is true,
 			// reading is from column 1 and writing goes to column 0; otherwise it is the reverse.
 			int j = 0;
 			if(bTo == true) {
