@@ -428,11 +428,17 @@ namespace Mps.Client.Mfp.Xerox.Deployment.ServiceClient
                         _logger.Deployment.Log(Vendor.Xerox, "[AccessConfigClient.SendSetAccessConfiguration] accessSetup.RemoteUI.RemoteUIEnabled = " + accessSetup.RemoteUI.RemoteUIEnabled);
                     }
 
-                    // When pathways exist, only the first entry is overwritten and any later
-                    // entries are sent back unchanged. When there are none, the list is created
-                    // with just the Services pathway.
+                    // When pathways exist, the Services entry is replaced (or added when the device
+                    // listed none) and the other entries are sent back unchanged. When there are
+                    // none, the list is created with just the Services pathway.
                     if ( accessSetup.Pathways != null && accessSetup.Pathways.Pathway != null && accessSetup.Pathways.Pathway.Length >= 1 )
-                        accessSetup.Pathways.Pathway[0] = servicesPathway;
+                    {
+                        var index = Array.FindIndex(accessSetup.Pathways.Pathway, pathway => pathway?.PathwayName == servicesPathway.PathwayName);
+                        if (index >= 0)
+                            accessSetup.Pathways.Pathway[index] = servicesPathway;
+                        else
+                            accessSetup.Pathways.Pathway = new List<Pathway>(accessSetup.Pathways.Pathway) { servicesPathway }.ToArray();
+                    }
                     else
                     {
                         accessSetup.Pathways = new Pathways();

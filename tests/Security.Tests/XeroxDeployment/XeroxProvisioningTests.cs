@@ -202,6 +202,29 @@ namespace Security.Tests.XeroxDeployment
         }
 
         [Fact]
+        public void Locking_a_device_with_several_pathways_locks_its_services_pathway_and_keeps_the_others()
+        {
+            var access = "<AccessConfigurationPayload xmlns=\"" + AccessNs + "\"><Scanning><RemoteStartEnabled>true</RemoteStartEnabled></Scanning>" +
+                         "<Timers><JobHoldTimeout>60</JobHoldTimeout></Timers><Weblets><InstallAndUpdateAllowed>AllUsers</InstallAndUpdateAllowed></Weblets>" +
+                         "<Pathways><Pathway><PathwayName>Job Status</PathwayName><AccessType>Open</AccessType></Pathway>" +
+                         "<Pathway><PathwayName>Services</PathwayName><AccessType>Open</AccessType></Pathway></Pathways>" +
+                         "<RemoteUI><RemoteUIEnabled>AllUsers</RemoteUIEnabled></RemoteUI></AccessConfigurationPayload>";
+            using (var device = new FakeXeroxDevice(r => r.Operation?.Name.LocalName == "GetAccessConfigurationRequest"
+                       ? Element(AccessNs, "GetAccessConfigurationResponse", new XElement(XName.Get("AccessConfigSchema_AccessConfigurationPayload", AccessNs), access))
+                       : Answer(r)))
+            using (var container = Container(device).Build())
+            {
+                var managed = NewDevice(container).Manage(out var message);
+
+                Assert.True(managed, message);
+                var sent = XDocument.Parse(PayloadOf(device.Calls("SetAccessConfigurationRequest").Single()));
+                var pathways = sent.Descendants(XName.Get("Pathway", AccessNs))
+                    .Select(p => p.Element(XName.Get("PathwayName", AccessNs)).Value + "=" + p.Element(XName.Get("AccessType", AccessNs)).Value);
+                Assert.Equal(new[] { "Job Status=Open", "Services=Locked" }, pathways);
+            }
+        }
+
+        [Fact]
         public void A_registration_fault_fails_the_install_and_undoes_the_steps_already_done()
         {
             using (var device = new FakeXeroxDevice(r =>
