@@ -294,7 +294,6 @@ namespace Mps.Client.Mfp.Xerox.Utils
             {
                 var postLocation = "set_config";
                 var request = (HttpWebRequest)WebRequest.Create(_endpointURL + postLocation);
-                request.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => { return true; };
                 request.ContentType = "application/xrx-acct-data";
                 request.Method = "POST";
                 request.Headers.Add("Request-encoding:chunked");
