@@ -8,7 +8,7 @@ namespace Mps.Client.Mfp.Xerox.Utils.TlsHack
         //TLS1.2 namespace check, required for scans.
         public static bool All(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }
