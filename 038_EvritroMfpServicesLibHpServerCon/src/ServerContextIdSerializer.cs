@@ -33,9 +33,9 @@ namespace Evritro.Mfp.Services.Lib.Hp.ServerContext
 	            // The Guid text must not contain underscores. The default "D" format from
 	            // Serialize never does.
 	            parsedServerContextId.AssetId = new Guid(serverContextIdParts[0]);
-	            parsedServerContextId.UiType = serverContextIdParts[1];
-	            parsedServerContextId.DevicePassword = serverContextIdParts[2];
-	            parsedServerContextId.DeviceAddress = serverContextIdParts[3];
+	            parsedServerContextId.UiType = serverContextIdParts[1].Replace("%5F", "_");
+	            parsedServerContextId.DevicePassword = serverContextIdParts[2].Replace("%5F", "_");
+	            parsedServerContextId.DeviceAddress = serverContextIdParts[3].Replace("%5F", "_");
 	            parsedServerContextId.CustomerId = new Guid(serverContextIdParts[4]);
 
 	        }
@@ -50,13 +50,13 @@ namespace Evritro.Mfp.Services.Lib.Hp.ServerContext
 
 		public string Serialize(IServerContextId serverContextId)
 		{
-			// UiType, DevicePassword and DeviceAddress must not contain '_' to read back
-			// unchanged.
+			// A '_' in UiType, DevicePassword or DeviceAddress is written as "%5F", so the fields
+			// still split apart; TryDeserialize turns it back.
 			var result = string.Format("{0}_{1}_{2}_{3}_{4}",
 				serverContextId.AssetId,
-				serverContextId.UiType,
-				serverContextId.DevicePassword,
-				serverContextId.DeviceAddress,
+				serverContextId.UiType?.Replace("_", "%5F"),
+				serverContextId.DevicePassword?.Replace("_", "%5F"),
+				serverContextId.DeviceAddress?.Replace("_", "%5F"),
 				serverContextId.CustomerId);
 
 			return result;

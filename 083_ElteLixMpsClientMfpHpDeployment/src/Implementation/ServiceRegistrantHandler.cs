@@ -158,7 +158,7 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
             ServerContextId = HpDeviceSetupDetails.DeviceId + "_" +
                               deviceWJType + "_" +
                               encodedPassword + "_" +
-                              Device.Address + "_" +
+                              Device.Address?.Replace("_", "%5F") + "_" +
                               HpDeviceSetupDetails.CustomerId;
         }
     }

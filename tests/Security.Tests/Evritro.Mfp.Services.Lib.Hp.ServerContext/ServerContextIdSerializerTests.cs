@@ -25,5 +25,15 @@ namespace Security.Tests.HpServerContext
             Assert.Null(parsed);
             Assert.False(_serializer.TryDeserialize(null, out _));
         }
+
+        [Fact]
+        public void A_device_address_and_password_with_underscores_parse_back_unchanged()
+        {
+            var id = new ServerContextId { AssetId = Guid.NewGuid(), UiType = "WJ40", DevicePassword = "my_pw", DeviceAddress = "printer_3f.example.com", CustomerId = Guid.NewGuid() };
+
+            Assert.True(_serializer.TryDeserialize(_serializer.Serialize(id), out var parsed));
+            Assert.Equal(new object[] { id.AssetId, "WJ40", "my_pw", "printer_3f.example.com", id.CustomerId },
+                new object[] { parsed.AssetId, parsed.UiType, parsed.DevicePassword, parsed.DeviceAddress, parsed.CustomerId });
+        }
     }
 }
