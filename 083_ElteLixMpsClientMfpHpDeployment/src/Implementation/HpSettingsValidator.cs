@@ -312,13 +312,12 @@ namespace ElteLix.Mps.Client.Mfp.Hp.Deployment.Implementation
 			var address = _authServiceEnvironment.AuthenticationServiceAddress;
 
 			bool isAvailable;
-			// Only Success is returned; isAvailable is ignored, so a reachable call that reports
-			// the service unavailable still returns true.
+			// True only when the call succeeded and the service answered as available.
 			var result = new DeviceManager(device).IsServiceAvailable(address, out isAvailable);
 
 			LastError = result.Error;
 			Exception = result.Exception;
-			return result.Success;
+			return result.Success && isAvailable;
 		}
 	}
 }

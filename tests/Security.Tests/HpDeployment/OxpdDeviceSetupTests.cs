@@ -7,8 +7,14 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using Autofac;
 using ElteLix.Mfp.Utils.Oxpd.Implementation;
+using ElteLix.Mps.Client.Mfp.Hp.Deployment;
+using ElteLix.Mps.Client.Mfp.Hp.Deployment.Interface;
+using ElteLix.Mps.Client.Mfp.Interfaces;
 using OXPd.Service.Statistics;
+using Security.Tests.HpAuth;
+using Security.Tests.SecureJobIndexerProxy;
 using Xunit;
 
 namespace Security.Tests.HpDeployment
@@ -121,6 +127,31 @@ namespace Security.Tests.HpDeployment
             Assert.False(reached);
             Assert.False(unreachable.Success);
             Assert.IsType<OXPd.Common.TranslatorException>(unreachable.Exception);
+        }
+
+        [Fact]
+        public void The_server_settings_validate_only_while_the_authentication_service_answers_as_available()
+        {
+            var status = 200;
+            using (var service = new LoopbackServer((request, body) => (status, "")))
+            {
+                var builder = new ContainerBuilder();
+                builder.RegisterModule<HpDeploymentAutofacModule>();
+                builder.RegisterInstance(new TestLogProvider()).As<ILogProvider>();
+                builder.RegisterInstance(new HpSiteEnvironment { BaseUrl = service.BaseAddress }).AsImplementedInterfaces();
+                builder.RegisterInstance(new FixedCustomerIdProvider(Guid.NewGuid())).As<ICustomerIdProvider>();
+                using (var container = builder.Build())
+                {
+                    var details = container.Resolve<IHpDeviceSetupDetails>(new TypedParameter(typeof(IDictionary<string, string>),
+                        new Dictionary<string, string> { ["DeviceAddress"] = "127.0.0.1", ["DevicePassword"] = "secret" }));
+                    var validator = container.Resolve<IHpSettingsValidator>();
+
+                    Assert.True(validator.ValidateServerSettings(details));
+
+                    status = 204;
+                    Assert.False(validator.ValidateServerSettings(details));
+                }
+            }
         }
     }
 }
