@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using Autofac;
+using ElteLix.Mps.Client.Mfp.Commons.LdapClientWrapper.Implementation;
 using ElteLix.Mps.Client.Mfp.Hp.Authentication.Services;
 using Evritro.Mfp.Services.Lib.Hp.Interfaces.ServerContext;
 using Evritro.Mfp.Services.Lib.Hp.ServerContext;
@@ -187,6 +188,18 @@ namespace Security.Tests.HpAuthentication
                 Assert.Equal(assetId, (Guid)saved["AssetId"]);
                 Assert.Equal(site.CustomerId, (Guid)saved["CustomerId"]);
             }
+        }
+
+        [Fact]
+        public void A_directory_user_lookup_that_finds_no_user_returns_false_as_its_result_says()
+        {
+            var ldap = new LdapHelper();
+
+            Assert.False(ldap.GetUserDetails("ann", "secret", out var byName));
+            Assert.False(byName.Success);
+            Assert.Null(byName.User);
+            Assert.False(ldap.GetUserDetails("04A1B2C3", out var byCard));
+            Assert.False(byCard.Success);
         }
     }
 }
