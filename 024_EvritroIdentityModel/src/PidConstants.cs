@@ -268,7 +268,7 @@ public static class PidConstants
         public const string SecureAssetToken = "urn:mps:oauth:grant-type:secure-asset-token";
 
         /// <summary>
-        /// Delegation grant value; the delegation request type does not send it.
+        /// Delegation grant value; the delegation request type sends it.
         /// </summary>
         public const string Delegation = "urn:mps:oauth:grant-type:delegation";
 

@@ -3,13 +3,13 @@ using IdentityModel.Client;
 namespace Evritro.IdentityModel.Messages;
 
 /// <summary>
-/// Delegation request; its default grant type is the digest value, not the delegation one.
+/// Delegation request; its default grant type is the delegation value.
 /// </summary>
 public class DelegationTokenRequest : TokenRequest
 {
     public DelegationTokenRequest()
     {
-        GrantType = PidConstants.GrantTypes.Digest;
+        GrantType = PidConstants.GrantTypes.Delegation;
     }
 
     /// <summary>

@@ -155,5 +155,27 @@ namespace Security.Tests.IdentityModel
             Assert.Equal("unknown card", result.ErrorDescription);
             Assert.Null(result.AccessToken);
         }
+
+        [Fact]
+        public async Task A_delegation_token_request_made_with_its_default_constructor_is_sent_as_a_delegation_grant()
+        {
+            using (var http = new System.Net.Http.HttpClient())
+            {
+                var request = new Evritro.IdentityModel.Messages.DelegationTokenRequest
+                {
+                    Address = _server.Authority + "/connect/token",
+                    ClientId = "site-client",
+                    ClientSecret = "site-secret"
+                };
+                request.Parameters.AddRequired("token", "user-token");
+
+                var response = await http.RequestTokenAsync(request);
+
+                Assert.False(response.IsError, response.Error);
+                var form = _server.Requests.Last().Form;
+                Assert.Equal("urn:mps:oauth:grant-type:delegation", form["grant_type"]);
+                Assert.Equal("user-token", form["token"]);
+            }
+        }
     }
 }
