@@ -203,9 +203,7 @@ namespace Solvimex.Sdk.Implementation
             // to that subscription.
             var notifySubscriptionId = scanSubscriptionManager.GetFromID();
             createScanJobResponseType = this._scannerUnit.CreateScanJobResponse(scannerServiceTypeClient, scanTicket, notifySubscriptionId);
-            // JobId is read before the null check below, so a null response throws here instead of
-            // reaching the JOB_FAILED branch.
-            scanResponse.JobId = createScanJobResponseType.JobId.Value;
+            scanResponse.JobId = createScanJobResponseType?.JobId.Value ?? 0;
             if (createScanJobResponseType != null)
             {
                 // Stored for RetrieveScannedFile, which reads pages with this job's id and token.

@@ -177,6 +177,10 @@ namespace Solvimex.Sdk.Scan
         {
             CreateScanJobResponseType response = null;
             response = (Solvimex.Sdk.ScanService.CreateScanJobResponseType)(_wsdScanService.CreateScanJob(scannerServiceTypeClient, scanTicket, fromId));
+            if (response == null)
+            {
+                return response;
+            }
             // Duplicate job IDs make Dictionary.Add throw after the job already exists on the
             // device.
             int jobID = response.JobId.Value;

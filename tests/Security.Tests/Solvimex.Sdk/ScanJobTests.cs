@@ -169,6 +169,19 @@ namespace Security.Tests.SolvimexSdk
         }
 
         [Fact]
+        public void ScanJob_ThatTheDeviceAnswersWithNoJob_IsReportedAsFailed()
+        {
+            using (var scanner = new SoapEndpoint(body => Answer(body, request =>
+                request.Name.LocalName == "GetScannerElementsRequest" ? Elements(DefaultTicket("DefaultScanTicket"))
+                : new XElement(Scan + "Unknown"))))
+            {
+                var job = ConnectedSdk(scanner).StartScanJob(LandscapeA4Duplex);
+
+                Assert.Equal((int)ScanJobStatus.JOB_FAILED, job.JobStatus);
+            }
+        }
+
+        [Fact]
         public void ImageRetrieval_EndedByAnyOtherFault_Fails()
         {
             using (var scanner = new SoapEndpoint(body => Answer(body, request =>
