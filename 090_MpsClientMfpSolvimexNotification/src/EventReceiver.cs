@@ -96,11 +96,11 @@ namespace Mps.Client.Mfp.Solvimex.Notification
             try
             {
                 var assetId = GetAssetIdFromRequest();
+                var ipAddress = GetIpAddressFromRequest();
                 var session = await _sessionService.GetSessionAsync(assetId);
 
                 if (IsCardSwipeEvent(eventNotification))
                 {
-                    var ipAddress = GetIpAddressFromRequest();
                     var cardId
                         = eventNotification.userEventNotification.UserEvent.CardInformation;
 

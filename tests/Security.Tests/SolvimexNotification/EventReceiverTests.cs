@@ -138,6 +138,74 @@ namespace Security.Tests.SolvimexNotification
             }
         }
 
+        private class RedisStore : ISessionEnvironment
+        {
+            public string Address { get; set; } = "127.0.0.1";
+            public int Port { get; set; }
+            public bool UseSsl { get; set; }
+            public string Token { get; set; }
+            public int Database { get; set; } = 3;
+        }
+
+        [Fact]
+        public void A_card_at_the_reader_with_sessions_in_the_cloud_store_opens_the_device_at_the_address_the_event_came_from()
+        {
+            const string url = "http://site:4321/solvimex/api/authSession?deviceId=d1&workflow=c_u&isEwb=true&cardId=";
+            var opened = new ConcurrentQueue<string>();
+            string changed = null;
+            var device = new Security.Tests.SignalRHost.Fake<ISolvimexSdkService>()
+                .On(nameof(ISolvimexSdkService.OpenSession), a => { opened.Enqueue((string)a[0]); return null; })
+                .On(nameof(ISolvimexSdkService.GetEwbUrl), a => url)
+                .On(nameof(ISolvimexSdkService.ChangeEwbUrl), a => { changed = (string)a[0]; return null; });
+            var settings = new Security.Tests.SignalRHost.Fake<ISppSettingsService>().On(nameof(ISppSettingsService.GetDeviceSettingsAsync), a =>
+                new SecurePrinterSettingsResponse { AdminCredentials = new SecurePrinterAdminCredentials { Username = "admin", Passwords = new System.Collections.Generic.List<string> { "pw" } } });
+            using (var redis = new Security.Tests.Sessions.RedisServerFixture())
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                var environment = new SiteEnvironment { BaseUrl = $"http://127.0.0.1:{port}/" };
+
+                var builder = new ContainerBuilder();
+                builder.RegisterModule<CommonsAutofacModule>();
+                builder.RegisterModule<Mps.Client.Mfp.Solvimex.JobTracking.SolvimexJobTrackingAutofacModule>();
+                builder.RegisterModule<SolvimexNotificationAutofacModule>();
+                WebAppSite.RegisterSite(builder, new TestLogProvider(), environment, new TestSppEnvironment(), Guid.NewGuid());
+                WebAppSite.DataService(builder, null);
+                builder.RegisterInstance(settings.Object).As<ISppSettingsService>();
+                builder.RegisterInstance(device.Object).As<ISolvimexSdkService>();
+                builder.RegisterInstance(new RedisStore { Port = redis.Port }).As<ISessionEnvironment>();
+                builder.Register(c => c.ResolveNamed<ISessionService>("InCloud")).As<ISessionService>().SingleInstance();
+                builder.RegisterType<SolvimexEnvironment>().As<ISolvimexEnvironment>();
+                Security.Tests.Deployment.DeploymentHost.RegisterServiceHosts(builder, typeof(EventReceiverHostInitializer).Assembly);
+
+                using (var container = builder.Build())
+                using (var initializer = container.Resolve<IServiceHostInitializer>())
+                {
+                    initializer.Initialize();
+
+                    var factory = new ChannelFactory<EventServicePortTypeCallback>(new BasicHttpBinding(),
+                        new EndpointAddress(environment.BaseUrl + "solvimex/EventReceiver?assetId=" + Guid.NewGuid()));
+                    var reader = factory.CreateChannel();
+                    reader.userEventNotification(new userEventNotification1
+                    {
+                        userEventNotification = new userEventNotification { UserEvent = new userEventType { Name = "CardReading", CardInformation = "0099887766" } }
+                    });
+                    ((ICommunicationObject)reader).Close();
+
+                    var deadline = DateTime.UtcNow.AddSeconds(10);
+                    while (changed == null && DateTime.UtcNow < deadline)
+                    {
+                        Thread.Sleep(20);
+                    }
+
+                    Assert.Equal(url + "0099887766", changed);
+                    Assert.Equal("127.0.0.1", Assert.Single(opened));
+                }
+            }
+        }
+
         [Fact]
         public void A_duplex_scan_of_an_odd_page_count_counts_its_last_sheet()
         {
