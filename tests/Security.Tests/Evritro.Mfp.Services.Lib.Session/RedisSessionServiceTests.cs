@@ -54,7 +54,7 @@ namespace Security.Tests.Sessions
 
     public class RedisSessionServiceTests : IClassFixture<RedisServerFixture>
     {
-        private class Environment : ISessionEnvironment
+        internal class Environment : ISessionEnvironment
         {
             public string Address { get; set; } = "127.0.0.1";
             public int Port { get; set; }

@@ -138,15 +138,6 @@ namespace Security.Tests.SolvimexNotification
             }
         }
 
-        private class RedisStore : ISessionEnvironment
-        {
-            public string Address { get; set; } = "127.0.0.1";
-            public int Port { get; set; }
-            public bool UseSsl { get; set; }
-            public string Token { get; set; }
-            public int Database { get; set; } = 3;
-        }
-
         [Fact]
         public void A_card_at_the_reader_with_sessions_in_the_cloud_store_opens_the_device_at_the_address_the_event_came_from()
         {
@@ -175,7 +166,7 @@ namespace Security.Tests.SolvimexNotification
                 WebAppSite.DataService(builder, null);
                 builder.RegisterInstance(settings.Object).As<ISppSettingsService>();
                 builder.RegisterInstance(device.Object).As<ISolvimexSdkService>();
-                builder.RegisterInstance(new RedisStore { Port = redis.Port }).As<ISessionEnvironment>();
+                builder.RegisterInstance(new Security.Tests.Sessions.RedisSessionServiceTests.Environment { Port = redis.Port }).As<ISessionEnvironment>();
                 builder.Register(c => c.ResolveNamed<ISessionService>("InCloud")).As<ISessionService>().SingleInstance();
                 builder.RegisterType<SolvimexEnvironment>().As<ISolvimexEnvironment>();
                 Security.Tests.Deployment.DeploymentHost.RegisterServiceHosts(builder, typeof(EventReceiverHostInitializer).Assembly);
