@@ -84,7 +84,7 @@ namespace Security.Tests.LibCommons
     public class SimpleAesEncryptorTests
     {
         [Fact]
-        public void Encrypt_and_decrypt_round_trip_and_the_last_salt_given_stays_in_use()
+        public void Encrypt_and_decrypt_round_trip_and_no_salt_means_the_default_one()
         {
             Assert.True(SimpleAesEncryptor.Encrypt("secret text", "salt-one", out var cipher));
             Assert.NotEqual("secret text", cipher);
@@ -93,8 +93,10 @@ namespace Security.Tests.LibCommons
             SimpleAesEncryptor.Encrypt("secret text", "salt-two", out var otherCipher);
             Assert.NotEqual(cipher, otherCipher);
 
-            // No salt: the one set by the previous call is kept.
-            Assert.True(SimpleAesEncryptor.Decrypt(otherCipher, null, out var plain));
+            // No salt: the default one, not the one the previous call gave.
+            SimpleAesEncryptor.Encrypt("secret text", null, out var defaultCipher);
+            Assert.NotEqual(otherCipher, defaultCipher);
+            Assert.True(SimpleAesEncryptor.Decrypt(defaultCipher, string.Empty, out var plain));
             Assert.Equal("secret text", plain);
             Assert.True(SimpleAesEncryptor.Decrypt(cipher, "salt-one", out plain));
             Assert.Equal("secret text", plain);

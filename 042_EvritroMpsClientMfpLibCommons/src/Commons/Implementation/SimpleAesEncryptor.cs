@@ -50,16 +50,16 @@ namespace Evritro.MpsClientMfpLibCommons.Commons.Implementation
         /// </exception>
         public static bool Encrypt(string text, string salt, out string encryptedText)
         {
-            if (! string.IsNullOrEmpty(salt))
+            if (string.IsNullOrEmpty(salt))
             {
-                SALT = salt;
+                salt = SALT;
             }
 
             var retVal = false;
             encryptedText = text;
 
             var initVectorBytes = Encoding.UTF8.GetBytes(INIT_VECTOR);
-            var saltValueBytes = Encoding.UTF8.GetBytes(SALT);
+            var saltValueBytes = Encoding.UTF8.GetBytes(salt);
 
             var password = new PasswordDeriveBytes(PASSPHRASE, saltValueBytes);
             var keyBytes = password.GetBytes(KEY_SIZE / 8);
@@ -105,16 +105,16 @@ namespace Evritro.MpsClientMfpLibCommons.Commons.Implementation
         /// </exception>
         public static bool Decrypt(string text, string salt, out string decryptedText)
         {
-            if (!string.IsNullOrEmpty(salt))
+            if (string.IsNullOrEmpty(salt))
             {
-                SALT = salt;
+                salt = SALT;
             }
 
             var retVal = false;
             decryptedText = text;
 
             var initVectorBytes = Encoding.UTF8.GetBytes(INIT_VECTOR);
-            var saltValueBytes = Encoding.UTF8.GetBytes(SALT);
+            var saltValueBytes = Encoding.UTF8.GetBytes(salt);
 
             var password = new PasswordDeriveBytes(PASSPHRASE, saltValueBytes);
             var keyBytes = password.GetBytes(KEY_SIZE / 8);
