@@ -7,6 +7,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
+using System.Threading.Tasks;
 using DRADEVIO.OpenAPISDK.SequenceAuthLibrary.Facade;
 using Mps.Client.Mfp.Service.Commons.Interfaces;
 using Evritro.Mfp.Services.Lib.Session.Interfaces;
@@ -179,6 +180,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                         return;
                     }
 
+                    var transactions = new List<Task>();
                     switch (chargeNotifyEvent.Request.Job.Type)
                     {
                         case NotifyJobType.Copy:
@@ -193,7 +195,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                                     PaperSize = mpsJob.PaperSize
                                 };
 
-                                _sppJobsService.TransactCopyJobAsync(accessToken, t, CancellationToken.None);
+                                transactions.Add(_sppJobsService.TransactCopyJobAsync(accessToken, t, CancellationToken.None));
                             }
                             break;
                         case NotifyJobType.Print:
@@ -208,7 +210,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                                     PaperSize = mpsJob.PaperSize
                                 };
 
-                                _sppJobsService.TransactCopyJobAsync(accessToken, t, CancellationToken.None);
+                                transactions.Add(_sppJobsService.TransactCopyJobAsync(accessToken, t, CancellationToken.None));
                             }
 
                             break;
@@ -222,7 +224,7 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                                 PaperSize = mpsJob3.PaperSize
                             };
 
-                            _sppJobsService.TransactScanJobAsync(accessToken, t3, CancellationToken.None);
+                            transactions.Add(_sppJobsService.TransactScanJobAsync(accessToken, t3, CancellationToken.None));
                             break;
                         case NotifyJobType.Fax:
                             var mpsJob4 = chargeNotifyEventHelper.TranslateToBeaconFaxJob();
@@ -233,9 +235,12 @@ namespace Mps.Client.Mfp.Km.OpenApiService.Implementation
                                 Duplex = false,
                                 PaperSize = ""
                             };
-                            _sppJobsService.TransactFaxJobAsync(accessToken, t4, CancellationToken.None);
+                            transactions.Add(_sppJobsService.TransactFaxJobAsync(accessToken, t4, CancellationToken.None));
                             break;
                     }
+
+                    // Wait for the transactions so that a failed one is caught and logged below
+                    Task.WaitAll(transactions.ToArray());
                 } while (!successfulDequeue && attempts < 25);
 
             }

@@ -148,6 +148,23 @@ namespace Security.Tests.KmOpenApi
         }
 
         [Fact]
+        public void A_charge_notice_whose_transactions_the_cloud_fails_is_logged_as_failed()
+        {
+            var log = new KmLog();
+            var assetId = Guid.NewGuid();
+            var jobs = new KmJobsRecorder { Failure = new InvalidOperationException("Response status code does not indicate success: 500") };
+            var users = new Mps.Client.Mfp.Km.OpenApiService.Implementation.UserMapper.InMemoryUserMapper();
+            var authParam = users.AccessTokenToAuthParam(new AccessToken { AccessToken = "token-of-alice" });
+            var processor = new JobProcessor(log, jobs, Km.Sessions(log, Guid.NewGuid(), assetId), new KmNoCustomerContext(), users);
+
+            // Black and colour sheets: both transactions are still sent, and their failure is not lost.
+            Assert.True(processor.QueueJob(Km.Charge(assetId, "00:11:22:33:44:55", "44", "1", CopyAccount(Document("260", "1", "3"), Document("260", "1", "1", "1")), authParam.ToString(), "2", "3")));
+
+            Assert.True(SpinWait.SpinUntil(() => log.Errors.Contains("Exception caught in [JobProcessor.ProcessChargeNotifyEvent]"), 10000));
+            Assert.Equal(2, jobs.Transactions.Count);
+        }
+
+        [Fact]
         public void One_device_s_counter_notice_and_pull_print_session_at_the_site_s_function_versions_are_answered_by_the_started_listeners()
         {
             var settings = Km.SiteSettings();

@@ -94,9 +94,13 @@ namespace Security.Tests.KmOpenApi
     {
         public ConcurrentQueue<(AccessToken Token, DocumentTransactionContents Transaction)> Transactions { get; } = new ConcurrentQueue<(AccessToken, DocumentTransactionContents)>();
 
-        public Task TransactCopyJobAsync(AccessToken token, CopyTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Task.CompletedTask; }
-        public Task TransactFaxJobAsync(AccessToken token, FaxTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Task.CompletedTask; }
-        public Task TransactScanJobAsync(AccessToken token, ScanTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Task.CompletedTask; }
+        /// <summary>When set, each transaction is taken and then fails with this error after the call has returned, as a cloud call does.</summary>
+        public Exception Failure { get; set; }
+
+        public Task TransactCopyJobAsync(AccessToken token, CopyTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Outcome(); }
+        public Task TransactFaxJobAsync(AccessToken token, FaxTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Outcome(); }
+        public Task TransactScanJobAsync(AccessToken token, ScanTransaction request, CancellationToken cancellationToken = default) { Transactions.Enqueue((token, request)); return Outcome(); }
+        private async Task Outcome() { await Task.Yield(); if (Failure != null) throw Failure; }
         public Task DeleteJobByIdAsync(AccessToken token, Guid jobGuid, CancellationToken cancellationToken = default) => throw new NotSupportedException();
         public Task<JobDelete> DeleteJobsAsync(AccessToken token, DeleteJobsRequest deleteJobsRequest, CancellationToken cancellationToken = default) => throw new NotSupportedException();
         public Task<Job> GetJobByIdAsync(AccessToken token, Guid jobGuid, CancellationToken cancellationToken = default) => throw new NotSupportedException();
