@@ -95,10 +95,10 @@ namespace Mps.Client.Mfp.Xerox.Utils
                 _endpointURL = string.Format(BASE_URL, _deviceAddress, _port);
 
                 // Purge any outstanding jobs that are unrecorded
-                Purge();
+                var purged = Purge(out _);
 
                 // Set the state
-                IsConnected = true;
+                IsConnected = purged;
             }
             catch (Exception e)
             {

@@ -27,5 +27,22 @@ namespace Security.Tests.XeroxUtils
                 }
             }
         }
+
+        [Fact]
+        public void Connect_succeeds_only_when_the_printer_answers_the_purge()
+        {
+            using (var device = new FakeXeroxDevice(r => "0"))
+            {
+                Assert.True(new JbaClient(new TestLog(), "127.0.0.1", device.Port).Connect());
+            }
+
+            // A printer that answers the purge with an error.
+            using (var device = new FakeXeroxDevice(r => throw new FakeXeroxDevice.Fault("purge refused")))
+            {
+                var client = new JbaClient(new TestLog(), "127.0.0.1", device.Port);
+                Assert.False(client.Connect());
+                Assert.False(client.IsConnected);
+            }
+        }
     }
 }
