@@ -48,10 +48,12 @@ namespace Solvimex.Sdk.Implementation
         private const string InputSizeScanOption = "Page Size";
 
         /// <summary>
-        /// Cached after the first GetScanCapabilities call and never refreshed by this class, so
-        /// later calls return the first configuration even for a different unit.
+        /// Cached by GetScanCapabilities for the scanner at _scannerConfigurationIpAddress and read
+        /// again when capabilities are asked for a scanner at another address.
         /// </summary>
         private ScannerConfigurationType _scannerConfiguration;
+
+        private string _scannerConfigurationIpAddress;
 
         private ScannerUnit _scannerUnit;
 
@@ -73,9 +75,10 @@ namespace Solvimex.Sdk.Implementation
             // The unit is resolved on every call even when the configuration is already cached, so
             // the unit field always tracks the latest parameters.
             this._scannerUnit = this.GetScannerUnit(scannerUnitParameter, eventSourceClient);
-            if (this._scannerConfiguration == null)
+            if (this._scannerConfiguration == null || this._scannerConfigurationIpAddress != scannerUnitParameter.IpAddress)
             {
                 this._scannerConfiguration = this._scannerUnit.GetScannerConfiguration(scannerServiceTypeClient);
+                this._scannerConfigurationIpAddress = scannerUnitParameter.IpAddress;
             }
             return _scannerConfiguration;
         }

@@ -216,6 +216,26 @@ namespace Security.Tests.SolvimexSdk
         }
 
         [Fact]
+        public void ScanCapabilities_AskedNextForAnotherScanner_AreThatScannersConfiguration()
+        {
+            Func<string, SoapEndpoint> scannerWith = format => new SoapEndpoint(body => Answer(body, request => Elements(
+                new XElement(Scan + "ScannerConfiguration", new XElement(Scan + "DeviceSettings",
+                    new XElement(Scan + "FormatsSupported", new XElement(Scan + "FormatValue", format)))))));
+            using (var first = scannerWith("pdf"))
+            using (var second = scannerWith("jfif"))
+            {
+                var sdk = ConnectedSdk(first);
+                Assert.Equal(new[] { "pdf" }, sdk.GetScanCapabilities().DeviceSettings.FormatsSupported);
+                var other = ConnectedSdk(second);
+                sdk.SetPrinterConfig("127.0.0.2", ReceiverUrl);
+                sdk._scannerServiceTypeClient = other._scannerServiceTypeClient;
+                sdk._eventSourceClient = other._eventSourceClient;
+
+                Assert.Equal(new[] { "jfif" }, sdk.GetScanCapabilities().DeviceSettings.FormatsSupported);
+            }
+        }
+
+        [Fact]
         public void ScannerWithoutAPort_IsRefusedBeforeAnythingIsSent()
         {
             var ex = Assert.Throws<ArgumentException>(() =>
