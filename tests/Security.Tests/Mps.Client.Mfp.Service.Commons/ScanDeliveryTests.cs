@@ -8,8 +8,11 @@ using System.Text;
 using System.Threading.Tasks;
 using Evritro.Mps.SecurePullPrint.iMFP.DataService.Models;
 using Mps.Client.Mfp.Service.Commons.Helpers;
+using Mps.Client.Mfp.Service.Commons.Scan.Implementation;
 using Mps.Client.Mfp.Service.Commons.ScanToEmail.DTOs;
 using Mps.Client.Mfp.Service.Commons.ScanToEmail.Implementation;
+using Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation;
+using Mps.Client.Mfp.Service.Commons.StreamBasedScanWorkflow.Implementation;
 using Xunit;
 using ScannedResponse = Mps.Client.Mfp.Service.Commons.ScanToEmail.DTOs.ScannedResponse;
 using EmailAttributes = Mps.Client.Mfp.Service.Commons.ScanToEmail.DTOs.EmailAttributes;
@@ -148,6 +151,39 @@ namespace Security.Tests.ServiceCommons
             var service = new ScanToEmailSMTPService(logs, new EmailHelper(logs, resolver), resolver, null);
 
             Assert.Throws<SmtpException>(() => service.SendEmailAsync(Guid.NewGuid(), Guid.NewGuid(), ScanJob(new byte[16])).GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void An_oversized_fax_scan_without_email_data_sends_its_notice_to_the_signed_in_user()
+        {
+            string page = Path.GetTempFileName();
+            File.WriteAllBytes(page, new byte[4096]);
+            try
+            {
+                using (var smtp = new LoopbackSmtpServer())
+                {
+                    var resolver = new EmailSettingsResolver
+                    {
+                        ScanToFaxSettings = new ScanToFaxSettings { SmtpServer = "127.0.0.1", SmtpPort = smtp.Port, EnableSslTls = false, SmtpUsername = "fax@example.test", MaximumFileSize = 1000 }
+                    };
+                    var logs = new SilentLogProvider();
+                    var job = new ScannedResponse
+                    {
+                        fileName = "scan.pdf",
+                        faxData = new FaxAttributes { RecipientName = "Front Desk", FaxNumber = "5550100", SenderName = "Owner" },
+                        credentials = new Credentials { EmailAddress = "owner@example.test" }
+                    };
+                    new ScanToFaxService(logs, resolver, new TemporaryFileStorageService(logs)).SendFaxFromStreamsAsync(Guid.NewGuid(), job, Guid.NewGuid(), new List<string> { page }).GetAwaiter().GetResult();
+
+                    Assert.True(smtp.Received.Wait(TimeSpan.FromSeconds(10)));
+                    Assert.Contains("RCPT TO:<owner@example.test>", smtp.Received.Result);
+                    Assert.Contains("Subject: Error: The scanned document couldn't be sent", smtp.Received.Result);
+                }
+            }
+            finally
+            {
+                File.Delete(page);
+            }
         }
 
         [Theory]

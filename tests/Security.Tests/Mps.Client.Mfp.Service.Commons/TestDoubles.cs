@@ -72,11 +72,13 @@ namespace Security.Tests.ServiceCommons
     }
 
     /// <summary>
-    /// Settings resolver that only answers the scan-to-email settings a test sets.
+    /// Settings resolver that only answers the scan-to-email and scan-to-fax settings a test sets.
     /// </summary>
     internal sealed class EmailSettingsResolver : IClientStateSettingsResolver
     {
         public ScanToEmailSettings ScanToEmailSettings { get; set; }
+
+        public ScanToFaxSettings ScanToFaxSettings { get; set; }
 
         public Task<KeyboardAuthenticationType> GetKeyboardAuthenticationType(ISession session, Guid customerId, string vendor) => throw new NotSupportedException();
 
@@ -130,7 +132,7 @@ namespace Security.Tests.ServiceCommons
 
         public Task<ScanToNetworkFolderSettings> GetScanToNetworkFolderSettingsAsync(Guid customerId, Guid assetId) => throw new NotSupportedException();
 
-        public Task<ScanToFaxSettings> GetScanToFaxSettingsAsync(Guid customerId, Guid assetId) => throw new NotSupportedException();
+        public Task<ScanToFaxSettings> GetScanToFaxSettingsAsync(Guid customerId, Guid assetId) => Task.FromResult(ScanToFaxSettings);
 
         public Task<bool> GetForceOnPremiseHpHomeDeviceAuthViaOxpdAsync(Guid customerId) => throw new NotSupportedException();
 

@@ -249,8 +249,8 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
             string message = "The scanned documents couldn't be sent because they exceeded the maximum file size limit set by your System Administrator. To send the documents, please reduce the file size by adjusting scan options (e.g., DPI, color, number of pages).<br><br>Contact your System Administrator for further assistance.";
 
             // The notice goes back to the sender's email address if one is present, and otherwise
-            // falls back to the recipient name.
-            MailMessage mailMessage = CreateMailMessage(scannedData, customerId, scanToFaxSettings, scannedData.emailData?.toAddress ?? scannedData.faxData.RecipientName, message);
+            // to the signed-in user's email address carried with the scan.
+            MailMessage mailMessage = CreateMailMessage(scannedData, customerId, scanToFaxSettings, scannedData.emailData?.toAddress ?? scannedData.credentials?.EmailAddress, message);
             mailMessage.Subject = "Error: The scanned document couldn't be sent because it exceeds the file size limit.";
             // A new message has no attachments; this keeps the notice free of scan files.
             mailMessage.Attachments.Clear();
@@ -356,7 +356,7 @@ namespace Mps.Client.Mfp.Service.Commons.ScanToFax.Implementation
                 // returned and sent by the caller like a normal message.
                 string mailBody = "The scanned documents couldn't be sent because they exceeded the maximum file size limit set by your System Administrator. To send the documents, please reduce the file size by adjusting scan options (e.g., DPI, color, number of pages).<br><br>Contact your System Administrator for further assistance.";
 
-                message = CreateMailMessage(scannedData, customerId, scanToFaxSettings, scannedData.emailData.toAddress, mailBody);
+                message = CreateMailMessage(scannedData, customerId, scanToFaxSettings, scannedData.emailData?.toAddress ?? scannedData.credentials?.EmailAddress, mailBody);
                 message.Subject = $"Error: The scanned document couldn't be sent because it exceeds the file size limit.";
                 message.Attachments.Clear();
 
